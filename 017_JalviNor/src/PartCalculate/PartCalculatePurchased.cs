@@ -1,0 +1,6 @@
+namespace JalviNor.PartCalculate {
+	public class PartCalculatePurchased {
+		public PartCalculatePurchased() {
+		}
+	}
+}

@@ -1,0 +1,7 @@
+namespace A
+{
+    internal class AssemblyInfoAttribute : System.Attribute
+    {
+        public AssemblyInfoAttribute(string str) { }
+    }
+}
