@@ -1115,7 +1115,7 @@ namespace DFMMaterialProcessMapperGUI
                             {
                                 // Opens the exported file with its associated program. A failure
                                 // here is ignored because the file has already been saved.
-                                Process.Start(filePath);
+                                System.Diagnostics.Process.Start(filePath);
                             }
                             catch { }
                         }

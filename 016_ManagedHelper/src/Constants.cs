@@ -1,6 +1,6 @@
 namespace ManagedHelper
 {
-    class Constants
+    partial class Constants
     {
         public static class Registry
         {

@@ -1,0 +1,66 @@
+using System.Collections.Generic;
+using System.IO;
+using ManagedHelper;
+using OfficeOpenXml;
+using Xunit;
+
+namespace Tests.ManagedHelper
+{
+    public class ReportExcelHelperTests
+    {
+        // The report template is the host's; this one holds the rule sheet and the defined names
+        // that the writer looks up.
+        static string MakeTemplate()
+        {
+            var path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xlsx");
+            using (var p = new ExcelPackage(new FileInfo(path)))
+            {
+                var rule = p.Workbook.Worksheets.Add("IDS_RULE_SHEET_NAME");
+                rule.Cells["A5"].Value = "No.";
+                rule.Cells["B5"].Value = "Message";
+                rule.Cells["C5"].Value = "IDS_REMARKS";
+                p.Workbook.Names.Add("RESULTS_MARK", rule.Cells["A5"]);
+                p.Workbook.Names.Add("COMMENT_MARK", rule.Cells["C5"]);
+                p.Workbook.Names.Add("MSG_MARK", rule.Cells["B5"]);
+                p.Workbook.Worksheets.Add("Summary").Cells["A1"].Value = "Part";
+                p.Save();
+            }
+            return path;
+        }
+
+        [Fact]
+        public void AReportIsMadeFromTheTemplateWithARuleSheetAndItsInstanceRows()
+        {
+            var template = MakeTemplate();
+            var report = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xlsx");
+            var helper = new ExcelHelper();
+            Assert.True(helper.CreateEmptyReportFileUsingTemplate(template, report));
+            Assert.True(helper.AddSheet("Hole depth", 0, false));
+            Assert.True(helper.IsSheetExists("Hole depth"));
+            helper.WriteCell("B2", "steel", "Summary");
+            helper.WriteInstancesData(new List<List<string>> { new List<string> { "1", "too deep" }, new List<string> { "2", "ok" } }, "Hole depth", false, false);
+            helper.m_package.Save();
+
+            using (var p = new ExcelPackage(new FileInfo(report)))
+            {
+                Assert.Equal("steel", p.Workbook.Worksheets["Summary"].Cells["B2"].Text);
+                var ws = p.Workbook.Worksheets["Hole depth"];
+                Assert.Equal("Message", ws.Cells["B5"].Text);
+                Assert.Equal("too deep", ws.Cells["B6"].Text);
+                Assert.Equal("2", ws.Cells["A7"].Text);
+            }
+        }
+
+        [Fact]
+        public void AnUnanalyzedSheetIsBuiltWithoutTheTemplateAndASheetCanBeDeleted()
+        {
+            var helper = new ExcelHelper();
+            Assert.True(helper.CreateEmptyReportFileUsingTemplate(MakeTemplate(), Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xlsx")));
+            Assert.True(helper.AddSheet("IDS_UNANALYZED", 3, false));
+            Assert.Equal("IDS_INSTANCES", helper.m_package.Workbook.Worksheets["IDS_UNANALYZED"].Cells["A3"].Text);
+            helper.DeleteSheet("IDS_UNANALYZED");
+            Assert.False(helper.IsSheetExists("IDS_UNANALYZED"));
+            Assert.False(helper.CreateEmptyReportFileUsingTemplate("/nonexistent/template.xlsx", "/tmp/x.xlsx"));
+        }
+    }
+}

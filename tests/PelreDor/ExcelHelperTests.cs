@@ -1,0 +1,55 @@
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using PelreDor;
+using Xunit;
+
+namespace Tests.PelreDor
+{
+    public class ExcelHelperTests
+    {
+        static readonly List<string> All = new List<string> { "Name", "Type", "Size" };
+
+        static DataTable Hardware()
+        {
+            var t = new DataTable();
+            foreach (var c in All) t.Columns.Add(c);
+            t.Rows.Add("bolt", "hex", "M6");
+            t.Rows.Add("nut", "square", "M8");
+            return t;
+        }
+
+        [Theory]
+        [InlineData(".xlsx")]
+        [InlineData(".csv")]
+        public void AnExportedTableImportsBackWithTheSameRows(string ext)
+        {
+            var path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ext);
+            new ExcelHelper(new List<string> { "Name" }, All).Export(Hardware(), path);
+
+            var reader = new ExcelHelper(new List<string> { "Name", "Size" }, All);
+            Assert.True(reader.PreImportValidationSuceeded(path));
+            var back = reader.Import();
+            reader.Close();
+            Assert.Equal(2, back.Rows.Count);
+            Assert.Equal("nut", back.Rows[1]["Name"]);
+            Assert.Equal("M8", back.Rows[1]["Size"]);
+            File.Delete(path);
+        }
+
+        [Fact]
+        public void AFileWithoutAMandatoryColumnIsRefusedAndTheColumnNamed()
+        {
+            var path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xlsx");
+            var t = Hardware();
+            t.Columns.Remove("Size");
+            new ExcelHelper().Export(t, path);
+
+            var reader = new ExcelHelper(new List<string> { "Name", "Size" }, All);
+            Assert.False(reader.PreImportValidationSuceeded(path));
+            Assert.Contains("Size", reader.GetMissingColumns());
+            reader.Close();
+            File.Delete(path);
+        }
+    }
+}
