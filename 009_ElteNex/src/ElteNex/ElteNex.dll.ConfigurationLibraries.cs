@@ -96,6 +96,8 @@ namespace ElteNex
         DFM_OPERATOR_ENDINGWITH,
         DFM_OPERATOR_SUCCESS,
         DFM_OPERATOR_FAILURE,
+        DFX_CHECK_RANGE = DFM_OPERATOR_RANGE,
+        DFX_IN = DFM_OPERATOR_IN,
     };
     /// <summary>
     /// Values are implicit and follow declaration order from 0. Inserting or reordering a member

@@ -20,7 +20,6 @@ namespace ElteNex
     using System.Windows.Markup;
     using System.ComponentModel;
     using ElteNex.Properties;
-    using ElteNex.MessageBoxExLib;
     using System.Data;
 
     /// <summary>

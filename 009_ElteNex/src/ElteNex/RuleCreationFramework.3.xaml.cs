@@ -96,7 +96,7 @@ namespace ElteNex
                 bool resultedValueIsList = DataUtilities.currentParameter.AllowedConfigParams == null || DataUtilities.currentParameter.AllowedConfigParams.Count == 0;
                 // The trimmed parameter expression gives the export data type: 1 or 2 is checked
                 // as integer, 4 as decimal; any other type is not checked here.
-                if (GUIApp.GetExpressionValueAndParamType(DataUtilities.currentParameter.ParamExpression.Trim(), out exportDataType, out exportStringDataType, out isConverted))
+                if (GUIApp.GetExpressionValueAndParamType(DataUtilities.currentParameter.ParamExpression.Trim(), ref exportDataType, ref exportStringDataType, ref isConverted))
                 {
                     if (exportDataType == 1 || exportDataType == 2)
                     {
@@ -222,7 +222,7 @@ namespace ElteNex
                 long exportStringDataType = 0;
                 bool resultedValueIsList = DataUtilities.currentParameter.AllowedConfigParams == null || DataUtilities.currentParameter.AllowedConfigParams.Count == 0;
                 // Same type mapping as the import check: 1 or 2 integer, 4 decimal, 3 bool.
-                if (GUIApp.GetExpressionValueAndParamType(DataUtilities.currentParameter.ParamExpression.Trim(), out exportDataType, out exportStringDataType, out isConverted))
+                if (GUIApp.GetExpressionValueAndParamType(DataUtilities.currentParameter.ParamExpression.Trim(), ref exportDataType, ref exportStringDataType, ref isConverted))
                 {
                     if (exportDataType == 1 || exportDataType == 2)
                     {

@@ -8,7 +8,6 @@ namespace ElteNex
     using System.Windows.Controls;
     using System.Windows.Input;
 
-    using DesignXpert;
     #endregion
 
     public partial class RuleCreationFramework : Window

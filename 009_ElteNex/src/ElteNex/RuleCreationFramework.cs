@@ -1,7 +1,3 @@
-using Tellenix.Engineering.DFX.DFXCommonDataTypes;
-using Tellenix.Engineering.DFX.SDSRuleMgmtClient.UserEntities;
-using ElteNex.DataAccess;
-using ElteNex.ViewModels;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -8,7 +8,6 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Shapes;
 using System.Collections.ObjectModel;
-using DFXGUICreator;
 using System.IO;
 using System.Windows.Interop;
 using Excel = Microsoft.Office.Interop.Excel;
