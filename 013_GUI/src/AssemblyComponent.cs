@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.ComponentModel;
-using static GuiFramework.RefDefinitions;
+using GuiFramework.RefDefinitions;
 using System.Collections.Specialized;
 using System.Windows;
 using System.Windows.Interop;

@@ -3108,7 +3108,7 @@ namespace GUI
         /// <param name="docId"></param>
         /// <param name="MessageText"></param>
         /// <param name="MessageType"></param>
-        public void SetStatusBarMessage(UIntPtr docId, string MessageText, int MessageType)
+        public void SetStatusBarMessage(UIntPtr docId, string MessageText, int MessageType = 0)
         {
             GuiFramework.WidgetManager widgetMgr = GetGuiAppInstance().GetWidgetManager(docId);
             if (null != widgetMgr)

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using GuiFramework;
-using RefDefinitions = GuiFramework.RefDefinitions;
-using GuiFramework.Interface;
 using System.ComponentModel;
 
 namespace GUI
@@ -156,9 +154,9 @@ namespace GUI
     public delegate bool IsEditMoldOptionCheckedDelegate(nuint inDocID);
     public delegate void SetPLMRevisonDelegate(nuint inDocId);
     public delegate List<string> MatChangeDelegate(string mat, string currentProcess);
-    public delegate void PreImportDFMAnalysisDelegate(nuint inDocID, string importFilePath, GuiFramework.InputParameters inputParams);
-    public delegate string PreImportDFMAnalysisPLMDelegate(nuint inDocID, string importFilePath, GuiFramework.InputParameters inputParams);
-    public delegate void TakeModelBackUpDelegate(nuint inDocID, bool ibModelSaved, bool ibIsServerAnalysis, GuiFramework.InputParameters inputParams);
+    public delegate void PreImportDFMAnalysisDelegate(nuint inDocID, string importFilePath, GUI.InputParameters inputParams);
+    public delegate string PreImportDFMAnalysisPLMDelegate(nuint inDocID, string importFilePath, GUI.InputParameters inputParams);
+    public delegate void TakeModelBackUpDelegate(nuint inDocID, bool ibModelSaved, bool ibIsServerAnalysis, GUI.InputParameters inputParams);
     /// <summary>
     /// Carries two document ids: the one the cancel is issued for and the one whose analysis is
     /// running.
@@ -168,8 +166,8 @@ namespace GUI
 
     public delegate void AssemblyExecutionPathDelegate(nuint inDocID, string path, string callbackFrom);
     public delegate List<string> ProcessChangedDelegate(nuint inDocID, string inpProcess);
-    public delegate void SetSecondaryProcessDelegate(nuint inDocID, GuiFramework.InputParameters inputParams);
-    public delegate void InputOKDelegate(nuint inDocID, GuiFramework.InputParameters inputParams,bool iProfileExecutionInProgress);
+    public delegate void SetSecondaryProcessDelegate(nuint inDocID, GUI.InputParameters inputParams);
+    public delegate void InputOKDelegate(nuint inDocID, GUI.InputParameters inputParams,bool iProfileExecutionInProgress);
     /// <summary>
     /// The two ref flags are outputs the handler sets alongside the returned map. With combined
     /// handlers, each handler sees the values left by the one before.
@@ -181,8 +179,8 @@ namespace GUI
     /// <summary>
     /// Through the ref, the handler can fill or replace the caller's InputParameters.
     /// </summary>
-    public delegate void FetchEntitySelectionInputValuesDelegate(nuint inDocId, ref GuiFramework.InputParameters inputParameters);
-    public delegate void ComponentSelectionOKDelegate(nuint inDocID, GuiFramework.InputParameters inputParams);
+    public delegate void FetchEntitySelectionInputValuesDelegate(nuint inDocId, ref GUI.InputParameters inputParameters);
+    public delegate void ComponentSelectionOKDelegate(nuint inDocID, GUI.InputParameters inputParams);
     public delegate void EntitySelectionDelegate(nuint inDocID, List<Entity> entID, string SelectionFrom, bool IsHighlightAll, int SideActionIndex, bool b_ToZoom, bool IsPreviewEntityGroup);
     /// <summary>
     /// Passed by ref so the handler can hand back the selected mold entities.
@@ -192,9 +190,9 @@ namespace GUI
     public delegate void InstanceSelectionDelegate(nuint inDocID, List<string> instanceID, List<int> ruleIds, bool b_ToZoom);
     public delegate void ZoomToFitDelegate(nuint inDocID, List<string> instanceID, List<int> ruleIds, bool b_ToZoom);
     public delegate void MachineSetupSelectionDelegate(nuint inDocID, MachineSetup setupData);
-    public delegate void MachineEntitySelectionOKDelegate(nuint inDocID, GuiFramework.InputParameters inputParams, int SelectedMachiningType);
+    public delegate void MachineEntitySelectionOKDelegate(nuint inDocID, GUI.InputParameters inputParams, int SelectedMachiningType);
     public delegate void MachineFeatureSelectionDelegate(nuint inDocID, Feature feature, bool isZoom);
-    public delegate void EntitySelectionOKDelegate(nuint inDocID, GuiFramework.InputParameters inputParams);
+    public delegate void EntitySelectionOKDelegate(nuint inDocID, GUI.InputParameters inputParams);
     public delegate void GenerateDFMInputeFileDelegate(nuint inDocID, List<Entity> PrimaryEntities, List<Entity> SecEntities, bool createIpFile, int moldType, string nominalWT, bool isEditMoldChecked);
     public delegate void InitializeCostReportDelegate(nuint inDocID);
     public delegate int GetReportLicenseStatusDelegate();
@@ -246,34 +244,34 @@ namespace GUI
     /// Takes a document type, not a document id.
     /// </summary>
     public delegate System.Collections.Generic.List<string> QueryProcessListDelegate(RefDefinitions.DfmDocType_e inDocType);
-    public delegate void IntermediateExportDelegate(nuint inDocID, string exportPath, GuiFramework.InputParameters inputParams, MoldGroupsChangeData inMoldGroupsChangeData);
+    public delegate void IntermediateExportDelegate(nuint inDocID, string exportPath, GUI.InputParameters inputParams, MoldGroupsChangeData inMoldGroupsChangeData);
     public delegate bool ExportDFMAnlysisDelegate(nuint inDocID, string importFilePath);
     public delegate bool ExportDFMAnlysisPLMDelegate(nuint inDocID);
-    public delegate void ImportDFMAnlysisDelegate(nuint inDocID, string importFilePath, GuiFramework.InputParameters inputParams);
+    public delegate void ImportDFMAnlysisDelegate(nuint inDocID, string importFilePath, GUI.InputParameters inputParams);
     public delegate void ImportDFMAnlysisPLMDelegate(nuint inDocID, string importFilePath, InputParameters inputParams);
     public delegate void EntDirChangedDelegate(nuint inDocID, Entity inEntity);
     public delegate void UpdateParametersDelegate(nuint inDocId);
     public delegate void FilterRulesGroupDataDelegate(nuint inDocID, System.Collections.Generic.List<Rule> listFailedRules, System.Collections.Generic.List<Entity> Entities, string inFilteType);
     public delegate void ClearHighlightEntities();
     public delegate void OnTabChangedDelegate(nuint inDocID);
-    public delegate void IgnoreInstanceDelgeate(nuint inDocID, System.Collections.Generic.List<GuiFramework.Instance> listInstances);
-    public delegate void IgnoreSimilarInstanceDelgeate(nuint inDocID, System.Collections.Generic.List<GuiFramework.Instance> listInstances, bool ignore);
+    public delegate void IgnoreInstanceDelgeate(nuint inDocID, System.Collections.Generic.List<GUI.Instance> listInstances);
+    public delegate void IgnoreSimilarInstanceDelgeate(nuint inDocID, System.Collections.Generic.List<GUI.Instance> listInstances, bool ignore);
     public delegate void InstanceCaptureCancelClickDelgeate(nuint inDocID, Instance instance);
-    public delegate void InstanceCaptureOkClickDelgeate(nuint inDocID, System.Collections.Generic.List<GuiFramework.Instance> instances, bool bIsDataModified);
+    public delegate void InstanceCaptureOkClickDelgeate(nuint inDocID, System.Collections.Generic.List<GUI.Instance> instances, bool bIsDataModified);
     public delegate void PLMInstanceDelgeate(nuint inDocID, bool bIsPLMDataModified);
     public delegate void PartingLinesSelectionCompletedDelegate(nuint inDocID);
     public delegate void PopulateCheckmateResultsDelegate(nuint inDocID);
     public delegate List<Entity> PopulateSecEntitiesForEditMoldDelegate(nuint inDocId);
     public delegate void EditMoldClassificationDataChanged(nuint inDocID);
-    public delegate void MoldClasssificationOkDelegate(nuint inDocID, GuiFramework.InputParameters inputParams,MoldGroupsChangeData inMoldGroupsChangeData);
+    public delegate void MoldClasssificationOkDelegate(nuint inDocID, GUI.InputParameters inputParams,MoldGroupsChangeData inMoldGroupsChangeData);
     public delegate List<string> CollectSelectedComponentsDelegate(nuint inDocID);
     public delegate SelectedMoldEntities EditMoldClassificationDelegate(nuint inDocId, System.Collections.Generic.List<Entity> Entities, int inParentClassificationIndex,int inMoldGroupIndex);
-    public delegate List<Entity> GetPartingLineEntities(nuint inDocID,GuiFramework.Entity RefEntity);
+    public delegate List<Entity> GetPartingLineEntities(nuint inDocID,GUI.Entity RefEntity);
     public delegate void HighLightUnanalyzedFacesDelegate(nuint inDocID);
     public delegate void HighlightAllMoldEntities(nuint inDocID, List<EntitiesofMoldType> MoldEntities);
     public delegate void HighlightMoldTypeEntities(nuint inDocID, EntitiesofMoldType MoldEntities);
     public delegate List<EntitiesofMoldType> InitializeEditMoldClassificationData(nuint inDocID);
-    public delegate void EditMachineSetupOKDelegate(nuint inDocID, GuiFramework.InputParameters inputParams, List<MachineSetup> inSetupChangeData);
+    public delegate void EditMachineSetupOKDelegate(nuint inDocID, GUI.InputParameters inputParams, List<MachineSetup> inSetupChangeData);
     public delegate List<MachineSetup> InitializeEditMachineSetupData(nuint inDocID);
     public delegate List<string> RuleFilesHaveSameProcessDelegate(nuint inDocID, string iProcess, List<string> iRuleFiles);
     public delegate CostComparison CompareCostDelegate(nuint inDocID);
@@ -303,7 +301,7 @@ namespace GUI
     public delegate void DeleteEntityFromSchema(nuint inDocID, Entity et, string selectionFrom, string EntId);
     public delegate void ViewCommentsDelegate(nuint inDocID, string InstanceId, string comments);
     public delegate void CostReportDelegate(nuint inDocID, string costReportFilePath);
-    public delegate void ShowAllMachiningDirectionDelegate(nuint inDocID, List<GuiFramework.MachineSetup> setupList);
+    public delegate void ShowAllMachiningDirectionDelegate(nuint inDocID, List<GUI.MachineSetup> setupList);
     public delegate void RestoreMachineSetup();
     public delegate void CancelWorkflowManinThreadDelegate(nuint inDocID, GuiFramework.WorkflowStage inWfStageForCancellation);
     public delegate string CaptureImageDelegate(nuint inDocID, string instanceID, int RuleId, string index);

@@ -5,7 +5,7 @@ using System.Windows.Controls.Primitives;
 using System.Collections.Generic;
 using System.Linq;
 using System.ComponentModel;
-using static GuiFramework.RefDefinitions;
+using GuiFramework.RefDefinitions;
 
 namespace GUI
 {

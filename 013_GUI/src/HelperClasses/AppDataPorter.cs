@@ -4,7 +4,6 @@ using System.Linq;
 using System.Xml;
 using System.Xml.Linq;
 using GuiFramework;
-using GUI.View.Wizard;
 
 namespace GUI.HelperClasses
 {

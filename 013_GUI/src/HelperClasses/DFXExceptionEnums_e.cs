@@ -113,7 +113,10 @@ namespace GUI.HelperClasses
         /// The highest value is 63. A status appended after it should take 64 or more, written out
         /// like the others.
         /// </summary>
-        DFX_MODEL_IN_TRANSIENT_STATE = 63
+        DFX_MODEL_IN_TRANSIENT_STATE = 63,
+        NONE = 64,
+        DFX_COST_EXECUTION_NONE = 65,
+        DFX_COST_EXECUTION_ONGOING = 66
     };
 
     /// <summary>
@@ -166,6 +169,7 @@ namespace GUI.HelperClasses
     {  
         /// error code for no error.
         DFX_NO_ERROR = 0,
+        DFX_SUCCESS = DFX_NO_ERROR,
         /// insufficient argumnets error.
         INSUFFICIENT_ARGUMENTS = 1,
         /// error for DFX settings file does not exist.
@@ -523,7 +527,8 @@ namespace GUI.HelperClasses
        /// DFXSERVER is listed first, so it is 0 and the default value, not LOCAL.
        /// </summary>
        DFXSERVER,
-       LOCAL
+       LOCAL,
+       IMPORT
     };
 
     /// <summary>
@@ -603,6 +608,8 @@ namespace GUI.HelperClasses
 	    /// </summary>
 	    [System.ComponentModel.Description("Custom")]
 	    CUSTOM,
+	    [System.ComponentModel.Description("Cast")]
+	    Cast,
     }
     /// <summary>
     /// Used to represent the Thermoforming Mold type User Selected

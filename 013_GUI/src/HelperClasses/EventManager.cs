@@ -10,14 +10,10 @@ using GUI;
 using GUI.HelperClasses;
 using GuiFramework;
 using GuiFramework.RefDefinitions;
-using GuiFramework.PartInfo;
-using GuiFramework.Analysis;
-using GuiFramework.Cost.CostDBHandler.Common;
 using GUI.Interface;
 using GUI.View;
 
 using System.IO;
-using ManagedPart;
 
 namespace GUI.HelperClasses
 {
@@ -119,7 +115,7 @@ namespace GUI.HelperClasses
 
                             // Runs of type DFXSERVER ask the backup handler for single-threaded
                             // work. Every other run type passes false.
-                            if (inputParams.RunAnalysisType == GuiFramework.RunAnalysisType.DFXSERVER)
+                            if (inputParams.RunAnalysisType == RunAnalysisType.DFXSERVER)
                                 bSinglethread = true;
 
                             takeModelBackUpDelegate(docID, isPartSaved, bSinglethread,inputParams);

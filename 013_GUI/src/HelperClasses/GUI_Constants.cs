@@ -16,7 +16,7 @@ namespace GUI.HelperClasses
         COST_DB_NOT_CONFIGURED,
         COST_DB_VERSION_ERROR  // incompatible db version        
     }
-    internal enum DFMModuleInitialiseStatus
+    public enum DFMModuleInitialiseStatus
     {
         DFM_INITIALISE_SUCCESS = 0,
         DFM_DB_CONNECTION_FAILED = 1,

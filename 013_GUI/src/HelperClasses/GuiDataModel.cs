@@ -7,8 +7,6 @@ using System.Xml.Serialization;
 using System.Xml.Linq;
 using GuiFramework;
 using GuiFramework.RefDefinitions;
-using ComponentHostAdapter;
-using ManagedAdapterLayer;
 using GUI.Interface;
 using GUI.Properties;
 

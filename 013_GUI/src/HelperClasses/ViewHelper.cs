@@ -1,5 +1,4 @@
 using GUI.Properties;
-using GUI.Services;
 using GUI.View;
 using GUI.ViewModels;
 using GuiFramework;

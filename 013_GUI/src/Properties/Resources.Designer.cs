@@ -4757,5 +4757,41 @@ namespace GUI.Properties {
                 return ResourceManager.GetString("ZoomToFit", resourceCulture);
             }
         }
+
+        public static string InputSelectionAnalyze {
+            get {
+                return ResourceManager.GetString("InputSelectionAnalyze", resourceCulture);
+            }
+        }
+
+        public static string InputSelectionCancel {
+            get {
+                return ResourceManager.GetString("InputSelectionCancel", resourceCulture);
+            }
+        }
+
+        public static string InputSelectionContextButtonDelete {
+            get {
+                return ResourceManager.GetString("InputSelectionContextButtonDelete", resourceCulture);
+            }
+        }
+
+        public static string InputSelectionPreview {
+            get {
+                return ResourceManager.GetString("InputSelectionPreview", resourceCulture);
+            }
+        }
+
+        public static string InputSelectionPullDirectionWidgetHeader {
+            get {
+                return ResourceManager.GetString("InputSelectionPullDirectionWidgetHeader", resourceCulture);
+            }
+        }
+
+        public static string InputSelectionSecPullDirectionWidgetHeader {
+            get {
+                return ResourceManager.GetString("InputSelectionSecPullDirectionWidgetHeader", resourceCulture);
+            }
+        }
     }
 }

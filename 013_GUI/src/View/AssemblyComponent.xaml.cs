@@ -16,7 +16,6 @@ using GuiFramework;
 using GuiFramework.RefDefinitions;
 
 using TreeListView.CTRL.Tree;
-using GUI.ActiveParameters;
 using System.ComponentModel;
 
 namespace GUI.View

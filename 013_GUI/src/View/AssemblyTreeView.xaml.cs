@@ -13,7 +13,6 @@ using GuiFramework;
 using GuiFramework.RefDefinitions;
 using GUI.Interface;
 using GUI.ViewModels;
-using GUI.Views;
 using GUI.HelperClasses;
 
 namespace GUI.View
@@ -153,7 +152,7 @@ namespace GUI.View
                 }
 
 
-                // Tag is bound to the row's node Id.
+                // Tag is bound to the row's component DetailId.
                 ulong nodeId = Convert.ToUInt32(txtBox.Tag);
                 double oriVal = oldValue;
                 double newVal = Convert.ToDouble(currentTextValue);

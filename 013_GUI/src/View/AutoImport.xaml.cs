@@ -3,6 +3,7 @@
   using System.Windows;
   using GUI.ViewModels;
 using GuiFramework;
+using GuiFramework.RefDefinitions;
 using System.Windows.Interop;
 using GUI.HelperClasses;
 using GUI.Interface;

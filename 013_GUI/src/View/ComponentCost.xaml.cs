@@ -20,7 +20,7 @@ namespace GUI.View
         /// widget is re-added to the visual tree.
         /// </summary>
         private bool bIsControlLoaded = false;
-        public ComponentCost(long docID, string strTitle, Window parentWnd, WidgetWorkflow wdWorkflow, WidgetCategory wdCategory, WidgetType wdType, BaseWidgetControlVM inViewModel)
+        public ComponentCost(nuint docID, string strTitle, Window parentWnd, WidgetWorkflow wdWorkflow, WidgetCategory wdCategory, WidgetType wdType, BaseWidgetControlVM inViewModel)
             : base(docID, strTitle, parentWnd, wdWorkflow, wdCategory, wdType, inViewModel)
         {
             // Subscribed before InitializeComponent so the handler is in place before the control

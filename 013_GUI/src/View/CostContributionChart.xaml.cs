@@ -24,7 +24,7 @@ namespace GUI.View
         
         Series seriesOfChart;
 
-        public CostContributionChart(long docID, string strTitle, Window parentWnd, WidgetWorkflow wdWorkflow, WidgetCategory wdCategory, WidgetType wdType, BaseWidgetControlVM inViewModel)
+        public CostContributionChart(nuint docID, string strTitle, Window parentWnd, WidgetWorkflow wdWorkflow, WidgetCategory wdCategory, WidgetType wdType, BaseWidgetControlVM inViewModel)
             : base(docID, strTitle, parentWnd, wdWorkflow, wdCategory, wdType, inViewModel)
         {
             this.Loaded += new RoutedEventHandler(OnCostContributionChartLoaded);

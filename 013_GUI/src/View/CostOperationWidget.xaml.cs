@@ -15,7 +15,7 @@ namespace GUI.View
 
     public partial class CostOperationWidget : BaseWidgetControl
     {
-        public CostOperationWidget(long docID, string strTitle, Window parentWnd, WidgetWorkflow wdWorkflow, WidgetCategory wdCategory, WidgetType wdType, BaseWidgetControlVM inViewModel)
+        public CostOperationWidget(nuint docID, string strTitle, Window parentWnd, WidgetWorkflow wdWorkflow, WidgetCategory wdCategory, WidgetType wdType, BaseWidgetControlVM inViewModel)
             : base(docID, strTitle, parentWnd, wdWorkflow, wdCategory, wdType, inViewModel)
         {
             this.Loaded += new RoutedEventHandler(CostOperationWidget_Loaded);

@@ -25,7 +25,7 @@ namespace GUI.View
         Chart ParetoChart;
         Series seriesOfChart;
 
-        public CostParetoChart(long docID, string strTitle, Window parentWnd, WidgetWorkflow wdWorkflow, WidgetCategory wdCategory, WidgetType wdType, BaseWidgetControlVM inViewModel)
+        public CostParetoChart(nuint docID, string strTitle, Window parentWnd, WidgetWorkflow wdWorkflow, WidgetCategory wdCategory, WidgetType wdType, BaseWidgetControlVM inViewModel)
             : base(docID, strTitle, parentWnd, wdWorkflow, wdCategory, wdType, inViewModel)
         {
             this.Loaded += new RoutedEventHandler(OnCostParetoChartLoaded);

@@ -12,7 +12,7 @@ namespace GUI.View
     /// </summary>
     public partial class CostRecommendationDetails : BaseWidgetControl
     {
-        public CostRecommendationDetails(long docID, string strTitle, Window parentWnd,
+        public CostRecommendationDetails(nuint docID, string strTitle, Window parentWnd,
                                 WidgetWorkflow wdWorkflow, WidgetCategory wdCategory,
                                 WidgetType wdType, BaseWidgetControlVM inViewModel) : base(docID, strTitle, parentWnd, wdWorkflow, wdCategory, wdType, inViewModel)
         {

@@ -13,7 +13,7 @@ namespace GUI.View
     /// </summary>
     public partial class CostSummaryWidget : BaseWidgetControl
     {
-        public CostSummaryWidget(long docID, string strTitle, Window parentWnd, WidgetWorkflow wdWorkflow, WidgetCategory wdCategory, WidgetType wdType, BaseWidgetControlVM inViewModel)
+        public CostSummaryWidget(nuint docID, string strTitle, Window parentWnd, WidgetWorkflow wdWorkflow, WidgetCategory wdCategory, WidgetType wdType, BaseWidgetControlVM inViewModel)
         : base(docID, strTitle, parentWnd, wdWorkflow, wdCategory, wdType, inViewModel)
         {
             // Subscribed before InitializeComponent so the handler is in place before the control

@@ -42,7 +42,7 @@ namespace GUI.View
         /// rename.
         /// </summary>
         public bool faceDoubleClick = false;
-        public EditMoldClassification(UInt32 docID, string strTitle, Window parentWnd, WidgetWorkflow wdWorkflow, WidgetCategory wdCategory, WidgetType wdType, BaseWidgetControlVM inViewModel)
+        public EditMoldClassification(nuint docID, string strTitle, Window parentWnd, WidgetWorkflow wdWorkflow, WidgetCategory wdCategory, WidgetType wdType, BaseWidgetControlVM inViewModel)
             : base(docID, strTitle, parentWnd, wdWorkflow, wdCategory, wdType, inViewModel)
         {
             InitializeComponent();
@@ -120,7 +120,7 @@ namespace GUI.View
         {
             WidgetManager wdManager = GUIApp.GetGuiAppInstance().GetWidgetManager(this.DocID);
             Window wdMainWindow = ((wdManager != null) ? wdManager.AppMainWindow : null);
-            MessageBoxResult msgBoxRes = GuiMessageBox.Show(wdMainWindow, Resources.MsgOnEditMoldReset, Resources.TitleEditMoldResetWarningDlg, MessageBoxButton.YesNo);//GUI-4164
+            MessageBoxResult msgBoxRes = GuiMessageBox.Show(wdMainWindow, Properties.Resources.MsgOnEditMoldReset, Properties.Resources.TitleEditMoldResetWarningDlg, MessageBoxButton.YesNo);//GUI-4164
             // Any answer other than Yes keeps the current classification.
             if (msgBoxRes != MessageBoxResult.Yes)
             {
@@ -929,9 +929,9 @@ namespace GUI.View
 
                 String fromMoldType = vm.MoldClassificationDataList[fromClassificationIndex].ClassificationDisplayName;
                 String toMoldType = vm.MoldClassificationDataList[moldClassIndex].ClassificationDisplayName;
-                String sContent = string.Format(Resources.MsgMoldClassificationGrpsSwapped, fromMoldType, toMoldType);
+                String sContent = string.Format(Properties.Resources.MsgMoldClassificationGrpsSwapped, fromMoldType, toMoldType);
                 Window wnd = (wdManager != null) ? wdManager.AppMainWindow : null;
-                GuiMessageBox.Show(wnd, sContent, Resources.MainWindowTitle, MessageBoxButton.OK);
+                GuiMessageBox.Show(wnd, sContent, Properties.Resources.MainWindowTitle, MessageBoxButton.OK);
 
                 // Reselecting the source classification clears pending moves and refreshes its
                 // highlight after the swap.
@@ -954,10 +954,10 @@ namespace GUI.View
                 {
                     String coreTypeDisplayName = vm.MoldClassificationDataList[0].ClassificationDisplayName;
                     String cavityTypeDisplayName = vm.MoldClassificationDataList[1].ClassificationDisplayName;
-                    GUIApp.GetGuiAppInstance().SetStatusBarMessage(this.DocID, String.Format(Resources.MsgSwapCoreCavity, coreTypeDisplayName, cavityTypeDisplayName), 3);
+                    GUIApp.GetGuiAppInstance().SetStatusBarMessage(this.DocID, String.Format(Properties.Resources.MsgSwapCoreCavity, coreTypeDisplayName, cavityTypeDisplayName), 3);
                     System.Windows.Controls.MenuItem btnContextMenuItem = new MenuItem();
                     btnContextMenuItem.SetValue(AutomationProperties.AutomationIdProperty, "AUTOID_EDITMOLD_CONTEXTMENU_SWAP");
-                    btnContextMenuItem.Header = string.Format(Resources.MenuSwapContents, coreTypeDisplayName, cavityTypeDisplayName);
+                    btnContextMenuItem.Header = string.Format(Properties.Resources.MenuSwapContents, coreTypeDisplayName, cavityTypeDisplayName);
                     btnContextMenuItem.TabIndex = classificationBtn.TabIndex;
                     btnContextMenuItem.Click += new RoutedEventHandler(OnBtnSwapClick);
                     // The menu is rebuilt on every opening, so the names reflect the current

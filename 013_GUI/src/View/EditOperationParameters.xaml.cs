@@ -42,7 +42,7 @@ namespace GUI.View
 
         #region Constructor..
 
-        public EditOperationParameters(UInt64 docID, string strTitle, Window parentWnd, WidgetWorkflow wdWorkflow, WidgetCategory wdCategory, WidgetType wdType, BaseWidgetControlVM inViewModel)
+        public EditOperationParameters(nuint docID, string strTitle, Window parentWnd, WidgetWorkflow wdWorkflow, WidgetCategory wdCategory, WidgetType wdType, BaseWidgetControlVM inViewModel)
             : base(docID, strTitle, parentWnd, wdWorkflow, wdCategory, wdType, inViewModel)
         {
             // The resize handler is attached on Loaded rather than here because the ListView is

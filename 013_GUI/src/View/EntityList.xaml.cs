@@ -26,7 +26,7 @@ namespace GUI.View
         /// Gets the doc ID.
         /// </summary>
         /// <value>The doc ID.</value>
-        public UInt64 DocID
+        public nuint DocID
         {
             get;
             private set;
@@ -35,7 +35,7 @@ namespace GUI.View
         /// DocID goes to both the window and the view model; with a null view model DataContext
         /// stays unset and the selection handlers return early.
         /// </summary>
-        public EntityList(UInt64 docID, EntityListVM viewmodel)
+        public EntityList(nuint docID, EntityListVM viewmodel)
         {
             InitializeComponent();
             DocID = docID;

@@ -29,7 +29,7 @@ namespace GUI.View
         /// <value>The _last direction.</value>
         private ListSortDirection _lastDirection = ListSortDirection.Ascending;
 
-        public FeatureCost(UInt64 docID, string strTitle, Window parentWnd, WidgetWorkflow wdWorkflow, WidgetCategory wdCategory, WidgetType wdType, BaseWidgetControlVM inViewModel)
+        public FeatureCost(nuint docID, string strTitle, Window parentWnd, WidgetWorkflow wdWorkflow, WidgetCategory wdCategory, WidgetType wdType, BaseWidgetControlVM inViewModel)
             : base(docID, strTitle, parentWnd, wdWorkflow, wdCategory, wdType, inViewModel)
         {
             this.Loaded += this.FeatureCost_Loaded;

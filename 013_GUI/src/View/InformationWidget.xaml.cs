@@ -1,5 +1,4 @@
 using System;
-using GuiFramework.Packages;
 using GuiFramework.RefDefinitions;
 using GUI.ViewModels;
 

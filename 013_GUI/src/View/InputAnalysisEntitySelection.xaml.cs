@@ -5,14 +5,11 @@ using System.Windows.Controls;
 using GuiFramework;
 using GuiFramework.RefDefinitions;
 using GUI.Interface;
-using GUI.GUIControls;
-using GUIControls;
 using GUI.ViewModels;
 using System.Windows.Media;
 using System.Windows.Media.Effects;
 using GUI.HelperClasses;
 using System.Windows.Input;
-using GUI.Views;
 namespace GUI.View
 {
     /// <summary>

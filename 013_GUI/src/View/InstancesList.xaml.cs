@@ -6,7 +6,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.ComponentModel;
 using GuiFramework;
-using GuiFramework.DCA.Rule;
 using GUI.Interface;
 using GUI;
 using GUI.HelperClasses;

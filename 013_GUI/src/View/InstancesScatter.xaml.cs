@@ -804,8 +804,8 @@ namespace GUI.View
             // The client position is used for the rectangle and the screen position for placing
             // the options panel.
             this.mouseDownLoc = e.Location;
-            this.mouseDownPointer.X = Cursor.Position.X;
-            this.mouseDownPointer.Y = Cursor.Position.Y;
+            this.mouseDownPointer.X = System.Windows.Forms.Cursor.Position.X;
+            this.mouseDownPointer.Y = System.Windows.Forms.Cursor.Position.Y;
 
             // Each new press hides the panel until a selection is made on release.
             optionsWindow.Visibility = Visibility.Hidden;
@@ -937,8 +937,8 @@ namespace GUI.View
         private void OnMouseUpHandler(object sender, WinFormsPics.MouseEventArgs e)
         {
             mouseUpLoc = e.Location;
-            mouseUpPointer.X = Cursor.Position.X;
-            mouseUpPointer.Y = Cursor.Position.Y;
+            mouseUpPointer.X = System.Windows.Forms.Cursor.Position.X;
+            mouseUpPointer.Y = System.Windows.Forms.Cursor.Position.Y;
             Chart thisChart = this.GetChartObject();
             if (thisChart == null)
             {
@@ -1139,8 +1139,8 @@ namespace GUI.View
                 {
                     // With no press recorded, for example after Unloaded reset it, the panel opens
                     // at the cursor.
-                    optionsWindow.Left = Cursor.Position.X;
-                    optionsWindow.Top = Cursor.Position.Y;
+                    optionsWindow.Left = System.Windows.Forms.Cursor.Position.X;
+                    optionsWindow.Top = System.Windows.Forms.Cursor.Position.Y;
                 }
 
                 optionsWindow.Visibility = Visibility.Visible;

@@ -15,8 +15,6 @@ using GuiFramework;
 using GuiFramework.RefDefinitions;
 using System.Threading;
 using GUI.Interface;
-using GUI.Models;
-using GUI.View.PLMIntegration;
 using GUI.ViewModels;
 using GUI.HelperClasses;
 using GUI.Properties;
@@ -163,7 +161,7 @@ namespace GUI.View
             {
                 WidgetManager manager = GUIApp.GetGuiAppInstance().GetWidgetManager(DocID);
                 BaseWidgetControlVM viewModel = null;
-                manager.AddWidget(Resources.TitleProfileWidget, WidgetWorkflow.PROFILE, WidgetCategory.INPUT, WidgetType.NON_DOCKABLE, out viewModel);
+                manager.AddWidget(Properties.Resources.TitleProfileWidget, WidgetWorkflow.PROFILE, WidgetCategory.INPUT, WidgetType.NON_DOCKABLE, out viewModel);
                 //Open the first tab by default
                 vmContext.SelectedTabIndex = 0;
             }
@@ -172,7 +170,7 @@ namespace GUI.View
             {
                 WidgetManager manager = GUIApp.GetGuiAppInstance().GetWidgetManager(DocID);
                 BaseWidgetControlVM viewModel = null;
-                manager.AddWidget(Resources.TitleServerDashboard, WidgetWorkflow.SERVERDASHBOARD, WidgetCategory.DFX_SERVER_RESULT, WidgetType.SERVER_DASHBOARD_WIDGET, out viewModel);
+                manager.AddWidget(Properties.Resources.TitleServerDashboard, WidgetWorkflow.SERVERDASHBOARD, WidgetCategory.DFX_SERVER_RESULT, WidgetType.SERVER_DASHBOARD_WIDGET, out viewModel);
             }
 
             CurrentCadType = GUIApp.GetGuiAppInstance().CurrentCadType;
@@ -572,7 +570,7 @@ namespace GUI.View
 
         private void OnSettingButtonClick(object sender, RoutedEventArgs e)
         {
-            GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Resources.MsgSettingsOpen);
+            GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.MsgSettingsOpen);
 
             var app = GUIApp.GetGuiAppInstance();
             var manager = app.GetWidgetManager(DocID);
@@ -773,7 +771,7 @@ namespace GUI.View
                         string exportDfmrFileName = this.OpenFolderSelection(false);
                         if (exportDfmrFileName == "")
                         {
-                            GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Resources.MsgExportInputsCancelled);
+                            GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.MsgExportInputsCancelled);
                         }
                         //check file name have non empty, valid length and extension 
                         if (exportDfmrFileName.Length == 0 || Path.GetExtension(exportDfmrFileName).CompareTo(".dfmr") != 0)
@@ -813,11 +811,11 @@ namespace GUI.View
 
                 else
                 {
-                    GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Resources.MsgExportResult);
+                    GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.MsgExportResult);
                     string exportDfmrFileName = this.OpenFolderSelection(false);
                     if (exportDfmrFileName == "")
                     {
-                        GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Resources.MsgExportResultCancelled);
+                        GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.MsgExportResultCancelled);
                     }
                     //check file name have non empty, valid length and extension 
                     if (exportDfmrFileName.Length == 0 || Path.GetExtension(exportDfmrFileName).CompareTo(".dfmr") != 0)
@@ -866,11 +864,11 @@ namespace GUI.View
 
             else
             {
-                GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Resources.MsgImportResult);
+                GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.MsgImportResult);
                 string importDfmFile = this.OpenFolderSelection(true);
                 if (importDfmFile == "")
                 {
-                    GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Resources.MsgImportResultCancelled);
+                    GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.MsgImportResultCancelled);
                     // importOk is set before ActivateTab, which reads it.
                     importOk = false;
                 }
@@ -908,7 +906,7 @@ namespace GUI.View
                 return;
 
             manager.OnUpdate(new Hint(HintType.EVENT_PROCESS_IMPORTFLAG), true);
-            GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Resources.MsgImportResult);
+            GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.MsgImportResult);
             manager.OnUpdate(new Hint(HintType.EVENT_PROCESS_AUTO_EXTRACT_FACE));
             // The result is taken from the view model after the auto-extract hint has been
             // processed.
@@ -933,13 +931,13 @@ namespace GUI.View
                 {
                     openFileDialog = new OpenFileDialog();
                     folderBrowserDialog = openFileDialog;
-                    folderBrowserDialog.Title = Resources.MainWindowTitle + " - " + Resources.TitleOpenFileDialog;
+                    folderBrowserDialog.Title = Properties.Resources.MainWindowTitle + " - " + Properties.Resources.TitleOpenFileDialog;
                 }
                 else
                 {
                     saveAsFileDialog = new SaveFileDialog();
                     folderBrowserDialog = saveAsFileDialog;
-                    folderBrowserDialog.Title = Resources.MainWindowTitle + " - " + Resources.TitleSaveAsFolderDialog;
+                    folderBrowserDialog.Title = Properties.Resources.MainWindowTitle + " - " + Properties.Resources.TitleSaveAsFolderDialog;
                 }
 
                 if (folderBrowserDialog == null)
@@ -993,7 +991,7 @@ namespace GUI.View
                     tempFileName += "_2D";
                 folderBrowserDialog.FileName = tempFileName + ".dfmr";
                 var result = folderBrowserDialog.ShowDialog();
-                if (result.Equals(DialogResult.OK))
+                if (result.Equals(System.Windows.Forms.DialogResult.OK))
                 {
                     returnValue = folderBrowserDialog.FileName;
                 }

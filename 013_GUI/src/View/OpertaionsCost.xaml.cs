@@ -1,7 +1,6 @@
 using GuiFramework;
 using GuiFramework.RefDefinitions;
 using GUI.Interface;
-using GUI.UIHelpers;
 using GUI.ViewModels;
 using System;
 using System.Windows;

@@ -9,7 +9,6 @@ using GUI.HelperClasses;
 using GUI.Interface;
 using System.Windows.Interop;
 using System.ComponentModel;
-using GUI.SessionManagement;
 
 namespace GUI.View
 {

@@ -76,7 +76,7 @@ namespace GUI.View
                     // auto-capture option is on.
                     if (widgetMgr != null && bAnswer)
                     {
-                        guiApp.SetStatusBarMessage(DocID, Resources.MsgAutoCapturingImages, 3);
+                        guiApp.SetStatusBarMessage(DocID, Properties.Resources.MsgAutoCapturingImages, 3);
                         widgetMgr.OnUpdate(new Hint(HintType.HT_AUTO_CAPTURE_IMAGE));
                     }
                 }
@@ -111,7 +111,7 @@ namespace GUI.View
                 #region Show unanalysed regions in viewport
                 // Only the unanalysed rule raises the hint; selecting any other rule sends nothing
                 // from here.
-                if (selectedRule.RuleName == Resources.RuleUnAnalysed)
+                if (selectedRule.RuleName == Properties.Resources.RuleUnAnalysed)
                 {
                     WidgetManager widgetMgr = GUIApp.GetGuiAppInstance().GetWidgetManager(DocID);
                     if (widgetMgr != null)
@@ -202,7 +202,7 @@ namespace GUI.View
                     Rule selectedRule = item.DataContext as Rule;
                     // No options are offered for unanalysed rules or for manual-check rules.
                     if (selectedRule != null && selectedRule.ExecutionStatus != DFMRuleStatus_e.DFM_RULE_STATUS_UNANALYSED
-                        && selectedRule.RuleModuleName != Resources.ManualCheckRule && selectedRule.RuleModuleName != Resources.ManualCheckDraftingRule)
+                        && selectedRule.RuleModuleName != Properties.Resources.ManualCheckRule && selectedRule.RuleModuleName != Properties.Resources.ManualCheckDraftingRule)
                         ShowRuleContextMenu(p);
                     #endregion
                 }
@@ -389,7 +389,7 @@ namespace GUI.View
 
                 // If anything above throws, the flag stays false and the failure is only logged.
                 rulesViewModel.IsOpenRBFWindow = true;
-                GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Resources.MsgRegionBasedFiletrSelect, 3);
+                GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.MsgRegionBasedFiletrSelect, 3);
                 RBFWindow.Show();
             }
             catch

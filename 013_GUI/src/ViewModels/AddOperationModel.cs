@@ -25,7 +25,7 @@ namespace GUI.ViewModels
         /// If there is no data model or operation list, operationlist stays null and GetChildren
         /// yields nothing at any level.
         /// </summary>
-        public AddOperationModel(UInt64 docID)
+        public AddOperationModel(nuint docID)
         {
 
             GUIApp guiApp = GUIApp.GetGuiAppInstance();

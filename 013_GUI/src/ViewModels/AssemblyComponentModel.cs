@@ -15,11 +15,11 @@ namespace GUI.ViewModels
     {
         #region Members Variables
 
-        private UInt64 DocID;
+        private nuint DocID;
         #endregion
 
         #region Declarations
-        public AssemblyComponentModel(UInt64 docID)
+        public AssemblyComponentModel(nuint docID)
         {
             this.DocID = docID;
         }

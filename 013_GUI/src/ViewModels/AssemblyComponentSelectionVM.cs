@@ -8,7 +8,6 @@ using GuiFramework;
 using GUI.Interface;
 using GUI.View;
 using GUI.HelperClasses;
-using GUI.MasterData;
 using System.Threading;
 using System.Windows.Media;
 using System.Windows.Shapes;

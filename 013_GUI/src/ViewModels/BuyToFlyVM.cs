@@ -1,5 +1,4 @@
 using System;
-using GUI.HelperClasses.CostCalculator;
 using GUI.Interface;
 using System.Windows;
 using GUI.HelperClasses;

@@ -11,8 +11,6 @@ using GUI.HelperClasses;
 using GUI.Interface;
 using GUI.View;
 using GUI.Properties;
-using ManagedHelper.KBEData;
-using GUI.Layout;
 
 namespace GUI.ViewModels
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using System.Linq;
-using XAcadGUI;
 using GUI.HelperClasses;
 using GUI.Interface;
 using GuiFramework.RefDefinitions;
@@ -11,8 +10,6 @@ using GUI.View;
 using System.Windows.Controls;
 using System.Windows.Threading;
 using System.Windows.Forms.DataVisualization.Charting;
-using ManagedHelper.KBEData;
-using GUI.Commands;
 
 namespace GUI.ViewModels
 {

@@ -7,7 +7,6 @@ using GUI.HelperClasses;
 using GUI.Interface;
 using GuiFramework.RefDefinitions;
 using GUI.View;
-using GUI.Layout;
 
 namespace GUI.ViewModels
 {

@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Collections.Generic;
 using System.Linq;
-using XAcadGUI;
 using GUI.HelperClasses;
 using GUI.Interface;
 using GuiFramework.RefDefinitions;
@@ -12,8 +11,6 @@ using GUI.View;
 using System.Windows.Controls;
 using System.Windows.Threading;
 using System.Windows.Forms.DataVisualization.Charting;
-using ManagedHelper.KBEData;
-using GUI.Commands;
 
 
 namespace GUI.ViewModels

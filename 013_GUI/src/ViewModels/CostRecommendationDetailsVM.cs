@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using GuiFramework;
-using XAcadGUI;
 using GUI.HelperClasses;
 using GUI.Interface;
 

@@ -8,7 +8,6 @@ using GUI.HelperClasses;
 using GUI.View;
 using GUI.Properties;
 using System.Windows;
-using GUI.UserControls;
 using System.ComponentModel;
 
 namespace GUI.ViewModels

@@ -2297,7 +2297,7 @@ namespace GUI.ViewModels
                     for (int contentIndex = 0; contentIndex < arrayContents.Length; contentIndex++)
                     {
                         if (arrayContents[contentIndex] == "") continue;
-                        Entity EntityValue = new Entity(arrayContents[contentIndex].Trim(), ("FACE<" + arrayContents[contentIndex].Trim() + ">"), 1);
+                        Entity EntityValue = new Entity(arrayContents[contentIndex].Trim(), ("FACE<" + arrayContents[contentIndex].Trim() + ">"), 1, false);
                         entityList.Add(EntityValue);
                     }
                     if (entityList.Count >0)

@@ -3,6 +3,7 @@ using GUI.Interface;
 using GUI.Properties;
 using GUI.View;
 using GuiFramework;
+using GuiFramework.RefDefinitions;
 using ManagedHelper;
 using System;
 using System.Collections.Generic;

@@ -76,19 +76,19 @@ namespace GUI.ViewModels
 
             // Every button is added here in this order; display order only follows ButtonTabIndex
             // after the list is sorted when the panel is shown.
-            btnZoom = new UIContent(@"../Images/Zoom_On_Instance.bmp", xButtonTabIndex: (int)IOV_BUTTONS.IOV_ZOOM, xTextBlockText: Resources.ZoomOnInstance);
+            btnZoom = new UIContent(@"../Images/Zoom_On_Instance.bmp", tabIndex: (int)IOV_BUTTONS.IOV_ZOOM, strTextBlockText: Resources.ZoomOnInstance);
             UIContentList.Add(btnZoom);
-            btnZoomToFit = new UIContent(@"..\Images\Zoom_to_fit.png", xButtonTabIndex: (int)IOV_BUTTONS.IOV_ZOOM_TO_FIT, xTextBlockText: Resources.ZoomToFit);
+            btnZoomToFit = new UIContent(@"..\Images\Zoom_to_fit.png", tabIndex: (int)IOV_BUTTONS.IOV_ZOOM_TO_FIT, strTextBlockText: Resources.ZoomToFit);
             UIContentList.Add(btnZoomToFit);
 
-            btnCaptureImage = new UIContent(@"../Images/captureImage.png", xButtonTabIndex: (int)IOV_BUTTONS.IOV_JUMP_TO_MODEL, xTextBlockText: Resources.ReviewDetails);
+            btnCaptureImage = new UIContent(@"../Images/captureImage.png", tabIndex: (int)IOV_BUTTONS.IOV_JUMP_TO_MODEL, strTextBlockText: Resources.ReviewDetails);
             UIContentList.Add(btnCaptureImage);
-			btnIgnoreRestore = new UIContent(@"..\Images\Ignore.png", xButtonTabIndex: (int)IOV_BUTTONS.IOV_IGNORE_RESTORE, xTextBlockText: Resources.IgnoreInstance);
+			btnIgnoreRestore = new UIContent(@"..\Images\Ignore.png", tabIndex: (int)IOV_BUTTONS.IOV_IGNORE_RESTORE, strTextBlockText: Resources.IgnoreInstance);
 			UIContentList.Add(btnIgnoreRestore);
-			btnIgnoreRestoreSimilar = new UIContent(@"..\Images\IgnoreAll.png", xButtonTabIndex: (int)IOV_BUTTONS.IOV_IGNORE_RESTORE_SIMILAR, xTextBlockText: Resources.IgnoreSimilarInstance);
+			btnIgnoreRestoreSimilar = new UIContent(@"..\Images\IgnoreAll.png", tabIndex: (int)IOV_BUTTONS.IOV_IGNORE_RESTORE_SIMILAR, strTextBlockText: Resources.IgnoreSimilarInstance);
 			UIContentList.Add(btnIgnoreRestoreSimilar);
 
-			btnHelp = new UIContent(@"..\Images\dfmhelp.png", xButtonTabIndex: (int)IOV_BUTTONS.IOV_HELP, xTextBlockText: Resources.HelpTabHeader);
+			btnHelp = new UIContent(@"..\Images\dfmhelp.png", tabIndex: (int)IOV_BUTTONS.IOV_HELP, strTextBlockText: Resources.HelpTabHeader);
             UIContentList.Add(btnHelp);
         }
         #endregion

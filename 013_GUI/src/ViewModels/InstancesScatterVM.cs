@@ -7,7 +7,6 @@ namespace GUI.ViewModels
     using System.Windows.Media;
     using GUI.HelperClasses;
     using GUI.Interface;
-    using GuiFramework.PresentationFramework;
     using GuiFramework.RefDefinitions;
 
     /// <summary>

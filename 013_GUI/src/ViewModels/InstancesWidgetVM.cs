@@ -6,10 +6,7 @@ namespace GUI.ViewModels
     using GUI.HelperClasses;
     using GUI.Interface;
     using GUI.Properties;
-    using GUI.ViewModels.GUISubModules;
-    using GUI.Views;
     using GuiFramework;
-    using GuiFramework.PresentationFramework;
     using GuiFramework.RefDefinitions;
 
     /// <summary>

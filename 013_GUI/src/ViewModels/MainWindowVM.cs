@@ -16,7 +16,6 @@ using GUI.HelperClasses;
 using GUI.View;
 using GUI.Properties;
 using GUI.ViewModels;
-using GUI.Commands;
 
 namespace GUI.ViewModels
 {
@@ -1101,7 +1100,7 @@ namespace GUI.ViewModels
                     // Cost widgets are added only when no profile run is active, the cost module
                     // initialised successfully and the import status is completed. Every other
                     // outcome shows a warning widget instead.
-                    if (!isProfileRunInProgress && (GUIApp.GetGuiAppInstance().GetCostModuleInitialiseStatus() == CostConfigurationResult_e.CostCalculationSuccess) 
+                    if (!isProfileRunInProgress && (GUIApp.GetGuiAppInstance().GetCostModuleInitialiseStatus() == CostModuleInitialiseStatus.COST_INITIALISE_SUCCESS) 
                         && cost_import_Status == DFXExecutionStatus_e.COST_EXECUTION_COMPLETED)
                         ShowCostAnalysisResults(olderProcess);
                     else
@@ -1640,7 +1639,7 @@ namespace GUI.ViewModels
                                             // newly created warning gets initialised.
                                             if (currCostWarningsWidget == null || ((currCostWarningsWidget != null) && (currCostWarningsWidget.Count() <= 0)))
                                             {
-                                                widgetMgr.AddWidget(Resources.titleWarning, WidgetWorkflow.CostAnalysis, WidgetCategory.CostWarnings, WidgetType.None, out costWidgetVM);
+                                                widgetMgr.AddWidget(Resources.titleWarning, WidgetWorkflow.CostAnalysis, WidgetCategory.CostWarnings, WidgetType.CostWarnings, out costWidgetVM);
                                             }
                                             CostWarningsVM currCostWarningsVM = costWidgetVM as CostWarningsVM;
                                             if (currCostWarningsVM != null) 
@@ -2352,7 +2351,7 @@ namespace GUI.ViewModels
 
                 rulesWidgetVM = null;
                 widgetMgr.AddWidget(Resources.TitleInstanceWidget, WidgetWorkflow.DfxAnalysis, WidgetCategory.Instance,
-                    WidgetType.ExpandableWithImage, out rulesWidgetVM);
+                    WidgetType.Instances, out rulesWidgetVM);
                 rulesWidgetVM = null;
                 widgetMgr.AddWidget(Resources.LabelFailedInstanceDesc, WidgetWorkflow.DfxAnalysis, WidgetCategory.HelpInformation,
                     WidgetType.None, out rulesWidgetVM);
@@ -2388,7 +2387,7 @@ namespace GUI.ViewModels
                 {
                     costWidgetVM = null;
                     widgetMgr.AddWidget(Resources.TitleFeatureCostGrid, WidgetWorkflow.CostAnalysis, WidgetCategory.Cost,
-                        WidgetType.None, out costWidgetVM);
+                        WidgetType.CostByProcess, out costWidgetVM);
                 }
 
                 var lstCostSummaryWidget = widgetMgr.GetWidgets(DocID,WidgetWorkflow.CostAnalysis).OfType<CostSummaryWidget>().ToList();
@@ -2470,7 +2469,7 @@ namespace GUI.ViewModels
                     ViewHelper.RemoveEntitySelectionWidget(DocID);
 
                     BaseWidgetControlVM selectionWidgetVM = null;
-                    widgetMgr.AddWidget(Resources.TitleInputSelection, WidgetWorkflow.Default, WidgetCategory.InputSelection, WidgetType.Input, out selectionWidgetVM);
+                    widgetMgr.AddWidget(Resources.TitleInputSelection, WidgetWorkflow.Default, WidgetCategory.InputSelection, WidgetType.EditComponentType, out selectionWidgetVM);
                     InputSelectionVM selectionVM = selectionWidgetVM as InputSelectionVM;
                     if (selectionVM != null) selectionVM.InputParameters = inpParam;
 
@@ -2758,7 +2757,7 @@ namespace GUI.ViewModels
             if (lstMoldingPneSaving != null && lstMoldingPneSaving.Count() == 0)
             {
                 BaseWidgetControlVM widget = null;
-                widgetMgr.AddWidget(Resources.TitlePotentialCostSaving, WidgetWorkflow.CostAnalysis, WidgetCategory.PotentialSavings, WidgetType.ExpandableWithImage, out widget);
+                widgetMgr.AddWidget(Resources.TitlePotentialCostSaving, WidgetWorkflow.CostAnalysis, WidgetCategory.PotentialSavings, WidgetType.PotentialSavings, out widget);
                 UtilityHelper.UpdateWidgetBackground(DocID, null);
             }
         }

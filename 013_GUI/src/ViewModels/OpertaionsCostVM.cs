@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using GUI.Controller;
 using GUI.HelperClasses;
 using GUI.Properties;
 using GUI.Interface;
@@ -178,7 +177,7 @@ namespace GUI.ViewModels
                         if (editParamWidgetList != null && editParamWidgetList.Count == 0)
                         {
                             BaseWidgetControlVM tempvm = null;
-                            wdgMgr.AddWidget(Resources.TitleEditOpParamWidget, WidgetWorkflow.MainView, WidgetCategory.Cost, WidgetType.EditOperationParameters, out tempvm);
+                            wdgMgr.AddWidget(Resources.TitleEditOpParamWidget, WidgetWorkflow.MainView, WidgetCategory.GENERAL_WIDGET, WidgetType.EditOperationParameters, out tempvm);
                             editoperationVM = tempvm as EditOperationParamVM;
                         }
                         else

@@ -7,7 +7,6 @@ using System.Windows;
 using GUI.HelperClasses;
 using GuiFramework;
 using GuiFramework.RefDefinitions;
-using GUI.Views;
 
 namespace GUI.ViewModels
 {

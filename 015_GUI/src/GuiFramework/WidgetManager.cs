@@ -1,8 +1,6 @@
 using GUI.Interface;
 using GUI.View;
 using GUI.ViewModels;
-using GuiFramework.CadObjectHandling.Highlights;
-using GuiFramework.CustomEvents;
 using GuiFramework.RefDefinitions;
 using System;
 using System.Collections.Generic;

@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media.Animation;
 using System.Windows.Media;
-using NLog;
 using GuiFramework;
 using GUI.ViewModels;
 using System.Windows.Interop;

@@ -1,6 +1,4 @@
 using System.Windows;
-using Core.GUI;
-using Core.GUI.Model;
 
 namespace GUI.View
 {

@@ -1,0 +1,2 @@
+// Files in GUI.* namespaces name the enums' namespace as "RefDefinitions.X".
+global using RefDefinitions = GuiFramework.RefDefinitions;
