@@ -2355,7 +2355,7 @@ namespace GUI
         /// <param name="iDelegate"></param>
         public void SetDownloadResultDelegate(DownloadResultDelegate iDelegate)
         {
-            HostEventManager.SetDelegate(GuiFramework.RefDefinitions.HintType.DownloadResult, iDelegate);
+            HostEventManager.SetDelegate(GuiFramework.RefDefinitions.HintType.IsTheResultAvailableInCache, iDelegate);
         }
 
         /// <summary>
