@@ -63,12 +63,12 @@ namespace costimator_cs
             m_costexecutionsuccess = m_Costimator.PartNew(iRequestXml);
             return m_costexecutionsuccess;
         }
-        public bool GetDatabaseVersion(string oDatabaseVersion)
+        public bool GetDatabaseVersion(out string oDatabaseVersion)
         {
             oDatabaseVersion = m_Costimator.GetVersionDatabase();
             return true;
         }
-        public bool GetVersion(string oVersion)
+        public bool GetVersion(out string oVersion)
         {
             oVersion = m_Costimator.GetVersion();
             return true;

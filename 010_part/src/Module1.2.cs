@@ -712,7 +712,7 @@ internal partial class Module1
         DFXExpression** result;
         // Expression, constraint info and operator lists reach their allocator through their own
         // list-to-base casts instead of the As... helpers.
-        std.ExpressionAllocator* allocator = Module1.CastExpressionListToBase(vector);
+        std.ExpressionAllocator* allocator = (std.ExpressionAllocator*)Module1.CastExpressionListToBase(vector);
         result = Module1.MoveExpressionRange(_First, _Last, _Dest, allocator);
         return result;
     }
@@ -752,7 +752,7 @@ internal partial class Module1
     internal unsafe static DFXConstraintInfo** CopyConstraintInfoRange(NativeRecord24H* vector, DFXConstraintInfo** _First, DFXConstraintInfo** _Last, DFXConstraintInfo** _Dest)
     {
         DFXConstraintInfo** result;
-        std.ConstraintInfoAllocator* allocator = Module1.CastConstraintListToBase(vector);
+        std.ConstraintInfoAllocator* allocator = (std.ConstraintInfoAllocator*)Module1.CastConstraintListToBase(vector);
         result = Module1.MoveConstraintInfoRange(_First, _Last, _Dest, allocator);
         return result;
     }
@@ -793,7 +793,7 @@ internal partial class Module1
     internal unsafe static DfmOperator_e* CopyOperatorRange(NativeRecord24R* vector, DfmOperator_e* _First, DfmOperator_e* _Last, DfmOperator_e* _Dest)
     {
         DfmOperator_e* result;
-        std.OperatorAllocator* allocator = Module1.CastOperatorListToBase(vector);
+        std.OperatorAllocator* allocator = (std.OperatorAllocator*)Module1.CastOperatorListToBase(vector);
         result = Module1.MoveOperatorRange(_First, _Last, _Dest, allocator);
         return result;
     }
@@ -946,7 +946,7 @@ internal partial class Module1
 
     internal unsafe static void CopyExpressionRangeTagged(NativeRecord24I* vector, DFXExpression** _First, DFXExpression** _Last, DFXExpression** _Dest, std.RangeTag tag)
     {
-        std.ExpressionAllocator* allocator = Module1.CastExpressionListToBase(vector);
+        std.ExpressionAllocator* allocator = (std.ExpressionAllocator*)Module1.CastExpressionListToBase(vector);
         Module1.MoveExpressionRange(_First, _Last, _Dest, allocator);
         return;
     }
@@ -967,7 +967,7 @@ internal partial class Module1
 
     internal unsafe static void CopyConstraintInfoRangeTagged(NativeRecord24H* vector, DFXConstraintInfo** _First, DFXConstraintInfo** _Last, DFXConstraintInfo** _Dest, std.RangeTag tag)
     {
-        std.ConstraintInfoAllocator* allocator = Module1.CastConstraintListToBase(vector);
+        std.ConstraintInfoAllocator* allocator = (std.ConstraintInfoAllocator*)Module1.CastConstraintListToBase(vector);
         Module1.MoveConstraintInfoRange(_First, _Last, _Dest, allocator);
         return;
     }
@@ -986,7 +986,7 @@ internal partial class Module1
 
     internal unsafe static void CopyOperatorRangeTagged(NativeRecord24R* vector, DfmOperator_e* _First, DfmOperator_e* _Last, DfmOperator_e* _Dest, std.RangeTag tag)
     {
-        std.OperatorAllocator* allocator = Module1.CastOperatorListToBase(vector);
+        std.OperatorAllocator* allocator = (std.OperatorAllocator*)Module1.CastOperatorListToBase(vector);
         Module1.MoveOperatorRange(_First, _Last, _Dest, allocator);
         return;
     }

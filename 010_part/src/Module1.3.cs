@@ -576,7 +576,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe void* PlacementAllocate(ulong size, void* _Where, e.__clr_placement_new_t tag)
+	internal static unsafe void* PlacementAllocate(ulong size, void* _Where, e.__clr_placement_new_t tag = default)
 	{
 		void* result = _Where;
 		return result;

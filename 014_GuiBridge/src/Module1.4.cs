@@ -7,7 +7,7 @@ using System.Security;
 using ATL;
 using GuiBridge;
 
-internal class Module1
+internal partial class Module1
 {
 	/// <summary>
 	/// The first 8 bytes of the iterator hold the element pointer. oew then attaches the iterator

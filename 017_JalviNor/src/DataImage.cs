@@ -6,9 +6,6 @@ using System.IO;
 using System.Windows.Forms;
 using System.Data;
 using static System.Environment;
-using MTColors.ErrorDialog;
-using MTColors.FormFunctionality;
-using MTColors.GeneralCode;
 
 #nullable disable
 namespace JalviNor;
@@ -30,7 +27,7 @@ public class DataImage
   {
     if (setTableCode <= -1)
     {
-      int num = (int) ErrorCatch.ShowMessageBox("You must specify the Table", string.Empty, MessageBoxIcon.Asterisk);
+      ErrorCatch.ShowMessageBox("You must specify the Table", string.Empty, MessageBoxIcon.Asterisk);
       return false;
     }
     Image image = (Image) null;
@@ -73,7 +70,7 @@ public class DataImage
   {
     if (setTableCode <= -1)
     {
-      int num = (int) ErrorCatch.ShowMessageBox("You must specify the Table", string.Empty, MessageBoxIcon.Asterisk);
+      ErrorCatch.ShowMessageBox("You must specify the Table", string.Empty, MessageBoxIcon.Asterisk);
       return false;
     }
     if (setPictureBox.Image == null)
@@ -87,7 +84,7 @@ public class DataImage
   {
     if (setTableCode <= -1)
     {
-      int num = (int) ErrorCatch.ShowMessageBox("You must specify the Table", string.Empty, MessageBoxIcon.Asterisk);
+      ErrorCatch.ShowMessageBox("You must specify the Table", string.Empty, MessageBoxIcon.Asterisk);
       return false;
     }
     if (!this.Database2Image(setTableCode, setItemName, setPartState, out Image image))
@@ -105,7 +102,7 @@ public class DataImage
     image = (Image) null;
     if (setTableCode <= -1)
     {
-      int num = (int) ErrorCatch.ShowMessageBox("You must specify the Table", string.Empty, MessageBoxIcon.Asterisk);
+      ErrorCatch.ShowMessageBox("You must specify the Table", string.Empty, MessageBoxIcon.Asterisk);
       return false;
     }
     string str1 = StringFunctions.ConvertToDoubleQuotes(setItemName);
@@ -179,7 +176,7 @@ public class DataImage
   {
     if (setTableCode <= -1)
     {
-      int num = (int) ErrorCatch.ShowMessageBox("You must specify the Table", string.Empty, MessageBoxIcon.Asterisk);
+      ErrorCatch.ShowMessageBox("You must specify the Table", string.Empty, MessageBoxIcon.Asterisk);
       return false;
     }
     if (!this.ValidateFileName(setFileName, true, out string _))
@@ -255,7 +252,7 @@ public class DataImage
     }
     if (setTableCode <= -1)
     {
-      int num = (int) ErrorCatch.ShowMessageBox("You must specify the Table", string.Empty, MessageBoxIcon.Asterisk);
+      ErrorCatch.ShowMessageBox("You must specify the Table", string.Empty, MessageBoxIcon.Asterisk);
       return false;
     }
     string selectCommand;

@@ -1,5 +1,4 @@
 using Microsoft.Data.SqlClient;
-using JalviNor.FixDataSync;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -11,6 +11,23 @@ namespace JalviNor
         public const int ErrorType_Information = 3;
         public const int ErrorType_Question = 4;
 
+        public enum ErrorModeEnum { MessageError = ErrorType_Error }
+
+        public const string CaptionDatabase = "CaptionDatabase";
+        public const string CaptionFillArray = "CaptionFillArray";
+        public const string CaptionFillTree = "CaptionFillTree";
+
+        /// <summary>Where the exception was thrown, as "file:line" of its first stack frame with a line.</summary>
+        public static string GetErrorLineNumber(Exception ex)
+        {
+            foreach (var frame in new System.Diagnostics.StackTrace(ex, true).GetFrames() ?? new System.Diagnostics.StackFrame[0])
+            {
+                if (frame.GetFileLineNumber() > 0)
+                    return System.IO.Path.GetFileName(frame.GetFileName()) + ":" + frame.GetFileLineNumber();
+            }
+            return ex.TargetSite?.Name ?? string.Empty;
+        }
+
         public static int Type { get; set; }
         public static string Caption { get; set; }
         public static string FileName { get; set; }

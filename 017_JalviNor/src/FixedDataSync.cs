@@ -1,4 +1,3 @@
-using JalviNor.FixDataSync;
 using System.Windows.Forms;
 
 namespace JalviNor

@@ -226,7 +226,7 @@ namespace JalviNor
             Table myTable = new Table();
 
             // Only sync when the license key is valid.
-            LicenseKey14 licKey_x = new LicenseKey14(string.Empty, removeSingleQuotes: true);
+            LicenseKey14 licKey_x = new LicenseKey14(string.Empty, setValidateKey: true);
             // When the key is not valid, nothing is deleted, added or updated.
             if (!licKey_x.IsKeyValid())
             {

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using CalsaRel;
 
 namespace JalviNor;
 
@@ -281,7 +280,7 @@ public class HardMillPocket
             if (DepthCut > Depth) DepthCut = Depth;
             // Passes are rounded up. Example: depth 1.0 at cut 0.3 gives 3.33, so 4 passes.
             DepthCuts = Depth / DepthCut;
-            DepthCuts = Round.RoundDouble(DepthCuts, 0, Round.Direction.Up);
+            DepthCuts = Round.RoundDouble(DepthCuts, 0, Round.RoundUp);
             if (DepthCuts < 1d) DepthCuts = 1;
         }
         else if (valueChanged == Change_DepthCuts)
@@ -293,7 +292,7 @@ public class HardMillPocket
             {
                 DepthCut = Depth;
                 DepthCuts = Depth / DepthCut;
-                DepthCuts = Round.RoundDouble(DepthCuts, 0, Round.Direction.Up);
+                DepthCuts = Round.RoundDouble(DepthCuts, 0, Round.RoundUp);
                 if (DepthCuts < 1d) DepthCuts = 1;
             }
         }

@@ -1,4 +1,3 @@
-using CalsaRel;
 using JalviNor.Tables.Part;
 
 namespace JalviNor;

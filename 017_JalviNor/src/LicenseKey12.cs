@@ -2,6 +2,7 @@ using Microsoft.Data.SqlClient;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using JalviNor.Properties;
 
 namespace JalviNor
 {

@@ -199,6 +199,7 @@ namespace JalviNor
     public bool Option_EnableExportDesigner { get; set; }
 
     public bool Option_OemALDADEX { get; set; }
+    public bool Option_OemHCL { get; set; }
 
     public int License3Dfx { get; set; }
     public int LicenseType_3Dfx { get; set; }

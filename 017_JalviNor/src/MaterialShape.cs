@@ -66,6 +66,11 @@ namespace JalviNor
         }
 
         /// <summary>
+        /// The shape names in list order.
+        /// </summary>
+        public List<string> GetShapeNames() => matShapesList.ConvertAll(x => x.ShapeName);
+
+        /// <summary>
         /// One shape entry, pairing the shape number used by the rest of the code with the name
         /// shown to the user.
         /// </summary>

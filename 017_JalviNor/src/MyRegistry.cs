@@ -1235,6 +1235,15 @@ namespace JalviNor
                 bool T = WriteRegistryBool("TAB_PART", "SearchFirst", value, false);
             }
         }
+        /// <summary>The route a new part operation starts on (020 PartOperation).</summary>
+        public static string DefaultRouteName
+        {
+            get
+            {
+                return GetRegistryString("TAB_PART", "DefaultRoute", StringFunctions.FirstRoute, false);
+            }
+        }
+
         public static string PartDefaultPlant
         {
             get

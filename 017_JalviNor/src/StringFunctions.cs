@@ -7,21 +7,21 @@ namespace JalviNor
 {
     public static class StringFunctions
     {
+        /// <summary>The name of a part's first route (020 PartDetailModelControl).</summary>
+        public const string FirstRoute = "Standard";
+
+        // Closing quotes of a quoted value in built SQL.
+        public const string DoubleQuotesName = "'";
+        public const string SingleQuotesName = "'";
+
         public static string ConvertToDoubleQuotes(string value)
         {
             if (string.IsNullOrEmpty(value))
             {
-                return string.Empty;
+                return "\"\"";
             }
 
-            if (!String.IsNullOrEmpty(value))
-            {
-                if (value.Contains("\""))
-                {
-                    value = value.Replace("\"", "\" \"");
-                }
-            }
-            return value;
+            return "\"" + value.Replace("\"", "\"\"") + "\"";
         }
 
         public static bool IsNumeric(string setValue)
@@ -156,7 +156,7 @@ namespace JalviNor
             return setValue;
         }
 
-        public static string RemoveNonAscii(string setValue, string setFileName, string setMethod)
+        public static string RemoveNonAscii(string setValue, string setFileName = "", string setMethod = "")
         {
             // remove all non-printable and non-ascii characters
             string whatWeAreCheckingFor = @"(?i)[^ -~]";

@@ -4,8 +4,6 @@ using System.Data;
 using System.Globalization;
 using System.Reflection;
 using System.Windows.Forms;
-using ApplicationLibrary.Source.Framework.Messages;
-using ApplicationLibrary.Source.Framework.Utility;
 using DevComponents.AdvTree;
 using Microsoft.Data.SqlClient;
 
@@ -13,6 +11,15 @@ namespace JalviNor
 {
     public class Table
     {
+        // Table, field and subkey names read by the table classes.
+        public const string CostModelTableName = "CostModel";
+        public const string CostModelDetailTableName = "CostModelDetail";
+        public const string CostModelDetailLinkTableName = "CostModelDetailLink";
+        public const string CostModelPrimaryField = "CostModelPrimaryField";
+        public const string CostModelItemName = "ItemName";
+        public const string DatabaseNameIdentifier = "DatabaseNameIdentifier";
+        public const string SellUnitMeasureEach = "SellUnitMeasureEach";
+
         private readonly DatabaseInit databaseInit = new DatabaseInit();
         public readonly List<SearchResults> mySearchResults = new List<SearchResults>();
 

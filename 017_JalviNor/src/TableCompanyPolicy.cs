@@ -16,6 +16,7 @@ namespace JalviNor
         private const string TypeNumberDouble = "NumberDouble";
         private readonly string sqlConnectString;
         private readonly DatabaseInit databaseInit = new DatabaseInit();
+        private const string Initialization = nameof(Initialization);
 
         private readonly string[] measureList =
         {

@@ -9,6 +9,7 @@ namespace JalviNor
     {
         private readonly string sqlConnectString;
         private readonly DatabaseInit databaseInit = new DatabaseInit();
+        private const string Initialization = nameof(Initialization);
         public readonly System.Collections.Generic.List<CustomFields> MyCustomFields = new();
 
         /// <summary>

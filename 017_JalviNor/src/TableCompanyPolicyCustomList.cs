@@ -9,6 +9,7 @@ namespace JalviNor
     internal class TableCompanyPolicyCustomList
     {
         private readonly DatabaseInit databaseInit = new DatabaseInit();
+        private const string Initialization = nameof(Initialization);
         private readonly string sqlConnectString = string.Empty;
 
         /// <summary>

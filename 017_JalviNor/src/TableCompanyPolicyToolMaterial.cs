@@ -5,6 +5,7 @@ namespace JalviNor
     public class TableCompanyPolicyToolMaterial
     {
         private readonly DatabaseInit databaseInit = new DatabaseInit();
+        private const string Initialization = nameof(Initialization);
         private readonly string sqlConnectString = string.Empty;
 
         /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using MTGeneral_2;
 using Microsoft.Data.SqlClient;
 
 namespace JalviNor

@@ -1,8 +1,6 @@
 using DevComponents.AdvTree;
 using DevComponents.DotNetBar.Controls;
 using Microsoft.Data.SqlClient;
-using SyleLio;
-using SyleLio.FrequentlyUsed;
 using System;
 using System.Data;
 using System.Windows.Forms;

@@ -1,5 +1,4 @@
 using DevComponents.AdvTree;
-using MTCalcEngine;
 using Microsoft.Data.SqlClient;
 using System;
 using System.Collections.Generic;
@@ -390,6 +389,24 @@ namespace JalviNor
                 ErrorCatch.ShowErrorMessage("TableMaterial", "TableMaterial_GetSpeedFeedList", ex.Message);
             }
 
+            return list;
+        }
+
+
+
+        /// <summary>
+        /// The item numbers of one material family, from the same table as GetFamilyArray.
+        /// </summary>
+        public List<string> GetItemNumberArray(string setFamily)
+        {
+            var list = new List<string>();
+            using var connection = new SqlConnection(sqlConnectString);
+            using var command = new SqlCommand("SELECT ItemNumber FROM Material_Library WHERE Family = @Family ORDER BY ItemNumber", connection);
+            command.Parameters.AddWithValue("@Family", setFamily ?? string.Empty);
+            connection.Open();
+            using SqlDataReader reader = command.ExecuteReader();
+            while (reader.Read())
+                list.Add(reader[0].ToString());
             return list;
         }
 

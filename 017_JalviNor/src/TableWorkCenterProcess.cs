@@ -5,7 +5,6 @@ using System.Data.Common;
 using System.Linq;
 using Microsoft.Data.SqlClient;
 using DevComponents.AdvTree;
-using SyleLio;
 
 namespace JalviNor
 {

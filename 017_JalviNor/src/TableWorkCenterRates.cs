@@ -19,7 +19,6 @@ using System;
 using System.Data.Common;
 using Microsoft.Data.SqlClient;
 using DevComponents.AdvTree;
-using SyleLio;
 
 namespace JalviNor
 {

@@ -104,7 +104,7 @@ namespace EldaFen
         }
 
         public void AddFeatureVariable(int setFeatureIndex, string setFeatureName, string setVariableName, string setVariableValue, string setVariableType,
-                                    int setUnitMeasure, bool setIsPmi)
+                                    int setUnitMeasure, bool setIsPmi = false)
         {
             MyFeatureVariable.Add(new FeatureVariable(setFeatureIndex, setFeatureName, setVariableName, setVariableValue, setVariableType,
                                         setUnitMeasure, setIsPmi));

@@ -63,7 +63,7 @@ namespace EldaFen
             var processStopwatch = new Stopwatch();
             if (SaveTraceLog)
             {
-                var logMessage = string.Format(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(10054), DateTime.Now);
+                var logMessage = string.Format(A.EmbeddedStrings.GetString(10054), DateTime.Now);
                 Console.WriteLine(logMessage);
                 LogFile.Write(logMessage, string.Empty);
                 processStopwatch.Start();
@@ -78,7 +78,7 @@ namespace EldaFen
             }
             catch (Exception ex)
             {
-                LogFile.WriteDebug(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(10097));
+                LogFile.WriteDebug(A.EmbeddedStrings.GetString(10097));
                 // Each failure is rethrown as a new ApplicationException that carries only the
                 // message. The original exception type and stack trace are lost.
                 throw new ApplicationException(ex.Message);
@@ -99,8 +99,8 @@ namespace EldaFen
             xmlDocument.Load(XmlFileImport);
             if (xmlDocument.DocumentElement == null)
             {
-                LogFile.WriteDebug(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(10158));
-                throw new ApplicationException(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(10217));
+                LogFile.WriteDebug(A.EmbeddedStrings.GetString(10158));
+                throw new ApplicationException(A.EmbeddedStrings.GetString(10217));
             }
 
             var root = xmlDocument.DocumentElement;
@@ -111,7 +111,7 @@ namespace EldaFen
             }
             catch (Exception ex)
             {
-                LogFile.WriteDebug(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(10262));
+                LogFile.WriteDebug(A.EmbeddedStrings.GetString(10262));
                 throw new ApplicationException(ex.Message);
             }
 
@@ -121,7 +121,7 @@ namespace EldaFen
             }
             catch (Exception ex)
             {
-                LogFile.WriteDebug(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(10303) + ex.Message);
+                LogFile.WriteDebug(A.EmbeddedStrings.GetString(10303) + ex.Message);
                 throw new ApplicationException(ex.Message);
             }
 
@@ -134,15 +134,15 @@ namespace EldaFen
             {
                 var mMaterialIndex = 0;
                 var mSpeedFeed = string.Empty;
-                new PartOperation().GetMaterialIndex(xmlData.PartNumber, xmlData.AlternateKey, PartVersion, PartState, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(1376), OperationNumber, out mMaterialIndex, out mSpeedFeed);
+                new PartOperation().GetMaterialIndex(xmlData.PartNumber, xmlData.AlternateKey, PartVersion, PartState, A.EmbeddedStrings.GetString(1376), OperationNumber, out mMaterialIndex, out mSpeedFeed);
                 myNxPartCreate.MaterialIndex = mMaterialIndex;
                 myNxPartCreate.SpeedFeed = mSpeedFeed;
                 xmlData.MaterialIndex = mMaterialIndex;
                 xmlData.SpeedFeed = mSpeedFeed;
                 if (myNxPartCreate.MaterialIndex == 0 || string.IsNullOrEmpty(myNxPartCreate.SpeedFeed))
                 {
-                    LogFile.WriteDebug(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(10342));
-                    throw new ApplicationException(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(10342));
+                    LogFile.WriteDebug(A.EmbeddedStrings.GetString(10342));
+                    throw new ApplicationException(A.EmbeddedStrings.GetString(10342));
                 }
             }
 
@@ -153,8 +153,8 @@ namespace EldaFen
                 var createOk = myNxPartCreate.CreatePart(xmlData.UserName);
                 if (!createOk)
                 {
-                    LogFile.WriteDebug(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(10425));
-                    throw new ApplicationException(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(10425));
+                    LogFile.WriteDebug(A.EmbeddedStrings.GetString(10425));
+                    throw new ApplicationException(A.EmbeddedStrings.GetString(10425));
                 }
             }
             catch (Exception ex)
@@ -168,8 +168,8 @@ namespace EldaFen
                 processStopwatch.Stop();
                 var ts = processStopwatch.Elapsed;
                 // Milliseconds / 10 gives hundredths of a second: 1,234 ms shows as 23.
-                var strElapsedTime = string.Format(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(266), ts.Hours, ts.Minutes, ts.Seconds, ts.Milliseconds / 10);
-                var logMessage = A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(10466) + strElapsedTime;
+                var strElapsedTime = string.Format(A.EmbeddedStrings.GetString(266), ts.Hours, ts.Minutes, ts.Seconds, ts.Milliseconds / 10);
+                var logMessage = A.EmbeddedStrings.GetString(10466) + strElapsedTime;
                 Console.WriteLine(logMessage);
                 LogFile.Write(logMessage, string.Empty);
             }
@@ -191,22 +191,22 @@ namespace EldaFen
             {
                 // Checks run in a fixed order, and the first one that fails throws. Later checks
                 // may depend on data filled in by earlier ones.
-                LogFile.WriteDebug(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(10521));
-                throw new ApplicationException(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(9245));
+                LogFile.WriteDebug(A.EmbeddedStrings.GetString(10521));
+                throw new ApplicationException(A.EmbeddedStrings.GetString(9245));
             }
 
             // Verify XmlImportType must be set from '0'.
             if (XmlImportType == 0)
             {
-                LogFile.WriteDebug(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(10612));
-                throw new ApplicationException(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(10697));
+                LogFile.WriteDebug(A.EmbeddedStrings.GetString(10612));
+                throw new ApplicationException(A.EmbeddedStrings.GetString(10697));
             }
 
             // Verify username is not empty.
             if (string.IsNullOrEmpty(xmlData.UserName))
             {
-                LogFile.WriteDebug(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(10734));
-                throw new ApplicationException(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(10821));
+                LogFile.WriteDebug(A.EmbeddedStrings.GetString(10734));
+                throw new ApplicationException(A.EmbeddedStrings.GetString(10821));
             }
 
             // Verify partNumber is not empty.
@@ -214,8 +214,8 @@ namespace EldaFen
             {
                 if (string.IsNullOrEmpty(xmlData.PartNumber))
                 {
-                    LogFile.WriteDebug(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(10860));
-                    throw new ApplicationException(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(10943));
+                    LogFile.WriteDebug(A.EmbeddedStrings.GetString(10860));
+                    throw new ApplicationException(A.EmbeddedStrings.GetString(10943));
                 }
             }
 
@@ -229,8 +229,8 @@ namespace EldaFen
 
                 if (!setTablePart.GetData(xmlData.PartNumber, xmlData.AlternateKey, 0, 1))
                 {
-                    LogFile.WriteDebug(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(10988));
-                    throw new ApplicationException(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(11059));
+                    LogFile.WriteDebug(A.EmbeddedStrings.GetString(10988));
+                    throw new ApplicationException(A.EmbeddedStrings.GetString(11059));
                 }
 
                 // The unit always comes from the stored part for types 2 and 3. The XML unit is
@@ -248,8 +248,8 @@ namespace EldaFen
 
                 if (xmlData.PartType == 0 || string.IsNullOrEmpty(xmlData.TemplateName) || string.IsNullOrEmpty(xmlData.ModelFileName))
                 {
-                    LogFile.WriteDebug(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(11128));
-                    throw new ApplicationException(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(11243));
+                    LogFile.WriteDebug(A.EmbeddedStrings.GetString(11128));
+                    throw new ApplicationException(A.EmbeddedStrings.GetString(11243));
                 }
 
                 // If the plant or quantity is missing, both are replaced from the stored view. The
@@ -269,8 +269,8 @@ namespace EldaFen
 
                 if (string.IsNullOrEmpty(xmlData.Plant) || xmlData.Quantity <= 0)
                 {
-                    LogFile.WriteDebug(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(11334));
-                    throw new ApplicationException(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(9408));
+                    LogFile.WriteDebug(A.EmbeddedStrings.GetString(11334));
+                    throw new ApplicationException(A.EmbeddedStrings.GetString(9408));
                 }
             }
 
@@ -279,8 +279,8 @@ namespace EldaFen
             {
                 if (OperationNumber <= 0)
                 {
-                    LogFile.WriteDebug(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(11433));
-                    throw new ApplicationException(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(11522));
+                    LogFile.WriteDebug(A.EmbeddedStrings.GetString(11433));
+                    throw new ApplicationException(A.EmbeddedStrings.GetString(11522));
                 }
             }
 
@@ -291,8 +291,8 @@ namespace EldaFen
                 // false for it, and the check throws.
                 if (!Directory.Exists(Path.GetDirectoryName(XmlFileExport) ?? string.Empty))
                 {
-                    LogFile.WriteDebug(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(11577));
-                    throw new ApplicationException(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(11660));
+                    LogFile.WriteDebug(A.EmbeddedStrings.GetString(11577));
+                    throw new ApplicationException(A.EmbeddedStrings.GetString(11660));
                 }
             }
         }
@@ -317,7 +317,7 @@ namespace EldaFen
             var type = string.Empty;
             var name = string.Empty;
 
-            var rootNodeList = root.SelectNodes(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(11713));
+            var rootNodeList = root.SelectNodes(A.EmbeddedStrings.GetString(11713));
             if (rootNodeList != null)
             {
                 foreach (var xmlNode in rootNodeList)
@@ -325,7 +325,7 @@ namespace EldaFen
                     var node = (XmlNode) xmlNode;
                     if (node.Attributes == null) continue;
                     // SingleOrDefault throws if two attributes match when case is ignored.
-                    var xmlAttribute = node.Attributes.Cast<XmlAttribute>().SingleOrDefault(a => string.Compare(a.Name, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(8725), StringComparison.OrdinalIgnoreCase) == 0);
+                    var xmlAttribute = node.Attributes.Cast<XmlAttribute>().SingleOrDefault(a => string.Compare(a.Name, A.EmbeddedStrings.GetString(8725), StringComparison.OrdinalIgnoreCase) == 0);
 
                     // type
                     if (xmlAttribute != null)
@@ -335,7 +335,7 @@ namespace EldaFen
                         {
                             // name
                             var theName = childNode.Name;
-                            if (string.Compare(theName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(8753), StringComparison.OrdinalIgnoreCase) == 0)
+                            if (string.Compare(theName, A.EmbeddedStrings.GetString(8753), StringComparison.OrdinalIgnoreCase) == 0)
                             {
                                 name = childNode.InnerText;
                             }
@@ -346,7 +346,7 @@ namespace EldaFen
 
             if (string.IsNullOrEmpty(type) || string.IsNullOrEmpty(name))
             {
-                throw new ApplicationException(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(11754));
+                throw new ApplicationException(A.EmbeddedStrings.GetString(11754));
             }
 
             // Import type 1 checks the name only when the type matches; any other type passes.
@@ -356,12 +356,12 @@ namespace EldaFen
             {
                 case 1:
                 {
-                    if (string.Compare(type, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(540), StringComparison.OrdinalIgnoreCase) == 0)
+                    if (string.Compare(type, A.EmbeddedStrings.GetString(540), StringComparison.OrdinalIgnoreCase) == 0)
                     {
                         // 1=XML Range 
-                        if (string.Compare(name, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(11892), StringComparison.OrdinalIgnoreCase) != 0)
+                        if (string.Compare(name, A.EmbeddedStrings.GetString(11892), StringComparison.OrdinalIgnoreCase) != 0)
                         {
-                            throw new ApplicationException(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(11911));
+                            throw new ApplicationException(A.EmbeddedStrings.GetString(11911));
                         }
                     }
                 }
@@ -370,17 +370,17 @@ namespace EldaFen
                 case 2:
                 case 3:
                 {
-                    if (string.Compare(type, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(8734), StringComparison.OrdinalIgnoreCase) == 0)
+                    if (string.Compare(type, A.EmbeddedStrings.GetString(8734), StringComparison.OrdinalIgnoreCase) == 0)
                     {
-                        if (string.Compare(name, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(11996), StringComparison.OrdinalIgnoreCase) != 0)
+                        if (string.Compare(name, A.EmbeddedStrings.GetString(11996), StringComparison.OrdinalIgnoreCase) != 0)
                         {
                             // 2=XML CMM
-                            throw new ApplicationException(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(11911));
+                            throw new ApplicationException(A.EmbeddedStrings.GetString(11911));
                         }
                     }
                     else
                     {
-                        throw new ApplicationException(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(12021));
+                        throw new ApplicationException(A.EmbeddedStrings.GetString(12021));
                     }
                 }
                     break;
@@ -390,8 +390,8 @@ namespace EldaFen
             {
                 elapsedPartStopwatch.Stop();
                 var ts = elapsedPartStopwatch.Elapsed;
-                var strElapsedTime = string.Format(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(266), ts.Hours, ts.Minutes, ts.Seconds, ts.Milliseconds / 10);
-                var logMessage = A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(12098) + strElapsedTime;
+                var strElapsedTime = string.Format(A.EmbeddedStrings.GetString(266), ts.Hours, ts.Minutes, ts.Seconds, ts.Milliseconds / 10);
+                var logMessage = A.EmbeddedStrings.GetString(12098) + strElapsedTime;
                 Console.WriteLine(logMessage);
                 LogFile.Write(logMessage, string.Empty);
             }
@@ -410,7 +410,7 @@ namespace EldaFen
                 elapsedPartStopwatch.Start();
             }
 
-            var rootNodeList = root.SelectNodes(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(12155));
+            var rootNodeList = root.SelectNodes(A.EmbeddedStrings.GetString(12155));
             if (rootNodeList != null)
             {
                 foreach (var xsdNode in rootNodeList)
@@ -423,13 +423,13 @@ namespace EldaFen
                     {
                         if (xmlNode.Attributes != null)
                         {
-                            var xAttribute = xmlNode.Attributes[A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(8815)];
+                            var xAttribute = xmlNode.Attributes[A.EmbeddedStrings.GetString(8815)];
                             if (xAttribute != null)
                             {
                                 xmlData.PartNumber = xAttribute.Value;
                             }
 
-                            xAttribute = xmlNode.Attributes[A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(12202)];
+                            xAttribute = xmlNode.Attributes[A.EmbeddedStrings.GetString(12202)];
                             if (xAttribute != null)
                             {
                                 xmlData.AlternateKey = xAttribute.Value;
@@ -438,12 +438,12 @@ namespace EldaFen
 
                         if (string.IsNullOrEmpty(xmlData.PartNumber))
                         {
-                            throw new ApplicationException(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(12229));
+                            throw new ApplicationException(A.EmbeddedStrings.GetString(12229));
                         }
 
                         if (string.IsNullOrEmpty(xmlData.AlternateKey))
                         {
-                            xmlData.AlternateKey = A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(4551);
+                            xmlData.AlternateKey = A.EmbeddedStrings.GetString(4551);
                         }
                     }
 
@@ -453,7 +453,7 @@ namespace EldaFen
                     }
                     catch (Exception ex)
                     {
-                        LogFile.WriteDebug(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(12302) + ex.Message);
+                        LogFile.WriteDebug(A.EmbeddedStrings.GetString(12302) + ex.Message);
                         throw new ApplicationException(ex.Message);
                     }
 
@@ -461,7 +461,7 @@ namespace EldaFen
                     // is what sets PartType.
                     if (!tableFixedFeatureVariable.FillFixedFeatureVariableList(xmlData.PartType, -1))
                     {
-                        throw new ApplicationException(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(12357));
+                        throw new ApplicationException(A.EmbeddedStrings.GetString(12357));
                     }
 
                     try
@@ -470,7 +470,7 @@ namespace EldaFen
                     }
                     catch (Exception ex)
                     {
-                        throw new ApplicationException(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(12432) + ex.Message);
+                        throw new ApplicationException(A.EmbeddedStrings.GetString(12432) + ex.Message);
                     }
 
                     // XmlMaterial runs after the global variables, because it reads back the
@@ -483,7 +483,7 @@ namespace EldaFen
                         }
                         catch (Exception ex)
                         {
-                            throw new ApplicationException(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(12507) + ex.Message);
+                            throw new ApplicationException(A.EmbeddedStrings.GetString(12507) + ex.Message);
                         }
                     }
 
@@ -493,7 +493,7 @@ namespace EldaFen
                     }
                     catch (Exception ex)
                     {
-                        throw new ApplicationException(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(12550) + ex.Message);
+                        throw new ApplicationException(A.EmbeddedStrings.GetString(12550) + ex.Message);
                     }
 
                     try
@@ -502,7 +502,7 @@ namespace EldaFen
                     }
                     catch (Exception ex)
                     {
-                        throw new ApplicationException(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(12591) + ex.Message);
+                        throw new ApplicationException(A.EmbeddedStrings.GetString(12591) + ex.Message);
                     }
                 }
             }
@@ -516,8 +516,8 @@ namespace EldaFen
             {
                 elapsedPartStopwatch.Stop();
                 var ts = elapsedPartStopwatch.Elapsed;
-                var strElapsedTime = string.Format(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(266), ts.Hours, ts.Minutes, ts.Seconds, ts.Milliseconds / 10);
-                var logMessage = A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(12632) + strElapsedTime;
+                var strElapsedTime = string.Format(A.EmbeddedStrings.GetString(266), ts.Hours, ts.Minutes, ts.Seconds, ts.Milliseconds / 10);
+                var logMessage = A.EmbeddedStrings.GetString(12632) + strElapsedTime;
                 Console.WriteLine(logMessage);
                 LogFile.Write(logMessage, string.Empty);
 
@@ -546,7 +546,7 @@ namespace EldaFen
                 var xbNodeName = xbNode.Name;
                 var xbInnerText = xbNode.InnerText;
 
-                if (string.Compare(xbNodeName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(8884), StringComparison.OrdinalIgnoreCase) == 0)
+                if (string.Compare(xbNodeName, A.EmbeddedStrings.GetString(8884), StringComparison.OrdinalIgnoreCase) == 0)
                 {
                     var partType = xbInnerText;
 
@@ -561,10 +561,10 @@ namespace EldaFen
 
                     if (!setTableFixedFeaturePartType.IsValid(xmlData.PartType, partType))
                     {
-                        throw new ApplicationException(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(12685) + XmlFileImport + A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(12837) + partType + A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(12840));
+                        throw new ApplicationException(A.EmbeddedStrings.GetString(12685) + XmlFileImport + A.EmbeddedStrings.GetString(12837) + partType + A.EmbeddedStrings.GetString(12840));
                     }
                 }
-                else if (string.Compare(xbNodeName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(4106), StringComparison.OrdinalIgnoreCase) == 0)
+                else if (string.Compare(xbNodeName, A.EmbeddedStrings.GetString(4106), StringComparison.OrdinalIgnoreCase) == 0)
                 {
                     if (XmlImportType == 1) // 1=XML Range
                     {
@@ -574,7 +574,7 @@ namespace EldaFen
                         }
                     }
                 }
-                else if (string.Compare(xbNodeName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(4117), StringComparison.OrdinalIgnoreCase) == 0)
+                else if (string.Compare(xbNodeName, A.EmbeddedStrings.GetString(4117), StringComparison.OrdinalIgnoreCase) == 0)
                 {
                     if (XmlImportType == 1) // 1=XML Range
                     {
@@ -582,28 +582,28 @@ namespace EldaFen
                         {
                             // Numbers are parsed with a fixed culture, so the decimal separator
                             // does not depend on the machine's locale.
-                            xmlData.Quantity = Convert.ToDouble(xbInnerText, new CultureInfo(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(2600)));
+                            xmlData.Quantity = Convert.ToDouble(xbInnerText, new CultureInfo(A.EmbeddedStrings.GetString(2600)));
                         }
                     }
                 }
-                else if (string.Compare(xbNodeName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(12843), StringComparison.OrdinalIgnoreCase) == 0)
+                else if (string.Compare(xbNodeName, A.EmbeddedStrings.GetString(12843), StringComparison.OrdinalIgnoreCase) == 0)
                 {
                     if (XmlImportType == 1) // 1=XML Range
                     {
                         if (!string.IsNullOrEmpty(xbInnerText))
                         {
-                            xmlData.LearningCurve = Convert.ToDouble(xbInnerText, new CultureInfo(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(2600)));
+                            xmlData.LearningCurve = Convert.ToDouble(xbInnerText, new CultureInfo(A.EmbeddedStrings.GetString(2600)));
                         }
                     }
                 }
-                else if (string.Compare(xbNodeName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(12870), StringComparison.OrdinalIgnoreCase) == 0)
+                else if (string.Compare(xbNodeName, A.EmbeddedStrings.GetString(12870), StringComparison.OrdinalIgnoreCase) == 0)
                 {
                     if (!string.IsNullOrEmpty(xbInnerText))
                     {
                         // Only the first character of the unit text is compared, ignoring case. A
                         // match means metric, 1; anything else means English, 0. Empty text leaves
                         // both unit values unchanged.
-                        if (string.Compare(xbInnerText.Substring(0, 1), A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(9964), StringComparison.OrdinalIgnoreCase) == 0)
+                        if (string.Compare(xbInnerText.Substring(0, 1), A.EmbeddedStrings.GetString(9964), StringComparison.OrdinalIgnoreCase) == 0)
                         {
                             if (XmlImportType == 1) // 1=XML Range 
                             {
@@ -623,7 +623,7 @@ namespace EldaFen
                         }
                     }
                 }
-                else if (string.Compare(xbNodeName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(12887), StringComparison.OrdinalIgnoreCase) == 0)
+                else if (string.Compare(xbNodeName, A.EmbeddedStrings.GetString(12887), StringComparison.OrdinalIgnoreCase) == 0)
                 {
                     if (XmlImportType == 1)
                     {
@@ -633,7 +633,7 @@ namespace EldaFen
                         }
                     }
                 }
-                else if (string.Compare(xbNodeName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(12906), StringComparison.OrdinalIgnoreCase) == 0)
+                else if (string.Compare(xbNodeName, A.EmbeddedStrings.GetString(12906), StringComparison.OrdinalIgnoreCase) == 0)
                 {
                     if (XmlImportType == 1)
                     {
@@ -673,8 +673,8 @@ namespace EldaFen
             {
                 elapsedPartStopwatch.Stop();
                 var ts = elapsedPartStopwatch.Elapsed;
-                var strElapsedTime = string.Format(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(266), ts.Hours, ts.Minutes, ts.Seconds, ts.Milliseconds / 10);
-                var logMessage = A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(12923) + strElapsedTime;
+                var strElapsedTime = string.Format(A.EmbeddedStrings.GetString(266), ts.Hours, ts.Minutes, ts.Seconds, ts.Milliseconds / 10);
+                var logMessage = A.EmbeddedStrings.GetString(12923) + strElapsedTime;
                 Console.WriteLine(logMessage);
                 LogFile.Write(logMessage, string.Empty);
             }
@@ -701,7 +701,7 @@ namespace EldaFen
             var vol = 0.0;
             var unitConversion = new UnitConversion();
 
-            var rootNodeList = node.SelectNodes(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(12974));
+            var rootNodeList = node.SelectNodes(A.EmbeddedStrings.GetString(12974));
             if (rootNodeList != null)
             {
                 foreach (var xmlNode in rootNodeList)
@@ -717,16 +717,16 @@ namespace EldaFen
                         // lookup, and the d/w/h/volume matching below, then see the target names.
                         // The renamed names feed the vol and volume variables used in the stock
                         // volume formula.
-                        switch (string.CompareOrdinal(strVariableName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(13005)))
+                        switch (string.CompareOrdinal(strVariableName, A.EmbeddedStrings.GetString(13005)))
                         {
                             case 0:
-                                strVariableName = A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(13042);
+                                strVariableName = A.EmbeddedStrings.GetString(13042);
                                 break;
 
                             default:
-                                if (string.CompareOrdinal(strVariableName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(13079)) == 0)
+                                if (string.CompareOrdinal(strVariableName, A.EmbeddedStrings.GetString(13079)) == 0)
                                 {
-                                    strVariableName = A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(13100);
+                                    strVariableName = A.EmbeddedStrings.GetString(13100);
                                 }
                                 break;
                         }
@@ -740,7 +740,7 @@ namespace EldaFen
                         {
                             if (string.IsNullOrEmpty(iTmpValue))
                             {
-                                iTmpValue = A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(4099);
+                                iTmpValue = A.EmbeddedStrings.GetString(4099);
                             }
 
                             var planeType = 0;
@@ -762,12 +762,12 @@ namespace EldaFen
                             }
 
                             // 1=Metric, 0=English
-                            var iFromValue = Convert.ToDouble(iTmpValue, new CultureInfo(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(2600)));
+                            var iFromValue = Convert.ToDouble(iTmpValue, new CultureInfo(A.EmbeddedStrings.GetString(2600)));
                             var iToValue = unitConversion.PartCreateConvert(iFromValue, xmlData.PartUnit, iFromMeasure, planeType);
                             // The value is rounded to 6 places before it is formatted back to
                             // text. Feature variables are not rounded this way.
                             iToValue = Math.Round(iToValue, 6);
-                            iTmpValue = string.Format(new CultureInfo(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(2600)), A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(2611), iToValue);
+                            iTmpValue = string.Format(new CultureInfo(A.EmbeddedStrings.GetString(2600)), A.EmbeddedStrings.GetString(2611), iToValue);
                         }
 
                         // The value is stored as a global first, then also captured into d, w, h,
@@ -776,31 +776,31 @@ namespace EldaFen
                         if (!string.IsNullOrEmpty(strVariableName))
                         {
                             xmlData.AddUserPartGlobal(strVariableName, iTmpValue, iFromMeasure);
-                            if (string.CompareOrdinal(strVariableName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(13127)) == 0)
+                            if (string.CompareOrdinal(strVariableName, A.EmbeddedStrings.GetString(13127)) == 0)
                             {
                                 d = Convert.ToDouble(iTmpValue);
                             }
                             else
                             {
-                                if (string.CompareOrdinal(strVariableName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(13148)) == 0)
+                                if (string.CompareOrdinal(strVariableName, A.EmbeddedStrings.GetString(13148)) == 0)
                                 {
                                     w = Convert.ToDouble(iTmpValue);
                                 }
                                 else
                                 {
-                                    if (string.CompareOrdinal(strVariableName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(13167)) == 0)
+                                    if (string.CompareOrdinal(strVariableName, A.EmbeddedStrings.GetString(13167)) == 0)
                                     {
                                         h = Convert.ToDouble(iTmpValue);
                                     }
                                     else
                                     {
-                                        if (string.CompareOrdinal(strVariableName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(13100)) == 0)
+                                        if (string.CompareOrdinal(strVariableName, A.EmbeddedStrings.GetString(13100)) == 0)
                                         {
                                             volume = Convert.ToDouble(iTmpValue);
                                         }
                                         else
                                         {
-                                            if (string.CompareOrdinal(strVariableName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(13042)) == 0)
+                                            if (string.CompareOrdinal(strVariableName, A.EmbeddedStrings.GetString(13042)) == 0)
                                             {
                                                 vol = Convert.ToDouble(iTmpValue);
                                             }
@@ -831,8 +831,8 @@ namespace EldaFen
                 if (vol > 0)
                 {
                     vol = Math.Round(vol, 6);
-                    var tmpValue = string.Format(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(2611), vol);
-                    xmlData.AddUserPartGlobal(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(13194), tmpValue, 19);
+                    var tmpValue = string.Format(A.EmbeddedStrings.GetString(2611), vol);
+                    xmlData.AddUserPartGlobal(A.EmbeddedStrings.GetString(13194), tmpValue, 19);
                 }
             }
 
@@ -840,8 +840,8 @@ namespace EldaFen
             {
                 elapsedPartStopwatch.Stop();
                 var ts = elapsedPartStopwatch.Elapsed;
-                var strElapsedTime = string.Format(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(266), ts.Hours, ts.Minutes, ts.Seconds, ts.Milliseconds / 10);
-                var logMessage = A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(13239) + strElapsedTime;
+                var strElapsedTime = string.Format(A.EmbeddedStrings.GetString(266), ts.Hours, ts.Minutes, ts.Seconds, ts.Milliseconds / 10);
+                var logMessage = A.EmbeddedStrings.GetString(13239) + strElapsedTime;
                 Console.WriteLine(logMessage);
                 LogFile.Write(logMessage, string.Empty);
             }
@@ -886,73 +886,73 @@ namespace EldaFen
                 var variableName = xmlData2.VariableName;
                 var value = xmlData2.Value;
 
-                if (variableName == A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(6426))
+                if (variableName == A.EmbeddedStrings.GetString(6426))
                 {
                     partMaterial = value;
                 }
-                else if (variableName == A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(13330))
+                else if (variableName == A.EmbeddedStrings.GetString(13330))
                 {
                     partShape = GetStockShape(value);
                 }
-                else if (variableName == A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(13393) || variableName == A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(13418))
+                else if (variableName == A.EmbeddedStrings.GetString(13393) || variableName == A.EmbeddedStrings.GetString(13418))
                 {
-                    outerDiameter = Convert.ToDouble(value, new CultureInfo(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(2600)));
+                    outerDiameter = Convert.ToDouble(value, new CultureInfo(A.EmbeddedStrings.GetString(2600)));
                 }
-                else if (variableName == A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(13453))
+                else if (variableName == A.EmbeddedStrings.GetString(13453))
                 {
-                    innerDiameter = Convert.ToDouble(value, new CultureInfo(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(2600)));
+                    innerDiameter = Convert.ToDouble(value, new CultureInfo(A.EmbeddedStrings.GetString(2600)));
                 }
-                else if (variableName == A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(13127))
+                else if (variableName == A.EmbeddedStrings.GetString(13127))
                 {
-                    length = Convert.ToDouble(value, new CultureInfo(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(2600)));
+                    length = Convert.ToDouble(value, new CultureInfo(A.EmbeddedStrings.GetString(2600)));
                 }
-                else if (variableName == A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(13167))
+                else if (variableName == A.EmbeddedStrings.GetString(13167))
                 {
-                    height = Convert.ToDouble(value, new CultureInfo(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(2600)));
+                    height = Convert.ToDouble(value, new CultureInfo(A.EmbeddedStrings.GetString(2600)));
                 }
-                else if (variableName == A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(13148))
+                else if (variableName == A.EmbeddedStrings.GetString(13148))
                 {
-                    width = Convert.ToDouble(value, new CultureInfo(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(2600)));
+                    width = Convert.ToDouble(value, new CultureInfo(A.EmbeddedStrings.GetString(2600)));
                 }
-                else if (variableName == A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(13372))
+                else if (variableName == A.EmbeddedStrings.GetString(13372))
                 {
-                    thickness = Convert.ToDouble(value, new CultureInfo(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(2600)));
+                    thickness = Convert.ToDouble(value, new CultureInfo(A.EmbeddedStrings.GetString(2600)));
                 }
-                else if (variableName == A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(13515))
+                else if (variableName == A.EmbeddedStrings.GetString(13515))
                 {
-                    topLength = Convert.ToDouble(value, new CultureInfo(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(2600)));
+                    topLength = Convert.ToDouble(value, new CultureInfo(A.EmbeddedStrings.GetString(2600)));
                 }
-                else if (variableName == A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(13546))
+                else if (variableName == A.EmbeddedStrings.GetString(13546))
                 {
-                    bottomLength = Convert.ToDouble(value, new CultureInfo(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(2600)));
+                    bottomLength = Convert.ToDouble(value, new CultureInfo(A.EmbeddedStrings.GetString(2600)));
                     // This product is only checked for being positive in the stock length step
                     // further down. Its value is then replaced there.
                     stockLength = bottomLength*measure2;
                     stockLength = Math.Round(stockLength, 3);
                 }
-                else if (variableName == A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(13488) || variableName == A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(13592))
+                else if (variableName == A.EmbeddedStrings.GetString(13488) || variableName == A.EmbeddedStrings.GetString(13592))
                 {
-                    outerRadius = Convert.ToDouble(value, new CultureInfo(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(2600)));
+                    outerRadius = Convert.ToDouble(value, new CultureInfo(A.EmbeddedStrings.GetString(2600)));
                 }
-                else if (variableName == A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(13629))
+                else if (variableName == A.EmbeddedStrings.GetString(13629))
                 {
-                    innerRadius = Convert.ToDouble(value, new CultureInfo(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(2600)));
+                    innerRadius = Convert.ToDouble(value, new CultureInfo(A.EmbeddedStrings.GetString(2600)));
                 }
-                else if (variableName == A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(13569))
+                else if (variableName == A.EmbeddedStrings.GetString(13569))
                 {
-                    topWidth = Convert.ToDouble(value, new CultureInfo(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(2600)));
+                    topWidth = Convert.ToDouble(value, new CultureInfo(A.EmbeddedStrings.GetString(2600)));
                 }
-                else if (variableName == A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(13666))
+                else if (variableName == A.EmbeddedStrings.GetString(13666))
                 {
-                    bottomWidth = Convert.ToDouble(value, new CultureInfo(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(2600)));
+                    bottomWidth = Convert.ToDouble(value, new CultureInfo(A.EmbeddedStrings.GetString(2600)));
                 }
-                else if (variableName == A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(13351))
+                else if (variableName == A.EmbeddedStrings.GetString(13351))
                 {
-                    degreesOfRotation = Convert.ToDouble(value, new CultureInfo(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(2600)));
+                    degreesOfRotation = Convert.ToDouble(value, new CultureInfo(A.EmbeddedStrings.GetString(2600)));
                 }
-                else if (variableName == A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(13699))
+                else if (variableName == A.EmbeddedStrings.GetString(13699))
                 {
-                    radius = Convert.ToDouble(value, new CultureInfo(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(2600)));
+                    radius = Convert.ToDouble(value, new CultureInfo(A.EmbeddedStrings.GetString(2600)));
                 }
             }
 
@@ -1067,8 +1067,8 @@ namespace EldaFen
             {
                 elapsedPartStopwatch.Stop();
                 var ts = elapsedPartStopwatch.Elapsed;
-                var strElapsedTime = string.Format(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(266), ts.Hours, ts.Minutes, ts.Seconds, ts.Milliseconds / 10);
-                var logMessage = A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(13728) + strElapsedTime;
+                var strElapsedTime = string.Format(A.EmbeddedStrings.GetString(266), ts.Hours, ts.Minutes, ts.Seconds, ts.Milliseconds / 10);
+                var logMessage = A.EmbeddedStrings.GetString(13728) + strElapsedTime;
                 Console.WriteLine(logMessage);
                 LogFile.Write(logMessage, string.Empty);
             }
@@ -1100,11 +1100,11 @@ namespace EldaFen
             {
                 int iFeatureIndex;
                 xmlData.GetNextFeatureIndex(out iFeatureIndex);
-                xmlData.AddFeature(iFeatureIndex, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(13787), iPreProcessFeatureType);
+                xmlData.AddFeature(iFeatureIndex, A.EmbeddedStrings.GetString(13787), iPreProcessFeatureType);
             }
 
             // Every material node adds its own feature before its variables are read.
-            var rootNodeList = node.SelectNodes(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(13808));
+            var rootNodeList = node.SelectNodes(A.EmbeddedStrings.GetString(13808));
             if (rootNodeList != null)
             {
                 foreach (var xmlNode in rootNodeList)
@@ -1112,7 +1112,7 @@ namespace EldaFen
                     var aNode = (XmlNode) xmlNode;
                     int iFeatureIndex;
                     xmlData.GetNextFeatureIndex(out iFeatureIndex);
-                    xmlData.AddFeature(iFeatureIndex, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(13857), iPartMaterialFeatureType);
+                    xmlData.AddFeature(iFeatureIndex, A.EmbeddedStrings.GetString(13857), iPartMaterialFeatureType);
 
                     // XmlFeatureVariable_PartMaterial receives the whole node list, not childNode.
                     // So every material node's variables are added once for each child element,
@@ -1125,13 +1125,13 @@ namespace EldaFen
                         }
                         catch (Exception ex)
                         {
-                            throw new ApplicationException(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(13882) + ex.Message);
+                            throw new ApplicationException(A.EmbeddedStrings.GetString(13882) + ex.Message);
                         }
                     }
                 }
             }
 
-            rootNodeList = node.SelectNodes(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(13967));
+            rootNodeList = node.SelectNodes(A.EmbeddedStrings.GetString(13967));
             if (rootNodeList != null)
             {
                 foreach (var xmlNode in rootNodeList)
@@ -1147,22 +1147,22 @@ namespace EldaFen
                         var xmlNodeName = bNode.Name;
                         var xmlNodeInnerText = bNode.InnerText;
 
-                        switch (string.Compare(xmlNodeName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(14006), StringComparison.OrdinalIgnoreCase))
+                        switch (string.Compare(xmlNodeName, A.EmbeddedStrings.GetString(14006), StringComparison.OrdinalIgnoreCase))
                         {
                             case 0:
                                 partFeatureName = xmlNodeInnerText;
                                 break;
 
                             default:
-                                if (string.Compare(xmlNodeName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(14037), StringComparison.OrdinalIgnoreCase) == 0)
+                                if (string.Compare(xmlNodeName, A.EmbeddedStrings.GetString(14037), StringComparison.OrdinalIgnoreCase) == 0)
                                 {
                                     var innerText = xmlNodeInnerText;
                                     // One feature type name is swapped for another before the
                                     // table lookup, so both spellings resolve to the same feature
                                     // type.
-                                    if (string.Compare(innerText, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(14060), StringComparison.OrdinalIgnoreCase) == 0)
+                                    if (string.Compare(innerText, A.EmbeddedStrings.GetString(14060), StringComparison.OrdinalIgnoreCase) == 0)
                                     {
-                                        innerText = A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(14083);
+                                        innerText = A.EmbeddedStrings.GetString(14083);
                                     }
                                     partFeatureType = tableFixedFeature.GetFeatureType(xmlData.PartType, innerText);
                                     // This field counts the feature type elements seen over the
@@ -1183,7 +1183,7 @@ namespace EldaFen
                     }
                     catch (Exception ex)
                     {
-                        throw new ApplicationException(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(14106) + ex.Message);
+                        throw new ApplicationException(A.EmbeddedStrings.GetString(14106) + ex.Message);
                     }
 
                     try
@@ -1192,7 +1192,7 @@ namespace EldaFen
                     }
                     catch (Exception ex)
                     {
-                        throw new ApplicationException(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(14165) + ex.Message);
+                        throw new ApplicationException(A.EmbeddedStrings.GetString(14165) + ex.Message);
                     }
 
                     // The combine-like key is built after the variables and PMI defaults are
@@ -1206,15 +1206,15 @@ namespace EldaFen
             {
                 int iFeatureIndex;
                 xmlData.GetNextFeatureIndex(out iFeatureIndex);
-                xmlData.AddFeature(iFeatureIndex, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(14214), iPostProcessFeatureType);
+                xmlData.AddFeature(iFeatureIndex, A.EmbeddedStrings.GetString(14214), iPostProcessFeatureType);
             }
 
             if (SaveTraceLog)
             {
                 elapsedPartStopwatch.Stop();
                 var ts = elapsedPartStopwatch.Elapsed;
-                var strElapsedTime = string.Format(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(266), ts.Hours, ts.Minutes, ts.Seconds, ts.Milliseconds / 10);
-                var logMessage = A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(14237) + strElapsedTime;
+                var strElapsedTime = string.Format(A.EmbeddedStrings.GetString(266), ts.Hours, ts.Minutes, ts.Seconds, ts.Milliseconds / 10);
+                var logMessage = A.EmbeddedStrings.GetString(14237) + strElapsedTime;
                 Console.WriteLine(logMessage);
                 LogFile.Write(logMessage, string.Empty);
             }
@@ -1228,16 +1228,16 @@ namespace EldaFen
         {
             // Two specific feature names get one fixed variable added before any XML variables are
             // read.
-            if (string.Compare(setPartFeatureName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(14294), StringComparison.OrdinalIgnoreCase) == 0)
+            if (string.Compare(setPartFeatureName, A.EmbeddedStrings.GetString(14294), StringComparison.OrdinalIgnoreCase) == 0)
             {
-                xmlData.AddFeatureVariable(setFeatureIndex, setPartFeatureName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(14327), A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(14362), string.Empty, 0);
+                xmlData.AddFeatureVariable(setFeatureIndex, setPartFeatureName, A.EmbeddedStrings.GetString(14327), A.EmbeddedStrings.GetString(14362), string.Empty, 0);
             }
-            else if (string.Compare(setPartFeatureName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(14365), StringComparison.OrdinalIgnoreCase) == 0)
+            else if (string.Compare(setPartFeatureName, A.EmbeddedStrings.GetString(14365), StringComparison.OrdinalIgnoreCase) == 0)
             {
-                xmlData.AddFeatureVariable(setFeatureIndex, setPartFeatureName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(14398), A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(14362), string.Empty, 0);
+                xmlData.AddFeatureVariable(setFeatureIndex, setPartFeatureName, A.EmbeddedStrings.GetString(14398), A.EmbeddedStrings.GetString(14362), string.Empty, 0);
             }
 
-            var rootNodeList = node.SelectNodes(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(14435));
+            var rootNodeList = node.SelectNodes(A.EmbeddedStrings.GetString(14435));
             if (rootNodeList == null)
             {
                 return;
@@ -1251,13 +1251,13 @@ namespace EldaFen
 
                 if (node1.Attributes != null)
                 {
-                    var xAttribute = node1.Attributes[A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(9662)];
+                    var xAttribute = node1.Attributes[A.EmbeddedStrings.GetString(9662)];
                     if (xAttribute != null)
                     {
                         variableName = xAttribute.Value;
                     }
 
-                    xAttribute = node1.Attributes[A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(14478)];
+                    xAttribute = node1.Attributes[A.EmbeddedStrings.GetString(14478)];
                     if (xAttribute != null)
                     {
                         var variableValue = xAttribute.Value;
@@ -1267,7 +1267,7 @@ namespace EldaFen
                         // check, so it is not logged as invalid.
                         if (unitMeasure > 0 && string.IsNullOrEmpty(variableValue))
                         {
-                            variableValue = A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(4099);
+                            variableValue = A.EmbeddedStrings.GetString(4099);
                         }
 
                         // Measures from 1 to 49 must be numeric. A non-numeric value is logged and
@@ -1277,7 +1277,7 @@ namespace EldaFen
                         {
                             if (!StringFunctions.IsNumeric(variableValue))
                             {
-                                LogFile.Write(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(14489) + variableName + A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(2962) + variableValue, string.Empty);
+                                LogFile.Write(A.EmbeddedStrings.GetString(14489) + variableName + A.EmbeddedStrings.GetString(2962) + variableValue, string.Empty);
                                 unitMeasure = 0;
                             }
                         }
@@ -1286,17 +1286,17 @@ namespace EldaFen
                         // the five excluded names. This only logs; the value is still stored.
                         if (unitMeasure < 50 && !StringFunctions.IsNumeric(variableValue))
                         {
-                            if (variableName != A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(14558))
+                            if (variableName != A.EmbeddedStrings.GetString(14558))
                             {
-                                if (variableName != A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(14605))
+                                if (variableName != A.EmbeddedStrings.GetString(14605))
                                 {
-                                    if (variableName != A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(14616))
+                                    if (variableName != A.EmbeddedStrings.GetString(14616))
                                     {
-                                        if (variableName != A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(14643))
+                                        if (variableName != A.EmbeddedStrings.GetString(14643))
                                         {
-                                            if (variableName != A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(14658))
+                                            if (variableName != A.EmbeddedStrings.GetString(14658))
                                             {
-                                                LogFile.Write(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(14673) + variableName + A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(4476) + variableValue, string.Empty);
+                                                LogFile.Write(A.EmbeddedStrings.GetString(14673) + variableName + A.EmbeddedStrings.GetString(4476) + variableValue, string.Empty);
                                             }
                                         }
                                     }
@@ -1308,7 +1308,7 @@ namespace EldaFen
                         {
                             if (string.IsNullOrEmpty(variableValue))
                             {
-                                variableValue = A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(4099);
+                                variableValue = A.EmbeddedStrings.GetString(4099);
                             }
 
                             var planeType = 0;
@@ -1329,9 +1329,9 @@ namespace EldaFen
                             // parsed, even for English parts.
                             if (unitMeasure < 50) // Not a Text
                             {
-                                var iFromValue = Convert.ToDouble(variableValue, new CultureInfo(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(2600)));
+                                var iFromValue = Convert.ToDouble(variableValue, new CultureInfo(A.EmbeddedStrings.GetString(2600)));
                                 var iToValue = setUnitConversion.PartCreateConvert(iFromValue, xmlData.PartUnit, unitMeasure, planeType); // 1=Metric, 0=English
-                                variableValue = string.Format(new CultureInfo(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(2600)), A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(2611), iToValue);
+                                variableValue = string.Format(new CultureInfo(A.EmbeddedStrings.GetString(2600)), A.EmbeddedStrings.GetString(2611), iToValue);
                             }
                         }
 
@@ -1340,11 +1340,11 @@ namespace EldaFen
                         // values keep their original text.
                         if (setFeatureType == 7)
                         {
-                            if (string.Compare(variableName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(14744), StringComparison.OrdinalIgnoreCase) == 0)
+                            if (string.Compare(variableName, A.EmbeddedStrings.GetString(14744), StringComparison.OrdinalIgnoreCase) == 0)
                             {
                                 // Convert to a positive value
-                                var iFromValueD = Math.Abs(Convert.ToDouble(variableValue, new CultureInfo(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(2600))));
-                                if (Convert.ToDouble(variableValue, new CultureInfo(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(2600))) < 0)
+                                var iFromValueD = Math.Abs(Convert.ToDouble(variableValue, new CultureInfo(A.EmbeddedStrings.GetString(2600))));
+                                if (Convert.ToDouble(variableValue, new CultureInfo(A.EmbeddedStrings.GetString(2600))) < 0)
                                 {
                                     variableValue = Convert.ToString(iFromValueD, CultureInfo.InvariantCulture);
                                 }
@@ -1368,7 +1368,7 @@ namespace EldaFen
                             {
                                 var attName = attributes[i].Name;
                                 var attValue = attributes[i].Value;
-                                var attVariableName = variableName + A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(14757) + attName;
+                                var attVariableName = variableName + A.EmbeddedStrings.GetString(14757) + attName;
                                 xmlData.AddFeatureVariable(setFeatureIndex, setPartFeatureName, attVariableName, attValue, string.Empty, 0);
                                 i++;
                             }
@@ -1405,17 +1405,17 @@ namespace EldaFen
                         switch (tmpUnitMeasure)
                         {
                             case 50: // (Direction Or Text)
-                                tmpVariableValue = A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(14760);
+                                tmpVariableValue = A.EmbeddedStrings.GetString(14760);
                                 break;
 
                             default:
                                 if (tmpUnitMeasure > 0)
                                 {
-                                    tmpVariableValue = A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(1376);
+                                    tmpVariableValue = A.EmbeddedStrings.GetString(1376);
                                 }
-                                else if (tmpVariableName == A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(14398) || tmpVariableName == A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(14327))
+                                else if (tmpVariableName == A.EmbeddedStrings.GetString(14398) || tmpVariableName == A.EmbeddedStrings.GetString(14327))
                                 {
-                                    tmpVariableValue = A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(1376);
+                                    tmpVariableValue = A.EmbeddedStrings.GetString(1376);
                                 }
                                 break;
                         }
@@ -1464,17 +1464,17 @@ namespace EldaFen
                         switch (tmpUnitMeasure)
                         {
                             case 50: // (Direction Or Text)
-                                tmpVariableValue = A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(14760);
+                                tmpVariableValue = A.EmbeddedStrings.GetString(14760);
                                 break;
 
                             default:
                                 if (tmpUnitMeasure > 0)
                                 {
-                                    tmpVariableValue = A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(1376);
+                                    tmpVariableValue = A.EmbeddedStrings.GetString(1376);
                                 }
-                                else if (tmpVariableName == A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(14398) || tmpVariableName == A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(14327))
+                                else if (tmpVariableName == A.EmbeddedStrings.GetString(14398) || tmpVariableName == A.EmbeddedStrings.GetString(14327))
                                 {
-                                    tmpVariableValue = A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(1376);
+                                    tmpVariableValue = A.EmbeddedStrings.GetString(1376);
                                 }
                                 break;
                         }
@@ -1519,7 +1519,7 @@ namespace EldaFen
                             {
                                 if (string.IsNullOrEmpty(iTmpValue))
                                 {
-                                    iTmpValue = A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(4099);
+                                    iTmpValue = A.EmbeddedStrings.GetString(4099);
                                 }
 
                                 var planeType = 0;
@@ -1536,9 +1536,9 @@ namespace EldaFen
                                     planeType = 9;
                                 }
 
-                                var iFromValue = Convert.ToDouble(iTmpValue, new CultureInfo(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(2600)));
+                                var iFromValue = Convert.ToDouble(iTmpValue, new CultureInfo(A.EmbeddedStrings.GetString(2600)));
                                 var iToValue = unitConversion.PartCreateConvert(iFromValue, xmlData.PartUnit, iFromMeasure, planeType); // 1=Metric, 0=English
-                                iTmpValue = string.Format(new CultureInfo(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(2600)), A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(2611), iToValue);
+                                iTmpValue = string.Format(new CultureInfo(A.EmbeddedStrings.GetString(2600)), A.EmbeddedStrings.GetString(2611), iToValue);
                             }
                         }
 
@@ -1556,8 +1556,8 @@ namespace EldaFen
             {
                 elapsedPartStopwatch.Stop();
                 var ts = elapsedPartStopwatch.Elapsed;
-                var strElapsedTime = string.Format(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(266), ts.Hours, ts.Minutes, ts.Seconds, ts.Milliseconds / 10);
-                var logMessage = A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(14775) + strElapsedTime;
+                var strElapsedTime = string.Format(A.EmbeddedStrings.GetString(266), ts.Hours, ts.Minutes, ts.Seconds, ts.Milliseconds / 10);
+                var logMessage = A.EmbeddedStrings.GetString(14775) + strElapsedTime;
                 Console.WriteLine(logMessage);
                 LogFile.Write(logMessage, string.Empty);
             }
@@ -1577,10 +1577,10 @@ namespace EldaFen
             }
 
             // The second path is tried only when the first one matches nothing.
-            var nodes = node.SelectNodes(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(14874));
+            var nodes = node.SelectNodes(A.EmbeddedStrings.GetString(14874));
             if (nodes != null && nodes.Count == 0)
             {
-                nodes = node.SelectNodes(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(14905));
+                nodes = node.SelectNodes(A.EmbeddedStrings.GetString(14905));
             }
 
             if (nodes != null)
@@ -1592,7 +1592,7 @@ namespace EldaFen
                     var partFeatureName = string.Empty;
                     if (aNode.Attributes != null)
                     {
-                        var xAttribute = aNode.Attributes[A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(14936)];
+                        var xAttribute = aNode.Attributes[A.EmbeddedStrings.GetString(14936)];
                         if (xAttribute != null)
                         {
                             strGroupId = xAttribute.Value;
@@ -1603,7 +1603,7 @@ namespace EldaFen
                     {
                         var bNode = childNode;
                         if (bNode.Attributes == null) continue;
-                        var xAttribute = bNode.Attributes[A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(9662)];
+                        var xAttribute = bNode.Attributes[A.EmbeddedStrings.GetString(9662)];
                         if (xAttribute != null)
                         {
                             // partFeatureName is not reset for each child. A child without the
@@ -1622,14 +1622,14 @@ namespace EldaFen
             }
 
             // Add Post Process to end
-            xmlData.Feature_UpdateGroupId(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(14214), 32000);
+            xmlData.Feature_UpdateGroupId(A.EmbeddedStrings.GetString(14214), 32000);
 
             if (SaveTraceLog)
             {
                 elapsedPartStopwatch.Stop();
                 var ts = elapsedPartStopwatch.Elapsed;
-                var strElapsedTime = string.Format(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(266), ts.Hours, ts.Minutes, ts.Seconds, ts.Milliseconds / 10);
-                var logMessage = A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(14941) + strElapsedTime;
+                var strElapsedTime = string.Format(A.EmbeddedStrings.GetString(266), ts.Hours, ts.Minutes, ts.Seconds, ts.Milliseconds / 10);
+                var logMessage = A.EmbeddedStrings.GetString(14941) + strElapsedTime;
                 Console.WriteLine(logMessage);
                 LogFile.Write(logMessage, string.Empty);
             }
@@ -1646,23 +1646,23 @@ namespace EldaFen
         {
             var partShape = 0;
 
-            if (string.Compare(setStockShape, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(6407), StringComparison.OrdinalIgnoreCase) == 0 || string.Compare(setStockShape, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(14996), StringComparison.OrdinalIgnoreCase) == 0)
+            if (string.Compare(setStockShape, A.EmbeddedStrings.GetString(6407), StringComparison.OrdinalIgnoreCase) == 0 || string.Compare(setStockShape, A.EmbeddedStrings.GetString(14996), StringComparison.OrdinalIgnoreCase) == 0)
             {
                 partShape = 10;
             }
-            else if (string.Compare(setStockShape, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(15023), StringComparison.OrdinalIgnoreCase) == 0 || string.Compare(setStockShape, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(15034), StringComparison.OrdinalIgnoreCase) == 0)
+            else if (string.Compare(setStockShape, A.EmbeddedStrings.GetString(15023), StringComparison.OrdinalIgnoreCase) == 0 || string.Compare(setStockShape, A.EmbeddedStrings.GetString(15034), StringComparison.OrdinalIgnoreCase) == 0)
             {
                 partShape = 12;
             }
-            else if (string.Compare(setStockShape, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(15053), StringComparison.OrdinalIgnoreCase) == 0 || string.Compare(setStockShape, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(15074), StringComparison.OrdinalIgnoreCase) == 0)
+            else if (string.Compare(setStockShape, A.EmbeddedStrings.GetString(15053), StringComparison.OrdinalIgnoreCase) == 0 || string.Compare(setStockShape, A.EmbeddedStrings.GetString(15074), StringComparison.OrdinalIgnoreCase) == 0)
             {
                 partShape = 11;
             }
-            else if (string.Compare(setStockShape, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(15083), StringComparison.OrdinalIgnoreCase) == 0)
+            else if (string.Compare(setStockShape, A.EmbeddedStrings.GetString(15083), StringComparison.OrdinalIgnoreCase) == 0)
             {
                 partShape = 15;
             }
-            else if (string.Compare(setStockShape, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(15096), StringComparison.OrdinalIgnoreCase) == 0)
+            else if (string.Compare(setStockShape, A.EmbeddedStrings.GetString(15096), StringComparison.OrdinalIgnoreCase) == 0)
             {
                 partShape = 13;
             }
@@ -1700,36 +1700,36 @@ namespace EldaFen
                         case 1:
                         case 8:
                         case 10:
-                            xmlData.GetFeatureVariableValue(setFeatureName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(15107), out cmd01);
-                            xmlData.GetFeatureVariableValue(setFeatureName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(15120), out cmd04);
-                            xmlData.GetFeatureVariableValue(setFeatureName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(4080), out cmd05);
-                            outCombineLike = string.Format(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(15145), setFeatureType, cmd01, cmd04, cmd05);
+                            xmlData.GetFeatureVariableValue(setFeatureName, A.EmbeddedStrings.GetString(15107), out cmd01);
+                            xmlData.GetFeatureVariableValue(setFeatureName, A.EmbeddedStrings.GetString(15120), out cmd04);
+                            xmlData.GetFeatureVariableValue(setFeatureName, A.EmbeddedStrings.GetString(4080), out cmd05);
+                            outCombineLike = string.Format(A.EmbeddedStrings.GetString(15145), setFeatureType, cmd01, cmd04, cmd05);
                             break;
 
                         case 2:
                         case 7:
-                            xmlData.GetFeatureVariableValue(setFeatureName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(15184), out cmd01);
-                            xmlData.GetFeatureVariableValue(setFeatureName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(14744), out cmd04);
-                            xmlData.GetFeatureVariableValue(setFeatureName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(4080), out cmd05);
-                            outCombineLike = string.Format(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(15145), setFeatureType, cmd01, cmd04, cmd05);
+                            xmlData.GetFeatureVariableValue(setFeatureName, A.EmbeddedStrings.GetString(15184), out cmd01);
+                            xmlData.GetFeatureVariableValue(setFeatureName, A.EmbeddedStrings.GetString(14744), out cmd04);
+                            xmlData.GetFeatureVariableValue(setFeatureName, A.EmbeddedStrings.GetString(4080), out cmd05);
+                            outCombineLike = string.Format(A.EmbeddedStrings.GetString(15145), setFeatureType, cmd01, cmd04, cmd05);
                             break;
 
                         case 3:
                         case 4:
                         case 5:
-                            xmlData.GetFeatureVariableValue(setFeatureName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(15197), out cmd01);
-                            xmlData.GetFeatureVariableValue(setFeatureName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(15222), out cmd04);
-                            xmlData.GetFeatureVariableValue(setFeatureName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(15241), out cmd05);
-                            xmlData.GetFeatureVariableValue(setFeatureName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(15266), out cmd06);
-                            xmlData.GetFeatureVariableValue(setFeatureName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(4080), out cmd07);
-                            outCombineLike = string.Format(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(15285), setFeatureType, cmd01, cmd04, cmd05, cmd06, cmd07);
+                            xmlData.GetFeatureVariableValue(setFeatureName, A.EmbeddedStrings.GetString(15197), out cmd01);
+                            xmlData.GetFeatureVariableValue(setFeatureName, A.EmbeddedStrings.GetString(15222), out cmd04);
+                            xmlData.GetFeatureVariableValue(setFeatureName, A.EmbeddedStrings.GetString(15241), out cmd05);
+                            xmlData.GetFeatureVariableValue(setFeatureName, A.EmbeddedStrings.GetString(15266), out cmd06);
+                            xmlData.GetFeatureVariableValue(setFeatureName, A.EmbeddedStrings.GetString(4080), out cmd07);
+                            outCombineLike = string.Format(A.EmbeddedStrings.GetString(15285), setFeatureType, cmd01, cmd04, cmd05, cmd06, cmd07);
                             break;
 
                         case 9:
-                            xmlData.GetFeatureVariableValue(setFeatureName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(15197), out cmd01);
-                            xmlData.GetFeatureVariableValue(setFeatureName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(15222), out cmd04);
-                            xmlData.GetFeatureVariableValue(setFeatureName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(4080), out cmd05);
-                            outCombineLike = string.Format(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(15145), setFeatureType, cmd01, cmd04, cmd05);
+                            xmlData.GetFeatureVariableValue(setFeatureName, A.EmbeddedStrings.GetString(15197), out cmd01);
+                            xmlData.GetFeatureVariableValue(setFeatureName, A.EmbeddedStrings.GetString(15222), out cmd04);
+                            xmlData.GetFeatureVariableValue(setFeatureName, A.EmbeddedStrings.GetString(4080), out cmd05);
+                            outCombineLike = string.Format(A.EmbeddedStrings.GetString(15145), setFeatureType, cmd01, cmd04, cmd05);
                             break;
                     }
                     break;
@@ -1740,45 +1740,45 @@ namespace EldaFen
                     {
                         case 1:
                         case 4:
-                            xmlData.GetFeatureVariableValue(setFeatureName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(15344), out cmd01);
-                            xmlData.GetFeatureVariableValue(setFeatureName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(15371), out cmd04);
-                            xmlData.GetFeatureVariableValue(setFeatureName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(4080), out cmd05);
-                            outCombineLike = string.Format(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(15145), setFeatureType, cmd01, cmd04, cmd05);
+                            xmlData.GetFeatureVariableValue(setFeatureName, A.EmbeddedStrings.GetString(15344), out cmd01);
+                            xmlData.GetFeatureVariableValue(setFeatureName, A.EmbeddedStrings.GetString(15371), out cmd04);
+                            xmlData.GetFeatureVariableValue(setFeatureName, A.EmbeddedStrings.GetString(4080), out cmd05);
+                            outCombineLike = string.Format(A.EmbeddedStrings.GetString(15145), setFeatureType, cmd01, cmd04, cmd05);
                             break;
 
                         case 11:
                         case 18:
                         case 20:
-                            xmlData.GetFeatureVariableValue(setFeatureName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(15107), out cmd01);
-                            xmlData.GetFeatureVariableValue(setFeatureName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(15120), out cmd04);
-                            xmlData.GetFeatureVariableValue(setFeatureName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(4080), out cmd05);
-                            outCombineLike = string.Format(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(15145), setFeatureType, cmd01, cmd04, cmd05);
+                            xmlData.GetFeatureVariableValue(setFeatureName, A.EmbeddedStrings.GetString(15107), out cmd01);
+                            xmlData.GetFeatureVariableValue(setFeatureName, A.EmbeddedStrings.GetString(15120), out cmd04);
+                            xmlData.GetFeatureVariableValue(setFeatureName, A.EmbeddedStrings.GetString(4080), out cmd05);
+                            outCombineLike = string.Format(A.EmbeddedStrings.GetString(15145), setFeatureType, cmd01, cmd04, cmd05);
                             break;
 
                         case 12:
                         case 17:
-                            xmlData.GetFeatureVariableValue(setFeatureName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(15184), out cmd01);
-                            xmlData.GetFeatureVariableValue(setFeatureName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(14744), out cmd04);
-                            xmlData.GetFeatureVariableValue(setFeatureName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(4080), out cmd05);
-                            outCombineLike = string.Format(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(15145), setFeatureType, cmd01, cmd04, cmd05);
+                            xmlData.GetFeatureVariableValue(setFeatureName, A.EmbeddedStrings.GetString(15184), out cmd01);
+                            xmlData.GetFeatureVariableValue(setFeatureName, A.EmbeddedStrings.GetString(14744), out cmd04);
+                            xmlData.GetFeatureVariableValue(setFeatureName, A.EmbeddedStrings.GetString(4080), out cmd05);
+                            outCombineLike = string.Format(A.EmbeddedStrings.GetString(15145), setFeatureType, cmd01, cmd04, cmd05);
                             break;
 
                         case 13:
                         case 14:
                         case 15:
-                            xmlData.GetFeatureVariableValue(setFeatureName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(15197), out cmd01);
-                            xmlData.GetFeatureVariableValue(setFeatureName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(15222), out cmd04);
-                            xmlData.GetFeatureVariableValue(setFeatureName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(15241), out cmd05);
-                            xmlData.GetFeatureVariableValue(setFeatureName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(15266), out cmd06);
-                            xmlData.GetFeatureVariableValue(setFeatureName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(4080), out cmd07);
-                            outCombineLike = string.Format(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(15285), setFeatureType, cmd01, cmd04, cmd05, cmd06, cmd07);
+                            xmlData.GetFeatureVariableValue(setFeatureName, A.EmbeddedStrings.GetString(15197), out cmd01);
+                            xmlData.GetFeatureVariableValue(setFeatureName, A.EmbeddedStrings.GetString(15222), out cmd04);
+                            xmlData.GetFeatureVariableValue(setFeatureName, A.EmbeddedStrings.GetString(15241), out cmd05);
+                            xmlData.GetFeatureVariableValue(setFeatureName, A.EmbeddedStrings.GetString(15266), out cmd06);
+                            xmlData.GetFeatureVariableValue(setFeatureName, A.EmbeddedStrings.GetString(4080), out cmd07);
+                            outCombineLike = string.Format(A.EmbeddedStrings.GetString(15285), setFeatureType, cmd01, cmd04, cmd05, cmd06, cmd07);
                             break;
 
                         case 19:
-                            xmlData.GetFeatureVariableValue(setFeatureName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(15197), out cmd01);
-                            xmlData.GetFeatureVariableValue(setFeatureName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(15222), out cmd04);
-                            xmlData.GetFeatureVariableValue(setFeatureName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(4080), out cmd05);
-                            outCombineLike = string.Format(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(15145), setFeatureType, cmd01, cmd04, cmd05);
+                            xmlData.GetFeatureVariableValue(setFeatureName, A.EmbeddedStrings.GetString(15197), out cmd01);
+                            xmlData.GetFeatureVariableValue(setFeatureName, A.EmbeddedStrings.GetString(15222), out cmd04);
+                            xmlData.GetFeatureVariableValue(setFeatureName, A.EmbeddedStrings.GetString(4080), out cmd05);
+                            outCombineLike = string.Format(A.EmbeddedStrings.GetString(15145), setFeatureType, cmd01, cmd04, cmd05);
                             break;
                     }
                     break;
@@ -1788,11 +1788,11 @@ namespace EldaFen
                     switch (setFeatureType)
                     {
                         case 12:
-                            xmlData.GetFeatureVariableValue(setFeatureName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(15394), out cmd01);
-                            xmlData.GetFeatureVariableValue(setFeatureName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(15413), out cmd04);
-                            xmlData.GetFeatureVariableValue(setFeatureName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(15434), out cmd05);
-                            xmlData.GetFeatureVariableValue(setFeatureName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(4080), out cmd06);
-                            outCombineLike = string.Format(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(15455), setFeatureType, cmd01, cmd04, cmd05, cmd06);
+                            xmlData.GetFeatureVariableValue(setFeatureName, A.EmbeddedStrings.GetString(15394), out cmd01);
+                            xmlData.GetFeatureVariableValue(setFeatureName, A.EmbeddedStrings.GetString(15413), out cmd04);
+                            xmlData.GetFeatureVariableValue(setFeatureName, A.EmbeddedStrings.GetString(15434), out cmd05);
+                            xmlData.GetFeatureVariableValue(setFeatureName, A.EmbeddedStrings.GetString(4080), out cmd06);
+                            outCombineLike = string.Format(A.EmbeddedStrings.GetString(15455), setFeatureType, cmd01, cmd04, cmd05, cmd06);
                             break;
 
                         case 1:
@@ -1802,48 +1802,48 @@ namespace EldaFen
                         case 24:
                         case 29:
                         case 34:
-                            xmlData.GetFeatureVariableValue(setFeatureName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(15504), out cmd01);
-                            xmlData.GetFeatureVariableValue(setFeatureName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(15525), out cmd04);
-                            xmlData.GetFeatureVariableValue(setFeatureName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(4080), out cmd05);
-                            outCombineLike = string.Format(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(15145), setFeatureType, cmd01, cmd04, cmd05);
+                            xmlData.GetFeatureVariableValue(setFeatureName, A.EmbeddedStrings.GetString(15504), out cmd01);
+                            xmlData.GetFeatureVariableValue(setFeatureName, A.EmbeddedStrings.GetString(15525), out cmd04);
+                            xmlData.GetFeatureVariableValue(setFeatureName, A.EmbeddedStrings.GetString(4080), out cmd05);
+                            outCombineLike = string.Format(A.EmbeddedStrings.GetString(15145), setFeatureType, cmd01, cmd04, cmd05);
                             break;
 
                         case 6:
-                            xmlData.GetFeatureVariableValue(setFeatureName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(15546), out cmd01);
-                            xmlData.GetFeatureVariableValue(setFeatureName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(15567), out cmd04);
-                            xmlData.GetFeatureVariableValue(setFeatureName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(4080), out cmd05);
-                            outCombineLike = string.Format(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(15145), setFeatureType, cmd01, cmd04, cmd05);
+                            xmlData.GetFeatureVariableValue(setFeatureName, A.EmbeddedStrings.GetString(15546), out cmd01);
+                            xmlData.GetFeatureVariableValue(setFeatureName, A.EmbeddedStrings.GetString(15567), out cmd04);
+                            xmlData.GetFeatureVariableValue(setFeatureName, A.EmbeddedStrings.GetString(4080), out cmd05);
+                            outCombineLike = string.Format(A.EmbeddedStrings.GetString(15145), setFeatureType, cmd01, cmd04, cmd05);
                             break;
 
                         case 15:
-                            xmlData.GetFeatureVariableValue(setFeatureName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(15807), out cmd01);
-                            xmlData.GetFeatureVariableValue(setFeatureName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(4080), out cmd04);
-                            outCombineLike = string.Format(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(15818), setFeatureType, cmd01, cmd04);
+                            xmlData.GetFeatureVariableValue(setFeatureName, A.EmbeddedStrings.GetString(15807), out cmd01);
+                            xmlData.GetFeatureVariableValue(setFeatureName, A.EmbeddedStrings.GetString(4080), out cmd04);
+                            outCombineLike = string.Format(A.EmbeddedStrings.GetString(15818), setFeatureType, cmd01, cmd04);
                             break;
 
                         case 16:
                         case 25:
                         case 27:
-                            xmlData.GetFeatureVariableValue(setFeatureName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(15847), out cmd01);
-                            xmlData.GetFeatureVariableValue(setFeatureName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(4080), out cmd04);
-                            outCombineLike = string.Format(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(15818), setFeatureType, cmd01, cmd04);
+                            xmlData.GetFeatureVariableValue(setFeatureName, A.EmbeddedStrings.GetString(15847), out cmd01);
+                            xmlData.GetFeatureVariableValue(setFeatureName, A.EmbeddedStrings.GetString(4080), out cmd04);
+                            outCombineLike = string.Format(A.EmbeddedStrings.GetString(15818), setFeatureType, cmd01, cmd04);
                             break;
 
                         case 26:
-                            xmlData.GetFeatureVariableValue(setFeatureName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(15590), out cmd01);
-                            xmlData.GetFeatureVariableValue(setFeatureName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(15633), out cmd04);
-                            xmlData.GetFeatureVariableValue(setFeatureName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(15676), out cmd05);
-                            xmlData.GetFeatureVariableValue(setFeatureName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(15120), out cmd06);
-                            xmlData.GetFeatureVariableValue(setFeatureName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(15719), out cmd07);
-                            xmlData.GetFeatureVariableValue(setFeatureName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(4080), out cmd08);
-                            outCombineLike = string.Format(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(15738), setFeatureType, cmd01, cmd04, cmd05, cmd06, cmd07, cmd08);
+                            xmlData.GetFeatureVariableValue(setFeatureName, A.EmbeddedStrings.GetString(15590), out cmd01);
+                            xmlData.GetFeatureVariableValue(setFeatureName, A.EmbeddedStrings.GetString(15633), out cmd04);
+                            xmlData.GetFeatureVariableValue(setFeatureName, A.EmbeddedStrings.GetString(15676), out cmd05);
+                            xmlData.GetFeatureVariableValue(setFeatureName, A.EmbeddedStrings.GetString(15120), out cmd06);
+                            xmlData.GetFeatureVariableValue(setFeatureName, A.EmbeddedStrings.GetString(15719), out cmd07);
+                            xmlData.GetFeatureVariableValue(setFeatureName, A.EmbeddedStrings.GetString(4080), out cmd08);
+                            outCombineLike = string.Format(A.EmbeddedStrings.GetString(15738), setFeatureType, cmd01, cmd04, cmd05, cmd06, cmd07, cmd08);
                             break;
 
                         case 20:
-                            xmlData.GetFeatureVariableValue(setFeatureName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(15197), out cmd01);
-                            xmlData.GetFeatureVariableValue(setFeatureName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(15222), out cmd04);
-                            xmlData.GetFeatureVariableValue(setFeatureName, A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(4080), out cmd05);
-                            outCombineLike = string.Format(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(15145), setFeatureType, cmd01, cmd04, cmd05);
+                            xmlData.GetFeatureVariableValue(setFeatureName, A.EmbeddedStrings.GetString(15197), out cmd01);
+                            xmlData.GetFeatureVariableValue(setFeatureName, A.EmbeddedStrings.GetString(15222), out cmd04);
+                            xmlData.GetFeatureVariableValue(setFeatureName, A.EmbeddedStrings.GetString(4080), out cmd05);
+                            outCombineLike = string.Format(A.EmbeddedStrings.GetString(15145), setFeatureType, cmd01, cmd04, cmd05);
                             break;
                     }
                     break;
@@ -1948,8 +1948,8 @@ namespace EldaFen
             }
 
             var strPath = MyRegistry.GetPathLog(false);
-            var strFeatureFile = strPath + A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(15856);
-            var strFeatureVariableFile = strPath + A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(15885);
+            var strFeatureFile = strPath + A.EmbeddedStrings.GetString(15856);
+            var strFeatureVariableFile = strPath + A.EmbeddedStrings.GetString(15885);
 
             try
             {
@@ -1963,7 +1963,7 @@ namespace EldaFen
                     foreach (var feature in xmlData.MyFeature)
                     {
                         var mFeature = feature;
-                        var strFeature = string.Format(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(15930), mFeature.GroupId, mFeature.FeatureIndex, mFeature.ParentChildState, mFeature.ParentIndex, mFeature.FeatureName, mFeature.FeatureType, mFeature.CombineLike, mFeature.CombineLikeCount, mFeature.RuleGroup, mFeature.OperationGroup, mFeature.OperationDetailGroup);
+                        var strFeature = string.Format(A.EmbeddedStrings.GetString(15930), mFeature.GroupId, mFeature.FeatureIndex, mFeature.ParentChildState, mFeature.ParentIndex, mFeature.FeatureName, mFeature.FeatureType, mFeature.CombineLike, mFeature.CombineLikeCount, mFeature.RuleGroup, mFeature.OperationGroup, mFeature.OperationDetailGroup);
                         // GetBytes does not emit the byte order mark, so the files contain only
                         // the formatted text.
                         var bytesFeature = new UTF8Encoding(true).GetBytes(strFeature);
@@ -1988,7 +1988,7 @@ namespace EldaFen
                     foreach (var featureVariable in xmlData.MyFeatureVariable)
                     {
                         var variable = featureVariable;
-                        var strFeatureVariable = string.Format(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(16029), variable.FeatureIndex, variable.FeatureName, variable.VariableName, variable.VariableValue, variable.VariableType, variable.UnitMeasure, variable.IsPmi);
+                        var strFeatureVariable = string.Format(A.EmbeddedStrings.GetString(16029), variable.FeatureIndex, variable.FeatureName, variable.VariableName, variable.VariableValue, variable.VariableType, variable.UnitMeasure, variable.IsPmi);
                         var bytesFeatureVariable = new UTF8Encoding(true).GetBytes(strFeatureVariable);
                         fs.Write(bytesFeatureVariable, 0, bytesFeatureVariable.Length);
                     }

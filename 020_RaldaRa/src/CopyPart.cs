@@ -58,7 +58,7 @@ namespace RaldaRa
 
         private void Copy_Load(object sender, EventArgs e)
         {
-            styleManager1.ManagerStyle = MyRegistry.SystemStyle;
+            styleManager1.ManagerStyle = (eStyle)MyRegistry.SystemStyle;
             if (IsRename)
             {
                 Text = "Redenumire articol";
@@ -118,7 +118,7 @@ namespace RaldaRa
                 sAlternateKey = "#";
             }
             // Single quotes are doubled so each value stays within its SQL string literal.
-            string sWhere = "Part = '" + textToPartNumber.Text.Replace("'", "''") + "' AND AlternateKey = '" + sAlternateKey.Replace("'", "''") + "'";
+            string sWhere = "PartNumber = '" + textToPartNumber.Text.Replace("'", "''") + "' AND AlternateKey = '" + sAlternateKey.Replace("'", "''") + "'";
             if (oTable.GetSqlCount(DBConstants.TableParts, sWhere) > 0)
             {
                 string sMessageCopy = "'" + textToPartNumber.Text + " exista in baza de date. Copierea nu este permisa!";
@@ -134,14 +134,16 @@ namespace RaldaRa
             }
 
             // A result of 1 blocks the copy and keeps the dialog open.
-            if (new Tables.User.TableUserDataLock().IsLocked(1, textToPartNumber.Text, textToAlternateKey.Text, true) == 1)
+            if (new JalviNor.Tables.User.TableUserDataLock().IsLocked(1, textToPartNumber.Text, textToAlternateKey.Text, true) == 1)
             {
                 DialogResult = DialogResult.None;
                 return;
             }
 
-            var oPart = new Tables.Part.TablePart();
-            if (!oPart.Copy(textFromPartNumber.Text, textFromAlternateKey.Text, 0, 0, textToPartNumber.Text, textToAlternateKey.Text, 0, 0, false))
+            // The source shows "#" as empty too (Copy_Load), so it is stored as "#" again.
+            string fromAlternateKey = string.IsNullOrEmpty(textFromAlternateKey.Text) ? "#" : textFromAlternateKey.Text;
+            var oPart = new JalviNor.Tables.Part.TablePart();
+            if (!oPart.Copy(textFromPartNumber.Text, fromAlternateKey, 0, 0, textToPartNumber.Text, textToAlternateKey.Text, 0, 0, false))
             {
                 DialogResult = DialogResult.None;
                 return;
@@ -150,7 +152,7 @@ namespace RaldaRa
             // Runs only after Copy has succeeded.
             if (checkUpdateDateCreated.Checked)
             {
-                oPart.UpdateDateCreated(textFromPartNumber.Text, textFromAlternateKey.Text, 0, 0, DateTime.Now);
+                oPart.UpdateDateCreated(textFromPartNumber.Text, fromAlternateKey, 0, 0, DateTime.Now);
             }
             DialogResult = DialogResult.OK;
         }

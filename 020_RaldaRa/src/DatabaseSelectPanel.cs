@@ -54,6 +54,7 @@ namespace RaldaRa
         public string AlternateKey { get; set; }
         public int Version { get; set; }
         public int State { get; set; }
+        public static class States { public const int Normal = 1; }
         public string Route { get; set; }
         public int Operation { get; set; }
         public int DetailNumber { get; set; }

@@ -1,5 +1,4 @@
 using JalviNor.Tables.Part;
-using JalviNor.Tables.PartDetail;
 using System.Windows.Forms;
 
 namespace RaldaRa

@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using JalviNor;
-using JalviNor.ModelCalculate;
+using static JalviNor.ModelCalculate;
 using JalviNor.Tables.Part;
 using DevExpress.LookAndFeel;
 

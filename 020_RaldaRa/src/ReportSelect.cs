@@ -141,7 +141,7 @@ namespace RaldaRa
             DatabaseReport databaseReport = new();
             if (!databaseReport.ShowReport(databaseCode, ReportName, ExportType, selectedItem1, selectedItem2))
                 {
-                _ = ErrorCatch.ShowMessageBox(databaseReport.ErrorMessage, "", MessageBoxIcon.Information);
+                ErrorCatch.ShowMessageBox(databaseReport.ErrorMessage, "", MessageBoxIcon.Information);
                 }
             }
 

@@ -157,7 +157,7 @@ namespace RaldaRa
             // The style stored in the registry replaces the Metro style set in
             // InitializeComponent.
             this.styleManager1.ManagerStyle =
-                JalviNor.MyRegistry.SystemStyle;
+                (eStyle)JalviNor.MyRegistry.SystemStyle;
 
             long count = this.tableUser.UserCount("");
 

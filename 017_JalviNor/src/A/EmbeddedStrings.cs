@@ -21,7 +21,7 @@ namespace A
                 byte[] nameBytes = System.Convert.FromBase64String(resourceName);
                 resourceName = System.Text.Encoding.UTF8.GetString(nameBytes, 0, nameBytes.Length);
                 System.IO.Stream stream = System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream(resourceName);
-                Data = ccb7db9c81c4880f35e1004222ce635be.c2865cfa6bb157e0b2ba71b0ed10dee8d(((long)(97)), stream);
+                Data = PayloadCodec.PayloadStreamReader.ReadPayloadSafe(((long)(97)), stream);
 
             }
 

@@ -73,5 +73,83 @@ namespace JalviNor.Properties {
                 return ResourceManager.GetString("DatabaseSelectTree_SetButtons_Copy_to_Database", resourceCulture);
             }
         }
+        
+        internal static string DatabaseName {
+            get {
+                return ResourceManager.GetString("DatabaseName", resourceCulture);
+            }
+        }
+        
+        internal static string StrErrorLicenseKey {
+            get {
+                return ResourceManager.GetString("StrErrorLicenseKey", resourceCulture);
+            }
+        }
+        
+        internal static string StrInvalidDatabase {
+            get {
+                return ResourceManager.GetString("StrInvalidDatabase", resourceCulture);
+            }
+        }
+        
+        internal static string StrInvalidDigitsLicenseKey {
+            get {
+                return ResourceManager.GetString("StrInvalidDigitsLicenseKey", resourceCulture);
+            }
+        }
+        
+        internal static string StrInvalidLicenseKey {
+            get {
+                return ResourceManager.GetString("StrInvalidLicenseKey", resourceCulture);
+            }
+        }
+        
+        internal static string StrLicenseDateExpired {
+            get {
+                return ResourceManager.GetString("StrLicenseDateExpired", resourceCulture);
+            }
+        }
+        
+        internal static string StrMisMatchDate {
+            get {
+                return ResourceManager.GetString("StrMisMatchDate", resourceCulture);
+            }
+        }
+        
+        internal static string StrMisMatchLicenseKey {
+            get {
+                return ResourceManager.GetString("StrMisMatchLicenseKey", resourceCulture);
+            }
+        }
+        
+        internal static string StrMisMatchSQLServer {
+            get {
+                return ResourceManager.GetString("StrMisMatchSQLServer", resourceCulture);
+            }
+        }
+        
+        internal static string StrMisMatchVersion {
+            get {
+                return ResourceManager.GetString("StrMisMatchVersion", resourceCulture);
+            }
+        }
+        
+        internal static string sKey1 {
+            get {
+                return ResourceManager.GetString("sKey1", resourceCulture);
+            }
+        }
+        
+        internal static string sKey6 {
+            get {
+                return ResourceManager.GetString("sKey6", resourceCulture);
+            }
+        }
+        
+        internal static string sVersion {
+            get {
+                return ResourceManager.GetString("sVersion", resourceCulture);
+            }
+        }
     }
 }

@@ -2,7 +2,6 @@ namespace JalviNor.Tables
 {
 	using DevComponents.AdvTree;
 	using Microsoft.Data.SqlClient;
-	using JalvaLio;
 	using System;
 	using System.Collections;
 	using System.Collections.Generic;

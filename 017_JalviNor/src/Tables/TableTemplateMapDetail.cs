@@ -15,8 +15,8 @@ public class TableTemplateMapDetail
     public TableTemplateMapDetail()
     {
         sqlConnectString =
-            databaseInit.BuildDatabaseConnectionSql(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(
-                (ushort)4088));
+            databaseInit.BuildDatabaseConnectionSql(A.EmbeddedStrings.GetString(
+                4088));
     }
 
     public int PartType { get; set; }
@@ -45,12 +45,12 @@ public class TableTemplateMapDetail
         string str2 = StringFunctions.ConvertToDoubleQuotes(ModelVariable);
         string str3 = StringFunctions.ConvertToDoubleQuotes(FeatureAttribute);
         string str4 = setIsNew
-                          ? A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d((ushort)151670)
-                          : A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d((ushort)151842);
+                          ? A.EmbeddedStrings.GetString(151670)
+                          : A.EmbeddedStrings.GetString(151842);
         string storeTableSchema =
             string.Format(str4, PartType, FeatureType, ProcessCode, DetailCode, str1, RuleIndex, str2, str3);
         if (!new Table().StoreData(
-                A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d((ushort)152264), string.Empty,
+                A.EmbeddedStrings.GetString(152264), string.Empty,
                 storeTableSchema))
         {
             return false;
@@ -68,11 +68,11 @@ public class TableTemplateMapDetail
         int setRuleIndex)
     {
         string str = string.Format(
-            A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d((ushort)149126), setPartType,
+            A.EmbeddedStrings.GetString(149126), setPartType,
             setFeatureType, setProcessCode, setDetailCode, StringFunctions.ConvertToDoubleQuotes(setDetailName),
             setRuleIndex);
         if (!new Table().DeleteFromDatabase(
-                A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d((ushort)152264), str))
+                A.EmbeddedStrings.GetString(152264), str))
         {
             return false;
         }
@@ -98,14 +98,14 @@ public class TableTemplateMapDetail
 
     public bool FillVariableMap2(int setPartType, bool setGetFromLibrary)
     {
-        string str1 = A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d((ushort)152264);
+        string str1 = A.EmbeddedStrings.GetString(152264);
         if (setGetFromLibrary)
         {
-            str1 = A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d((ushort)152299);
+            str1 = A.EmbeddedStrings.GetString(152299);
         }
 
         string str2 = string.Format(string.Format(
-            A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d((ushort)148809), str1,
+            A.EmbeddedStrings.GetString(148809), str1,
             setPartType));
         try
         {
@@ -115,27 +115,27 @@ public class TableTemplateMapDetail
             using SqlDataReader sqlDataReader = command.ExecuteReader();
             for (; sqlDataReader.Read(); myVariableMap2.Add(new VariableMap2(
                                               Convert.ToInt16(sqlDataReader[
-                                                  A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(
-                                                      (ushort)141284)]),
+                                                  A.EmbeddedStrings.GetString(
+                                                      141284)]),
                                               Convert.ToInt16(sqlDataReader[
-                                                  A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(
-                                                      (ushort)72356)]),
+                                                  A.EmbeddedStrings.GetString(
+                                                      72356)]),
                                               Convert.ToInt16(sqlDataReader[
-                                                  A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(
-                                                      (ushort)96295)]),
+                                                  A.EmbeddedStrings.GetString(
+                                                      96295)]),
                                               Convert.ToString(sqlDataReader[
-                                                  A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(
-                                                      (ushort)132848)]),
+                                                  A.EmbeddedStrings.GetString(
+                                                      132848)]),
                                               Convert.ToInt16(sqlDataReader[
-                                                  A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(
-                                                      (ushort)148890)]),
+                                                  A.EmbeddedStrings.GetString(
+                                                      148890)]),
                                               string.Empty,
                                               Convert.ToString(sqlDataReader[
-                                                  A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(
-                                                      (ushort)144128)]),
+                                                  A.EmbeddedStrings.GetString(
+                                                      144128)]),
                                               Convert.ToString(sqlDataReader[
-                                                  A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(
-                                                      (ushort)152348)]),
+                                                  A.EmbeddedStrings.GetString(
+                                                      152348)]),
                                               true)))
                 ;
             return true;
@@ -181,15 +181,15 @@ public class TableTemplateMapDetail
         int setRuleIndex,
         bool setGetFromLibrary)
     {
-        string str1 = A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d((ushort)152264);
+        string str1 = A.EmbeddedStrings.GetString(152264);
         if (setGetFromLibrary)
         {
-            str1 = A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d((ushort)152299);
+            str1 = A.EmbeddedStrings.GetString(152299);
         }
 
         string str2 = StringFunctions.ConvertToDoubleQuotes(setDetailName);
         string str3 = string.Format(
-            A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d((ushort)152381), str1, setPartType,
+            A.EmbeddedStrings.GetString(152381), str1, setPartType,
             setFeatureType, setProcessCode, setDetailCode, str2, setRuleIndex);
         try
         {
@@ -201,10 +201,10 @@ public class TableTemplateMapDetail
             {
                 string setVariableName =
                     Convert.ToString(sqlDataReader[
-                        A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d((ushort)144128)]);
+                        A.EmbeddedStrings.GetString(144128)]);
                 string setFeatureAttribute =
                     Convert.ToString(sqlDataReader[
-                        A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d((ushort)152348)]);
+                        A.EmbeddedStrings.GetString(152348)]);
                 myVariableMap.Add(new VariableMap(string.Empty, setVariableName, setFeatureAttribute, true));
             }
 
@@ -228,10 +228,10 @@ public class TableTemplateMapDetail
         bool setGetFromLibrary)
     {
         myVariableMap.Clear();
-        string str1 = A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d((ushort)152264);
+        string str1 = A.EmbeddedStrings.GetString(152264);
         if (setGetFromLibrary)
         {
-            str1 = A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d((ushort)152299);
+            str1 = A.EmbeddedStrings.GetString(152299);
         }
 
         TableCostModelDetail tableCostModelDetail = new TableCostModelDetail();
@@ -250,7 +250,7 @@ public class TableTemplateMapDetail
 
         string str2 = StringFunctions.ConvertToDoubleQuotes(setDetailName);
         string str3 = string.Format(
-            A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d((ushort)152381), str1, setPartType,
+            A.EmbeddedStrings.GetString(152381), str1, setPartType,
             setFeatureType, setProcessCode, setDetailCode, str2, setRuleIndex);
         try
         {
@@ -261,9 +261,9 @@ public class TableTemplateMapDetail
             while (sqlDataReader.Read())
             {
                 string str4 = Convert.ToString(sqlDataReader[
-                    A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d((ushort)144128)]);
+                    A.EmbeddedStrings.GetString(144128)]);
                 string str5 = Convert.ToString(sqlDataReader[
-                    A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d((ushort)152348)]);
+                    A.EmbeddedStrings.GetString(152348)]);
                 foreach (var variableMap in myVariableMap)
                 {
                     if (string.Compare(variableMap.VariableName, str4,

@@ -15,8 +15,8 @@ public class TableTemplateRule
     public TableTemplateRule()
     {
         sqlConnectString =
-            databaseInit.BuildDatabaseConnectionSql(A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d(
-                (ushort)4088));
+            databaseInit.BuildDatabaseConnectionSql(A.EmbeddedStrings.GetString(
+                4088));
     }
 
     public List<RuleList> MyRuleList => myRuleList;
@@ -39,15 +39,15 @@ public class TableTemplateRule
         string str2 = StringFunctions.ConvertToDoubleQuotes(Rules);
         string str3 =
             StringFunctions.RemoveNonAscii(str2,
-                A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d((ushort)152747),
-                A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d((ushort)89982));
+                A.EmbeddedStrings.GetString(152747),
+                A.EmbeddedStrings.GetString(89982));
         string str4 = setIsNew
-                          ? A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d((ushort)152788)
-                          : A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d((ushort)152915);
+                          ? A.EmbeddedStrings.GetString(152788)
+                          : A.EmbeddedStrings.GetString(152915);
         string storeTableSchema =
             string.Format(str4, str1, PartType, FeatureType, RuleIndex, str3);
         if (!new Table().StoreData(
-                A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d((ushort)153171), string.Empty,
+                A.EmbeddedStrings.GetString(153171), string.Empty,
                 storeTableSchema))
         {
             return false;
@@ -65,10 +65,10 @@ public class TableTemplateRule
         for (int index = 0; index < myRuleList.Count; ++index)
         {
             string storeTableSchema = string.Format(
-                A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d((ushort)153196), str, PartType,
+                A.EmbeddedStrings.GetString(153196), str, PartType,
                 FeatureType, RuleIndex, setNewRuleIndex);
             if (!table.StoreData(
-                    A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d((ushort)153171),
+                    A.EmbeddedStrings.GetString(153171),
                     string.Empty, storeTableSchema))
             {
                 return;
@@ -88,27 +88,27 @@ public class TableTemplateRule
         myRuleList.Clear();
         Table table = new Table();
         TableName = table.InDatabaseOrLibrary(
-            A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d((ushort)69373),
-            A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d((ushort)147118),
-            A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d((ushort)147093), setTemplateName,
+            A.EmbeddedStrings.GetString(69373),
+            A.EmbeddedStrings.GetString(147118),
+            A.EmbeddedStrings.GetString(147093), setTemplateName,
             true);
         if (string.IsNullOrEmpty(TableName))
         {
             return false;
         }
 
-        TableName += A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d((ushort)153454);
+        TableName += A.EmbeddedStrings.GetString(153454);
         TemplateName = setTemplateName;
         PartType = setPartType;
         FeatureType = setFeatureType;
         string str0 = StringFunctions.ConvertToDoubleQuotes(setTemplateName);
         string str1 = string.Format(
-            A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d((ushort)153463), TableName,
+            A.EmbeddedStrings.GetString(153463), TableName,
             str0, setPartType, setFeatureType);
         if (setFeatureType == 0)
         {
             str1 = string.Format(
-                A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d((ushort)153681), TableName,
+                A.EmbeddedStrings.GetString(153681), TableName,
                 str0, setPartType);
         }
 
@@ -121,14 +121,14 @@ public class TableTemplateRule
             while (sqlDataReader.Read())
             {
                 int setFeatureType1 = Convert.ToInt16(sqlDataReader[
-                    A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d((ushort)141284)]);
+                    A.EmbeddedStrings.GetString(141284)]);
                 int setRuleIndex = Convert.ToInt16(sqlDataReader[
-                    A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d((ushort)148890)]);
+                    A.EmbeddedStrings.GetString(148890)]);
                 string setRules = sqlDataReader[
-                    A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d((ushort)148909)].ToString();
+                    A.EmbeddedStrings.GetString(148909)].ToString();
                 setRules = StringFunctions.RemoveNonAscii(setRules,
-                    A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d((ushort)152747),
-                    A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d((ushort)50999));
+                    A.EmbeddedStrings.GetString(152747),
+                    A.EmbeddedStrings.GetString(50999));
                 myRuleList.Add(new RuleList(setFeatureType1, setRuleIndex, setRules));
             }
 
@@ -158,7 +158,7 @@ public class TableTemplateRule
                 if (string.IsNullOrEmpty(str))
                 {
                     str =
-                        A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d((ushort)149806);
+                        A.EmbeddedStrings.GetString(149806);
                 }
 
                 Node node = new Node {
@@ -237,10 +237,10 @@ public class TableTemplateRule
     {
         string str1 = StringFunctions.ConvertToDoubleQuotes(setTemplateName);
         string str2 = string.Format(
-            A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d((ushort)153855), str1, setPartType,
+            A.EmbeddedStrings.GetString(153855), str1, setPartType,
             setFeatureType, setRuleIndex);
         if (!new Table().DeleteFromDatabase(
-                A.c562b39c92e7a629b3d9b624c95e8b65c.cfa3e823586991b9719b8f7e207d5544d((ushort)153171), str2))
+                A.EmbeddedStrings.GetString(153171), str2))
         {
             return false;
         }

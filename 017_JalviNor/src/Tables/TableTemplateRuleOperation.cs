@@ -48,7 +48,7 @@ namespace JalviNor.Tables
 
         public TableTemplateRuleOperation()
         {
-            sqlConnectString = databaseInit.BuildDatabaseConnectionSql(4088);
+            sqlConnectString = databaseInit.BuildDatabaseConnectionSql(MyStrings.resString4088);
         }
 
         #endregion Constructor/Destructor

@@ -32,7 +32,7 @@ namespace JalviNor.Tables
         {
             if (string.IsNullOrEmpty(TableName))
             {
-                Tables.Table utableTemplate = new Tables.Table();
+                Table utableTemplate = new Table();
 
                 TableName = utableTemplate.InDatabaseOrLibrary(
                     ProductDatabaseConstants.Root.UnivDatabaseKey
@@ -103,7 +103,7 @@ namespace JalviNor.Tables
                 , sTemplateName
                 , PartType, Face1, Face2, Face3, Face4, Face5, Face6);
 
-            Tables.Table utableDatabaseTemplate = new Tables.Table();
+            Table utableDatabaseTemplate = new Table();
 
             if (utableDatabaseTemplate.StoreData
                 (ProductDatabaseConstants.CommonNameSet.ReferenceType, string.Empty, strsql) == false)
@@ -120,7 +120,7 @@ namespace JalviNor.Tables
 
             string strsql;
 
-            Tables.Table utableDatabaseTemplate = new Tables.Table();
+            Table utableDatabaseTemplate = new Table();
 
 
             TableName = utableDatabaseTemplate.InDatabaseOrLibrary(
@@ -178,7 +178,7 @@ namespace JalviNor.Tables
         {
             if (string.IsNullOrEmpty(TableName))
             {
-                Tables.Table utableDatabaseTemplate = new Tables.Table();
+                Table utableDatabaseTemplate = new Table();
                 TableName = utableDatabaseTemplate.InDatabaseOrLibrary(
                     ProductDatabaseConstants.Root.UnivDatabaseKey
                     , ProductDatabaseConstants.CommonNameSet.TemplateTablesSectionKey
@@ -238,7 +238,7 @@ namespace JalviNor.Tables
             string sqlString = string.Format(MTTemplateSqlConstants.GetPartTypeCountSql
                 , doubleQuotesTemplateName, setPartType);
 
-            Tables.Table namedTable = new Tables.Table();
+            Table namedTable = new Table();
 
             int iprodOptionCount = namedTable.GetSqlCount(ProductDatabaseConstants.CommonNameSet.ReferenceType, sqlString);
 

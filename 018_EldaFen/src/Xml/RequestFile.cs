@@ -23,11 +23,11 @@ namespace EldaFen.Xml
             // instance adds a second declaration, which XmlDocument rejects with an exception.
             doc.AppendChild(dec);
 
-            // Element and attribute names are looked up in A.StringTable by numeric key.
-            nodeCostimator = doc.CreateElement(A.StringTable.Get(8689));
+            // Element and attribute names are looked up in A.EmbeddedStrings by numeric key.
+            nodeCostimator = doc.CreateElement(A.EmbeddedStrings.GetString(8689));
 
-            attr = doc.CreateAttribute(A.StringTable.Get(16113));
-            attr.Value = A.StringTable.Get(16132);
+            attr = doc.CreateAttribute(A.EmbeddedStrings.GetString(16113));
+            attr.Value = A.EmbeddedStrings.GetString(16132);
 
             if (nodeCostimator.Attributes == null)
             {

@@ -21,9 +21,9 @@ namespace StreamCodec
                 byte[] x = Convert.FromBase64String(resourceName);
                 resourceName = Encoding.UTF8.GetString(x, 0, x.Length);
                 // If the resource is missing, this returns null, and decoding then depends on how
-                // ReadWithFallback handles a null stream.
+                // ReadPayloadSafe handles a null stream.
                 Stream unmanagedMemoryStream = Assembly.GetExecutingAssembly().GetManifestResourceStream(resourceName);
-                EncodedData = StreamPayloadReader.ReadWithFallback(97L, unmanagedMemoryStream);
+                EncodedData = PayloadCodec.PayloadStreamReader.ReadPayloadSafe(97L, unmanagedMemoryStream);
             }
         }
 

@@ -36,7 +36,7 @@ namespace RaldaRa.Database
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            this.databaseSelectPanel1 = new RaldaRa.Database.DatabaseSelectPanel();
+            this.databaseSelectPanel1 = new RaldaRa.DatabaseSelectPanel();
             this.styleManager1 = new DevComponents.DotNetBar.StyleManager(this.components);
             this.SuspendLayout();
             // 

@@ -38,6 +38,8 @@ namespace RaldaRa.Part {
 
 		public int CopyType { get; set; }
 
+		public enum CopyFromType { Part = CopyType_Part, Quote = CopyType_Quote }
+
 		public bool ChangeDate { get; set; }
 
 		public bool ShowAlternateKey { get; set; }

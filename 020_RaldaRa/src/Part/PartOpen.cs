@@ -486,7 +486,7 @@ namespace RaldaRa.Part
 			treeQuote.Visible = false;
             treePurchased.Visible = false;
 			if (String.IsNullOrEmpty(setAdvSearch)) {
-				string searchString = JalviNor.StringFunctions.ConvertToDoubleQuotes(textSearchBasic.Text);
+				string searchString = textSearchBasic.Text;
 				tablePart.FillSearchList(this.UserName, searchString, setAdvSearchCustom, checkExactSearch.Checked, this.ShowPublicParts, this.ShowPrivateParts, this.ShowHiddenParts, false);
 			} else {
 				tablePart.FillSearchList(this.UserName, setAdvSearch, setAdvSearchCustom, checkExactSearch.Checked, this.ShowPublicParts, this.ShowPrivateParts, this.ShowHiddenParts, true);
@@ -562,7 +562,7 @@ namespace RaldaRa.Part
 			treeQuote.Visible = true;
             treePurchased.Visible = false;
 			if (String.IsNullOrEmpty(setAdvSearch)) {
-				string searchString = JalviNor.StringFunctions.ConvertToDoubleQuotes(textSearchBasic.Text);
+				string searchString = textSearchBasic.Text;
 				tableQuote.FillSearchList(this.UserName, searchString, setAdvSearchCustom, checkExactSearch.Checked, false);
 			} else {
 				tableQuote.FillSearchList(this.UserName, setAdvSearch, setAdvSearchCustom, checkExactSearch.Checked, true);
@@ -804,7 +804,7 @@ namespace RaldaRa.Part
             string partNumber = treeList[0].GetValue(treePart.Columns[0]).ToString();
             string alternateKey = treeList[0].GetValue(treePart.Columns[1]).ToString();
 
-            ReportSelect reportSelect = new ReportSelect((short)ReportSelect.ReportType.Part, partNumber, alternateKey);
+            ReportSelect reportSelect = new ReportSelect(JalviNor.MyRegistry.DataType_Part, partNumber, alternateKey);
 			if (reportSelect.ShowDialog() == System.Windows.Forms.DialogResult.Cancel) {
 				return;
             }

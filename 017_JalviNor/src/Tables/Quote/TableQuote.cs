@@ -209,7 +209,7 @@ public class TableQuote
             sqlCommand.CommandType = CommandType.StoredProcedure;
 
             // add a new parameter
-            var _ = sqlCommand.Parameters.Add(new SqlParameter("@OldQuoteNumber", setQuoteNumberFrom));
+            _ = sqlCommand.Parameters.Add(new SqlParameter("@OldQuoteNumber", setQuoteNumberFrom));
 
             _ = sqlCommand.Parameters.Add(new SqlParameter("@NewQuoteNumber", setQuoteNumberTo));
 

@@ -272,7 +272,7 @@ namespace JalviNor.Tables.User
 
             // check for part locked in UserDataLock
 
-            int isLocked = IsLocked(DatabaseCodes.DatabaseCode_Part, setPartNumber, setAlternateKey, false);
+            int isLocked = IsLocked(MyDatabaseConstants.DatabaseCode_Part, setPartNumber, setAlternateKey, false);
 
             // check lock with part - make sure part is not being edited.
 
@@ -282,7 +282,7 @@ namespace JalviNor.Tables.User
                 {
                     try
                     {
-                        ShowLockedByMessage(DatabaseCodes.DatabaseCode_Part, setPartNumber, setAlternateKey);
+                        ShowLockedByMessage(MyDatabaseConstants.DatabaseCode_Part, setPartNumber, setAlternateKey);
                         return false;
                     }
                     catch (Exception e)
@@ -304,7 +304,7 @@ namespace JalviNor.Tables.User
             {
                 // part is locked.
                 // delete lock,
-                if (!DeleteLock(DatabaseCodes.DatabaseCode_Part, setPartNumber, setAlternateKey, true))
+                if (!DeleteLock(MyDatabaseConstants.DatabaseCode_Part, setPartNumber, setAlternateKey, true))
                 {
                     return false;
                 }
@@ -456,7 +456,7 @@ namespace JalviNor.Tables.User
 
             string dataToStore = string.Format("'{0}','{1}',{2},'{3}'", userName, driveSerialNumber, setDatabaseCode, item1);
 
-            if (setDatabaseCode == DatabaseCodes.DatabaseCode_Part)
+            if (setDatabaseCode == MyDatabaseConstants.DatabaseCode_Part)
             {
                 dataToStore = string.Format("'{0}','{1}',{2},'{3}','{4}'", userName, driveSerialNumber, setDatabaseCode, item1, item2);
             }
@@ -498,7 +498,7 @@ namespace JalviNor.Tables.User
                 return sql;
             }
 
-            if (setDatabaseCode == DatabaseCodes.DatabaseCode_Part)
+            if (setDatabaseCode == MyDatabaseConstants.DatabaseCode_Part)
             {
                 sql = $"DatabaseCode = {setDatabaseCode} AND ItemName1 = '{item1}' AND ItemName2 = '{item2}'";
             }

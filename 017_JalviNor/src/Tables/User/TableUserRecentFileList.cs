@@ -1,4 +1,3 @@
-using JalviNor.General;
 using Microsoft.Data.SqlClient;
 using System;
 using System.Collections.Generic;
@@ -158,6 +157,12 @@ namespace JalviNor.Tables.User
         /// The list is cleared first, so on failure it stays empty or holds only the rows read
         /// before the error.
         /// </summary>
+        /// <summary>
+        /// The list filled by FillRecentFileList, most recent first, as part number and alternate key pairs.
+        /// </summary>
+        public List<KeyValuePair<string, string>> GetRecentFileList() =>
+            myRecentFileList.ConvertAll(x => new KeyValuePair<string, string>(x.PartNumber, x.AlternateKey));
+
         public void FillSearchList_Part(string setUserName, int setDatabaseType)
         {
             Cursor.Current = Cursors.WaitCursor;    // Change cursor to an hour glass

@@ -8,7 +8,7 @@ public class TableUserSearch
 {
     public TableUserSearch()
     {
-        sqlConnectString = databaseInit.BuildDatabaseConnectionSql(4088);
+        sqlConnectString = databaseInit.BuildDatabaseConnectionSql(MyStrings.resString4088);
     }
 
     public string ErrorMessage { get; private set; }
@@ -56,7 +56,7 @@ public class TableUserSearch
         }
         catch (Exception ex)
         {
-            ErrorCatch.ShowErrorMessage(21001, "FillSearchList", ex.Message);
+            ErrorCatch.ShowErrorMessage("21001", "FillSearchList", ex.Message);
         }
     }
 

@@ -467,7 +467,7 @@ namespace EldaFen.Interop
         {
             try
             {
-                return myFeatureApi.PartDetailMove(setOperationFrom, setDetailFrom, setOperationTo, setDetailTo);
+                return myFeatureApi.PartDetailCopy(setOperationFrom, setDetailFrom, setOperationTo, setDetailTo);
             }
             catch (Exception e)
             {

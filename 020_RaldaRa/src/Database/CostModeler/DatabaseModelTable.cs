@@ -6,7 +6,6 @@ namespace RaldaRa.Database.CostModeler {
   using DevComponents.DotNetBar.SuperGrid.Style;
   using DevComponents.Editors;
   using JalviNor;
-  using RaldaRa.Help;
 
   public partial class DatabaseModelTable : Form {
     public DatabaseModelTable() {

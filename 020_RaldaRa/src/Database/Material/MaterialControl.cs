@@ -85,12 +85,12 @@ namespace RaldaRa.Database.Material
 
                 // The price unit list depends on ShapeIndex, so it is filled only after a shape is
                 // selected.
-                unitMeasure.FillCombo(comboPriceUnit, ShapeIndex, noneClassCheckBox: false);
+                unitMeasure.FillCombo(comboPriceUnit, ShapeIndex, setShowPiece: false);
                 PriceUnitString = unitMeasure.GetMeasureString(2);
                 // FindString matches by prefix and returns -1 when nothing matches, which leaves
                 // the price unit unselected.
-                var priceUnitIndex = comboPriceUnit.FindString(PriceUnitString);
-                comboPriceUnit.SelectedIndex = priceUnitIndex;
+                var newPriceUnitIndex = comboPriceUnit.FindString(PriceUnitString);
+                comboPriceUnit.SelectedIndex = newPriceUnitIndex;
 
                 EnablePriceFields();
                 return true;
@@ -146,7 +146,7 @@ namespace RaldaRa.Database.Material
             SetDensity();
 
             // Filled again now that the loaded shape has set ShapeIndex.
-            unitMeasure.FillCombo(comboPriceUnit, ShapeIndex, noneClassCheckBox: false);
+            unitMeasure.FillCombo(comboPriceUnit, ShapeIndex, setShowPiece: false);
             PriceUnit = tableMaterial.MeasureSell;
             PriceUnitString = unitMeasure.GetMeasureString(PriceUnit);
             var priceUnitIndex = comboPriceUnit.FindString(PriceUnitString);
@@ -811,7 +811,7 @@ namespace RaldaRa.Database.Material
         /// </summary>
         private void comboPriceUnit_DropDown(object sender, EventArgs e)
         {
-            unitMeasure.FillCombo(comboPriceUnit, ShapeIndex, noneClassCheckBox: false);
+            unitMeasure.FillCombo(comboPriceUnit, ShapeIndex, setShowPiece: false);
             PriceUnit = tableMaterial.MeasureSell;
             PriceUnitString = unitMeasure.GetMeasureString(PriceUnit);
             var priceUnitIndex = comboPriceUnit.FindString(PriceUnitString);

@@ -88,7 +88,7 @@ namespace RaldaRa.Database.PurchasedItem
 			this.buttonImage = new DevComponents.DotNetBar.ButtonX();
 			this.styleManager1 = new DevComponents.DotNetBar.StyleManager(this.components);
 			this.helpProvider1 = new System.Windows.Forms.HelpProvider();
-			this.priceControl1 = new RaldaRa.Controls.PriceControl();
+			this.priceControl1 = new DatabasePriceControl();
 			((System.ComponentModel.ISupportInitialize)(this.doubleMarkup)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.doubleItemWeight)).BeginInit();
 			this.groupPanel2.SuspendLayout();
@@ -1155,7 +1155,7 @@ namespace RaldaRa.Database.PurchasedItem
 		private System.Windows.Forms.PictureBox imageModel;
 		private DevComponents.DotNetBar.ButtonX buttonImage;
 		private DevComponents.DotNetBar.StyleManager styleManager1;
-        private Controls.PriceControl priceControl1;
+        private DatabasePriceControl priceControl1;
         private System.Windows.Forms.HelpProvider helpProvider1;
     }
 }

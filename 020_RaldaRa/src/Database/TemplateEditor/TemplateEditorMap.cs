@@ -402,14 +402,14 @@ namespace RaldaRa.Database.TemplateEditor {
             int indx = 1001;
             foreach (Node node in treeRules.Nodes) {
                 int index = Convert.ToInt16(node.Cells[1].Text);
-                _ = tableTemplateMap.ChangeRuleIndex(PartType, FeatureType, index, indx);
+                tableTemplateMap.ChangeRuleIndex(PartType, FeatureType, index, indx);
                 node.Cells[1].Text = Convert.ToString(indx);
                 indx += 1;
             }
             indx = 0;
             foreach (Node node in treeRules.Nodes) {
                 int index = Convert.ToInt16(node.Cells[1].Text);
-                _ = tableTemplateMap.ChangeRuleIndex(PartType, FeatureType, index, indx);
+                tableTemplateMap.ChangeRuleIndex(PartType, FeatureType, index, indx);
                 node.Cells[1].Text = Convert.ToString(indx);
                 indx += 1;
             }

@@ -1,0 +1,7 @@
+namespace JalviNor
+{
+    public static class ApplicationConstants
+    {
+        public const string DatabaseTypeSql = "DatabaseTypeSql";
+    }
+}

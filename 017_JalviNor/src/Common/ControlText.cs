@@ -1,0 +1,7 @@
+namespace JalviNor
+{
+    public static class ControlText
+    {
+        public const string FamilyNone = "FamilyNone";
+    }
+}

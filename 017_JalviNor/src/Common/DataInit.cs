@@ -1,0 +1,7 @@
+namespace JalviNor
+{
+    public static class DataInit
+    {
+        public const string DataServerName = "DataServerName";
+    }
+}

@@ -1,0 +1,7 @@
+namespace JalviNor
+{
+    public static class DataStores
+    {
+        public const string DatabaseCodeOffline = "DatabaseCodeOffline";
+    }
+}

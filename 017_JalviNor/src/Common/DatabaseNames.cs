@@ -1,0 +1,7 @@
+namespace JalviNor
+{
+    public static class DatabaseNames
+    {
+        public const string MTEST10Database = "MTEST10Database";
+    }
+}

@@ -1,0 +1,13 @@
+namespace JalviNor
+{
+    public enum EQuickFeature
+    {
+        Prismatic,
+        Cylinder,
+        SheetMetal,
+        Hole,
+        LatheOp,
+        CSheetMetal,
+        FMaterial,
+    }
+}

@@ -1,0 +1,7 @@
+namespace JalviNor
+{
+    public static class EntitlementMgr
+    {
+        public const int SentinelLDK = 1;
+    }
+}

@@ -1,0 +1,7 @@
+namespace JalviNor
+{
+    public static class EnumDatabaseInit
+    {
+        public const string MetalTester = "MetalTester";
+    }
+}

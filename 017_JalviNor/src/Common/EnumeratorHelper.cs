@@ -1,0 +1,7 @@
+namespace JalviNor
+{
+    public static class EnumeratorHelper
+    {
+        public enum Constants { copyScriptLibrary, copyScriptSmart, copyScriptUser, tableTypeLibrary }
+    }
+}

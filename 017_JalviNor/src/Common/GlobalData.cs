@@ -1,0 +1,9 @@
+namespace JalviNor
+{
+    public static class GlobalData
+    {
+        public const string DatabaseName = "DatabaseName";
+        public const int StatusWorking = 1;
+        public const int StatusNone = 0;
+    }
+}

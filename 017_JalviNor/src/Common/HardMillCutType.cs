@@ -1,0 +1,7 @@
+namespace JalviNor
+{
+    public enum HardMillCutType
+    {
+        Roughing,
+    }
+}

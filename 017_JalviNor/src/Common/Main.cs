@@ -1,0 +1,7 @@
+namespace JalviNor
+{
+    public static class Main
+    {
+        public const string CompanyCode = "CompanyCode";
+    }
+}

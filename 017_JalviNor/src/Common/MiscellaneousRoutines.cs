@@ -1,0 +1,7 @@
+namespace JalviNor
+{
+    public static class MiscellaneousRoutines
+    {
+        public const string iMRPDatabaseType = "iMRPDatabaseType";
+    }
+}

@@ -1,0 +1,7 @@
+namespace JalviNor
+{
+    public static class MsSql
+    {
+        public const string SqlSelect = "SqlSelect";
+    }
+}

@@ -1,0 +1,7 @@
+namespace JalviNor
+{
+    public static class NetFunctions
+    {
+        public static string GetCurrentMethod() => "GetCurrentMethod";
+    }
+}

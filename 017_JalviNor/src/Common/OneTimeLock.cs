@@ -1,0 +1,7 @@
+namespace JalviNor
+{
+    public static class OneTimeLock
+    {
+        public const string ACTIVATE = "ACTIVATE";
+    }
+}

@@ -1,0 +1,9 @@
+namespace JalviNor
+{
+    public enum PartTypeEnum
+    {
+        Mill,
+        SheetMetal,
+        Turn,
+    }
+}

@@ -1,0 +1,7 @@
+namespace JalviNor
+{
+    public static class PartVersionState
+    {
+        public const int Quote = 1;
+    }
+}

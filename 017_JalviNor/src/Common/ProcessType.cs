@@ -1,0 +1,11 @@
+namespace JalviNor
+{
+    public enum ProcessType
+    {
+        CreateHole,
+        Drill,
+        Mill,
+        Turn,
+        CreateFeature,
+    }
+}

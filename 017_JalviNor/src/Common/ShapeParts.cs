@@ -1,0 +1,10 @@
+namespace JalviNor
+{
+    public enum ShapeParts
+    {
+        RectangleBar,
+        RoundBar,
+        RoundPipe,
+        RectangleCast,
+    }
+}

@@ -1,0 +1,7 @@
+namespace JalviNor
+{
+    public static class TableNameConstants
+    {
+        public const string TableNamePlant = "TableNamePlant";
+    }
+}

@@ -1,0 +1,9 @@
+namespace JalviNor
+{
+    public enum TimeMeasure
+    {
+        Second,
+        Min,
+        Hour,
+    }
+}

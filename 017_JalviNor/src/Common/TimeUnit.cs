@@ -1,0 +1,9 @@
+namespace JalviNor
+{
+    public enum TimeUnit
+    {
+        Minute,
+        Second,
+        Hour,
+    }
+}

@@ -1,0 +1,10 @@
+namespace JalviNor
+{
+    public enum UnitCodes
+    {
+        OneHundredKg,
+        Ft,
+        Kg,
+        OneFt,
+    }
+}

@@ -1,0 +1,10 @@
+namespace JalviNor
+{
+    public static class sl_Functions
+    {
+        public static class CommonConstants
+        {
+            public const string MTCompanyDevicesTable = "MTCompanyDevicesTable";
+        }
+    }
+}
