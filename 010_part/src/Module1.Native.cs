@@ -283,13 +283,14 @@ internal partial class Module1
     internal static unsafe DFXParameter** aob(DFXParameter** _First, DFXParameter** _Last, DFXParameter** _Dest, void* allocator) => (DFXParameter**)MoveRange(_First, _Last, _Dest);
 
     // A wide string keeps up to 7 characters inline; from a capacity (offset 24) of 8 on they
-    // live behind the pointer in its first field. A narrow string switches at 16.
+    // live behind the pointer in its first field. A narrow string switches at 16. The size is
+    // at offset 16.
     internal static unsafe char* avi(std.ap* s) => *(ulong*)((byte*)s + 24) >= 8uL ? *(char**)s : (char*)s;
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool bna(std.ib* self) => *(ulong*)((byte*)self + 24) >= 16uL;
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool ama(std.ap* _Left, char* _Right) => new string(avi(_Left)) == new string(_Right);
+    internal static unsafe bool ama(std.ap* _Left, char* _Right) => new string(avi(_Left), 0, (int)*(ulong*)((byte*)_Left + 16)) == new string(_Right);
 
     internal static unsafe ulong avl(char* _Ptr) => (ulong)new string(_Ptr).Length;
     internal static ulong avk(ulong _Count) => _Count;

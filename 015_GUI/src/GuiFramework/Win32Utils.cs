@@ -69,8 +69,11 @@ namespace GuiFramework
         [DllImport("user32.dll", SetLastError = true)]
         public static extern uint GetWindowThreadProcessId(IntPtr hWnd, out uint lpdwProcessId);
 
-        [DllImport("kernel32.dll")]
-        public static extern uint GetLastError();
+        /// <summary>The error code of the last Win32 call made here (SetLastError imports).</summary>
+        public static int GetLastError()
+        {
+            return Marshal.GetLastWin32Error();
+        }
 
         [DllImport("user32.dll", EntryPoint = "GetWindowRect", SetLastError = true)]
         [return: MarshalAs(UnmanagedType.Bool)]
