@@ -4,8 +4,8 @@
 -- Columns allow NULL and default to ''/0 so a row stored with some columns reads back whole.
 
 CREATE TABLE `BOMCoC` (
+  `InLibraryFlag` TINYINT(1) DEFAULT 0,
   `ItemNumber` VARCHAR(255) DEFAULT '',
-  `NewLine` VARCHAR(255) DEFAULT '',
   `StandardName` VARCHAR(255) DEFAULT '',
   `Description` TEXT NULL,
   `Family` VARCHAR(255) DEFAULT '',
@@ -17,7 +17,8 @@ CREATE TABLE `BOMCoC` (
   `DatabaseUpdate` TINYINT(1) DEFAULT 0,
   `DateChanged` DATETIME NULL,
   `Note` TEXT NULL,
-  `Router_Workorder` VARCHAR(255) DEFAULT ''
+  `Router_Workorder` VARCHAR(255) DEFAULT '',
+  `Router_` VARCHAR(255) DEFAULT ''
 );
 
 CREATE TABLE `COMPANY_TOOL_MATERIAL` (
@@ -25,13 +26,34 @@ CREATE TABLE `COMPANY_TOOL_MATERIAL` (
   `Tool_Material_Name` VARCHAR(255) DEFAULT ''
 );
 
+CREATE TABLE `CostModel` (
+  `InLibraryFlag` TINYINT(1) DEFAULT 0,
+  `ItemName` VARCHAR(255) DEFAULT '',
+  `Code2` VARCHAR(255) DEFAULT '',
+  `CostModelDescription` TEXT NULL,
+  `Family` VARCHAR(255) DEFAULT '',
+  `Notes` TEXT NULL
+);
+
 CREATE TABLE `CostModelDetail` (
   `ItemName` VARCHAR(255) DEFAULT '',
   `VariableName` VARCHAR(255) DEFAULT '',
   `LineNumber` SMALLINT DEFAULT 0,
   `Formula` TEXT NULL,
-  `LineType` INT DEFAULT 0,
+  `LineType` SMALLINT DEFAULT 0,
   `DisplayName` VARCHAR(255) DEFAULT '',
+  `ControlType` SMALLINT DEFAULT 0,
+  `UnitTime` SMALLINT DEFAULT 0,
+  `UnitMeasure` SMALLINT DEFAULT 0,
+  `AllowNegative` TINYINT(1) DEFAULT 0,
+  `AllowOverride` TINYINT(1) DEFAULT 0,
+  `EnableRange` TINYINT(1) DEFAULT 0,
+  `RangeMin` DOUBLE DEFAULT 0,
+  `RangeMax` DOUBLE DEFAULT 0,
+  `Precision` SMALLINT DEFAULT 0,
+  `DisplayRule` TEXT NULL,
+  `Note` TEXT NULL,
+  `ItemIDCode` VARCHAR(255) DEFAULT '',
   `ModelName` VARCHAR(255) DEFAULT ''
 );
 
@@ -43,33 +65,23 @@ CREATE TABLE `CostModelDetailLink` (
   `LineUsage` VARCHAR(255) DEFAULT ''
 );
 
-CREATE TABLE `CostModelDetailLinkTableName` (
+CREATE TABLE `CostModelTable` (
+  `Number` VARCHAR(255) DEFAULT '',
+  `Family` VARCHAR(255) DEFAULT '',
+  `Notes` TEXT NULL,
+  `InLibraryFlag` TINYINT(1) DEFAULT 0
+);
+
+CREATE TABLE `cUIDN` (
   `ItemName` VARCHAR(255) DEFAULT ''
 );
 
-CREATE TABLE `CostModelDetailTableName` (
-  `LineType` SMALLINT DEFAULT 0,
-  `LineNumber` SMALLINT DEFAULT 0,
-  `VariableName` VARCHAR(255) DEFAULT '',
-  `DisplayName` VARCHAR(255) DEFAULT '',
-  `ControlType` SMALLINT DEFAULT 0,
-  `UnitTime` SMALLINT DEFAULT 0,
-  `UnitMeasure` SMALLINT DEFAULT 0,
-  `Formula` TEXT NULL,
-  `AllowNegative` TINYINT(1) DEFAULT 0,
-  `AllowOverride` TINYINT(1) DEFAULT 0,
-  `EnableRange` TINYINT(1) DEFAULT 0,
-  `RangeMin` DOUBLE DEFAULT 0,
-  `RangeMax` DOUBLE DEFAULT 0,
-  `Precision` SMALLINT DEFAULT 0,
-  `DisplayRule` TEXT NULL,
-  `Note` TEXT NULL,
-  `ItemIDCode` VARCHAR(255) DEFAULT '',
-  `ItemName` VARCHAR(255) DEFAULT ''
-);
-
-CREATE TABLE `CostModelTableName` (
-  `ItemName` VARCHAR(255) DEFAULT ''
+CREATE TABLE `Customer` (
+  `Number` VARCHAR(255) DEFAULT '',
+  `Name` VARCHAR(255) DEFAULT '',
+  `Family` VARCHAR(255) DEFAULT '',
+  `Notes` TEXT NULL,
+  `InLibraryFlag` TINYINT(1) DEFAULT 0
 );
 
 CREATE TABLE `CustomFieldList` (
@@ -124,7 +136,7 @@ CREATE TABLE `DatabaseCode` (
 );
 
 CREATE TABLE `DatabaseLog` (
-  `UserName` TINYINT(1) DEFAULT 0,
+  `UserName` VARCHAR(255) DEFAULT '',
   `TransactionType` INT DEFAULT 0,
   `Item1` VARCHAR(255) DEFAULT '',
   `Item2` VARCHAR(255) DEFAULT '',
@@ -138,6 +150,7 @@ CREATE TABLE `DatabaseName` (
 
 CREATE TABLE `DbLibTableExportScript` (
   `ScriptName` VARCHAR(255) DEFAULT '',
+  `InLibraryFlag` TINYINT(1) DEFAULT 0,
   `Version` INT DEFAULT 0,
   `Description` TEXT NULL,
   `DataType` INT DEFAULT 0,
@@ -155,6 +168,7 @@ CREATE TABLE `DbLibTableExportScript` (
 );
 
 CREATE TABLE `DbTableExportScript` (
+  `InLibraryFlag` TINYINT(1) DEFAULT 0,
   `ScriptName` VARCHAR(255) DEFAULT '',
   `Version` INT DEFAULT 0,
   `Description` TEXT NULL,
@@ -202,7 +216,8 @@ CREATE TABLE `DetailModels` (
 );
 
 CREATE TABLE `Device` (
-  `ItemName` VARCHAR(255) DEFAULT ''
+  `InLibraryFlag` TINYINT(1) DEFAULT 0,
+  `ModelName` VARCHAR(255) DEFAULT ''
 );
 
 CREATE TABLE `device_company_policy` (
@@ -210,7 +225,7 @@ CREATE TABLE `device_company_policy` (
   `SortIndex` INT DEFAULT 0,
   `ValueName` VARCHAR(255) DEFAULT '',
   `ItemType` INT DEFAULT 0,
-  `SavedValue` DOUBLE DEFAULT 0,
+  `SavedValue` VARCHAR(255) DEFAULT '',
   `Notes` TEXT NULL
 );
 
@@ -228,7 +243,16 @@ CREATE TABLE `EngineeringPartOperation` (
   `State` INT DEFAULT 0
 );
 
+CREATE TABLE `ExportScript` (
+  `Code3` VARCHAR(255) DEFAULT '',
+  `CostModelDescription` TEXT NULL,
+  `Family` VARCHAR(255) DEFAULT '',
+  `Notes` TEXT NULL,
+  `InLibraryFlag` TINYINT(1) DEFAULT 0
+);
+
 CREATE TABLE `FEStandard` (
+  `InLibraryFlag` TINYINT(1) DEFAULT 0,
   `FEID` VARCHAR(255) DEFAULT '',
   `Description` TEXT NULL,
   `Family` VARCHAR(255) DEFAULT '',
@@ -237,8 +261,7 @@ CREATE TABLE `FEStandard` (
   `DefaultValue` DOUBLE DEFAULT 0,
   `TimeOrDistance` SMALLINT DEFAULT 0,
   `Notes` TEXT NULL,
-  `DateChanged` DATETIME NULL,
-  `InLibraryFlag` SMALLINT DEFAULT 0
+  `DateChanged` DATETIME NULL
 );
 
 CREATE TABLE `FileExportTokens` (
@@ -332,11 +355,38 @@ CREATE TABLE `FixedFeature` (
   `PreProcessStep` SMALLINT DEFAULT 0
 );
 
+CREATE TABLE `Fixture` (
+  `NumberCode` VARCHAR(255) DEFAULT '',
+  `CostModelDescription` TEXT NULL,
+  `Description` TEXT NULL,
+  `Family` VARCHAR(255) DEFAULT '',
+  `Notes` TEXT NULL,
+  `InLibraryFlag` TINYINT(1) DEFAULT 0
+);
+
 CREATE TABLE `FunctionList` (
   `Category` VARCHAR(255) DEFAULT ''
 );
 
+CREATE TABLE `Gage` (
+  `NumberCode` VARCHAR(255) DEFAULT '',
+  `CostModelDescription` TEXT NULL,
+  `Description` TEXT NULL,
+  `Family` VARCHAR(255) DEFAULT '',
+  `Notes` TEXT NULL,
+  `InLibraryFlag` TINYINT(1) DEFAULT 0
+);
+
+CREATE TABLE `GageFrequency` (
+  `Code` VARCHAR(255) DEFAULT '',
+  `Description` TEXT NULL,
+  `Family` VARCHAR(255) DEFAULT '',
+  `Notes` TEXT NULL,
+  `InLibraryFlag` TINYINT(1) DEFAULT 0
+);
+
 CREATE TABLE `hsmWorks - Work Center` (
+  `InLibraryFlag` TINYINT(1) DEFAULT 0,
   `Family` VARCHAR(255) DEFAULT '',
   `Item Number` VARCHAR(255) DEFAULT '',
   `Item Name` VARCHAR(255) DEFAULT '',
@@ -396,8 +446,8 @@ CREATE TABLE `hsmWorks - Work Center` (
   `FieldCol0Title` VARCHAR(255) DEFAULT '',
   `TableTablesRegress` TINYINT(1) DEFAULT 0,
   `TableTablesLock` TINYINT(1) DEFAULT 0,
-  `FieldNote` TINYINT(1) DEFAULT 0,
-  `FieldDateChanged` TINYINT(1) DEFAULT 0,
+  `FieldNote` TEXT NULL,
+  `FieldDateChanged` DATETIME NULL,
   `FeatureType` SMALLINT DEFAULT 0,
   `RuleIndex` SMALLINT DEFAULT 0,
   `Method` SMALLINT DEFAULT 0,
@@ -420,7 +470,8 @@ CREATE TABLE `Item` (
 );
 
 CREATE TABLE `ItemMaster` (
-  `ItemName` VARCHAR(255) DEFAULT ''
+  `InLibraryFlag` TINYINT(1) DEFAULT 0,
+  `ItemCode2` VARCHAR(255) DEFAULT ''
 );
 
 CREATE TABLE `ItemProp` (
@@ -444,13 +495,103 @@ CREATE TABLE `library` (
   `licensekey4` VARCHAR(255) DEFAULT ''
 );
 
+CREATE TABLE `LibraryCostModel` (
+  `Code2` VARCHAR(255) DEFAULT '',
+  `CostModelDescription` TEXT NULL,
+  `Family` VARCHAR(255) DEFAULT '',
+  `Notes` TEXT NULL,
+  `InLibraryFlag` TINYINT(1) DEFAULT 0
+);
+
+CREATE TABLE `LibraryCostModelTable` (
+  `Number` VARCHAR(255) DEFAULT '',
+  `Family` VARCHAR(255) DEFAULT '',
+  `Notes` TEXT NULL,
+  `InLibraryFlag` TINYINT(1) DEFAULT 0
+);
+
+CREATE TABLE `LibraryExportScript` (
+  `Code3` VARCHAR(255) DEFAULT '',
+  `CostModelDescription` TEXT NULL,
+  `Family` VARCHAR(255) DEFAULT '',
+  `Notes` TEXT NULL,
+  `InLibraryFlag` TINYINT(1) DEFAULT 0
+);
+
+CREATE TABLE `LibraryGageFixture` (
+  `NumberCode` VARCHAR(255) DEFAULT '',
+  `CostModelDescription` TEXT NULL,
+  `Description` TEXT NULL,
+  `Family` VARCHAR(255) DEFAULT '',
+  `Notes` TEXT NULL,
+  `InLibraryFlag` TINYINT(1) DEFAULT 0
+);
+
+CREATE TABLE `LibraryGageFrequency` (
+  `Code` VARCHAR(255) DEFAULT '',
+  `Description` TEXT NULL,
+  `Family` VARCHAR(255) DEFAULT '',
+  `Notes` TEXT NULL,
+  `InLibraryFlag` TINYINT(1) DEFAULT 0
+);
+
+CREATE TABLE `LibraryMaterial` (
+  `NumberCode` VARCHAR(255) DEFAULT '',
+  `CostModelDescription` TEXT NULL,
+  `Description` TEXT NULL,
+  `Family` VARCHAR(255) DEFAULT '',
+  `Notes` TEXT NULL,
+  `InLibraryFlag` TINYINT(1) DEFAULT 0
+);
+
+CREATE TABLE `LibraryMaterialHandling` (
+  `Code` VARCHAR(255) DEFAULT '',
+  `Description` TEXT NULL,
+  `Family` VARCHAR(255) DEFAULT '',
+  `Notes` TEXT NULL,
+  `InLibraryFlag` TINYINT(1) DEFAULT 0
+);
+
+CREATE TABLE `LibrarySpeedFeed` (
+  `Code` VARCHAR(255) DEFAULT '',
+  `CostModelDescription` TEXT NULL,
+  `Family` VARCHAR(255) DEFAULT '',
+  `Notes` TEXT NULL,
+  `InLibraryFlag` TINYINT(1) DEFAULT 0
+);
+
+CREATE TABLE `LibraryStandard` (
+  `Code` VARCHAR(255) DEFAULT '',
+  `Description` TEXT NULL,
+  `Family` VARCHAR(255) DEFAULT '',
+  `Notes` TEXT NULL,
+  `InLibraryFlag` TINYINT(1) DEFAULT 0
+);
+
+CREATE TABLE `LibraryWorkCenter` (
+  `NumberCode` VARCHAR(255) DEFAULT '',
+  `CostModelDescription` TEXT NULL,
+  `Description` TEXT NULL,
+  `Family` VARCHAR(255) DEFAULT '',
+  `Notes` TEXT NULL,
+  `InLibraryFlag` TINYINT(1) DEFAULT 0
+);
+
 CREATE TABLE `MainSchema` (
+  `InLibraryFlag` TINYINT(1) DEFAULT 0,
   `ItemName` VARCHAR(255) DEFAULT ''
 );
 
 CREATE TABLE `material` (
+  `InLibraryFlag` TINYINT(1) DEFAULT 0,
   `Part_Number` VARCHAR(255) DEFAULT '',
-  `Plant` VARCHAR(255) DEFAULT ''
+  `Plant` VARCHAR(255) DEFAULT '',
+  `materialvendordatabase` VARCHAR(255) DEFAULT '',
+  `NumberCode` VARCHAR(255) DEFAULT '',
+  `CostModelDescription` TEXT NULL,
+  `Description` TEXT NULL,
+  `Family` VARCHAR(255) DEFAULT '',
+  `Notes` TEXT NULL
 );
 
 CREATE TABLE `Material_Library` (
@@ -482,6 +623,14 @@ CREATE TABLE `Material_Library` (
   `InLibraryFlag` TINYINT(1) DEFAULT 0
 );
 
+CREATE TABLE `MaterialHandling` (
+  `Code` VARCHAR(255) DEFAULT '',
+  `Description` TEXT NULL,
+  `Family` VARCHAR(255) DEFAULT '',
+  `Notes` TEXT NULL,
+  `InLibraryFlag` TINYINT(1) DEFAULT 0
+);
+
 CREATE TABLE `materialvendordatabase` (
   `itemnumber` VARCHAR(255) DEFAULT '',
   `vendornumber` VARCHAR(255) DEFAULT '',
@@ -505,6 +654,7 @@ CREATE TABLE `MaterialVendorPriceList` (
 );
 
 CREATE TABLE `MTCalc_Tools` (
+  `InLibraryFlag` TINYINT(1) DEFAULT 0,
   `ItemNumber` VARCHAR(255) DEFAULT '',
   `ItemName` VARCHAR(255) DEFAULT '',
   `Description` TEXT NULL,
@@ -529,8 +679,7 @@ CREATE TABLE `MTCalc_Tools` (
   `ScrapType` VARCHAR(255) DEFAULT '',
   `Surcharge` DOUBLE DEFAULT 0,
   `UseEntireStock` TINYINT(1) DEFAULT 0,
-  `Markup%` DOUBLE DEFAULT 0,
-  `InLibraryFlag` TINYINT(1) DEFAULT 0
+  `Markup%` DOUBLE DEFAULT 0
 );
 
 CREATE TABLE `MTMaterialScrap` (
@@ -546,16 +695,22 @@ CREATE TABLE `MTPartFeatureGlobalVariable` (
   `Version` INT DEFAULT 0,
   `State` INT DEFAULT 0,
   `VariableName` VARCHAR(255) DEFAULT '',
-  `Value` DOUBLE DEFAULT 0,
+  `Value` VARCHAR(255) DEFAULT '',
   `UnitMeasure` SMALLINT DEFAULT 0
 );
 
 CREATE TABLE `MyWorkcenterTableName_Machine` (
-  `ItemName` VARCHAR(255) DEFAULT ''
+  `InLibraryFlag` TINYINT(1) DEFAULT 0,
+  `MyLookupTableCriteriaString` TEXT NULL
 );
 
 CREATE TABLE `Part` (
-  `ItemName` VARCHAR(255) DEFAULT ''
+  `Number` VARCHAR(255) DEFAULT '',
+  `Description&Revision` VARCHAR(255) DEFAULT '',
+  `Description` TEXT NULL,
+  `Family` VARCHAR(255) DEFAULT '',
+  `Notes` TEXT NULL,
+  `InLibraryFlag` TINYINT(1) DEFAULT 0
 );
 
 CREATE TABLE `Part Detail Feature` (
@@ -586,7 +741,7 @@ CREATE TABLE `Part Feature Variable` (
   `State` INT DEFAULT 0,
   `Name` VARCHAR(255) DEFAULT '',
   `Variable` VARCHAR(255) DEFAULT '',
-  `Value` DOUBLE DEFAULT 0,
+  `Value` VARCHAR(255) DEFAULT '',
   `Type` INT DEFAULT 0,
   `Unit` SMALLINT DEFAULT 0,
   `PMI` TINYINT(1) DEFAULT 0
@@ -606,7 +761,7 @@ CREATE TABLE `PART_DETAIL` (
   `RunTime` DOUBLE DEFAULT 0,
   `ApplyToolChanges` TINYINT(1) DEFAULT 0,
   `RUN_TIME` DOUBLE DEFAULT 0,
-  `APPLY_TOOL_CHANGES_TO_SETUPS` TINYINT(1) DEFAULT 0
+  `APPLY_TOOL_CHANGES_TO_SETUPS` DOUBLE DEFAULT 0
 );
 
 CREATE TABLE `PART_DETAIL_CHECK_TIME` (
@@ -654,7 +809,7 @@ CREATE TABLE `part_detail_cost_model` (
   `LOOP` INT DEFAULT 0,
   `CALCULATION_TIME_TYPE` VARCHAR(255) DEFAULT '',
   `QUANTITY` DOUBLE DEFAULT 0,
-  `APPLY_TOOL_CHANGES_TO_SETUPS` TINYINT(1) DEFAULT 0
+  `APPLY_TOOL_CHANGES_TO_SETUPS` DOUBLE DEFAULT 0
 );
 
 CREATE TABLE `PART_DETAIL_COST_MODEL_DETAIL` (
@@ -782,7 +937,7 @@ CREATE TABLE `PartDetailCostModelDetail` (
   `f_UnitLabel` VARCHAR(255) DEFAULT '',
   `f_IsOverridden` TINYINT(1) DEFAULT 0,
   `f_Comment` TEXT NULL,
-  `f_OutputValue` DOUBLE DEFAULT 0
+  `f_OutputValue` VARCHAR(255) DEFAULT ''
 );
 
 CREATE TABLE `PartDetailMill` (
@@ -959,10 +1114,6 @@ CREATE TABLE `PartOperation` (
   `OverrideDefaultRates` TINYINT(1) DEFAULT 0
 );
 
-CREATE TABLE `PartOperationTotal` (
-  `ItemName` VARCHAR(255) DEFAULT ''
-);
-
 CREATE TABLE `PartRoutes` (
   `PartNumber` VARCHAR(255) DEFAULT '',
   `AlternateKey` VARCHAR(255) DEFAULT '',
@@ -1068,8 +1219,16 @@ CREATE TABLE `PELPartMaterialPrice` (
   `TotalStock` DOUBLE DEFAULT 0
 );
 
+CREATE TABLE `Plant` (
+  `Code` VARCHAR(255) DEFAULT '',
+  `Description` TEXT NULL,
+  `Family` VARCHAR(255) DEFAULT '',
+  `Notes` TEXT NULL,
+  `InLibraryFlag` TINYINT(1) DEFAULT 0
+);
+
 CREATE TABLE `PlantTable` (
-  `PlantName` DOUBLE DEFAULT 0,
+  `PlantName` VARCHAR(255) DEFAULT '',
   `PlantCode` VARCHAR(255) DEFAULT '',
   `ShipAddress` TEXT NULL,
   `ShipCity` VARCHAR(255) DEFAULT '',
@@ -1094,11 +1253,8 @@ CREATE TABLE `PlantTable` (
   `Profit` DOUBLE DEFAULT 0,
   `Note` TEXT NULL,
   `DateChanged` DATETIME NULL,
-  `AlternatePlant` VARCHAR(255) DEFAULT ''
-);
-
-CREATE TABLE `PolicyTable` (
-  `ItemName` VARCHAR(255) DEFAULT ''
+  `AlternatePlant` VARCHAR(255) DEFAULT '',
+  `InLibraryFlag` TINYINT(1) DEFAULT 0
 );
 
 CREATE TABLE `PolicyToolMaterial` (
@@ -1110,6 +1266,7 @@ CREATE TABLE `PROCESS` (
 );
 
 CREATE TABLE `Purchased` (
+  `InLibraryFlag` TINYINT(1) DEFAULT 0,
   `Part_number` VARCHAR(255) DEFAULT '',
   `Name` VARCHAR(255) DEFAULT '',
   `Description` TEXT NULL,
@@ -1118,7 +1275,10 @@ CREATE TABLE `Purchased` (
   `Markup` DOUBLE DEFAULT 0,
   `SourceDetail` VARCHAR(255) DEFAULT '',
   `Note` TEXT NULL,
-  `DateChanged` DATETIME NULL
+  `DateChanged` DATETIME NULL,
+  `NumberCode` VARCHAR(255) DEFAULT '',
+  `CostModelDescription` TEXT NULL,
+  `Notes` TEXT NULL
 );
 
 CREATE TABLE `PurchasedVendor` (
@@ -1153,29 +1313,29 @@ CREATE TABLE `QuoteItem` (
 
 CREATE TABLE `Rbs_UserRole` (
   `Role` INT DEFAULT 0,
-  `UserType` TINYINT(1) DEFAULT 0,
+  `UserType` INT DEFAULT 0,
   `HidePartsFlag` TINYINT(1) DEFAULT 0,
-  `SecurityPart` VARCHAR(255) DEFAULT '',
-  `SecurityQuote` VARCHAR(255) DEFAULT '',
-  `SecurityWorkCenter` VARCHAR(255) DEFAULT '',
-  `SecurityIQBuilder` VARCHAR(255) DEFAULT '',
-  `SecurityStandard` VARCHAR(255) DEFAULT '',
-  `SecurityCustomer` VARCHAR(255) DEFAULT '',
-  `SecurityVendor` VARCHAR(255) DEFAULT '',
-  `SecurityFixture` VARCHAR(255) DEFAULT '',
-  `SecurityGage` VARCHAR(255) DEFAULT '',
-  `SecurityGageFrequency` VARCHAR(255) DEFAULT '',
-  `SecurityMaterialHandling` VARCHAR(255) DEFAULT '',
-  `SecurityMaterialStock` DOUBLE DEFAULT 0,
-  `SecurityMaterialSpeedFeed` VARCHAR(255) DEFAULT '',
-  `SecurityPurchased` VARCHAR(255) DEFAULT '',
-  `SecurityService` VARCHAR(255) DEFAULT '',
-  `SecurityNotes` TEXT NULL,
-  `SecurityEngineering` VARCHAR(255) DEFAULT '',
-  `SecurityUtility` VARCHAR(255) DEFAULT '',
-  `SecurityCostModeler` DOUBLE DEFAULT 0,
-  `SecurityFeature` VARCHAR(255) DEFAULT '',
-  `SecurityFeatureEstimate` VARCHAR(255) DEFAULT '',
+  `SecurityPart` SMALLINT DEFAULT 0,
+  `SecurityQuote` SMALLINT DEFAULT 0,
+  `SecurityWorkCenter` SMALLINT DEFAULT 0,
+  `SecurityIQBuilder` SMALLINT DEFAULT 0,
+  `SecurityStandard` SMALLINT DEFAULT 0,
+  `SecurityCustomer` SMALLINT DEFAULT 0,
+  `SecurityVendor` SMALLINT DEFAULT 0,
+  `SecurityFixture` SMALLINT DEFAULT 0,
+  `SecurityGage` SMALLINT DEFAULT 0,
+  `SecurityGageFrequency` SMALLINT DEFAULT 0,
+  `SecurityMaterialHandling` SMALLINT DEFAULT 0,
+  `SecurityMaterialStock` SMALLINT DEFAULT 0,
+  `SecurityMaterialSpeedFeed` SMALLINT DEFAULT 0,
+  `SecurityPurchased` SMALLINT DEFAULT 0,
+  `SecurityService` SMALLINT DEFAULT 0,
+  `SecurityNotes` SMALLINT DEFAULT 0,
+  `SecurityEngineering` SMALLINT DEFAULT 0,
+  `SecurityUtility` SMALLINT DEFAULT 0,
+  `SecurityCostModeler` SMALLINT DEFAULT 0,
+  `SecurityFeature` SMALLINT DEFAULT 0,
+  `SecurityFeatureEstimate` SMALLINT DEFAULT 0,
   `ProgramAccess` VARCHAR(255) DEFAULT '',
   `Note` TEXT NULL
 );
@@ -1184,7 +1344,7 @@ CREATE TABLE `RECENTFILE` (
   `INDEX` SMALLINT DEFAULT 0,
   `PARTNO` VARCHAR(255) DEFAULT '',
   `ALTERNATEKEY` VARCHAR(255) DEFAULT '',
-  `USERNAME` TINYINT(1) DEFAULT 0,
+  `USERNAME` VARCHAR(255) DEFAULT '',
   `DATABASEID` INT DEFAULT 0
 );
 
@@ -1199,7 +1359,7 @@ CREATE TABLE `SEARCHPART` (
   `DATECREATED` DATETIME NULL,
   `DATECHANGED` DATETIME NULL,
   `DATABASEID` INT DEFAULT 0,
-  `USERNAME` TINYINT(1) DEFAULT 0
+  `USERNAME` VARCHAR(255) DEFAULT ''
 );
 
 CREATE TABLE `SEARCHQUOTE` (
@@ -1209,17 +1369,17 @@ CREATE TABLE `SEARCHQUOTE` (
   `CUSTOMERNAME` VARCHAR(255) DEFAULT '',
   `DATEDUE` DATETIME NULL,
   `DATABASEID` INT DEFAULT 0,
-  `USERNAME` TINYINT(1) DEFAULT 0
+  `USERNAME` VARCHAR(255) DEFAULT ''
 );
 
 CREATE TABLE `Security` (
-  `UserName` TINYINT(1) DEFAULT 0,
-  `UserPassword` TINYINT(1) DEFAULT 0,
+  `UserName` VARCHAR(255) DEFAULT '',
+  `UserPassword` VARCHAR(255) DEFAULT '',
   `FullName` VARCHAR(255) DEFAULT '',
-  `UserTitle` TINYINT(1) DEFAULT 0,
-  `UserEmail` TINYINT(1) DEFAULT 0,
-  `UserPhone` TINYINT(1) DEFAULT 0,
-  `UserRole` TINYINT(1) DEFAULT 0,
+  `UserTitle` VARCHAR(255) DEFAULT '',
+  `UserEmail` VARCHAR(255) DEFAULT '',
+  `UserPhone` VARCHAR(255) DEFAULT '',
+  `UserRole` VARCHAR(255) DEFAULT '',
   `IsCustom` TINYINT(1) DEFAULT 0,
   `UserType` SMALLINT DEFAULT 0,
   `HidePartFlag` TINYINT(1) DEFAULT 0,
@@ -1245,6 +1405,15 @@ CREATE TABLE `Security` (
   `SecurityFeature` SMALLINT DEFAULT 0,
   `SecurityFeatureEstimate` SMALLINT DEFAULT 0,
   `ProgramAccess` SMALLINT DEFAULT 0
+);
+
+CREATE TABLE `Service` (
+  `NumberCode` VARCHAR(255) DEFAULT '',
+  `CostModelDescription` TEXT NULL,
+  `Description` TEXT NULL,
+  `Family` VARCHAR(255) DEFAULT '',
+  `Notes` TEXT NULL,
+  `InLibraryFlag` TINYINT(1) DEFAULT 0
 );
 
 CREATE TABLE `SheetToOperations` (
@@ -1275,6 +1444,23 @@ CREATE TABLE `SPEED_DETAIL` (
   `Type` SMALLINT DEFAULT 0,
   `Dimension` DOUBLE DEFAULT 0,
   `Value` DOUBLE DEFAULT 0
+);
+
+CREATE TABLE `SpeedFeed` (
+  `InLibraryFlag` TINYINT(1) DEFAULT 0,
+  `ItemName` VARCHAR(255) DEFAULT '',
+  `Code` VARCHAR(255) DEFAULT '',
+  `CostModelDescription` TEXT NULL,
+  `Family` VARCHAR(255) DEFAULT '',
+  `Notes` TEXT NULL
+);
+
+CREATE TABLE `Standard` (
+  `Code` VARCHAR(255) DEFAULT '',
+  `Description` TEXT NULL,
+  `Family` VARCHAR(255) DEFAULT '',
+  `Notes` TEXT NULL,
+  `InLibraryFlag` TINYINT(1) DEFAULT 0
 );
 
 CREATE TABLE `StrErrorLicenseKey` (
@@ -1318,6 +1504,7 @@ CREATE TABLE `sVersion` (
 );
 
 CREATE TABLE `TableCostModel` (
+  `InLibraryFlag` TINYINT(1) DEFAULT 0,
   `FieldItemName` VARCHAR(255) DEFAULT '',
   `FieldDescription` TEXT NULL,
   `FieldFamily` VARCHAR(255) DEFAULT '',
@@ -1340,6 +1527,7 @@ CREATE TABLE `TableCostModelName` (
 );
 
 CREATE TABLE `TableCostModelSplit` (
+  `InLibraryFlag` TINYINT(1) DEFAULT 0,
   `FieldItemName` VARCHAR(255) DEFAULT '',
   `FieldDescription` TEXT NULL,
   `FieldFamily` VARCHAR(255) DEFAULT '',
@@ -1378,6 +1566,7 @@ CREATE TABLE `TableFixtures` (
 );
 
 CREATE TABLE `TableGageFrequency` (
+  `InLibraryFlag` TINYINT(1) DEFAULT 0,
   `ItemName` VARCHAR(255) DEFAULT '',
   `Description` TEXT NULL,
   `Family` VARCHAR(255) DEFAULT '',
@@ -1385,8 +1574,7 @@ CREATE TABLE `TableGageFrequency` (
   `TimeUnit` SMALLINT DEFAULT 0,
   `DefaultParts` DOUBLE DEFAULT 0,
   `Note` TEXT NULL,
-  `DateChanged` DATETIME NULL,
-  `InLibraryFlag` TINYINT(1) DEFAULT 0
+  `DateChanged` DATETIME NULL
 );
 
 CREATE TABLE `TableIQLayoutList` (
@@ -1396,7 +1584,10 @@ CREATE TABLE `TableIQLayoutList` (
 );
 
 CREATE TABLE `TableNamePlant` (
-  `PlantName` DOUBLE DEFAULT 0,
+  `InLibraryFlag` TINYINT(1) DEFAULT 0,
+  `PlantName` VARCHAR(255) DEFAULT '',
+  `AlternatePlant` VARCHAR(255) DEFAULT '',
+  `DateChanged` DATETIME NULL,
   `PlantCode` VARCHAR(255) DEFAULT '',
   `ShipAddress` TEXT NULL,
   `ShipCity` VARCHAR(255) DEFAULT '',
@@ -1419,13 +1610,7 @@ CREATE TABLE `TableNamePlant` (
   `ProductionShiftsPerDay` DOUBLE DEFAULT 0,
   `SGA` DOUBLE DEFAULT 0,
   `Profit` DOUBLE DEFAULT 0,
-  `Note` TEXT NULL,
-  `DateChanged` DATETIME NULL,
-  `AlternatePlant` VARCHAR(255) DEFAULT ''
-);
-
-CREATE TABLE `TableParts` (
-  `ItemName` VARCHAR(255) DEFAULT ''
+  `Note` TEXT NULL
 );
 
 CREATE TABLE `TableQuote` (
@@ -1435,10 +1620,13 @@ CREATE TABLE `TableQuote` (
 );
 
 CREATE TABLE `Tables` (
-  `ItemName` VARCHAR(255) DEFAULT ''
+  `InLibraryFlag` TINYINT(1) DEFAULT 0,
+  `TemplateName` VARCHAR(255) DEFAULT '',
+  `Product Rule Template` VARCHAR(255) DEFAULT ''
 );
 
 CREATE TABLE `TableTables` (
+  `InLibraryFlag` TINYINT(1) DEFAULT 0,
   `FieldTableName` VARCHAR(255) DEFAULT '',
   `TableTablesLabel` VARCHAR(255) DEFAULT '',
   `FieldColLabel` VARCHAR(255) DEFAULT '',
@@ -1578,7 +1766,15 @@ CREATE TABLE `tblPart` (
   `HasChanged` TINYINT(1) DEFAULT 0,
   `MaterialIndex_Last` VARCHAR(255) DEFAULT '',
   `integer` VARCHAR(255) DEFAULT '',
-  `CustomerName` VARCHAR(255) DEFAULT ''
+  `CustomerName` VARCHAR(255) DEFAULT '',
+  `Plant` VARCHAR(255) DEFAULT '',
+  `Quantity` DOUBLE DEFAULT 0,
+  `RunQuantity` DOUBLE DEFAULT 0,
+  `UnitDimensionDatabase` SMALLINT DEFAULT 0,
+  `UnitDefault` SMALLINT DEFAULT 0,
+  `Unit` SMALLINT DEFAULT 0,
+  `WorkCenter` VARCHAR(255) DEFAULT '',
+  `PartWeightNet` DOUBLE DEFAULT 0
 );
 
 CREATE TABLE `tblPartItem` (
@@ -1628,7 +1824,7 @@ CREATE TABLE `Template` (
   `Note` TEXT NULL,
   `DateChanged` DATETIME NULL,
   `InLibraryFlag` TINYINT(1) DEFAULT 0,
-  `BODY_TEMPLATE` DOUBLE DEFAULT 0,
+  `BODY_TEMPLATE` TEXT NULL,
   `PART_TYPE` INT DEFAULT 0
 );
 
@@ -1649,6 +1845,17 @@ CREATE TABLE `TemplateMap` (
   `Rule` TEXT NULL
 );
 
+CREATE TABLE `TemplateType` (
+  `TemplateName` VARCHAR(255) DEFAULT '',
+  `PartType` INT DEFAULT 0,
+  `Face1` VARCHAR(255) DEFAULT '',
+  `Face2` VARCHAR(255) DEFAULT '',
+  `Face3` VARCHAR(255) DEFAULT '',
+  `Face4` VARCHAR(255) DEFAULT '',
+  `Face5` VARCHAR(255) DEFAULT '',
+  `Face6` VARCHAR(255) DEFAULT ''
+);
+
 CREATE TABLE `TemplateVariable` (
   `PartType` SMALLINT DEFAULT 0,
   `FeatureType` SMALLINT DEFAULT 0,
@@ -1658,7 +1865,10 @@ CREATE TABLE `TemplateVariable` (
 );
 
 CREATE TABLE `tmpIsUsed` (
-  `ItemName` VARCHAR(255) DEFAULT ''
+  `PartNumber` VARCHAR(255) DEFAULT '',
+  `AlternateKey` VARCHAR(255) DEFAULT '',
+  `Version` INT DEFAULT 0,
+  `State` INT DEFAULT 0
 );
 
 CREATE TABLE `To_Part_Total_Operation` (
@@ -1698,11 +1908,11 @@ CREATE TABLE `ToolingCore_Materials` (
 
 CREATE TABLE `User` (
   `Title` VARCHAR(255) DEFAULT '',
-  `UserName` TINYINT(1) DEFAULT 0
+  `UserName` VARCHAR(255) DEFAULT ''
 );
 
 CREATE TABLE `UserDataLock` (
-  `UserName` TINYINT(1) DEFAULT 0,
+  `UserName` VARCHAR(255) DEFAULT '',
   `DriveSerialNumber` VARCHAR(255) DEFAULT '',
   `DatabaseCode` VARCHAR(255) DEFAULT '',
   `ItemName1` VARCHAR(255) DEFAULT '',
@@ -1710,12 +1920,13 @@ CREATE TABLE `UserDataLock` (
   `AlternateKey` VARCHAR(255) DEFAULT '',
   `PartVersion` INT DEFAULT 0,
   `Status` VARCHAR(255) DEFAULT '',
+  `ItemName2` VARCHAR(255) DEFAULT '',
   `TimeStamp` DATETIME NULL
 );
 
 CREATE TABLE `UserLastUsed` (
   `ProgramAccess` VARCHAR(255) DEFAULT '',
-  `UserName` TINYINT(1) DEFAULT 0
+  `UserName` VARCHAR(255) DEFAULT ''
 );
 
 CREATE TABLE `UserLog` (
@@ -1724,16 +1935,16 @@ CREATE TABLE `UserLog` (
 
 CREATE TABLE `UserPreference` (
   `ProgramAccess` VARCHAR(255) DEFAULT '',
-  `UserName` TINYINT(1) DEFAULT 0
+  `UserName` VARCHAR(255) DEFAULT ''
 );
 
 CREATE TABLE `UserRoles` (
-  `UserRole` TINYINT(1) DEFAULT 0
+  `UserRole` VARCHAR(255) DEFAULT ''
 );
 
 CREATE TABLE `UserSearch` (
   `SearchName` VARCHAR(255) DEFAULT '',
-  `UserName` TINYINT(1) DEFAULT 0,
+  `UserName` VARCHAR(255) DEFAULT '',
   `DatabaseType` INT DEFAULT 0,
   `VariableIndex` SMALLINT DEFAULT 0,
   `CustomName` VARCHAR(255) DEFAULT '',
@@ -1742,8 +1953,22 @@ CREATE TABLE `UserSearch` (
   `SortOrder` INT DEFAULT 0
 );
 
+CREATE TABLE `Vendor` (
+  `Number` VARCHAR(255) DEFAULT '',
+  `Name` VARCHAR(255) DEFAULT '',
+  `Family` VARCHAR(255) DEFAULT '',
+  `Notes` TEXT NULL,
+  `InLibraryFlag` TINYINT(1) DEFAULT 0
+);
+
 CREATE TABLE `WorkCenter` (
   `WorkCenterNumber` VARCHAR(255) DEFAULT '',
+  `NumberCode` VARCHAR(255) DEFAULT '',
+  `CostModelDescription` TEXT NULL,
+  `Description` TEXT NULL,
+  `Family` VARCHAR(255) DEFAULT '',
+  `Notes` TEXT NULL,
+  `InLibraryFlag` TINYINT(1) DEFAULT 0,
   `Name` VARCHAR(255) DEFAULT ''
 );
 
@@ -1754,6 +1979,21 @@ CREATE TABLE `WorkCenterAutoAttach` (
   `DetailText` TEXT NULL,
   `WorkCenterNumber` VARCHAR(255) DEFAULT '',
   `LineNumber` INT DEFAULT 0
+);
+
+CREATE TABLE `WorkCenterProcess` (
+  `Family` VARCHAR(255) DEFAULT '',
+  `Notes` TEXT NULL,
+  `InLibraryFlag` TINYINT(1) DEFAULT 0
+);
+
+CREATE TABLE `WorkCenterStandard` (
+  `WorkCenterNumber` VARCHAR(255) DEFAULT '',
+  `ProcessNumber` VARCHAR(255) DEFAULT '',
+  `Description` TEXT NULL,
+  `Family` VARCHAR(255) DEFAULT '',
+  `Notes` TEXT NULL,
+  `InLibraryFlag` TINYINT(1) DEFAULT 0
 );
 
 CREATE TABLE `TableFixtureLibrary` (
@@ -1817,6 +2057,7 @@ CREATE TABLE `TableGageLibrary` (
 );
 
 CREATE TABLE `LibraryFEStandard` (
+  `InLibraryFlag` TINYINT(1) DEFAULT 0,
   `FEID` VARCHAR(255) DEFAULT '',
   `Description` TEXT NULL,
   `Family` VARCHAR(255) DEFAULT '',
@@ -1825,8 +2066,7 @@ CREATE TABLE `LibraryFEStandard` (
   `DefaultValue` DOUBLE DEFAULT 0,
   `TimeOrDistance` SMALLINT DEFAULT 0,
   `Notes` TEXT NULL,
-  `DateChanged` DATETIME NULL,
-  `InLibraryFlag` SMALLINT DEFAULT 0
+  `DateChanged` DATETIME NULL
 );
 
 CREATE TABLE `DbLibTableExportScriptDetail` (
@@ -1850,6 +2090,7 @@ CREATE TABLE `DbLibTableExportScriptDetail` (
 );
 
 CREATE TABLE `TableCostModelLibrary` (
+  `InLibraryFlag` TINYINT(1) DEFAULT 0,
   `FieldItemName` VARCHAR(255) DEFAULT '',
   `FieldDescription` TEXT NULL,
   `FieldFamily` VARCHAR(255) DEFAULT '',
@@ -1868,6 +2109,7 @@ CREATE TABLE `TableCostModelLibrary` (
 );
 
 CREATE TABLE `TableGageFrequencyLibrary` (
+  `InLibraryFlag` TINYINT(1) DEFAULT 0,
   `ItemName` VARCHAR(255) DEFAULT '',
   `Description` TEXT NULL,
   `Family` VARCHAR(255) DEFAULT '',
@@ -1875,11 +2117,11 @@ CREATE TABLE `TableGageFrequencyLibrary` (
   `TimeUnit` SMALLINT DEFAULT 0,
   `DefaultParts` DOUBLE DEFAULT 0,
   `Note` TEXT NULL,
-  `DateChanged` DATETIME NULL,
-  `InLibraryFlag` TINYINT(1) DEFAULT 0
+  `DateChanged` DATETIME NULL
 );
 
 CREATE TABLE `TableTablesLibrary` (
+  `InLibraryFlag` TINYINT(1) DEFAULT 0,
   `FieldTableName` VARCHAR(255) DEFAULT '',
   `TableTablesLabel` VARCHAR(255) DEFAULT '',
   `FieldColLabel` VARCHAR(255) DEFAULT '',
@@ -1926,10 +2168,12 @@ CREATE TABLE `DATABASE_TABLE_POWER_DRILL` (
 );
 
 CREATE TABLE `SystemSchema` (
+  `InLibraryFlag` TINYINT(1) DEFAULT 0,
   `ItemName` VARCHAR(255) DEFAULT ''
 );
 
 CREATE TABLE `AIM Work Center` (
+  `InLibraryFlag` TINYINT(1) DEFAULT 0,
   `Family` VARCHAR(255) DEFAULT '',
   `Item Number` VARCHAR(255) DEFAULT '',
   `Item Name` VARCHAR(255) DEFAULT '',
@@ -1989,8 +2233,8 @@ CREATE TABLE `AIM Work Center` (
   `FieldCol0Title` VARCHAR(255) DEFAULT '',
   `TableTablesRegress` TINYINT(1) DEFAULT 0,
   `TableTablesLock` TINYINT(1) DEFAULT 0,
-  `FieldNote` TINYINT(1) DEFAULT 0,
-  `FieldDateChanged` TINYINT(1) DEFAULT 0,
+  `FieldNote` TEXT NULL,
+  `FieldDateChanged` DATETIME NULL,
   `FeatureType` SMALLINT DEFAULT 0,
   `RuleIndex` SMALLINT DEFAULT 0,
   `Method` SMALLINT DEFAULT 0,

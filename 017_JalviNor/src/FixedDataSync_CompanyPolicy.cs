@@ -335,7 +335,7 @@ namespace JalviNor
 
                     // Rows are keyed by Family plus ValueName. The same ValueName in two families
                     // gives two separate rows, as Policy03_4 does here.
-                    string match = $@"Family = '{family}' AND ValueName = '{valueName}'";
+                    string match = $@"Family = '{family}' AND ValueName = {valueName}";
                     // Any count other than zero leads to an update. If several rows match, the
                     // update rewrites all of them.
                     if (myTable.GetSqlCount(sl_Functions.CommonConstants.MTCompanyDevicesTable, match) == 0)
@@ -349,15 +349,15 @@ ValueName,
 ItemType, 
 SavedValue, 
 Notes)
-VALUES (" + $"'{family}', {sortIndex}, '{valueName}', '{itemType}', '{savedValue}', '{policyNotes}')";
+VALUES (" + $"'{family}', {sortIndex}, {valueName}, '{itemType}', '{savedValue}', {policyNotes})";
                     }
                     else 
                     {
                         // Record is already there, so update it.
                         myOut =
 @"UPDATE device_company_policy SET " + 
-$"SortIndex = {sortIndex}, ItemType = '{itemType}', Notes = '{policyNotes}' " +
-$"WHERE Family = '{family}' AND ValueName = '{valueName}'";
+$"SortIndex = {sortIndex}, ItemType = '{itemType}', Notes = {policyNotes} " +
+$"WHERE Family = '{family}' AND ValueName = {valueName}";
                     }
 
                     // Each write is checked on its own. A failure returns false right away, and

@@ -189,7 +189,7 @@ namespace JalviNor
 			// order of arguments must match the column order of MTC_P_HardCalc2, since no column
 			// list is given.
 			string valueString = string.Format(CultureInfo.InvariantCulture,
-			                                   " VALUES ( '{0}' ,'{1}' ,{2} ,{3} ,'{4}' " +
+			                                   " VALUES ( '{0}' ,{1} ,{2} ,{3} ,{4} " +
 			                                   " ,{5} ,{6} ,{7} ,{8} ,{9} " +
 			                                   " ,{10} ,{11} ,{12} ,{13} ,{14} " +
 			                                   " ,{15} ,{16} ,{17} ,{18} ,{19} " +

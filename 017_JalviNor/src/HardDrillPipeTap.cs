@@ -128,7 +128,7 @@ namespace JalviNor
 
 			// Invariant culture keeps a period as decimal separator so doubles do not split into
 			// extra values on comma cultures. The field order must match the table's column order.
-			string s = string.Format(CultureInfo.InvariantCulture, "({0},{1},{2},{3},'{4}',{5},{6},{7},{8},{9},{10},{11},{12},{13},{14},{15},{16},{17},{18},{19},{20},{21},{22},{23},{24},{25},{26},{27},{28},{29},{30},'{31}')",
+			string s = string.Format(CultureInfo.InvariantCulture, "({0},{1},{2},{3},'{4}',{5},{6},{7},{8},{9},{10},{11},{12},{13},{14},{15},{16},{17},{18},{19},{20},{21},{22},{23},{24},{25},{26},{27},{28},{29},{30},{31})",
 				partNumber,
 				alternateKey,
 				Version,

@@ -113,7 +113,7 @@ namespace JalviNor
 
 			// Invariant culture keeps decimal periods; argument order must match the hobbing
 			// table's columns.
-			string s = string.Format(CultureInfo.InvariantCulture, "({0},{1},{2},{3},'{4}',{5},{6},{7},{8},{9},{10},{11},{12},{13},{14},{15},{16},{17},{18},{19},{20},{21},{22},{23},{24},{25},{26},{27},{28},'{29}')",
+			string s = string.Format(CultureInfo.InvariantCulture, "({0},{1},{2},{3},'{4}',{5},{6},{7},{8},{9},{10},{11},{12},{13},{14},{15},{16},{17},{18},{19},{20},{21},{22},{23},{24},{25},{26},{27},{28},{29})",
 				partNumber,
 				alternateKey,
 				Version,

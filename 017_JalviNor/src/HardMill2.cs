@@ -104,7 +104,7 @@ namespace JalviNor
 
             var table = new Table();
 
-            string commandText = string.Format(CultureInfo.InvariantCulture, "INSERT INTO {0} (PartNumber,AlternateKey,Version,State,Route,Operation,DetailNumber,RecordCode,DetailCode,ToolMaterial,ToolDiameter,Distance,Revolutions,Speed,FeedRate,FeedRateRev,Multiples,TimePiece,IsTool,UnitDimension,UnitSpeedFeed,ToolLife,CostPerEdge,OverrideRevMin,OverrideRevMax,Note) VALUES ('{1}','{2}',{3},{4},'{5}',{6},{7},{8},{9},{10},{11},{12},{13},{14},{15},{16},{17},{18},{19},{20},{21},{22},{23},{24},{25},'{26}');",
+            string commandText = string.Format(CultureInfo.InvariantCulture, "INSERT INTO {0} (PartNumber,AlternateKey,Version,State,Route,Operation,DetailNumber,RecordCode,DetailCode,ToolMaterial,ToolDiameter,Distance,Revolutions,Speed,FeedRate,FeedRateRev,Multiples,TimePiece,IsTool,UnitDimension,UnitSpeedFeed,ToolLife,CostPerEdge,OverrideRevMin,OverrideRevMax,Note) VALUES ({1},{2},{3},{4},{5},{6},{7},{8},{9},{10},{11},{12},{13},{14},{15},{16},{17},{18},{19},{20},{21},{22},{23},{24},{25},{26});",
                 TS.Table.PartDetailMill, tPartNumber, tAlternateKey, Version, State, tRoute, Operation, DetailNumber, RecordCode, DetailCode, ToolMaterial, ToolDiameter, Distance, Revolutions, Speed, FeedRate, FeedRateRev, Multiples, TimePiece, IsToolInt, UnitDimension, UnitSpeedFeed, ToolLife, CostPerEdge, OverrideRevMin, OverrideRevMax, tNote);
 
             bool success = table.StoreData(Main.CompanyCode, string.Empty, commandText);

@@ -78,11 +78,11 @@ namespace JalviNor
             TablePart tablePart = new TablePart();
 
             string wcQueryString =
-                String.Format(@"PartNumber = '{0}' " +
-                              "AND AlternateKey = '{1}' " +
+                String.Format(@"PartNumber = {0} " +
+                              "AND AlternateKey = {1} " +
                               "AND Version = {2} " +
                               "AND State = {3} " +
-                              "AND Route = '{4}'",
+                              "AND Route = {4}",
                               numTm, keyTm, Version, State, stTm);
 
             // If the part has no work-center rows on this route, there is nothing to recalculate,
@@ -130,11 +130,11 @@ namespace JalviNor
                 return false;
 
             //Store The Calculated Fields
-            string updateString = string.Format("PartNumber = '{0}' " +
-                                                "AND AlternateKey = '{1}' " +
+            string updateString = string.Format("PartNumber = {0} " +
+                                                "AND AlternateKey = {1} " +
                                                 "AND Version = {2} " +
                                                 "AND State = {3} " +
-                                                "AND Route = '{4}'",
+                                                "AND Route = {4}",
                                                 numTm, keyTm, Version, State, stTm);
 
             // The calculated fields are stored before the part is saved. If either step fails,

@@ -10,9 +10,9 @@ namespace JalviNor
         /// <summary>The name of a part's first route (020 PartDetailModelControl).</summary>
         public const string FirstRoute = "Standard";
 
-        // Closing quotes of a quoted value in built SQL.
-        public const string DoubleQuotesName = "'";
-        public const string SingleQuotesName = "'";
+        // Closing marks after a value in built SQL; the value comes already quoted.
+        public const string DoubleQuotesName = "";
+        public const string SingleQuotesName = "";
 
         public static string ConvertToDoubleQuotes(string value)
         {

@@ -55,7 +55,17 @@ namespace JalviNor
                 sqlcount = "COUNT(" + setField + ")";
 
             string sqlSelect;
-            if (!string.IsNullOrEmpty(setWhere))
+            string statement = setWhere?.Trim().TrimEnd(';') ?? string.Empty;
+            // Many callers hand in a whole SELECT or DELETE statement instead of a condition: count its rows.
+            if (statement.StartsWith("select", StringComparison.OrdinalIgnoreCase))
+            {
+                sqlSelect = "SELECT " + sqlcount + " FROM (" + statement + ") AS countedRows";
+            }
+            else if (statement.StartsWith("delete", StringComparison.OrdinalIgnoreCase))
+            {
+                sqlSelect = "SELECT " + sqlcount + " " + statement.Substring(6);
+            }
+            else if (!string.IsNullOrEmpty(setWhere))
             {
                 sqlSelect = "SELECT " + sqlcount + " FROM " + setTableName + " WHERE " + setWhere;
             }
@@ -454,6 +464,17 @@ namespace JalviNor
             {
                 sqlSelect = @"DELETE FROM " + tableName;
             }
+            else if (@where.TrimStart().StartsWith("delete", StringComparison.OrdinalIgnoreCase))
+            {
+                sqlSelect = @where;
+            }
+            else if (@where.TrimStart().StartsWith("select", StringComparison.OrdinalIgnoreCase))
+            {
+                // A SELECT handed in as the condition: its WHERE names the rows to delete from this table.
+                var condition = System.Text.RegularExpressions.Regex.Match(@where, @"\swhere\s(.*)$",
+                    System.Text.RegularExpressions.RegexOptions.IgnoreCase | System.Text.RegularExpressions.RegexOptions.Singleline);
+                sqlSelect = @"DELETE FROM " + tableName + (condition.Success ? " WHERE " + condition.Groups[1].Value.Trim().TrimEnd(';') : string.Empty);
+            }
             else
             {
                 sqlSelect = @"DELETE FROM " + tableName + " WHERE " + @where;
@@ -471,7 +492,7 @@ namespace JalviNor
 
             if (setCopyType == 0)
             {
-                string sqlSelect = @"" + setTableKey1 + @" = '" + setCopyFrom + @"'";
+                string sqlSelect = @"" + setTableKey1 + @" = " + setCopyFrom + @"";
                 if (!tableControl.GetInLibraryFlag(setDatabaseTable, sqlSelect, out var flag))
                     return false;
 
@@ -480,7 +501,7 @@ namespace JalviNor
 
             if (setCopyType == 0 || setCopyType == 2)
             {
-                string sqlSelect = @"" + setTableKey1 + @" = '" + setCopyTo + @"'";
+                string sqlSelect = @"" + setTableKey1 + @" = " + setCopyTo + @"";
                 if (tableControl.GetSqlCount(setDatabaseTable, sqlSelect) > 0)
                 {
                     if (!ErrorCatch.ShowMessageBoxYesNo(@"This item (" + setCopyTo + @") will be overwritten if you continue?", string.Empty, MessageBoxDefaultButton.Button1))
@@ -533,7 +554,7 @@ namespace JalviNor
             string setTo = StringFunctions.ConvertToDoubleQuotes(setItemTo);
             DateTime currentDateTime = DateTime.Now;
 
-            var sqlSelect2 = "UPDATE " + setTable + " SET " + setTableKey1 + " = " + "'" + setTo + "' WHERE " + setTableKey1 + " = " + "'" + setFrom + "'";
+            var sqlSelect2 = "UPDATE " + setTable + " SET " + setTableKey1 + " = " + "" + setTo + " WHERE " + setTableKey1 + " = " + "" + setFrom + "";
 
             try
             {
@@ -678,11 +699,11 @@ namespace JalviNor
             {
                 if (string.IsNullOrEmpty(setSearchString))
                 {
-                    whereString = @" WHERE (" + tableKey1 + @" = '" + setValue + @"')";
+                    whereString = @" WHERE (" + tableKey1 + @" = " + setValue + @")";
                 }
                 else
                 {
-                    whereString = @" WHERE (" + tableKey1 + @" = '" + setValue + @"') AND (" + tableKey2 + @" LIKE '" + setSearchString + @"%')";
+                    whereString = @" WHERE (" + tableKey1 + @" = " + setValue + @") AND (" + tableKey2 + @" LIKE '" + setSearchString + @"%')";
                 }
             }
             else
@@ -808,7 +829,12 @@ namespace JalviNor
             {
                 setTableType1 = 31;
             }
-            else return string.Empty;
+            else
+            {
+                // Any other pair of tables: the item is looked up in them directly.
+                int inTable = InDatabaseOrLibraryInt(setTableDatabase, setTableLibrary, setTableField, setItem);
+                return inTable == 1 ? setTableDatabase : inTable == 2 ? setTableLibrary : string.Empty;
+            }
 
             try
             {
@@ -863,7 +889,7 @@ namespace JalviNor
 
             string setCheckField = StringFunctions.ConvertToDoubleQuotes(setItem);
 
-            string sqlSelect = @"" + setTableField + @" = '" + setCheckField + @"'";
+            string sqlSelect = @"" + setTableField + @" = " + setCheckField;
             if ((GetSqlCount(setTableDatabase, sqlSelect) > 0))
             {
                 if (GetInLibraryFlag(setTableDatabase, sqlSelect, out bool flag))
@@ -883,7 +909,7 @@ namespace JalviNor
             if (string.IsNullOrEmpty(setTableName)) return false;
             if (string.IsNullOrEmpty(setWhere)) return false;
 
-            var sqlSelect = @"SELECT InLibrary FROM " + setTableName + @" WHERE " + setWhere;
+            var sqlSelect = @"SELECT InLibraryFlag FROM " + setTableName + @" WHERE " + setWhere;
             try
             {
                 using (var sqlconnection = new SqlConnection(SqlConnectString))

@@ -62,7 +62,7 @@ namespace JalviNor
                         + Settings.FieldDateChanged + ", "
                         + Settings.FieldSplitModel
                         + " FROM " + TableName
-                        + " WHERE " + Settings.FieldItemName + " = '" + convertedItemName + "';";
+                        + " WHERE " + Settings.FieldItemName + " = " + convertedItemName + ";";
             try
             {
                 using (var conn = new SqlConnection(sqlConnectString))
@@ -149,7 +149,7 @@ namespace JalviNor
         public bool DoesExist(string value)
         {
             var convertedValue = StringFunctions.ConvertToDoubleQuotes(value);
-            var setWhere = Settings.FieldItemName + " = '" + convertedValue + "';";
+            var setWhere = Settings.FieldItemName + " = " + convertedValue + ";";
             if (table.GetSqlCount(Settings.TableCostModel, setWhere) == 0)
             {
                 return false;
@@ -208,7 +208,7 @@ namespace JalviNor
         public bool DeleteFromDatabase(string setItemName)
         {
             var convertedItemName = StringFunctions.ConvertToDoubleQuotes(setItemName);
-            var setWhere = Settings.FieldItemName + " = '" + convertedItemName + "';";
+            var setWhere = Settings.FieldItemName + " = " + convertedItemName + ";";
             if (table.GetSqlCount(Settings.TableCostModel, setWhere) > 0)
             {
                 var sqlDeleteOne = table.DeleteFromDatabase(Settings.TableCostModel, setWhere);
@@ -340,7 +340,7 @@ namespace JalviNor
                 {
                     tempSql = "INLibraryFlag <> 1";
                 }
-                hideSql = "WHERE ItemName LIKE '%" + convertedSearchText + "%' " + tempSql;
+                hideSql = "WHERE ItemName LIKE CONCAT('%', " + convertedSearchText + ", '%') " + tempSql;
             }
             else if (setHideInLibrary)
             {
@@ -387,7 +387,7 @@ namespace JalviNor
             if (!string.IsNullOrEmpty(search))
             {
                 var convertedSearch = StringFunctions.ConvertToDoubleQuotes(search);
-                sql = "WHERE ItemName LIKE '%" + convertedSearch + "%' ";
+                sql = "WHERE ItemName LIKE CONCAT('%', " + convertedSearch + ", '%') ";
             }
             var database = Settings.TableCostModel;
             if (displayType == 1)
@@ -439,14 +439,14 @@ namespace JalviNor
             else
             {
                 var convertedFamily = StringFunctions.ConvertToDoubleQuotes(setFamily);
-                setFamilyWhere = "WHERE " + Settings.FieldFamily + " = '" + convertedFamily + "' ";
+                setFamilyWhere = "WHERE " + Settings.FieldFamily + " = " + convertedFamily + " ";
             }
             
             var sql = string.Empty;
             if (!string.IsNullOrEmpty(search))
             {
                 var convertedSearch = StringFunctions.ConvertToDoubleQuotes(search);
-                sql = "AND INLibraryFlag <> 1 AND ItemName LIKE '%" + convertedSearch + "%' ";
+                sql = "AND INLibraryFlag <> 1 AND ItemName LIKE CONCAT('%', " + convertedSearch + ", '%') ";
             }
             var database = Settings.TableCostModel;
             if (displayType == 1)
@@ -498,7 +498,7 @@ namespace JalviNor
 
             if (setCopyType == Settings.IsDatabaseAndLibrary )
             {
-                var sqlWhere = Settings.FieldItemName + " = '" + convertedCopyFrom + "';";
+                var sqlWhere = Settings.FieldItemName + " = " + convertedCopyFrom + ";";
                 if (!table.GetInLibraryFlag(Settings.TableCostModel, sqlWhere, out bool inLibrary))
                 {
                     return false;
@@ -511,7 +511,7 @@ namespace JalviNor
 
             if (setCopyType == Settings.IsDatabaseAndLibrary || setCopyType == Settings.IsLibrary)
             {
-                var sqlWhere = Settings.FieldItemName + " = '" + convertedCopyTo + "';";
+                var sqlWhere = Settings.FieldItemName + " = " + convertedCopyTo + ";";
                 if (table.GetSqlCount(Settings.TableCostModel, sqlWhere) > 0)
                 {
                     var proceedYesOrNo = ErrorCatch.ShowMessageBoxYesNo(Settings.MessageItem + setCopyTo + Settings.MessageAlreadyExist, string.Empty, MessageBoxDefaultButton.Button1);
@@ -548,7 +548,7 @@ namespace JalviNor
         public bool CheckIsNew(string setItemName)
         {
             var convertedToText = StringFunctions.ConvertToDoubleQuotes(setItemName);
-            var setWhere = Settings.FieldItemName + " = '" + convertedToText + "';";
+            var setWhere = Settings.FieldItemName + " = " + convertedToText + ";";
             if (table.GetSqlCount(Settings.TableCostModel, setWhere) > 0)
             {
                 return false;
@@ -579,7 +579,7 @@ namespace JalviNor
             var sqlCommand = "SELECT "
                              + setFieldName + " FROM "
                              + TableName + " WHERE "
-                             + Settings.FieldItemName + " = '" + convertedItemName + "';";
+                             + Settings.FieldItemName + " = " + convertedItemName + ";";
             if (!table.GetSqlString(sqlCommand, out value))
             {
                 return false;

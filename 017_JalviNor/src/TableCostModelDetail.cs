@@ -54,7 +54,7 @@ namespace JalviNor
             costModelDetailArray.Clear();   // in case one already exists
             // Query 
             string strQuery = "Select LineType,LineNumber,VariableName,DisplayName,ControlType,UnitTime,UnitMeasure,Formula,AllowNegative,AllowOverride,EnableRange,RangeMin,RangeMax,Precision,DisplayRule,Note "
-                              + "FROM " + Table.CostModelDetailTableName + " Where ItemIDCode = " + itemIDCodeString + " And ItemName = '" + newItemName + "' Order by LineType,LineNumber";
+                              + "FROM " + Table.CostModelDetailTableName + " Where ItemIDCode = " + itemIDCodeString + " And ItemName = " + newItemName + " Order by LineType,LineNumber";
             try
             {
                 using SqlConnection myConnection = new SqlConnection(sqlConnectString);
@@ -137,8 +137,8 @@ namespace JalviNor
             int setEnableRange = EnableRange ? 1 : 0;
             // Build query
             string strQuery = "Insert into " + Table.CostModelDetailTableName + "(ItemName,LineType,LineNumber,VariableName,DisplayName,ControlType,UnitTime,UnitMeasure,Formula,AllowNegative,AllowOverride,EnableRange,RangeMin,RangeMax,Precision,DisplayRule,Note)"
-                + " values('" + newItemName + "'," + LineType + "," + LineNumber + ",'" + newVariableName + "','" + newDisplayName + "'," + ControlType + "," + UnitTime + "," + UnitMeasure + ",'" + newFormula + "',"
-                + "" + setAllowNegative + "," + setAllowOverride + "," + setEnableRange + "," + RangeMin + "," + RangeMax + "," + Precision + ",'" + newDisplayRule + "'," + "'" + newNote + "')";
+                + " values(" + newItemName + "," + LineType + "," + LineNumber + "," + newVariableName + "," + newDisplayName + "," + ControlType + "," + UnitTime + "," + UnitMeasure + "," + newFormula + ","
+                + "" + setAllowNegative + "," + setAllowOverride + "," + setEnableRange + "," + RangeMin + "," + RangeMax + "," + Precision + "," + newDisplayRule + "," + "" + newNote + ")";
             try
             {
                 using SqlConnection myConnection = new SqlConnection(sqlConnectString);

@@ -22,7 +22,7 @@ namespace JalviNor
             // Convert quotes to double quote symbol
             string newItemName = StringFunctions.ConvertToDoubleQuotes(setItemName);
             // Query
-            string strQuery = $"Select * from [CostModelDetail] where ItemName='{newItemName}'";
+            string strQuery = $"Select * from [CostModelDetail] where ItemName={newItemName}";
             // Define objects
             FunctionParse functionParse = new FunctionParse();
             Table myTable = new Table();
@@ -62,8 +62,8 @@ namespace JalviNor
                             {
                                 // Build SQL statements
                                 string newParameterValue = StringFunctions.ConvertToDoubleQuotes(parameterValue);
-                                string insertString = $"Insert into CostModelDetailLink(ItemName,LineNumber,VariableName,TableFieldName) Values('{newItemName}',{lineNumberValue},'{newVariableName}','{newParameterValue}')";
-                                string updateString = $"Update CostModelDetailLink Set LineUsage=LineUsage+1 Where TableFieldName='{newParameterValue}'";
+                                string insertString = $"Insert into CostModelDetailLink(ItemName,LineNumber,VariableName,TableFieldName) Values({newItemName},{lineNumberValue},{newVariableName},{newParameterValue})";
+                                string updateString = $"Update CostModelDetailLink Set LineUsage=LineUsage+1 Where TableFieldName={newParameterValue}";
                                 // insert or up update the table reference
                                 myTable.StoreData(Table.CostModelDetailLinkTableName, updateString, insertString);  // If warning with insert/update parameter, forget it. This code will work.
                             }
@@ -72,8 +72,8 @@ namespace JalviNor
                             if (!string.IsNullOrEmpty(parameterValue))
                             {
                                 string newParameterValue = StringFunctions.ConvertToDoubleQuotes(parameterValue);
-                                string insertString = $"Insert into CostModelDetailLink(ItemName,LineNumber,VariableName,TableFieldName) Values('{newItemName}',{lineNumberValue},'{newVariableName}','{newParameterValue}')";
-                                string updateString = $"Update CostModelDetailLink Set LineUsage=LineUsage+1 Where TableFieldName='{newParameterValue}'";
+                                string insertString = $"Insert into CostModelDetailLink(ItemName,LineNumber,VariableName,TableFieldName) Values({newItemName},{lineNumberValue},{newVariableName},{newParameterValue})";
+                                string updateString = $"Update CostModelDetailLink Set LineUsage=LineUsage+1 Where TableFieldName={newParameterValue}";
 
                                 var okStore1=myTable.StoreData(Table.CostModelDetailLinkTableName, updateString, insertString);  // If warning with insert/update parameter, forget it. This code will work.
                             }
@@ -82,8 +82,8 @@ namespace JalviNor
                             if (!string.IsNullOrEmpty(parameterValue))
                             {
                                 string newParameterValue = StringFunctions.ConvertToDoubleQuotes(parameterValue);
-                                string insertString = $"Insert into CostModelDetailLink(ItemName,LineNumber,VariableName,TableFieldName) Values('{newItemName}',{lineNumberValue},'{newVariableName}','{newParameterValue}')";
-                                string updateString = $"Update CostModelDetailLink Set LineUsage=LineUsage+1 Where TableFieldName='{newParameterValue}'";
+                                string insertString = $"Insert into CostModelDetailLink(ItemName,LineNumber,VariableName,TableFieldName) Values({newItemName},{lineNumberValue},{newVariableName},{newParameterValue})";
+                                string updateString = $"Update CostModelDetailLink Set LineUsage=LineUsage+1 Where TableFieldName={newParameterValue}";
                                 var okStore2=myTable.StoreData(Table.CostModelDetailLinkTableName, updateString, insertString);  // If warning with insert/update parameter, forget it. This code will work.
                             }
                         }
@@ -155,8 +155,8 @@ namespace JalviNor
                             {
                                 // Build SQL statements
                                 string newParameterValue = StringFunctions.ConvertToDoubleQuotes(parameterValue);
-                                string newInsertString = $"Insert into [{tableTwo}] (ItemName,LineNumber,VariableName,TableFieldName) Values('{newItemName}',{lineNumberValue},'{newVariableName}','{newParameterValue}')";
-                                string newQueryString = $"Select VariableName,LineUsage from [{tableTwo}] Where TableFieldName='{newParameterValue}'";
+                                string newInsertString = $"Insert into [{tableTwo}] (ItemName,LineNumber,VariableName,TableFieldName) Values({newItemName},{lineNumberValue},{newVariableName},{newParameterValue})";
+                                string newQueryString = $"Select VariableName,LineUsage from [{tableTwo}] Where TableFieldName={newParameterValue}";
                                 // insert or up update the table reference
                                 myTable.StoreData(tableTwo, newQueryString, newInsertString);  // If warning with insert/update parameter, forget it. This code will work.
                             }
@@ -165,8 +165,8 @@ namespace JalviNor
                             if (!string.IsNullOrEmpty(parameterValue))
                             {
                                 string newParameterValue = StringFunctions.ConvertToDoubleQuotes(parameterValue);
-                                string newInsertString = $"Insert into [{tableTwo}] (ItemName,LineNumber,VariableName,TableFieldName) Values('{newItemName}',{lineNumberValue},'{newVariableName}','{newParameterValue}')";
-                                string newQueryString = $"Select VariableName,LineUsage from [{tableTwo}] Where TableFieldName='{newParameterValue}'";
+                                string newInsertString = $"Insert into [{tableTwo}] (ItemName,LineNumber,VariableName,TableFieldName) Values({newItemName},{lineNumberValue},{newVariableName},{newParameterValue})";
+                                string newQueryString = $"Select VariableName,LineUsage from [{tableTwo}] Where TableFieldName={newParameterValue}";
                                 myTable.StoreData(tableTwo, newQueryString, newInsertString);  // If warning with insert/update parameter, forget it. This code will work.
                             }
                             parameterValue = functionParse.FindParameter("tbl", "Parameter", i);    // tablename,field
@@ -174,8 +174,8 @@ namespace JalviNor
                             if (!string.IsNullOrEmpty(parameterValue))
                             {
                                 string newParameterValue = StringFunctions.ConvertToDoubleQuotes(parameterValue);
-                                string newInsertString = $"Insert into [{tableTwo}] (ItemName,LineNumber,VariableName,TableFieldName) Values('{newItemName}',{lineNumberValue},'{newVariableName}','{newParameterValue}')";
-                                string newQueryString = $"Select VariableName,LineUsage from [{tableTwo}] Where TableFieldName='{newParameterValue}'";
+                                string newInsertString = $"Insert into [{tableTwo}] (ItemName,LineNumber,VariableName,TableFieldName) Values({newItemName},{lineNumberValue},{newVariableName},{newParameterValue})";
+                                string newQueryString = $"Select VariableName,LineUsage from [{tableTwo}] Where TableFieldName={newParameterValue}";
                                 myTable.StoreData(tableTwo, newQueryString, newInsertString);  // If warning with insert/update parameter, forget it. This code will work.
                             }
                         }

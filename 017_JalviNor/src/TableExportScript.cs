@@ -113,13 +113,13 @@ namespace JalviNor
 
             Table tb1 = new Table();
             // Delete this Export Script and store it again
-            string strWhereClause = string.Format(" Where ScriptName = '{0}'", strName);
+            string strWhereClause = string.Format(" Where ScriptName = {0}", strName);
             if (tb1.GetSqlCount("DbTableExportScript", strWhereClause) > 0)
             {
                 bool bResult = tb1.DeleteFromDatabase("DbTableExportScript", strWhereClause);
             }
 
-            string strSQLcmd = string.Format(@"Insert Into DbTableExportScript (ScriptName, Version, Description, DataType, TypeOutput, PathOutput, Delimiter, Qty, QtyForceDelivery, OptOverwrite, LibType, Note, ChangeNote, InLibrary) Values ('{0}', {1}, '{2}', {3}, {4}, '{5}', {6}, {7}, {8}, {9}, {10}, '{11}', '{12}', {13})", strName, ScriptVersion, strDescription, DataType, OutputFileType, strPath, Delimiter, Quantity, myForceDelivery, FileOverwriteOption, LibraryType, strNote, strChangeNote, myInLibrary);
+            string strSQLcmd = string.Format(@"Insert Into DbTableExportScript (ScriptName, Version, Description, DataType, TypeOutput, PathOutput, Delimiter, Qty, QtyForceDelivery, OptOverwrite, LibType, Note, ChangeNote, InLibrary) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13})", strName, ScriptVersion, strDescription, DataType, OutputFileType, strPath, Delimiter, Quantity, myForceDelivery, FileOverwriteOption, LibraryType, strNote, strChangeNote, myInLibrary);
 
             if (!tb1.StoreDataDate("DbTableExportScript", string.Empty, strSQLcmd, thisDate))
             {
@@ -324,7 +324,7 @@ namespace JalviNor
             // if the copy type is Smart, determine the Source file locations
             if (setCopyType == (int)EnumeratorHelper.Constants.copyScriptSmart)
             {
-                string whereClauseFrom = string.Format(" Where ScriptName = '{0}'", strNameFrom);
+                string whereClauseFrom = string.Format(" Where ScriptName = {0}", strNameFrom);
                 if (!tb3.GetInLibraryFlag("DbTableExportScript", whereClauseFrom, out bool inLibraryFrom))
                 {
                     return false;
@@ -340,7 +340,7 @@ namespace JalviNor
             // We are copying to User file, see if a script already exists with this name
             if ((setCopyType == (int)EnumeratorHelper.Constants.copyScriptSmart) || (setCopyType == (int)EnumeratorHelper.Constants.copyScriptUser))
             {
-                string whereClauseTo = string.Format(" Where ScriptName = '{0}'", strNameTo);
+                string whereClauseTo = string.Format(" Where ScriptName = {0}", strNameTo);
                 if (tb3.GetSqlCount("DbTableExportScript", whereClauseTo) > 0)
                 {
                     var bQuery = ErrorCatch.ShowMessageBoxYesNo(string.Format("Export Script {0} already exists.  Overwrite?", setCopyTo), "", MessageBoxDefaultButton.Button1);
@@ -578,7 +578,7 @@ namespace JalviNor
                     myQuoteFlag = 1;
                 }
 
-                string strSQLcmd = string.Format(@"Insert Into DbTableExportScriptDetail (ScriptName, Version, LineOrder, TokenClass, TokenName, TokenType, CellLocation, Parm1, Parm2, Parm3, Parm4, Parm5, ExportConvert, DelimiterFlag, QuoteFlag, Note) Values ('{0}', {1}, {2}, '{3}', '{4}', '{5}', '{6}', '{7}', '{8}', '{9}', '{10}', '{11}', {12}, {13}, {14}, '{15}')", scriptName, 1, i1, tokenClass, tokenName, tokenType, parmCell, parmParm1, parmParm2, parmParm3, parmParm4, parmParm5, myExportConvert, myDelimiterFlag, myQuoteFlag, parmNote);
+                string strSQLcmd = string.Format(@"Insert Into DbTableExportScriptDetail (ScriptName, Version, LineOrder, TokenClass, TokenName, TokenType, CellLocation, Parm1, Parm2, Parm3, Parm4, Parm5, ExportConvert, DelimiterFlag, QuoteFlag, Note) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15})", scriptName, 1, i1, tokenClass, tokenName, tokenType, parmCell, parmParm1, parmParm2, parmParm3, parmParm4, parmParm5, myExportConvert, myDelimiterFlag, myQuoteFlag, parmNote);
 
                 // Save data - no duplicates are allowed 
                 tb1.StoreData("DbTableExportScriptDetail", string.Empty, strSQLcmd);

@@ -40,7 +40,7 @@ namespace JalviNor
 
             string itemName = StringFunctions.ConvertToDoubleQuotes(setItemName);
 
-            string sqlstring = string.Format($"Select * From {tableName} Where ItemName = N'{itemName}'");
+            string sqlstring = string.Format($"Select * From {tableName} Where ItemName = {itemName}");
 
             try
             {
@@ -85,13 +85,13 @@ namespace JalviNor
             if (IsNew)
             {
                 sqlstring = string.Format(string.Format("Insert Into " + FenriRa.TableName.TableGageFrequency + " (ItemName, Description, Family, TimeValue, TimeUnit, DefaultParts, Note, InLibraryFlag, DateChanged) Values "
-                    + "(N'{0}', N'{1}', N'{2}', {3}, {4}, {5}, N'{6}', {7}, @DateChanged)",
+                    + "({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, @DateChanged)",
                     itemName, description, family, TimeValue, TimeUnit, DefaultParts, note, inLibraryFlag));
             }
             else
             {
-                sqlstring = string.Format(string.Format("Update " + FenriRa.TableName.TableGageFrequency + " Set Description = N'{0}', Family = N'{1}', TimeValue = {2}, TimeUnit = {3}, DefaultParts = {4}, "
-                    + "Note = N'{5}', InLibraryFlag = {6}, DateChanged = @DateChanged Where ItemName = N'{7}'",
+                sqlstring = string.Format(string.Format("Update " + FenriRa.TableName.TableGageFrequency + " Set Description = {0}, Family = {1}, TimeValue = {2}, TimeUnit = {3}, DefaultParts = {4}, "
+                    + "Note = {5}, InLibraryFlag = {6}, DateChanged = @DateChanged Where ItemName = {7}",
                     description, family, TimeValue, TimeUnit, DefaultParts, note, inLibraryFlag, itemName));
             }
 
@@ -119,7 +119,7 @@ namespace JalviNor
         public bool CheckIsNew(string setItemName)
         {
             string itemName = StringFunctions.ConvertToDoubleQuotes(setItemName);
-            string sqlwhere = string.Format($"Where ItemName = N'{itemName}'");
+            string sqlwhere = string.Format($"Where ItemName = {itemName}");
 
             if (table.GetSqlCount(FenriRa.TableName.TableGageFrequency, sqlwhere) > 0) return false;
             return true;
@@ -167,7 +167,7 @@ namespace JalviNor
             if (!string.IsNullOrEmpty(setSearchText))
             {
                 string searchText = StringFunctions.ConvertToDoubleQuotes(setSearchText);
-                sqlwhere = string.Format($"Where (ItemName LIKE N'%{searchText}%') ");
+                sqlwhere = string.Format($"Where (ItemName LIKE CONCAT('%', {searchText}, '%')) ");
             }
 
             string sqlstring = string.Format($"Select * From {tableName} {sqlwhere} Order By ItemName Asc ");
@@ -205,7 +205,7 @@ namespace JalviNor
             if (!string.IsNullOrEmpty(setSearchText))
             {
                 string searchText = StringFunctions.ConvertToDoubleQuotes(setSearchText);
-                sqlWhere = string.Format("Where (ItemName LIKE N'%" + searchText + "%') ");
+                sqlWhere = string.Format("Where (ItemName LIKE CONCAT('%', " + searchText + ", '%')) ");
             }
 
             string tableName = FenriRa.TableName.TableGageFrequency;
@@ -269,14 +269,14 @@ namespace JalviNor
             else
             {
                 string nodeFamilyCon = StringFunctions.ConvertToDoubleQuotes(nodeText);
-                nodeFamily = string.Format($"Where Family = N'{nodeFamilyCon}'");
+                nodeFamily = string.Format($"Where Family = {nodeFamilyCon}");
             }
 
             string sqlWhere = string.Empty;
             if (!string.IsNullOrEmpty(setSearchText))
             {
                 string searchText = StringFunctions.ConvertToDoubleQuotes(setSearchText);
-                sqlWhere = string.Format("And (ItemName LIKE N'%" + searchText + "%') ");
+                sqlWhere = string.Format("And (ItemName LIKE CONCAT('%', " + searchText + ", '%')) ");
             }
 
             string tableName = FenriRa.TableName.TableGageFrequency;
@@ -320,11 +320,11 @@ namespace JalviNor
             string copyFrom = StringFunctions.ConvertToDoubleQuotes(setCopyFrom);
             string copyTo = StringFunctions.ConvertToDoubleQuotes(setCopyTo);
             DateTime dtNow = DateTime.Now;
-            string sqlwhereTo = string.Format("Where ItemName = N'" + copyTo + "'");
+            string sqlwhereTo = string.Format("Where ItemName = " + copyTo);
 
             if (setCopyType == 0)
             {
-                string sqlwhere = string.Format("Where ItemName = N'" + copyFrom + "'");
+                string sqlwhere = string.Format("Where ItemName = " + copyFrom);
                 if (!table.GetInLibraryFlag(FenriRa.TableName.TableGageFrequency, sqlwhere, out bool inLibrary)) return false;
                 if (inLibrary) setCopyType = 1;
             }

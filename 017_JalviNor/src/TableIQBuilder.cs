@@ -30,8 +30,8 @@ namespace JalviNor
             if (!string.IsNullOrEmpty(search))
             {
                 string searchText = StringFunctions.ConvertToDoubleQuotes(search);
-                searchCon = string.Format("WHERE (RowTitle LIKE '%{0}%') ", searchText);
-                searchOrder = string.Format("AND (RowTitle LIKE '%{0}%') ", searchText);
+                searchCon = string.Format("WHERE (RowTitle LIKE CONCAT('%', {0}, '%')) ", searchText);
+                searchOrder = string.Format("AND (RowTitle LIKE CONCAT('%', {0}, '%')) ", searchText);
             }
 
             int rowCount = table.GetSqlCount(FenriRa.TableName.TableIQLayoutList, searchCon);

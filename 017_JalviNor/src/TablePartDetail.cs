@@ -501,13 +501,13 @@ public class TablePartDetail
             sqlConnection.Open();
             sqlCommand.CommandType = CommandType.StoredProcedure;
             sqlCommand.CommandTimeout = 5000;
-            _ = sqlCommand.Parameters.Add(new SqlParameter("@PartNumberFrom", pnString));
-            _ = sqlCommand.Parameters.Add(new SqlParameter("@AlternateKeyFrom", akString));
+            _ = sqlCommand.Parameters.Add(new SqlParameter("@PartNumberFrom", setPartNumber));
+            _ = sqlCommand.Parameters.Add(new SqlParameter("@AlternateKeyFrom", setAlternateKey));
             _ = sqlCommand.Parameters.Add(new SqlParameter("@StateFrom", setState));
             _ = sqlCommand.Parameters.Add(new SqlParameter("@OperationNumberFrom", setOperationFrom));
             _ = sqlCommand.Parameters.Add(new SqlParameter("@DetailNumberFrom", setDetailFrom));
-            _ = sqlCommand.Parameters.Add(new SqlParameter("@PartNumberTo", pnString));
-            _ = sqlCommand.Parameters.Add(new SqlParameter("@AlternateKeyTo", akString));
+            _ = sqlCommand.Parameters.Add(new SqlParameter("@PartNumberTo", setPartNumber));
+            _ = sqlCommand.Parameters.Add(new SqlParameter("@AlternateKeyTo", setAlternateKey));
             _ = sqlCommand.Parameters.Add(new SqlParameter("@StateTo", setState));
             _ = sqlCommand.Parameters.Add(new SqlParameter("@OperationNumberTo", setOperationTo));
             _ = sqlCommand.Parameters.Add(new SqlParameter("@DetailNumberTo", setDetailTo));

@@ -59,14 +59,14 @@ namespace JalviNor
             var sqlSelect = String.Format(CultureInfo.InvariantCulture,
                 @"SELECT [PartNumber] 
                   FROM [PartTotalOperDetail] 
-                  WHERE [PartNumber]    = '{0}' AND
-                        [AlternateKey]  = '{1}' AND 
+                  WHERE [PartNumber]    = {0} AND
+                        [AlternateKey]  = {1} AND 
 	                    [Version]       =  {2}  AND 
 	                    [State]         =  {3}  AND 
-	                    [Route]         = '{4}' AND 
+	                    [Route]         = {4} AND 
 	                    [Operation]     =  {5}  AND 
 	                    [DetailNumber]  =  {6}  AND 
-                        [Plant]         = '{7}' AND
+                        [Plant]         = {7} AND
                         [RunQuantity]   =  {8}", partNumber, alternateKey, Version, State, route, Operation, DetailNumber, plant, RunQuantity);
             var count = sqlTable.GetSqlCount("PartTotalOperDetail", sqlSelect);
             if (count > 0) notDuplicate = false;
@@ -80,35 +80,35 @@ namespace JalviNor
                                 )
                                 VALUES
                                 (
-                                        '{0}', '{1}', {2}, {3}, '{4}', 
-                                        {5}, {6}, '{7}', {8}, 
-                                        {9}, {10}, {11}, {12}, '{13}'
+                                        {0}, {1}, {2}, {3}, {4}, 
+                                        {5}, {6}, {7}, {8}, 
+                                        {9}, {10}, {11}, {12}, {13}
                                 )";
             if (!notDuplicate)
             {
                 sqlInsert = @"UPDATE [PartTotalOperDetail]
-                                SET [PartNumber]    = '{0}',
-                                    [AlternateKey]  = '{1}',
+                                SET [PartNumber]    = {0},
+                                    [AlternateKey]  = {1},
                                     [Version]       =  {2},
                                     [State]         =  {3},
-                                    [Route]         = '{4}',
+                                    [Route]         = {4},
                                     [Operation]     =  {5},
                                     [DetailNumber]  =  {6},
-                                    [Plant]         = '{7}',
+                                    [Plant]         = {7},
                                     [RunQuantity]   =  {8},
                                     [TimeSetup]     =  {9},
                                     [TimeRun]       =  {10},
                                     [CostSetup]     =  {11},
                                     [CostRun]       =  {12},
-                                    [DetailPlant]   = '{13}' 
-                                WHERE [PartNumber]    = '{0}' AND
-	                                  [AlternateKey]  = '{1}' AND
+                                    [DetailPlant]   = {13} 
+                                WHERE [PartNumber]    = {0} AND
+	                                  [AlternateKey]  = {1} AND
 	                                  [Version]       =  {2}  AND
 	                                  [State]         =  {3}  AND 
-	                                  [Route]         = '{4}' AND 
+	                                  [Route]         = {4} AND 
 	                                  [Operation]     =  {5}  AND 
 	                                  [DetailNumber]  =  {6}  AND 
-                                      [Plant]         = '{7}' AND 
+                                      [Plant]         = {7} AND 
 	                                  [RunQuantity]   =  {8}";
             }
             var sqlDataCommand = String.Format(CultureInfo.InvariantCulture, sqlInsert,

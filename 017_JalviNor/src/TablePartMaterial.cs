@@ -208,7 +208,7 @@ namespace JalviNor
 
             Table eTable = new();
             string sqlSearch = $"SELECT * FROM Part_Material " +
-                $"WHERE Part_Number = '{partNumber1}' AND Alternate_Key = '{altKey1}' " +
+                $"WHERE Part_Number = {partNumber1} AND Alternate_Key = {altKey1} " +
                 $"AND Version = {Version} AND State = {State} AND Detail_Number = {DetailNumber}";
 
             if (eTable.GetSqlCount("Part_Material", sqlSearch) <= 0) return false;
@@ -293,16 +293,16 @@ namespace JalviNor
             bool bNew = true;
             if (DetailNumber == 0)
             {
-                string sqlSearch1 = $"SELECT * FROM Part_Material WHERE Part_Number = '{partNumber1}' " +
-                    $"AND Alternate_Key = '{altKey1}' " +
+                string sqlSearch1 = $"SELECT * FROM Part_Material WHERE Part_Number = {partNumber1} " +
+                    $"AND Alternate_Key = {altKey1} " +
                     $"AND Version = {Version} AND State = {State}";
                 Table eT1 = new();
                 int iCount = Convert.ToInt16(eT1.GetSqlCount("Part_Material", sqlSearch1));
                 DetailNumber = iCount + 1;
             }
 
-            string sqlSearch = $"SELECT * FROM Part_Material WHERE Part_Number = '{partNumber1}' " +
-                $"AND Alternate_Key = '{altKey1}' AND Version = {Version} AND State = {State} AND Detail_Number = {DetailNumber}";
+            string sqlSearch = $"SELECT * FROM Part_Material WHERE Part_Number = {partNumber1} " +
+                $"AND Alternate_Key = {altKey1} AND Version = {Version} AND State = {State} AND Detail_Number = {DetailNumber}";
             Table eT2 = new();
             if (eT2.GetSqlCount("Part_Material", sqlSearch) > 0)
                 bNew = false;
@@ -381,8 +381,8 @@ namespace JalviNor
             string altKey = StringFunctions.ConvertToDoubleQuotes(setAlternateKey);
 
             string sqlString = $"SELECT DISTINCT {setField} FROM Part_Material " +
-                $"WHERE Part_Number = '{partNumber}' " +
-                $"AND Alternate_Key = '{altKey}' " +
+                $"WHERE Part_Number = {partNumber} " +
+                $"AND Alternate_Key = {altKey} " +
                 $"AND Version = {setVersion} AND State = {setState} ORDER BY {setField}";
 
             Table eTable = new();
@@ -395,8 +395,8 @@ namespace JalviNor
             string altKey = StringFunctions.ConvertToDoubleQuotes(setAlternateKey);
 
             string sqlString = $"SELECT * FROM Part_Material " +
-                $"WHERE Part_Number = '{partNumber}' " +
-                $"AND Alternate_Key = '{altKey}' " +
+                $"WHERE Part_Number = {partNumber} " +
+                $"AND Alternate_Key = {altKey} " +
                 $"AND Version = {setVersion} AND State = {setState}";
 
             Table eTable = new();
@@ -409,8 +409,8 @@ namespace JalviNor
             string altKey = StringFunctions.ConvertToDoubleQuotes(setAlternateKey);
 
             string sqlString = $"SELECT * FROM Part_Material " +
-                $"WHERE Part_Number = '{partNumber}' " +
-                $"AND Alternate_Key = '{altKey}' " +
+                $"WHERE Part_Number = {partNumber} " +
+                $"AND Alternate_Key = {altKey} " +
                 $"AND Version = {setVersion} AND State = {setState}";
 
             Table eTable = new();
@@ -422,14 +422,14 @@ namespace JalviNor
             string altKey = StringFunctions.ConvertToDoubleQuotes(setAlternateKey);
 
             string sqlString = $"SELECT {setField} FROM Part_Material " +
-                $"WHERE Part_Number = '{partNumber}' " +
-                $"AND Alternate_Key = '{altKey}' " +
+                $"WHERE Part_Number = {partNumber} " +
+                $"AND Alternate_Key = {altKey} " +
                 $"AND Version = {Version} AND State = {State} AND Detail_Number = {setDetailNumber}";
             if (setDetailNumber == 0)
             {
                 sqlString = $"SELECT {setField} FROM Part_Material " +
-                    $"WHERE Part_Number = '{partNumber}' " +
-                    $"AND Alternate_Key = '{altKey}' " +
+                    $"WHERE Part_Number = {partNumber} " +
+                    $"AND Alternate_Key = {altKey} " +
                     $"AND Version = {Version} AND State = {State}";
             }
             Table eTable = new();
@@ -443,8 +443,8 @@ namespace JalviNor
             string altKey = StringFunctions.ConvertToDoubleQuotes(setAlternateKey);
 
             string sqlString = $"SELECT {setField} FROM Part_Material " +
-                $"WHERE Part_Number = '{partNumber}' " +
-                $"AND Alternate_Key = '{altKey}' " +
+                $"WHERE Part_Number = {partNumber} " +
+                $"AND Alternate_Key = {altKey} " +
                 $"AND Version = {Version} AND State = {State} AND Detail_Number = {setDetailNumber}";
 
             Table eTable = new();
@@ -458,8 +458,8 @@ namespace JalviNor
             string altKey = StringFunctions.ConvertToDoubleQuotes(setAlternateKey);
 
             string sqlString = $"SELECT {setField} FROM Part_Material " +
-                $"WHERE Part_Number = '{partNumber}' " +
-                $"AND Alternate_Key = '{altKey}' " +
+                $"WHERE Part_Number = {partNumber} " +
+                $"AND Alternate_Key = {altKey} " +
                 $"AND Version = {Version} AND State = {State} AND Detail_Number = {setDetailNumber}";
 
             Table eTable = new();

@@ -1089,13 +1089,13 @@ where PartNumber = {0} and AlternateKey = {1} and Version = {2} and State = {3} 
                         cnn.Open();
                         cmd.CommandType = CommandType.StoredProcedure;
                         cmd.CommandTimeout = 5000;
-                        SqlParameter partNumber = cmd.Parameters.Add(new SqlParameter("@PartNumber", partNumberS));
-                        cmd.Parameters.Add(new SqlParameter("@AlternateKey", alternateKeyS));
+                        SqlParameter partNumber = cmd.Parameters.Add(new SqlParameter("@PartNumber", setPartNumber));
+                        cmd.Parameters.Add(new SqlParameter("@AlternateKey", setAlternateKey));
                         SqlParameter state = cmd.Parameters.Add(new SqlParameter("@State", setState));
                         SqlParameter operationFrom = cmd.Parameters.Add(new SqlParameter("@FromOperation", setOperationFrom));
 
-                        SqlParameter newPartNumber = cmd.Parameters.Add(new SqlParameter("@NewPartNumber", partNumberS));
-                        SqlParameter newAlternateKey = cmd.Parameters.Add(new SqlParameter("@NewAlternateKey", alternateKeyS));
+                        SqlParameter newPartNumber = cmd.Parameters.Add(new SqlParameter("@NewPartNumber", setPartNumber));
+                        SqlParameter newAlternateKey = cmd.Parameters.Add(new SqlParameter("@NewAlternateKey", setAlternateKey));
                         cmd.Parameters.Add(new SqlParameter("@NewState", setState));
                         SqlParameter newOperation = cmd.Parameters.Add(new SqlParameter("@NewOperation", setOperationTo));
 

@@ -150,33 +150,29 @@ namespace JalviNor
       Table aTable = new ();
 
       string myInsertQuery = string.Format ( "INSERT INTO tblPartQuantity ([partnumber],[alternatekey],[partversion], " +
-        "[partstate],[plant],[runquantity]) VALUES ({0},{1},{2},{3},{4},{5})", myPartNumber, myAlternateKey, Version,
-        State, myPlant, RunQuantity );
+        "[partstate],[plant],[runquantity],[quantity]) VALUES ({0},{1},{2},{3},{4},{5},{6})", myPartNumber, myAlternateKey, Version,
+        State, myPlant, RunQuantity, Quantity );
 
-      if ( aTable.GetSqlCount ( "tblPartQuantity", myInsertQuery ) > 0 )
+      if ( aTable.GetSqlCount ( "tblPartQuantity", string.Format ( "partnumber={0} AND alternatekey={1} AND partversion={2} " +
+        "AND partstate={3} AND quantity={4} AND plant={5}", myPartNumber, myAlternateKey, Version, State, Quantity,
+        myPlant ) ) > 0 )
         {
         isNew = false;
         }
 
-      string myUpdateQuery = string.Format ( "UPDATE tblPartQuantity SET [partnumber]={0},[alternatekey]={1},[partversion]={2}," +
-        "[partstate]={3}," +
-        "[quantity]={4},[plant]={5},[runquantity]={6},[route]={7},[scraprate]={8},[setups]={9},[partmarkup]={10}," +
-        "[salescommission]={11},[includeonetimecosts]={12},[learningcurvepercentage]={13},[sga]={14},[profit]={15}," +
-        "[targetprice]={16},[isvisible]={17} " +
-        "WHERE partnumber={18} AND alternatekey={19} AND partversion={20} AND partstate={21} AND quantity={22} AND plant={23}",
-        myPartNumber, myAlternateKey, Version, State, Quantity, myPlant, RunQuantity, myRoute, ScrapRate, Setups, PartMarkup,
-        SalesCommission, myIncludeOneTimeCosts, LearningCurvePercent, SGA, Profit, TargetPrice, myIsVisible );
-
-      if ( ! isNew )
+      // A new row is inserted with its key first; the update below then fills in the rest.
+      if ( isNew && ! aTable.StoreData ( "tblPartQuantity", string.Empty, myInsertQuery ) )
         {
-        myUpdateQuery = string.Format ( "UPDATE tblPartQuantity SET [quantity]={0},[plant]={1},[runquantity]={2},[route]={3},[scraprate]={4},[setups]={5}," +
+        return false;
+        }
+
+      string myUpdateQuery = string.Format ( "UPDATE tblPartQuantity SET [quantity]={0},[plant]={1},[runquantity]={2},[route]={3},[scraprate]={4},[setups]={5}," +
           "[partmarkup]={6},[salescommission]={7},[includeonetimecosts]={8},[learningcurvepercentage]={9},[targetprice]={10}," +
           "[isvisible]={11} " +
           "WHERE partnumber={12} AND alternatekey={13} AND partversion={14} AND partstate={15} AND quantity={16} AND plant={17}",
           Quantity, myPlant, RunQuantity, myRoute, ScrapRate, Setups, PartMarkup,
           SalesCommission, myIncludeOneTimeCosts, LearningCurvePercent, TargetPrice, myIsVisible, myPartNumber,
           myAlternateKey, Version, State, Quantity, myPlant );
-        }
 
       if ( ! aTable.StoreData ( "tblPartQuantity", string.Empty, myUpdateQuery ) )
         {
@@ -298,25 +294,20 @@ namespace JalviNor
           "[partstate],[quantity],[plant],[route]) VALUES ({0},{1},{2},{3},{4},{5},{6})", myPartNumber, myAlternateKey,
           Version, State, myQuantityArray.Quantity, myPlant, myRoute );
 
-        if ( aTable.GetSqlCount ( "tblPartQuantity", myInsertQuery ) > 0 )
+        if ( aTable.GetSqlCount ( "tblPartQuantity", string.Format ( "partnumber={0} AND alternatekey={1} AND partversion={2} " +
+          "AND partstate={3} AND quantity={4} AND plant={5}", myPartNumber, myAlternateKey, Version, State,
+          myQuantityArray.Quantity, myPlant ) ) > 0 )
           {
           isNew = false;
           }
 
-        string myUpdateQuery = string.Format ( "UPDATE tblPartQuantity SET [partnumber]={0},[alternatekey]={1},[partversion]={2}," +
-          "[partstate]={3}," +
-          "[quantity]={4},[plant]={5},[runquantity]={6},[route]={7},[scraprate]={8},[setups]={9},[partmarkup]={10}," +
-          "[salescommission]={11},[includeonetimecosts]={12},[learningcurvepercentage]={13},[sga]={14},[profit]={15}," +
-          "[targetprice]={16},[isvisible]={17} " +
-          "WHERE partnumber={18} AND alternatekey={19} AND partversion={20} AND partstate={21} AND quantity={22} AND plant={23}",
-          myPartNumber, myAlternateKey, Version, State, myQuantityArray.Quantity, myPlant, myQuantityArray.RunQuantity,
-          myRoute, myQuantityArray.ScrapRate, myQuantityArray.Setups, myQuantityArray.PartMarkup,
-          myQuantityArray.SalesCommission, myIncludeOneTimeCosts, myQuantityArray.LearningCurve, myQuantityArray.SGA,
-          myQuantityArray.Profit, myQuantityArray.TargetPrice, myIsVisible );
-
-        if ( ! isNew )
+        // A new row is inserted with its key first; the update below then fills in the rest.
+        if ( isNew && ! aTable.StoreData ( "tblPartQuantity", string.Empty, myInsertQuery ) )
           {
-          myUpdateQuery = string.Format ( "UPDATE tblPartQuantity SET [runquantity]={0},[scraprate]={1},[setups]={2}," +
+          return false;
+          }
+
+        string myUpdateQuery = string.Format ( "UPDATE tblPartQuantity SET [runquantity]={0},[scraprate]={1},[setups]={2}," +
             "[partmarkup]={3},[salescommission]={4},[includeonetimecosts]={5},[learningcurvepercentage]={6},[sga]={7}," +
             "[profit]={8},[targetprice]={9},[isvisible]={10} " +
             "WHERE partnumber={11} AND alternatekey={12} AND partversion={13} AND partstate={14} AND quantity={15} AND plant={16}",
@@ -324,7 +315,6 @@ namespace JalviNor
             myQuantityArray.SalesCommission, myIncludeOneTimeCosts, myQuantityArray.LearningCurve, myQuantityArray.SGA,
             myQuantityArray.Profit, myQuantityArray.TargetPrice, myIsVisible, myPartNumber, myAlternateKey, Version, State,
             myQuantityArray.Quantity, myPlant, myRoute );
-          }
 
         if ( ! aTable.StoreData ( "tblPartQuantity", string.Empty, myUpdateQuery ) )
           {

@@ -50,7 +50,7 @@ namespace JalviNor
             string itemFixed = StringFunctions.ConvertToDoubleQuotes(setItemName);
             ItemName = setItemName;
             var queryString =
-                $"SELECT [Description], [Family], [Unit], [Density], [SpecificGravity], [MeltTemp], [ThermDifus], [Machinability], [Markup], [PowerDrill], [PowerMill], [PowerTurn], [Parent], [Note], [DateChanged] FROM {TableName} WHERE (ItemName = '{itemFixed}')";
+                $"SELECT [Description], [Family], [Unit], [Density], [SpecificGravity], [MeltTemp], [ThermDifus], [Machinability], [Markup], [PowerDrill], [PowerMill], [PowerTurn], [Parent], [Note], [DateChanged] FROM {TableName} WHERE (ItemName = {itemFixed})";
             try
             {
                 using (var thisConnection = new SqlConnection(sqlConnectString))
@@ -97,7 +97,7 @@ namespace JalviNor
             if (!string.IsNullOrEmpty(search))
             {
                 var searchFixed = StringFunctions.ConvertToDoubleQuotes(search);
-                whereString = $"WHERE ((ItemName) LIKE '%{searchFixed}%')";
+                whereString = $"WHERE ((ItemName) LIKE CONCAT('%', {searchFixed}, '%'))";
             }
             var queryString = $"SELECT ItemName, Description FROM {tableName} {whereString} ORDER BY ItemName";
             try
@@ -131,7 +131,7 @@ namespace JalviNor
             if (!string.IsNullOrEmpty(search))
             {
                 var searchFixed = StringFunctions.ConvertToDoubleQuotes(search);
-                whereString = $"WHERE ((ItemName) LIKE '%{searchFixed}%')";
+                whereString = $"WHERE ((ItemName) LIKE CONCAT('%', {searchFixed}, '%'))";
             }
 
             var tableName = myConstants.DATABASE_TABLE_CUTTERS;
@@ -181,14 +181,14 @@ namespace JalviNor
             else
             {
                 var textFixed = StringFunctions.ConvertToDoubleQuotes(text);
-                familyWhere = $"((Family) = '{textFixed}')";
+                familyWhere = $"((Family) = {textFixed})";
             }
 
             var searchWhere = string.Empty;
             if (!string.IsNullOrEmpty(search))
             {
                 var searchFixed = StringFunctions.ConvertToDoubleQuotes(search);
-                searchWhere = $" AND ((ItemName) LIKE '%{searchFixed}%')";
+                searchWhere = $" AND ((ItemName) LIKE CONCAT('%', {searchFixed}, '%'))";
             }
 
             var tableName = myConstants.DATABASE_TABLE_CUTTERS;
@@ -235,7 +235,7 @@ namespace JalviNor
             if (string.IsNullOrEmpty(setItemName) || string.IsNullOrEmpty(setFieldName)) { return false; }
 
             var itemFixed = StringFunctions.ConvertToDoubleQuotes(setItemName);
-            var fieldWhere = $"SELECT " + setFieldName + $" FROM {tableName} WHERE (ItemName = '{itemFixed}')";
+            var fieldWhere = $"SELECT " + setFieldName + $" FROM {tableName} WHERE (ItemName = {itemFixed})";
             if (!table.GetSqlString(fieldWhere, out value, true)) { return false; }
             return true;
         }
@@ -252,7 +252,7 @@ namespace JalviNor
 
             var itemFixed = StringFunctions.ConvertToDoubleQuotes(setItemName);
             var fieldWhere =
-                $"SELECT {setFieldName} FROM {tableName} WHERE (ItemName = '{itemFixed}')";
+                $"SELECT {setFieldName} FROM {tableName} WHERE (ItemName = {itemFixed})";
             if (!table.GetSqlDouble(fieldWhere, out value)) { return false; }
             return true;
         }
@@ -268,7 +268,7 @@ namespace JalviNor
 
             var itemFixed = StringFunctions.ConvertToDoubleQuotes(setItemName);
             var fieldWhere =
-                $"SELECT {setFieldName} FROM {tableName} WHERE (ItemName = '{itemFixed}')";
+                $"SELECT {setFieldName} FROM {tableName} WHERE (ItemName = {itemFixed})";
             if (!table.GetSqlInteger(fieldWhere, out value)) { return false; }
             return true;
         }
@@ -284,8 +284,8 @@ namespace JalviNor
             if (!string.IsNullOrEmpty(search))
             {
                 var searchFixed = StringFunctions.ConvertToDoubleQuotes(search);
-                whereString = $"WHERE ((ItemName) LIKE '%{searchFixed}%')";
-                orderString = $"WHERE ((ItemName) LIKE '%{searchFixed}%')";
+                whereString = $"WHERE ((ItemName) LIKE CONCAT('%', {searchFixed}, '%'))";
+                orderString = $"WHERE ((ItemName) LIKE CONCAT('%', {searchFixed}, '%'))";
             }
             var recordCount = tableLink.GetSqlCount(tableName, whereString);
             if (recordCount == 0) { return true; }
@@ -322,14 +322,14 @@ namespace JalviNor
             var setCopyDate = DateTime.Now;
             
             var table = new Table();
-            var queryString = $"SELECT ItemName FROM {myConstants.DATABASE_TABLE_CUTTERS} WHERE (ItemName = '{from}')";
+            var queryString = $"SELECT ItemName FROM {myConstants.DATABASE_TABLE_CUTTERS} WHERE (ItemName = {from})";
             if (!table.GetInLibraryFlag(myConstants.DATABASE_TABLE_CUTTERS, queryString, out var sourceIsInLibrary)) { return false; }
 
             if (setCopyType == 0 & sourceIsInLibrary) { setCopyType = 1; }
 
             if (setCopyType == 0)
             {
-                queryString = $"SELECT ItemName FROM {myConstants.DATABASE_TABLE_CUTTERS} WHERE (ItemName = '{to}')";
+                queryString = $"SELECT ItemName FROM {myConstants.DATABASE_TABLE_CUTTERS} WHERE (ItemName = {to})";
                 var recordCount = table.GetSqlCount(myConstants.DATABASE_TABLE_CUTTERS, queryString);
                 if (recordCount > 0)
                 {

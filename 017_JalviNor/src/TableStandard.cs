@@ -142,7 +142,7 @@ namespace JalviNor
         {
             // Quotes in the name are doubled before it is placed inside the N'...' literal.
             string textToSearch = StringFunctions.ConvertToDoubleQuotes(setItemName);
-            string whereString = string.Format(@"WHERE FEID=N'{0}'", textToSearch);
+            string whereString = string.Format(@"WHERE FEID={0}", textToSearch);
             // Only the user table is counted, so a name that exists only in the library still
             // counts as new.
             if (table.GetSqlCount("FEStandard", whereString) > 0)
@@ -365,7 +365,7 @@ namespace JalviNor
             // Check to see if copying from Library table
             if (setCopyType == 0)
             {
-                string whereString = string.Format(@"WHERE FEID=N'{0}'", textToCopyFrom);
+                string whereString = string.Format(@"WHERE FEID={0}", textToCopyFrom);
                 if (!table.GetInLibraryFlag("FEStandard", whereString, out bool inLibFlag))
                     return false;
 
@@ -376,7 +376,7 @@ namespace JalviNor
             // Check if name already exists
             if (setCopyType == 0 || setCopyType == 2)
             {
-                string whereString = string.Format(@"WHERE FEID=N'{0}'", textToCopyTo);
+                string whereString = string.Format(@"WHERE FEID={0}", textToCopyTo);
                 if (table.GetSqlCount("FEStandard", whereString) > 0)
                 {
                     if (!ErrorCatch.ShowMessageBoxYesNo(string.Format(@"{0} already exists.  Overwrite existing {0}?", setCopyTo), "", MessageBoxDefaultButton.Button1))
@@ -414,7 +414,7 @@ namespace JalviNor
         public int GetUsesType(string setItemName)
         {
             string textToSearch = StringFunctions.ConvertToDoubleQuotes(setItemName);
-            string sqlString = string.Format(@"SELECT TimeOrDistance FROM FEStandard WHERE FEID=N'{0}'", textToSearch);
+            string sqlString = string.Format(@"SELECT TimeOrDistance FROM FEStandard WHERE FEID={0}", textToSearch);
             _ = table.GetSqlInteger(sqlString, out int numberFound);
             return numberFound;
         }

@@ -92,7 +92,7 @@ namespace JalviNor
                 if (string.IsNullOrEmpty(TableName)) { return false; }
             }
 
-            string selectQuery = $@"SELECT * FROM [{TableName}] WHERE [Item Number] = '{itemNumber}'";
+            string selectQuery = $@"SELECT * FROM [{TableName}] WHERE [Item Number] = {itemNumber}";
 
             try
             {
@@ -208,14 +208,14 @@ namespace JalviNor
                     "[Max Tool Length], [Max Tool Diameter], [Max WorkPiece Weight], [Max Table Length], [Max Table Width], " +
                     "[Source], [Average Hours Per Day], [Machine Price], [Depreciation Years], " +
                     "[Number Operators], [Operator Type], [Parent], [Note], [Date Changed], [In Library Flag])" +
-                    "VALUES ('{0}', '{1}', '{2}', '{3}', '{4}', '{5}', '{6}', " +
+                    "VALUES ({0}, {1}, {2}, {3}, {4}, {5}, {6}, " +
                      "{7} ,{8}, {9}, {10} ,{11}, {12}, " +
                      "{13}, {14}, {15}, {16}, {17}, {18}, {19}, " +
                      "{20}, {21}, {22}, {23}, {24}, {25}, {26}, " +
-                     "{27}, {28}, {29}, '{30}', '{31}', " +
+                     "{27}, {28}, {29}, {30}, {31}, " +
                      "{32}, {33}, {34}, {35}, {36}, " +
                      "{37}, {38}, {39}, {40}, " +
-                     "{41}, '{42}', '{43}', '{44}', @pDateChanged, {46})";
+                     "{41}, {42}, {43}, {44}, @pDateChanged, {46})";
                 }
                 else
                 {
@@ -227,27 +227,27 @@ namespace JalviNor
                         "[Max Tool Length], [Max Tool Diameter], [Max WorkPiece Weight], [Max Table Length], [Max Table Width], " +
                         "[Source], [Average Hours Per Day], [Machine Price], [Depreciation Years], " +
                         "[Number Operators], [Operator Type], [Parent], [Note], [Date Changed])" +
-                        "VALUES ('{0}', '{1}', '{2}', '{3}', '{4}', '{5}', '{6}', " +
+                        "VALUES ({0}, {1}, {2}, {3}, {4}, {5}, {6}, " +
                        "{7} ,{8}, {9}, {10} ,{11}, {12}, " +
                        "{13}, {14}, {15}, {16}, {17}, {18}, {19}, " +
                        "{20}, {21}, {22}, {23}, {24}, {25}, {26}, " +
-                       "{27}, {28}, {29}, '{30}', '{31}', " +
+                       "{27}, {28}, {29}, {30}, {31}, " +
                        "{32}, {33}, {34}, {35}, {36}, " +
                        "{37}, {38}, {39}, {40}, " +
-                       "{41}, '{42}', '{43}', '{44}', @pDateChanged)";
+                       "{41}, {42}, {43}, {44}, @pDateChanged)";
                 }
             }
             else
             {
-                sql = "Update [" + table + "] SET [Item Name] = '{1}', [Description] = '{2}', [Family] = '{3}', [Process Code] = '{4}', [Dept Code] = '{5}', [Category] = '{6}', " +
+                sql = "Update [" + table + "] SET [Item Name] = {1}, [Description] = {2}, [Family] = {3}, [Process Code] = {4}, [Dept Code] = {5}, [Category] = {6}, " +
                 "[Operation Type] = {7}, [Accumulate Time] = {8}, [Units] = {9}, [Setups] = {10}, [Setup Base] = {11}, [Setup Tool] = {12}, " +
                 "[Efficiency] = {13}, [Allowance] = {14}, [Horsepower Max] = {15}, [RPM Min] = {16}, [RPM Max] = {17}, [Feed Max] = {18}, [Strokes] = {19}, " +
                 "[Punch Time] = {20}, [Punch Capacity] = {21}, [Rapid Traverse] = {22}, [Injection Rate] = {23}, [Tool Change Time] = {24}, [Load Unload Time] = {25}, [Chip 2 Chip Time] = {26}, " +
-                "[Number Spindles] = {27}, [Number Tools] = {28}, [Number Axis] = {29}, [Manufacturer] = '{30}', [Mfg Model Number] = '{31}', " +
+                "[Number Spindles] = {27}, [Number Tools] = {28}, [Number Axis] = {29}, [Manufacturer] = {30}, [Mfg Model Number] = {31}, " +
                 "[Max Tool Length] = {32}, [Max Tool Diameter] = {33}, [Max WorkPiece Weight] = {34}, [Max Table Length] = {35}, [Max Table Width] = {36}, " +
                 "[Source] = {37},  [Average Hours Per Day] = {38}, [Machine Price] = {39}, [Depreciation Years] = {40}, " +
-                "[Number Operators] = {41}, [Operator Type] = '{42}', [Parent] = '{43}', [Note] = '{44}', [Date Changed] = @pDateChanged, [In Library Flag] = {46} " +
-                "WHERE [Item Number] = '{0}'";
+                "[Number Operators] = {41}, [Operator Type] = {42}, [Parent] = {43}, [Note] = {44}, [Date Changed] = @pDateChanged, [In Library Flag] = {46} " +
+                "WHERE [Item Number] = {0}";
             }
 
             string queryString = string.Format(CultureInfo.InvariantCulture, sql,
@@ -293,7 +293,7 @@ namespace JalviNor
 
             string search = StringFunctions.ConvertToDoubleQuotes(setSearch);
 
-            string filter = $"[Item Number] LIKE '%{search}%' Or [Description] LIKE '%{search}%' Or [Item Name] LIKE '%{search}%'";
+            string filter = $"[Item Number] LIKE CONCAT('%', {search}, '%') Or [Description] LIKE CONCAT('%', {search}, '%') Or [Item Name] LIKE CONCAT('%', {search}, '%')";
 
             long recordCount = tableClass.GetSqlCount(table, filter);
 
@@ -341,7 +341,7 @@ namespace JalviNor
             string search = StringFunctions.ConvertToDoubleQuotes(setSearch);
 
             string queryString = $@"SELECT DISTINCT [Family] From [{table}]
-                                    WHERE [Family] LIKE '%{search}%'";
+                                    WHERE [Family] LIKE CONCAT('%', {search}, '%')";
 
             try
             {
@@ -380,7 +380,7 @@ namespace JalviNor
 
             Table tableClass = new Table();
 
-            string filter = $"([Item Number] LIKE '%{search}%' Or [Description] LIKE '%{search}%' Or [Item Name] LIKE '%{search}%') AND [Family] = '{family}'";
+            string filter = $"([Item Number] LIKE CONCAT('%', {search}, '%') Or [Description] LIKE CONCAT('%', {search}, '%') Or [Item Name] LIKE CONCAT('%', {search}, '%')) AND [Family] = {family}";
 
             long recordCount = tableClass.GetSqlCount(table, filter);
 
@@ -435,8 +435,8 @@ namespace JalviNor
 
             if (!string.IsNullOrEmpty(setSearch))
             {
-                countFilter = $"[Item Number] LIKE '%{search}%' Or [Description] LIKE '%{search}%'";
-                selectFilter = $"WHERE [Item Number] LIKE '%{search}%' Or [Description] LIKE '%{search}%' Or [Item Name] LIKE '%{search}%'";
+                countFilter = $"[Item Number] LIKE CONCAT('%', {search}, '%') Or [Description] LIKE CONCAT('%', {search}, '%')";
+                selectFilter = $"WHERE [Item Number] LIKE CONCAT('%', {search}, '%') Or [Description] LIKE CONCAT('%', {search}, '%') Or [Item Name] LIKE CONCAT('%', {search}, '%')";
             }
 
             // Quick check to see if no records.
@@ -494,8 +494,8 @@ namespace JalviNor
 
             if (!string.IsNullOrEmpty(setSearch))
             {
-                countFilter = $"[Item Number] LIKE '%{search}%' Or [Description] LIKE '%{search}%' Or [Item Name] LIKE '%{search}%'";
-                selectFilter = $"WHERE [Item Number] LIKE '%{search}%' OR [Description] LIKE '%{search}%'";
+                countFilter = $"[Item Number] LIKE CONCAT('%', {search}, '%') Or [Description] LIKE CONCAT('%', {search}, '%') Or [Item Name] LIKE CONCAT('%', {search}, '%')";
+                selectFilter = $"WHERE [Item Number] LIKE CONCAT('%', {search}, '%') OR [Description] LIKE CONCAT('%', {search}, '%')";
             }
 
             // Quick check to see if no records.
@@ -547,7 +547,7 @@ namespace JalviNor
             if (!string.IsNullOrEmpty(setSearch))
             {
                 string localSearch = StringFunctions.ConvertToDoubleQuotes(setSearch);
-                search = $"WHERE [Item Number] LIKE '%{localSearch}%' OR [Description] LIKE '%{localSearch}%'";
+                search = $"WHERE [Item Number] LIKE CONCAT('%', {localSearch}, '%') OR [Description] LIKE CONCAT('%', {localSearch}, '%')";
             }
 
             string queryString = $@"SELECT DISTINCT [Family] FROM [{table}]
@@ -610,7 +610,7 @@ namespace JalviNor
             else
             {
                 string localFamily = StringFunctions.ConvertToDoubleQuotes(family);
-                familyFilter = $"[Family] = '{localFamily}'";
+                familyFilter = $"[Family] = {localFamily}";
             }
 
             string searchFilter = string.Empty;
@@ -618,7 +618,7 @@ namespace JalviNor
             if (!string.IsNullOrEmpty(setSearch))
             {
                 string search = StringFunctions.ConvertToDoubleQuotes(setSearch);
-                searchFilter = $"([Item Number] LIKE '%{search}%' OR [Description] LIKE '%{search}%') AND ";
+                searchFilter = $"([Item Number] LIKE CONCAT('%', {search}, '%') OR [Description] LIKE CONCAT('%', {search}, '%')) AND ";
             }
 
             string queryString = $@"SELECT [Item Number], [Item Name], Description FROM [{table}]
@@ -668,7 +668,7 @@ namespace JalviNor
 
             if (setCopyType == 0)
             {
-                string filter = $"[Item Number] = '{copyFrom}'";
+                string filter = $"[Item Number] = {copyFrom}";
 
                 bool inLibraryFlag;
                 if (!tableClass.GetInLibraryFlag("hsmWorks - Work Center", filter, out inLibraryFlag))
@@ -680,7 +680,7 @@ namespace JalviNor
 
             if (setCopyType == 0 || setCopyType == 2)  // Check if copy to already exists.
             {
-                string filter = $"[Item Number] = '{copyTo}'";
+                string filter = $"[Item Number] = {copyTo}";
                 if (tableClass.GetSqlCount("hsmWorks - Work Center", filter) > 0)
                 {
                     if (!ErrorCatch.ShowMessageBoxYesNo($"{setCopyTo} already exists. Do you want to overwrite?", "", MessageBoxDefaultButton.Button1))
@@ -726,7 +726,7 @@ namespace JalviNor
                 if (string.IsNullOrEmpty(TableName)) { return false; }
             }
 
-            string sqlQuery = $@"SELECT TOP 1 [Setups] FROM [{TableName}] WHERE [Item Number] = '{itemNumber}'";
+            string sqlQuery = $@"SELECT TOP 1 [Setups] FROM [{TableName}] WHERE [Item Number] = {itemNumber}";
 
             bool setupsBit = false;
 

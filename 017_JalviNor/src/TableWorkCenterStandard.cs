@@ -408,8 +408,8 @@ namespace JalviNor
             }
             TableName = $"[{TableName}]";
 
-            var filter = $"ItemNumber = '{setItemNumber1}' AND " +
-                              $"StandardName = '{setStandardName1}'";
+            var filter = $"ItemNumber = {setItemNumber1} AND " +
+                              $"StandardName = {setStandardName1}";
 
             // Narrowing to Int16 throws OverflowException if the count is over 32767.
             return Convert.ToInt16(table.GetSqlCount(TableName, filter));

@@ -13,6 +13,8 @@ namespace RaldaRa
         public DoubleInputControl()
         {
             this.InitializeComponent();
+            // Starts as empty text, as the box does (Mono cannot create a window whose text is null).
+            this.CurrentValue = string.Empty;
             this.DisplayFormat = "N2";
             this.MinValue = 0;
             this.MaxValue = 999999999999999.0;

@@ -162,7 +162,7 @@ namespace RaldaRa
                   {DataNames.DetailNumberColumn} = {DetailNumber}");
 
             //Verify key
-            if (myTable.GetSqlCount(DataNames.PartNumberColumn, sqlPrefix) == 0)
+            if (myTable.GetSqlCountField("PartDetail", DataNames.PartNumberColumn, sqlPrefix) == 0)
             {
                 // No row matches the full key, so the model is loaded as new even if the caller
                 // set IsNew to false; LoadModel_PartNew then receives true.
@@ -171,7 +171,7 @@ namespace RaldaRa
 
             // A saved detail row with no model name is treated like a new one, so the model is
             // loaded with defaults rather than read back.
-            if (IsNew || myTable.GetSqlCount(DataNames.ModelNameColumn, sqlPrefix) == 0)
+            if (IsNew || myTable.GetSqlCountField("PartDetail", DataNames.ModelNameColumn, sqlPrefix) == 0)
             {
                 //New model
                 if (!modelControl1.LoadModel_PartNew(

@@ -58,7 +58,6 @@ namespace DevComponents.AdvTree
             Cells = new CellCollection(this);
             Cells.Add(new Cell { Main = true });
         }
-        public Node(string text) : this() { Text = text; }
         public CellCollection Cells { get; }
         public new NodeCollection Nodes => new NodeCollection(base.Nodes);
         public new Node Parent => base.Parent as Node;
@@ -136,8 +135,6 @@ namespace DevComponents.AdvTree
     {
         string text;
         internal AdvTree Tree;
-        public ColumnHeader() { }
-        public ColumnHeader(string text) { this.text = text; }
         public string Name { get; set; }
         public string Text { get => text; set { text = value; Tree?.ColumnsChanged(); } }
         public ColumnWidth Width { get; } = new ColumnWidth();
@@ -178,8 +175,6 @@ namespace DevComponents.AdvTree
 
     public class NodeConnector : Component
     {
-        public NodeConnector() { }
-        public NodeConnector(IContainer container) { container?.Add(this); }
         public Color LineColor { get; set; }
     }
 
@@ -334,8 +329,6 @@ namespace DevComponents.AdvTree
             return AllNodes().FirstOrDefault(n => n.Cells.Any(c => string.Equals(c.Text, text, cmp)));
         }
         public void ClearAndDisposeAllNodes() => Nodes.Clear();
-        public void BeginUpdate() => view.BeginUpdate();
-        public void EndUpdate() => view.EndUpdate();
         void ISupportInitialize.BeginInit() { }
         void ISupportInitialize.EndInit() { }
 

@@ -73,9 +73,3 @@ namespace DevComponents.DotNetBar.Controls
         public string SelectedText { get => RichTextBox.SelectedText; set => RichTextBox.SelectedText = value; }
     }
 }
-
-namespace DevComponents.DotNetBar
-{
-    /// <summary>List box of the suite; its items are ComboItems shown by their Text.</summary>
-    public class ListBoxAdv : ListBox { }
-}

@@ -100,6 +100,9 @@ namespace DevComponents.DotNetBar
             => MessageBox.Show(owner, text, caption, buttons, icon);
     }
 
+    /// <summary>List box of the suite; its items are ComboItems shown by their Text.</summary>
+    public class ListBoxAdv : ListBox { }
+
     public class ButtonX : Button
     {
         public eButtonColor ColorTable { get; set; }
@@ -443,8 +446,6 @@ namespace DevComponents.DotNetBar
     public class SuperTooltip : Component
     {
         readonly ToolTip tip = new ToolTip();
-        public SuperTooltip() { }
-        public SuperTooltip(IContainer container) { container?.Add(this); }
         public SuperTooltipInfo DefaultTooltipSettings { get; set; }
         public string LicenseKey { get; set; }
         public void SetSuperTooltip(object control, SuperTooltipInfo info)

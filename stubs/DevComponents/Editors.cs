@@ -11,8 +11,6 @@ namespace DevComponents.Editors
     /// <summary>List entry of the suite's combo and list boxes: shows Text, carries Value.</summary>
     public class ComboItem
     {
-        public ComboItem() { }
-        public ComboItem(string text) { Text = text; }
         public string Text { get; set; }
         public object Value { get; set; }
         public override string ToString() => Text;

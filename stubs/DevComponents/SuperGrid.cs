@@ -363,7 +363,7 @@ namespace DevComponents.DotNetBar.SuperGrid
             Dock = DockStyle.Fill, AllowUserToAddRows = false, AllowUserToDeleteRows = false,
             AutoGenerateColumns = false, EditMode = DataGridViewEditMode.EditOnKeystrokeOrF2,
         };
-        bool dirty, building;
+        bool dirty, building, editing;
         GridCell active;
 
         public SuperGridControl()
@@ -379,7 +379,7 @@ namespace DevComponents.DotNetBar.SuperGrid
             view.CellValidating += (s, e) =>
             {
                 var cell = CellAt(e.RowIndex, e.ColumnIndex);
-                if (building || cell == null || !view.IsCurrentCellDirty) return;
+                if (building || cell == null || !editing) return;
                 if (!TryParse(e.ColumnIndex, e.FormattedValue, out object value)) { e.Cancel = true; return; }
                 var args = new GridCellValidatingEventArgs(cell, value);
                 CellValidating?.Invoke(this, args);
@@ -391,7 +391,12 @@ namespace DevComponents.DotNetBar.SuperGrid
                 if (building || cell == null) return;
                 object old = cell.Value;
                 building = true;
-                try { cell.Value = view.Rows[e.RowIndex].Cells[e.ColumnIndex].Value; } finally { building = false; }
+                try
+                {
+                    object value = view.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
+                    cell.Value = TryParse(e.ColumnIndex, value, out object parsed) ? parsed : value;
+                }
+                finally { building = false; }
                 CellValueChanged?.Invoke(this, new GridCellValueChangedEventArgs(cell, old, cell.Value));
                 if (cell.Row == PrimaryGrid.InsertRow)
                 {
@@ -408,7 +413,9 @@ namespace DevComponents.DotNetBar.SuperGrid
                 var args = new GridEditEventArgs(cell);
                 BeginEdit?.Invoke(this, args);
                 e.Cancel = args.Cancel;
+                editing = !args.Cancel;
             };
+            view.CellEndEdit += (s, e) => editing = false;
             view.RowValidating += (s, e) =>
             {
                 if (building || !(view.Rows[e.RowIndex].Tag is GridRow row) || !view.Focused) return;

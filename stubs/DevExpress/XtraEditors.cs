@@ -20,7 +20,22 @@ using DevExpress.XtraEditors.Repository;
 namespace DevExpress.Utils.Svg
 {
     /// <summary>Vector image of the suite; carried, not drawn.</summary>
+    [System.ComponentModel.TypeConverter(typeof(SvgImageConverter))]
     public class SvgImage { }
+
+    /// <summary>Reads an SvgImage from the SVG bytes a .resx holds (020's resources).</summary>
+    public class SvgImageConverter : System.ComponentModel.TypeConverter
+    {
+        public override bool CanConvertFrom(System.ComponentModel.ITypeDescriptorContext context, System.Type sourceType)
+        {
+            return sourceType == typeof(byte[]) || base.CanConvertFrom(context, sourceType);
+        }
+
+        public override object ConvertFrom(System.ComponentModel.ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value)
+        {
+            return value is byte[] ? new SvgImage() : base.ConvertFrom(context, culture, value);
+        }
+    }
 }
 
 namespace DevExpress.Utils
@@ -151,9 +166,9 @@ namespace DevExpress.LookAndFeel
     public class UserLookAndFeel
     {
         public static UserLookAndFeel Default { get; } = new UserLookAndFeel();
-        public SkinStyle Skin { get; private set; }
+        SkinStyle skin;
         public bool UseDefaultLookAndFeel { get; set; } = true;
-        public void SetSkinStyle(SkinStyle skin) => Skin = skin;
+        public void SetSkinStyle(SkinStyle skin) => this.skin = skin;
     }
 }
 
@@ -163,14 +178,12 @@ namespace DevExpress.XtraEditors.Controls
     public enum ButtonPredefines { Combo, Ellipsis }
     public class EditorButton
     {
-        public EditorButton() { }
         public EditorButton(ButtonPredefines kind) { Kind = kind; }
         public ButtonPredefines Kind { get; set; }
     }
     public class EditorButtonCollection : List<EditorButton> { }
     public class RadioGroupItem
     {
-        public RadioGroupItem() { }
         public RadioGroupItem(object value, string description) { Value = value; Description = description; }
         public object Value { get; set; }
         public string Description { get; set; }
@@ -363,7 +376,6 @@ namespace DevExpress.XtraEditors
 
     public class TokenEditToken
     {
-        public TokenEditToken() { }
         public TokenEditToken(string description, object value) { Description = description; Value = value; }
         public string Description { get; set; }
         public object Value { get; set; }
@@ -417,7 +429,6 @@ namespace DevExpress.XtraEditors
         public RadioGroup() { Properties.Items.Changed = Arrange; }
         public RepositoryItemRadioGroup Properties { get; } = new RepositoryItemRadioGroup();
         public StyleController StyleController { get; set; }
-        public event EventHandler SelectedIndexChanged;
         public int SelectedIndex
         {
             get => selectedIndex;
@@ -426,7 +437,6 @@ namespace DevExpress.XtraEditors
                 if (selectedIndex == value) return;
                 selectedIndex = value;
                 for (int i = 0; i < Controls.Count; i++) ((RadioButton)Controls[i]).Checked = i == value;
-                SelectedIndexChanged?.Invoke(this, EventArgs.Empty);
             }
         }
         void Arrange()

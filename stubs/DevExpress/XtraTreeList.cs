@@ -48,7 +48,6 @@ namespace DevExpress.XtraTreeList.Columns
         }
         public int VisibleIndex { get => visibleIndex; set { visibleIndex = value; visible = value >= 0; Tree?.Changed(); } }
         public int Width { get => width; set { width = value; Tree?.Changed(); } }
-        public int AbsoluteIndex => Tree?.Columns.IndexOf(this) ?? -1;
         public OptionsColumn OptionsColumn { get; } = new OptionsColumn();
         public OptionsColumnFilter OptionsFilter { get; } = new OptionsColumnFilter();
         public FormatInfo Format { get; } = new FormatInfo();
@@ -89,7 +88,7 @@ namespace DevExpress.XtraTreeList.Nodes
             Nodes = tree == null ? null : new TreeListNodes(tree, this);
         }
         public int Id { get; }
-        public TreeListNodes Nodes { get; }
+        internal TreeListNodes Nodes { get; }
         public TreeListNode ParentNode => Owner?.ParentNode;
         public bool HasChildren => Nodes?.Count > 0;
         internal int Level => ParentNode == null ? 0 : ParentNode.Level + 1;
@@ -348,7 +347,6 @@ namespace DevExpress.XtraTreeList
         }
         public void CollapseAll() { }
         public void BeginSelection() { }
-        public void EndSelection() { }
         public TreeListNode[] FindNodes(Predicate<TreeListNode> match) => AllNodes().Where(n => match(n)).ToArray();
         public TreeListHitInfo CalcHitInfo(Point point)
         {

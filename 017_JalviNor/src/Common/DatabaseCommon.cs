@@ -14,7 +14,7 @@ namespace JalviNor
         public const string Comma = ", ";
         public const string ParenthesesRight = ")";
         public const string NewLineSqlOne = " ";
-        public const string AndValue = " = '";
+        public const string AndValue = " = ";
         public const string No = "No";
         public const string UpdateSql = "UPDATE ";
         public const string Yes = "Yes";

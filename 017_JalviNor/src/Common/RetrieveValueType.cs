@@ -2,6 +2,6 @@ namespace JalviNor
 {
     public enum RetrieveValueType
     {
-        Inch,
+        Inch = 0,   // English units; 1 is metric
     }
 }

@@ -1,7 +1,8 @@
 namespace JalviNor
 {
+    // The conversion row of UnitConversion used for weights.
     public enum UnitTypes
     {
-        Weight,
+        Weight = UnitConversion.Measure_lb_kg,
     }
 }

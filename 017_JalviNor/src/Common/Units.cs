@@ -2,6 +2,6 @@ namespace JalviNor
 {
     public enum Units
     {
-        Inch,
+        Inch = 0,   // English units; 1 is metric
     }
 }

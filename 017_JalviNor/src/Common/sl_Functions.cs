@@ -4,7 +4,7 @@ namespace JalviNor
     {
         public static class CommonConstants
         {
-            public const string MTCompanyDevicesTable = "MTCompanyDevicesTable";
+            public const string MTCompanyDevicesTable = DatabaseTable.PolicyTable;
         }
     }
 }

@@ -27,18 +27,18 @@ namespace RaldaRa
         public const string DataNoteColumn = "DataNote";
     }
 
-    /// <summary>Table names the part detail cost model panel counts in.</summary>
+    /// <summary>The table the part detail cost model panel looks a model name up in.</summary>
     public static class Tables
     {
-        public const string PartModel = "CostModel";
+        public const string PartModel = "PartModel";
     }
 
     /// <summary>Cost model table editor: title, table and field names, cost format.</summary>
     public static class MTModel
     {
         public const string TableTitle = "Cost Model Table";
-        public const string TableCostModelName = "CostModelTables";
-        public const string FieldTableName = "TableName";
+        public const string TableCostModelName = JalviNor.Constants.TableTables;
+        public const string FieldTableName = JalviNor.Constants.FieldTableName;
         public const string StartCosts = "#,##0.00##";
     }
 

@@ -8,7 +8,7 @@
 // A member is looked up on costimator_cs.costimator first, then on EldaFen.Interop.Costimator;
 // "Costimator.Member" calls the latter directly. The two are separate engine instances, each with
 // its own open part. "null" passes a null string. Each call prints its result, its out values and
-// GetErrorMessage().
+// GetErrorMessage(); a call that throws prints the exception.
 using System;
 using System.Collections.Generic;
 using System.Configuration;
@@ -54,9 +54,16 @@ namespace CadHost
 
                 if (call.Count > 0)
                 {
-                    string error = program.Call(call[0], call.Skip(1).ToArray(), Console.Out);
-                    if (!string.IsNullOrEmpty(error))
+                    try
+                    {
+                        if (!string.IsNullOrEmpty(program.Call(call[0], call.Skip(1).ToArray(), Console.Out)))
+                            exitCode = 1;
+                    }
+                    catch (TargetInvocationException e)
+                    {
+                        Console.WriteLine(call[0] + " threw " + e.InnerException);
                         exitCode = 1;
+                    }
                 }
                 call.Clear();
             }

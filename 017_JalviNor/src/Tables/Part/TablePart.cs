@@ -708,7 +708,7 @@ namespace JalviNor.Tables.Part
             string setPartNumberEncapsulate = StringFunctions.ConvertToDoubleQuotes(setPartNumber);
             string setAlternateKeyEncapsulate = StringFunctions.ConvertToDoubleQuotes(setAlternateKey);
 
-            string sql = string.Format(@"select * from tblPart where PartNumber = {0} and AlternateKey = {1} and Version = {2} and State = {3};",
+            string sql = string.Format(@"PartNumber = {0} and AlternateKey = {1} and Version = {2} and State = {3}",
                                        setPartNumberEncapsulate,
                                        setAlternateKeyEncapsulate,
                                        setVersion,

@@ -259,7 +259,7 @@ public class TableQuote
 
         var quoteValue = StringFunctions.ConvertToDoubleQuotes(setQuoteNumber);
 
-        var whereClause = string.Format("Where QuoteNumber = '{0}' And State = {1}", quoteValue, setState);
+        var whereClause = string.Format("Where QuoteNumber = {0} And State = {1}", quoteValue, setState);
 
         if (!table.DeleteFromDatabase("TableQuote", whereClause)) { return false; }
 
@@ -276,7 +276,7 @@ public class TableQuote
     {
         var quoteValue = StringFunctions.ConvertToDoubleQuotes(setQuoteNumber);
 
-        var whereClause = string.Format("Where QuoteNumber = '{0}' And State = {1}", quoteValue, setState);
+        var whereClause = string.Format("Where QuoteNumber = {0} And State = {1}", quoteValue, setState);
 
         return Convert.ToInt16(table.GetSqlCount("TableQuote", whereClause));
     }

@@ -120,7 +120,7 @@ namespace JalviNor.Tables.User
 
             if (!setRemoveLockForAnyUser)
             {
-                sql = $"UserName = '{userName}' AND DriveSerialNumber = '{driveSerialNumber}' AND " + sql;
+                sql = $"UserName = {userName} AND DriveSerialNumber = {driveSerialNumber} AND " + sql;
             }
 
             Table table = new Table();
@@ -153,7 +153,7 @@ namespace JalviNor.Tables.User
             string userName = StringFunctions.ConvertToDoubleQuotes(setUserName);
 
             string sql =
-                $"UserName = '{ userName}' AND DatabaseCode = {DatabaseCode_User} AND ItemName1 = '{ setUserType.ToString()}'";
+                $"UserName = { userName} AND DatabaseCode = {DatabaseCode_User} AND ItemName1 = '{ setUserType.ToString()}'";
 
             return table.GetSqlCount("UserDataLock", sql);
         }
@@ -328,7 +328,7 @@ namespace JalviNor.Tables.User
                 string partNumber = StringFunctions.ConvertToDoubleQuotes(setPartNumber);
                 string alternateKey = StringFunctions.ConvertToDoubleQuotes(setAlternateKey);
 
-                string sql = $"Part = '{partNumber}' AND AlternateKey = '{alternateKey}' AND PartVersion = {setVersion} AND Status = {GlobalData.StatusWorking}";
+                string sql = $"Part = {partNumber} AND AlternateKey = {alternateKey} AND PartVersion = {setVersion} AND Status = {GlobalData.StatusWorking}";
 
                 Table table = new Table();
 
@@ -423,7 +423,7 @@ namespace JalviNor.Tables.User
 
             string sql = BuildQueryWhere(setDatabaseCode, setItemName1, setItemName2);
 
-            string sqlSelect = $"SELECT UserName FROM UserDataLock WHERE DriveSerialNumber = '{StringFunctions.ConvertToDoubleQuotes(driveSerialNumber)}' AND " + sql;
+            string sqlSelect = $"SELECT UserName FROM UserDataLock WHERE DriveSerialNumber = {StringFunctions.ConvertToDoubleQuotes(driveSerialNumber)} AND " + sql;
 
 
             Table table = new Table();
@@ -454,11 +454,11 @@ namespace JalviNor.Tables.User
             string userName = StringFunctions.ConvertToDoubleQuotes(GlobalVariables.GetUserName());
             string driveSerialNumber = StringFunctions.ConvertToDoubleQuotes(GetDriveSerialNumber());
 
-            string dataToStore = string.Format("'{0}','{1}',{2},'{3}'", userName, driveSerialNumber, setDatabaseCode, item1);
+            string dataToStore = string.Format("{0},{1},{2},{3}", userName, driveSerialNumber, setDatabaseCode, item1);
 
             if (setDatabaseCode == MyDatabaseConstants.DatabaseCode_Part)
             {
-                dataToStore = string.Format("'{0}','{1}',{2},'{3}','{4}'", userName, driveSerialNumber, setDatabaseCode, item1, item2);
+                dataToStore = string.Format("{0},{1},{2},{3},{4}", userName, driveSerialNumber, setDatabaseCode, item1, item2);
             }
 
             Table table = new Table();
@@ -491,7 +491,7 @@ namespace JalviNor.Tables.User
             string item1 = StringFunctions.ConvertToDoubleQuotes(setItemName1);
             string item2 = StringFunctions.ConvertToDoubleQuotes(setItemName2);
 
-            string sql = $"DatabaseCode = {setDatabaseCode} AND ItemName1 = '{item1}'";
+            string sql = $"DatabaseCode = {setDatabaseCode} AND ItemName1 = {item1}";
 
             if (string.IsNullOrEmpty(setItemName2))
             {
@@ -500,11 +500,11 @@ namespace JalviNor.Tables.User
 
             if (setDatabaseCode == MyDatabaseConstants.DatabaseCode_Part)
             {
-                sql = $"DatabaseCode = {setDatabaseCode} AND ItemName1 = '{item1}' AND ItemName2 = '{item2}'";
+                sql = $"DatabaseCode = {setDatabaseCode} AND ItemName1 = {item1} AND ItemName2 = {item2}";
             }
             else
             {
-                sql = $"DatabaseCode = {setDatabaseCode} AND ItemName1 = '{item1}' AND ItemName2 = '{item2}'";
+                sql = $"DatabaseCode = {setDatabaseCode} AND ItemName1 = {item1} AND ItemName2 = {item2}";
             }
 
             return sql;

@@ -28,7 +28,7 @@ namespace JalviNor.Tables.User
 
             todayText = DateTime.Today.ToString(CultureInfo.InvariantCulture);
 
-            sql = string.Format("'{0}',{1},'{2}','{3}'", StringFunctions.ConvertToDoubleQuotes(userName), statusCode, todayText, StringFunctions.ConvertToDoubleQuotes(eventText));
+            sql = string.Format("{0},{1},'{2}',{3}", StringFunctions.ConvertToDoubleQuotes(userName), statusCode, todayText, StringFunctions.ConvertToDoubleQuotes(eventText));
 
             Table table = new Table();
 

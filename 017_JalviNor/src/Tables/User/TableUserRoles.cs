@@ -182,7 +182,7 @@ public class TableUserRoles
         var sqlStatement = string.Format(@"Insert Into TableUserRoles (Role, UserType, HidePartsFlag, SecurityPart, SecurityQuote, SecurityWorkCenter, SecurityIqBuilder, SecurityStandard, " +
                                          @"SecurityCustomer, SecurityVendor, SecurityFixture, SecurityGage, SecurityGageFrequency, SecurityMaterialHandling, SecurityMaterialStock, SecurityMaterialSpeedFeed, " +
                                          @"SecurityPurchased, SecurityService, SecurityNotes, SecurityEngineering, SecurityUtility, SecurityCostModeler, SecurityFeature, SecurityFeatureEstimate, ProgramAccess, Note) " +
-                                         @"Values ('{0}', {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18}, {19}, {20}, {21}, {22}, {23}, {24}, '{25}')", newRole,
+                                         @"Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18}, {19}, {20}, {21}, {22}, {23}, {24}, '{25}')", newRole,
 
             UserType, permissionValue, SecurityPart, SecurityQuote, SecurityWorkCenter, SecurityIqBuilder, SecurityStandard,
             SecurityCustomer, SecurityVendor, SecurityFixture, SecurityGage, SecurityGageFrequency, SecurityMaterialHandling,

@@ -17,7 +17,7 @@ public class TableUserSearch
     {
         string sUserName = StringFunctions.ConvertToDoubleQuotes(setUserName);
 
-        string sSql = "SELECT SearchName FROM UserSearch WHERE UserName = '" + sUserName + "' AND " +
+        string sSql = "SELECT SearchName FROM UserSearch WHERE UserName = " + sUserName + " AND " +
                       "DatabaseType = " + setDatabaseType;
 
         Table SqlTable = new Table();
@@ -68,9 +68,9 @@ public class TableUserSearch
         string sSearchName = StringFunctions.ConvertToDoubleQuotes(setSearchName);
         int sorting = 1;
 
-        string sDelete = "DELETE FROM UserSearch WHERE UserName = '" + sUserName + "' AND " +
-                         "DatabaseType = " + setDatabaseType + " AND SearchName = '" + sSearchName +
-                         "'";
+        string sDelete = "DELETE FROM UserSearch WHERE UserName = " + sUserName + " AND " +
+                         "DatabaseType = " + setDatabaseType + " AND SearchName = " + sSearchName +
+                         "";
 
         foreach (SearchList item in mySearchList)
         {
@@ -80,8 +80,8 @@ public class TableUserSearch
 
             string sCmd =
                 "INSERT INTO UserSearch (UserName, DatabaseType, SearchName, SortOrder, VariableIndex, CustomName, Criteria, Query) VALUES" +
-                "('" + sUserName + "', " + setDatabaseType + ", '" + sSearchName + "', " + sorting + ", " +
-                item.VariableIndex + ", '" + sCustomName + "', '" + sCriteria + "', '" + sQuery + "')";
+                "(" + sUserName + ", " + setDatabaseType + ", " + sSearchName + ", " + sorting + ", " +
+                item.VariableIndex + ", " + sCustomName + ", " + sCriteria + ", " + sQuery + ")";
 
             var bSuccess = SqlTable.StoreData("UserSearch", sDelete, sCmd);
             sorting++;
@@ -95,9 +95,9 @@ public class TableUserSearch
         string sUserName = StringFunctions.ConvertToDoubleQuotes(setUserName);
         string sSearchName = StringFunctions.ConvertToDoubleQuotes(setSearchName);
 
-        string sDelete = "DELETE FROM UserSearch WHERE UserName = '" + sUserName + "' AND " +
-                         "DatabaseType = " + setDatabaseType + " AND SearchName = '" + sSearchName +
-                         "'";
+        string sDelete = "DELETE FROM UserSearch WHERE UserName = " + sUserName + " AND " +
+                         "DatabaseType = " + setDatabaseType + " AND SearchName = " + sSearchName +
+                         "";
 
         var bSuccess = SqlTable.DeleteFromDatabase("UserSearch", sDelete);
     }

@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using System.Reflection;
 using System.Windows.Forms;
 
+// The version that Costimator's COM ProgId carries; GetVersion reports it.
 [assembly: AssemblyVersion("23.0.550")]
 
 namespace EldaFen.Interop

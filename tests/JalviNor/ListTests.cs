@@ -1,0 +1,57 @@
+using System;
+using System.Linq;
+using DevComponents.DotNetBar.Controls;
+using DevComponents.Editors;
+using JalviNor;
+using JalviNor.Tables;
+using Xunit;
+
+namespace Tests
+{
+    public class ListTests
+    {
+        public ListTests() => EngineDb.Use();
+
+        [Fact]
+        public void Lists_ShapesAndPlantsComeBack()
+        {
+            using var combo = new ComboBoxEx();
+            new MaterialShape().FillComboBoxEx(combo);
+            var crane = combo.Items.Cast<ComboItem>().Single(i => i.Text == "Crane Rail");
+            Assert.Equal(25, crane.Value);
+
+            var plants = new TablePlant();
+            Assert.True(plants.AddMissingPlant("ListTests-Plant"));
+            Assert.True(plants.AddMissingPlant("ListTests-Plant"));
+            Assert.Equal(1, plants.FillList().Count(p => p == "ListTests-Plant"));
+        }
+
+        [Fact]
+        public void Lists_TemplatesAndMaterialFamiliesComeBack()
+        {
+            var template = new TableTemplate { TemplateName = "ListTests-Template", Note = "test" };
+            if (!template.DoesExist("ListTests-Template"))
+                Assert.True(template.SaveData(true));
+            Assert.Contains("ListTests-Template", template.FillTemplateList());
+
+            var material = new TableMaterial { ItemNumber = "ListTests-Mat1", ItemName = "Steel 1018", Family = "ListTests-Steel", Shape = (int)Shapes.Round_Bar, Density = 0.283 };
+            Assert.True(material.SaveData());
+            Assert.Contains("ListTests-Steel", material.GetFamilyArray());
+        }
+
+        [Fact]
+        public void Lists_PartTypesOfATemplateComeBack()
+        {
+            string name = "ListTests-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Assert.True(new TableTemplate { TemplateName = name, Note = "" }.SaveData(true));
+            foreach (int partType in new[] { 3, 1, 3 })
+                Assert.True(new TableTemplateType { TemplateName = name, PartType = partType, Face1 = 1, Face2 = 1, Face3 = 1, Face4 = 1, Face5 = 1, Face6 = 1 }.SaveData(true));
+
+            using var combo = new ComboBoxEx();
+            Assert.True(new TableTemplateType().FillPartTypeCombo(name, combo));
+            Assert.Equal(new object[] { 1, 3 }, combo.Items.Cast<ComboItem>().Select(i => i.Value).ToArray());
+            // A template that is not stored has no part types to list.
+            Assert.False(new TableTemplateType().FillPartTypeCombo(name + "-missing", combo));
+        }
+    }
+}
