@@ -3,6 +3,84 @@
 -- the code reads them; its stored procedures; the fixed start rows. No test or example data.
 -- Columns allow NULL and default to ''/0 so a row stored with some columns reads back whole.
 
+CREATE TABLE `AIM Work Center` (
+  `Item Number` VARCHAR(255) DEFAULT '',
+  `InLibraryFlag` TINYINT(1) DEFAULT 0,
+  `Family` VARCHAR(255) DEFAULT '',
+  `Item Name` VARCHAR(255) DEFAULT '',
+  `Description` TEXT NULL,
+  `Process Code` INT DEFAULT 0,
+  `Dept Code` VARCHAR(255) DEFAULT '',
+  `Category` VARCHAR(255) DEFAULT '',
+  `Operation Type` SMALLINT DEFAULT 0,
+  `Accumulate Time` SMALLINT DEFAULT 0,
+  `Units` SMALLINT DEFAULT 0,
+  `Setups` TINYINT(1) DEFAULT 0,
+  `Setup Base` DOUBLE DEFAULT 0,
+  `Setup Tool` DOUBLE DEFAULT 0,
+  `Efficiency` DOUBLE DEFAULT 0,
+  `Allowance` DOUBLE DEFAULT 0,
+  `Horsepower Max` DOUBLE DEFAULT 0,
+  `RPM Min` DOUBLE DEFAULT 0,
+  `RPM Max` DOUBLE DEFAULT 0,
+  `Feed Max` DOUBLE DEFAULT 0,
+  `Strokes` DOUBLE DEFAULT 0,
+  `Punch Time` DOUBLE DEFAULT 0,
+  `Punch Capacity` DOUBLE DEFAULT 0,
+  `Rapid Traverse` DOUBLE DEFAULT 0,
+  `Injection Rate` DOUBLE DEFAULT 0,
+  `Tool Change Time` DOUBLE DEFAULT 0,
+  `Load Unload Time` DOUBLE DEFAULT 0,
+  `Chip 2 Chip Time` DOUBLE DEFAULT 0,
+  `Number Spindles` SMALLINT DEFAULT 0,
+  `Number Tools` SMALLINT DEFAULT 0,
+  `Number Axis` SMALLINT DEFAULT 0,
+  `Manufacturer` VARCHAR(255) DEFAULT '',
+  `Mfg Model Number` VARCHAR(255) DEFAULT '',
+  `Max Tool Length` DOUBLE DEFAULT 0,
+  `Max Tool Diameter` DOUBLE DEFAULT 0,
+  `Max WorkPiece Weight` DOUBLE DEFAULT 0,
+  `Max Table Length` DOUBLE DEFAULT 0,
+  `Max Table Width` DOUBLE DEFAULT 0,
+  `Source` SMALLINT DEFAULT 0,
+  `Average Hours Per Day` DOUBLE DEFAULT 0,
+  `Machine Price` DOUBLE DEFAULT 0,
+  `Depreciation Years` DOUBLE DEFAULT 0,
+  `Number Operators` SMALLINT DEFAULT 0,
+  `Operator Type` VARCHAR(255) DEFAULT '',
+  `Parent` VARCHAR(255) DEFAULT '',
+  `Note` TEXT NULL,
+  `Date Changed` DATETIME NULL,
+  `In Library Flag` TINYINT(1) DEFAULT 0,
+  `ItemName` VARCHAR(255) DEFAULT '',
+  `LineNumber` SMALLINT DEFAULT 0,
+  `VariableName` VARCHAR(255) DEFAULT '',
+  `Formula` TEXT NULL,
+  `TableFieldName` VARCHAR(255) DEFAULT '',
+  `LineUsage` VARCHAR(255) DEFAULT '',
+  `FieldTableName` VARCHAR(255) DEFAULT '',
+  `TableTablesLabel` VARCHAR(255) DEFAULT '',
+  `FieldColLabel` VARCHAR(255) DEFAULT '',
+  `FieldCol0Title` VARCHAR(255) DEFAULT '',
+  `TableTablesRegress` TINYINT(1) DEFAULT 0,
+  `TableTablesLock` TINYINT(1) DEFAULT 0,
+  `FieldNote` TEXT NULL,
+  `FieldDateChanged` DATETIME NULL,
+  `FeatureType` SMALLINT DEFAULT 0,
+  `RuleIndex` SMALLINT DEFAULT 0,
+  `Method` SMALLINT DEFAULT 0,
+  `OperationIndex` SMALLINT DEFAULT 0,
+  `DetailIndex` SMALLINT DEFAULT 0,
+  `ProcessCode` SMALLINT DEFAULT 0,
+  `DetailCode` SMALLINT DEFAULT 0,
+  `TemplateName` VARCHAR(255) DEFAULT '',
+  `PartType` INT DEFAULT 0,
+  `WorkCenterNumber` VARCHAR(255) DEFAULT '',
+  `Level` INT DEFAULT 0,
+  `Post_Process` VARCHAR(255) DEFAULT '',
+  `Valid` TINYINT(1) DEFAULT 0
+);
+
 CREATE TABLE `BOMCoC` (
   `InLibraryFlag` TINYINT(1) DEFAULT 0,
   `ItemNumber` VARCHAR(255) DEFAULT '',
@@ -65,6 +143,11 @@ CREATE TABLE `CostModelDetailLink` (
   `LineUsage` VARCHAR(255) DEFAULT ''
 );
 
+CREATE TABLE `CostModelPrimaryField` (
+  `ItemName` VARCHAR(255) DEFAULT '',
+  `InLibraryFlag` TINYINT(1) DEFAULT 0
+);
+
 CREATE TABLE `CostModelTable` (
   `Number` VARCHAR(255) DEFAULT '',
   `Family` VARCHAR(255) DEFAULT '',
@@ -85,11 +168,18 @@ CREATE TABLE `Customer` (
 );
 
 CREATE TABLE `CustomFieldList` (
-  `ItemName` VARCHAR(255) DEFAULT ''
+  `CustomListDataType` INT DEFAULT 0,
+  `CustomListFieldName` VARCHAR(255) DEFAULT '',
+  `CustomListItemName` VARCHAR(255) DEFAULT ''
 );
 
 CREATE TABLE `CustomFields` (
-  `ItemName` VARCHAR(255) DEFAULT ''
+  `CustomFieldDataType` INT DEFAULT 0,
+  `CustomFieldFieldName` VARCHAR(255) DEFAULT '',
+  `CustomFieldSortIndex` INT DEFAULT 0,
+  `CustomFieldFieldType` SMALLINT DEFAULT 0,
+  `CustomFieldIsRequired` TINYINT DEFAULT 0,
+  `CustomFieldFieldLength` SMALLINT DEFAULT 0
 );
 
 CREATE TABLE `Cutters` (
@@ -109,6 +199,11 @@ CREATE TABLE `Cutters` (
   `Note` TEXT NULL,
   `DateChanged` DATETIME NULL,
   `ItemName` VARCHAR(255) DEFAULT ''
+);
+
+CREATE TABLE `Database` (
+  `tblWorkCenter` VARCHAR(255) DEFAULT '',
+  `InLibraryFlag` TINYINT(1) DEFAULT 0
 );
 
 CREATE TABLE `DATABASE_TABLE_CUTTERS` (
@@ -165,6 +260,12 @@ CREATE TABLE `DbLibTableExportScript` (
   `ChangeNote` TEXT NULL,
   `DateChanged` DATETIME NULL,
   `InLibrary` TINYINT(1) DEFAULT 0
+);
+
+CREATE TABLE `dbo` (
+  `Router_` VARCHAR(255) DEFAULT '',
+  `InLibraryFlag` TINYINT(1) DEFAULT 0,
+  `tblWorkCenter` VARCHAR(255) DEFAULT ''
 );
 
 CREATE TABLE `DbTableExportScript` (
@@ -474,6 +575,11 @@ CREATE TABLE `ItemMaster` (
   `ItemCode2` VARCHAR(255) DEFAULT ''
 );
 
+CREATE TABLE `itemnumber` (
+  `materialvendordatabase` VARCHAR(255) DEFAULT '',
+  `InLibraryFlag` TINYINT(1) DEFAULT 0
+);
+
 CREATE TABLE `ItemProp` (
   `PartNumber` VARCHAR(255) DEFAULT '',
   `AlternateKey` VARCHAR(255) DEFAULT '',
@@ -518,6 +624,19 @@ CREATE TABLE `LibraryExportScript` (
   `InLibraryFlag` TINYINT(1) DEFAULT 0
 );
 
+CREATE TABLE `LibraryFEStandard` (
+  `FEID` VARCHAR(255) DEFAULT '',
+  `InLibraryFlag` TINYINT(1) DEFAULT 0,
+  `Description` TEXT NULL,
+  `Family` VARCHAR(255) DEFAULT '',
+  `TimeStandard` DOUBLE DEFAULT 0,
+  `TimeUnit` SMALLINT DEFAULT 0,
+  `DefaultValue` DOUBLE DEFAULT 0,
+  `TimeOrDistance` SMALLINT DEFAULT 0,
+  `Notes` TEXT NULL,
+  `DateChanged` DATETIME NULL
+);
+
 CREATE TABLE `LibraryGageFixture` (
   `NumberCode` VARCHAR(255) DEFAULT '',
   `CostModelDescription` TEXT NULL,
@@ -553,11 +672,12 @@ CREATE TABLE `LibraryMaterialHandling` (
 );
 
 CREATE TABLE `LibrarySpeedFeed` (
+  `ItemName` VARCHAR(255) DEFAULT '',
+  `InLibraryFlag` TINYINT(1) DEFAULT 0,
   `Code` VARCHAR(255) DEFAULT '',
   `CostModelDescription` TEXT NULL,
   `Family` VARCHAR(255) DEFAULT '',
-  `Notes` TEXT NULL,
-  `InLibraryFlag` TINYINT(1) DEFAULT 0
+  `Notes` TEXT NULL
 );
 
 CREATE TABLE `LibraryStandard` (
@@ -653,6 +773,16 @@ CREATE TABLE `MaterialVendorPriceList` (
   `Price` DOUBLE DEFAULT 0
 );
 
+CREATE TABLE `Model` (
+  `ModelName` VARCHAR(255) DEFAULT '',
+  `InLibraryFlag` TINYINT(1) DEFAULT 0
+);
+
+CREATE TABLE `MT_DATA` (
+  `InLibraryFlag` TINYINT(1) DEFAULT 0,
+  `TemplateName` VARCHAR(255) DEFAULT ''
+);
+
 CREATE TABLE `MTCalc_Tools` (
   `InLibraryFlag` TINYINT(1) DEFAULT 0,
   `ItemNumber` VARCHAR(255) DEFAULT '',
@@ -682,6 +812,23 @@ CREATE TABLE `MTCalc_Tools` (
   `Markup%` DOUBLE DEFAULT 0
 );
 
+CREATE TABLE `MTData` (
+  `InLibraryFlag` TINYINT(1) DEFAULT 0,
+  `Name` VARCHAR(255) DEFAULT '',
+  `State` INT DEFAULT 0,
+  `PartTemplate` LONGBLOB NULL,
+  `Image` LONGBLOB NULL,
+  `PartWC` LONGBLOB NULL,
+  `PartTemplates2` LONGBLOB NULL,
+  `TabLibraryTemplates2` LONGBLOB NULL,
+  `TabLibraryOperation` VARCHAR(255) DEFAULT ''
+);
+
+CREATE TABLE `MTDatabaseTables` (
+  `TabLibraryOperation` VARCHAR(255) DEFAULT '',
+  `InLibraryFlag` TINYINT(1) DEFAULT 0
+);
+
 CREATE TABLE `MTMaterialScrap` (
   `ItemName` VARCHAR(255) DEFAULT '',
   `Plant` VARCHAR(255) DEFAULT '',
@@ -697,6 +844,11 @@ CREATE TABLE `MTPartFeatureGlobalVariable` (
   `VariableName` VARCHAR(255) DEFAULT '',
   `Value` VARCHAR(255) DEFAULT '',
   `UnitMeasure` SMALLINT DEFAULT 0
+);
+
+CREATE TABLE `MyCriteriaWorkCenterNumberField` (
+  `MyLookupTableCriteriaString` TEXT NULL,
+  `InLibraryFlag` TINYINT(1) DEFAULT 0
 );
 
 CREATE TABLE `MyWorkcenterTableName_Machine` (
@@ -1124,6 +1276,11 @@ CREATE TABLE `PartRoutes` (
   `Note` TEXT NULL
 );
 
+CREATE TABLE `PartTable` (
+  `ItemCode2` VARCHAR(255) DEFAULT '',
+  `InLibraryFlag` TINYINT(1) DEFAULT 0
+);
+
 CREATE TABLE `PartTemplate` (
   `ItemName` VARCHAR(255) DEFAULT ''
 );
@@ -1263,6 +1420,11 @@ CREATE TABLE `PolicyToolMaterial` (
 
 CREATE TABLE `PROCESS` (
   `ItemName` VARCHAR(255) DEFAULT ''
+);
+
+CREATE TABLE `Product Rule` (
+  `Product Rule Template` VARCHAR(255) DEFAULT '',
+  `InLibraryFlag` TINYINT(1) DEFAULT 0
 );
 
 CREATE TABLE `Purchased` (
@@ -1503,9 +1665,33 @@ CREATE TABLE `sVersion` (
   `ItemName` VARCHAR(255) DEFAULT ''
 );
 
+CREATE TABLE `SystemSchema` (
+  `ItemName` VARCHAR(255) DEFAULT '',
+  `InLibraryFlag` TINYINT(1) DEFAULT 0
+);
+
 CREATE TABLE `TableCostModel` (
   `InLibraryFlag` TINYINT(1) DEFAULT 0,
   `FieldItemName` VARCHAR(255) DEFAULT '',
+  `FieldDescription` TEXT NULL,
+  `FieldFamily` VARCHAR(255) DEFAULT '',
+  `FieldProcessCode` VARCHAR(255) DEFAULT '',
+  `FieldProcess` VARCHAR(255) DEFAULT '',
+  `FieldUnits` SMALLINT DEFAULT 0,
+  `FieldShowAsTool` TINYINT(1) DEFAULT 0,
+  `FieldLaborType` SMALLINT DEFAULT 0,
+  `FieldLaborTimeType` SMALLINT DEFAULT 0,
+  `FieldSetupType` SMALLINT DEFAULT 0,
+  `FieldFormula` TEXT NULL,
+  `FieldNote` TEXT NULL,
+  `FieldDateChanged` DATETIME NULL,
+  `FieldSplitModel` TINYINT(1) DEFAULT 0,
+  `FieldFamilyLevel2` VARCHAR(255) DEFAULT ''
+);
+
+CREATE TABLE `TableCostModelLibrary` (
+  `FieldItemName` VARCHAR(255) DEFAULT '',
+  `InLibraryFlag` TINYINT(1) DEFAULT 0,
   `FieldDescription` TEXT NULL,
   `FieldFamily` VARCHAR(255) DEFAULT '',
   `FieldProcessCode` VARCHAR(255) DEFAULT '',
@@ -1577,6 +1763,18 @@ CREATE TABLE `TableGageFrequency` (
   `DateChanged` DATETIME NULL
 );
 
+CREATE TABLE `TableGageFrequencyLibrary` (
+  `ItemName` VARCHAR(255) DEFAULT '',
+  `InLibraryFlag` TINYINT(1) DEFAULT 0,
+  `Description` TEXT NULL,
+  `Family` VARCHAR(255) DEFAULT '',
+  `TimeValue` DOUBLE DEFAULT 0,
+  `TimeUnit` SMALLINT DEFAULT 0,
+  `DefaultParts` DOUBLE DEFAULT 0,
+  `Note` TEXT NULL,
+  `DateChanged` DATETIME NULL
+);
+
 CREATE TABLE `TableIQLayoutList` (
   `ItemName` VARCHAR(255) DEFAULT '',
   `Description` TEXT NULL,
@@ -1628,6 +1826,19 @@ CREATE TABLE `Tables` (
 CREATE TABLE `TableTables` (
   `InLibraryFlag` TINYINT(1) DEFAULT 0,
   `FieldTableName` VARCHAR(255) DEFAULT '',
+  `TableTablesLabel` VARCHAR(255) DEFAULT '',
+  `FieldColLabel` VARCHAR(255) DEFAULT '',
+  `FieldCol0Title` VARCHAR(255) DEFAULT '',
+  `TableTablesRegress` VARCHAR(255) DEFAULT '',
+  `TableTablesLock` VARCHAR(255) DEFAULT '',
+  `FieldNote` TEXT NULL,
+  `FieldDateChanged` DATETIME NULL,
+  `TableTablesInLibrary` VARCHAR(255) DEFAULT ''
+);
+
+CREATE TABLE `TableTablesLibrary` (
+  `FieldTableName` VARCHAR(255) DEFAULT '',
+  `InLibraryFlag` TINYINT(1) DEFAULT 0,
   `TableTablesLabel` VARCHAR(255) DEFAULT '',
   `FieldColLabel` VARCHAR(255) DEFAULT '',
   `FieldCol0Title` VARCHAR(255) DEFAULT '',
@@ -1845,6 +2056,11 @@ CREATE TABLE `TemplateMap` (
   `Rule` TEXT NULL
 );
 
+CREATE TABLE `TemplateName` (
+  `TemplateName` VARCHAR(255) DEFAULT '',
+  `InLibraryFlag` TINYINT(1) DEFAULT 0
+);
+
 CREATE TABLE `TemplateType` (
   `TemplateName` VARCHAR(255) DEFAULT '',
   `PartType` INT DEFAULT 0,
@@ -2056,19 +2272,6 @@ CREATE TABLE `TableGageLibrary` (
   `Quantity` SMALLINT DEFAULT 0
 );
 
-CREATE TABLE `LibraryFEStandard` (
-  `InLibraryFlag` TINYINT(1) DEFAULT 0,
-  `FEID` VARCHAR(255) DEFAULT '',
-  `Description` TEXT NULL,
-  `Family` VARCHAR(255) DEFAULT '',
-  `TimeStandard` DOUBLE DEFAULT 0,
-  `TimeUnit` SMALLINT DEFAULT 0,
-  `DefaultValue` DOUBLE DEFAULT 0,
-  `TimeOrDistance` SMALLINT DEFAULT 0,
-  `Notes` TEXT NULL,
-  `DateChanged` DATETIME NULL
-);
-
 CREATE TABLE `DbLibTableExportScriptDetail` (
   `ScriptName` VARCHAR(255) DEFAULT '',
   `Version` INT DEFAULT 0,
@@ -2087,50 +2290,6 @@ CREATE TABLE `DbLibTableExportScriptDetail` (
   `QuoteFlag` TINYINT(1) DEFAULT 0,
   `Note` TEXT NULL,
   `TokenType` INT DEFAULT 0
-);
-
-CREATE TABLE `TableCostModelLibrary` (
-  `InLibraryFlag` TINYINT(1) DEFAULT 0,
-  `FieldItemName` VARCHAR(255) DEFAULT '',
-  `FieldDescription` TEXT NULL,
-  `FieldFamily` VARCHAR(255) DEFAULT '',
-  `FieldProcessCode` VARCHAR(255) DEFAULT '',
-  `FieldProcess` VARCHAR(255) DEFAULT '',
-  `FieldUnits` SMALLINT DEFAULT 0,
-  `FieldShowAsTool` TINYINT(1) DEFAULT 0,
-  `FieldLaborType` SMALLINT DEFAULT 0,
-  `FieldLaborTimeType` SMALLINT DEFAULT 0,
-  `FieldSetupType` SMALLINT DEFAULT 0,
-  `FieldFormula` TEXT NULL,
-  `FieldNote` TEXT NULL,
-  `FieldDateChanged` DATETIME NULL,
-  `FieldSplitModel` TINYINT(1) DEFAULT 0,
-  `FieldFamilyLevel2` VARCHAR(255) DEFAULT ''
-);
-
-CREATE TABLE `TableGageFrequencyLibrary` (
-  `InLibraryFlag` TINYINT(1) DEFAULT 0,
-  `ItemName` VARCHAR(255) DEFAULT '',
-  `Description` TEXT NULL,
-  `Family` VARCHAR(255) DEFAULT '',
-  `TimeValue` DOUBLE DEFAULT 0,
-  `TimeUnit` SMALLINT DEFAULT 0,
-  `DefaultParts` DOUBLE DEFAULT 0,
-  `Note` TEXT NULL,
-  `DateChanged` DATETIME NULL
-);
-
-CREATE TABLE `TableTablesLibrary` (
-  `InLibraryFlag` TINYINT(1) DEFAULT 0,
-  `FieldTableName` VARCHAR(255) DEFAULT '',
-  `TableTablesLabel` VARCHAR(255) DEFAULT '',
-  `FieldColLabel` VARCHAR(255) DEFAULT '',
-  `FieldCol0Title` VARCHAR(255) DEFAULT '',
-  `TableTablesRegress` VARCHAR(255) DEFAULT '',
-  `TableTablesLock` VARCHAR(255) DEFAULT '',
-  `FieldNote` TEXT NULL,
-  `FieldDateChanged` DATETIME NULL,
-  `TableTablesInLibrary` VARCHAR(255) DEFAULT ''
 );
 
 CREATE TABLE `TableTemplateMapLibrary` (
@@ -2165,89 +2324,6 @@ CREATE TABLE `DATABASE_TABLE_POWER_DRILL` (
   `Note` TEXT NULL,
   `DateChanged` DATETIME NULL,
   `ItemName` VARCHAR(255) DEFAULT ''
-);
-
-CREATE TABLE `SystemSchema` (
-  `InLibraryFlag` TINYINT(1) DEFAULT 0,
-  `ItemName` VARCHAR(255) DEFAULT ''
-);
-
-CREATE TABLE `AIM Work Center` (
-  `InLibraryFlag` TINYINT(1) DEFAULT 0,
-  `Family` VARCHAR(255) DEFAULT '',
-  `Item Number` VARCHAR(255) DEFAULT '',
-  `Item Name` VARCHAR(255) DEFAULT '',
-  `Description` TEXT NULL,
-  `Process Code` INT DEFAULT 0,
-  `Dept Code` VARCHAR(255) DEFAULT '',
-  `Category` VARCHAR(255) DEFAULT '',
-  `Operation Type` SMALLINT DEFAULT 0,
-  `Accumulate Time` SMALLINT DEFAULT 0,
-  `Units` SMALLINT DEFAULT 0,
-  `Setups` TINYINT(1) DEFAULT 0,
-  `Setup Base` DOUBLE DEFAULT 0,
-  `Setup Tool` DOUBLE DEFAULT 0,
-  `Efficiency` DOUBLE DEFAULT 0,
-  `Allowance` DOUBLE DEFAULT 0,
-  `Horsepower Max` DOUBLE DEFAULT 0,
-  `RPM Min` DOUBLE DEFAULT 0,
-  `RPM Max` DOUBLE DEFAULT 0,
-  `Feed Max` DOUBLE DEFAULT 0,
-  `Strokes` DOUBLE DEFAULT 0,
-  `Punch Time` DOUBLE DEFAULT 0,
-  `Punch Capacity` DOUBLE DEFAULT 0,
-  `Rapid Traverse` DOUBLE DEFAULT 0,
-  `Injection Rate` DOUBLE DEFAULT 0,
-  `Tool Change Time` DOUBLE DEFAULT 0,
-  `Load Unload Time` DOUBLE DEFAULT 0,
-  `Chip 2 Chip Time` DOUBLE DEFAULT 0,
-  `Number Spindles` SMALLINT DEFAULT 0,
-  `Number Tools` SMALLINT DEFAULT 0,
-  `Number Axis` SMALLINT DEFAULT 0,
-  `Manufacturer` VARCHAR(255) DEFAULT '',
-  `Mfg Model Number` VARCHAR(255) DEFAULT '',
-  `Max Tool Length` DOUBLE DEFAULT 0,
-  `Max Tool Diameter` DOUBLE DEFAULT 0,
-  `Max WorkPiece Weight` DOUBLE DEFAULT 0,
-  `Max Table Length` DOUBLE DEFAULT 0,
-  `Max Table Width` DOUBLE DEFAULT 0,
-  `Source` SMALLINT DEFAULT 0,
-  `Average Hours Per Day` DOUBLE DEFAULT 0,
-  `Machine Price` DOUBLE DEFAULT 0,
-  `Depreciation Years` DOUBLE DEFAULT 0,
-  `Number Operators` SMALLINT DEFAULT 0,
-  `Operator Type` VARCHAR(255) DEFAULT '',
-  `Parent` VARCHAR(255) DEFAULT '',
-  `Note` TEXT NULL,
-  `Date Changed` DATETIME NULL,
-  `In Library Flag` TINYINT(1) DEFAULT 0,
-  `ItemName` VARCHAR(255) DEFAULT '',
-  `LineNumber` SMALLINT DEFAULT 0,
-  `VariableName` VARCHAR(255) DEFAULT '',
-  `Formula` TEXT NULL,
-  `TableFieldName` VARCHAR(255) DEFAULT '',
-  `LineUsage` VARCHAR(255) DEFAULT '',
-  `FieldTableName` VARCHAR(255) DEFAULT '',
-  `TableTablesLabel` VARCHAR(255) DEFAULT '',
-  `FieldColLabel` VARCHAR(255) DEFAULT '',
-  `FieldCol0Title` VARCHAR(255) DEFAULT '',
-  `TableTablesRegress` TINYINT(1) DEFAULT 0,
-  `TableTablesLock` TINYINT(1) DEFAULT 0,
-  `FieldNote` TEXT NULL,
-  `FieldDateChanged` DATETIME NULL,
-  `FeatureType` SMALLINT DEFAULT 0,
-  `RuleIndex` SMALLINT DEFAULT 0,
-  `Method` SMALLINT DEFAULT 0,
-  `OperationIndex` SMALLINT DEFAULT 0,
-  `DetailIndex` SMALLINT DEFAULT 0,
-  `ProcessCode` SMALLINT DEFAULT 0,
-  `DetailCode` SMALLINT DEFAULT 0,
-  `TemplateName` VARCHAR(255) DEFAULT '',
-  `PartType` INT DEFAULT 0,
-  `WorkCenterNumber` VARCHAR(255) DEFAULT '',
-  `Level` INT DEFAULT 0,
-  `Post_Process` VARCHAR(255) DEFAULT '',
-  `Valid` TINYINT(1) DEFAULT 0
 );
 
 -- ---------------------------------------------------------------------------------------------

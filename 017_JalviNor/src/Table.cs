@@ -65,6 +65,10 @@ namespace JalviNor
             {
                 sqlSelect = "SELECT " + sqlcount + " " + statement.Substring(6);
             }
+            else if (statement.StartsWith("where ", StringComparison.OrdinalIgnoreCase))
+            {
+                sqlSelect = "SELECT " + sqlcount + " FROM " + setTableName + " " + statement;
+            }
             else if (!string.IsNullOrEmpty(setWhere))
             {
                 sqlSelect = "SELECT " + sqlcount + " FROM " + setTableName + " WHERE " + setWhere;
@@ -474,6 +478,10 @@ namespace JalviNor
                 var condition = System.Text.RegularExpressions.Regex.Match(@where, @"\swhere\s(.*)$",
                     System.Text.RegularExpressions.RegexOptions.IgnoreCase | System.Text.RegularExpressions.RegexOptions.Singleline);
                 sqlSelect = @"DELETE FROM " + tableName + (condition.Success ? " WHERE " + condition.Groups[1].Value.Trim().TrimEnd(';') : string.Empty);
+            }
+            else if (@where.TrimStart().StartsWith("where ", StringComparison.OrdinalIgnoreCase))
+            {
+                sqlSelect = @"DELETE FROM " + tableName + " " + @where.TrimStart();
             }
             else
             {

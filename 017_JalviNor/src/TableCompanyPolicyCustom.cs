@@ -32,7 +32,7 @@ namespace JalviNor
             MyCustomFields.Clear();
 
             var sqlCommand =
-                DatabaseCommon.SelectSql + DatabaseColumn.CustomFieldFieldName + DatabaseCommon.Comma + DatabaseColumn.CustomFieldSortIndex + DatabaseCommon.Comma + DatabaseColumn.CustomFieldIsRequired + DatabaseCommon.Comma + DatabaseColumn.CustomFieldFieldLength + DatabaseCommon.Comma + DatabaseColumn.CustomFieldFieldType + DatabaseCommon.WhereSql +
+                DatabaseCommon.SelectSql + DatabaseColumn.CustomFieldFieldName + DatabaseCommon.Comma + DatabaseColumn.CustomFieldSortIndex + DatabaseCommon.Comma + DatabaseColumn.CustomFieldIsRequired + DatabaseCommon.Comma + DatabaseColumn.CustomFieldFieldLength + DatabaseCommon.Comma + DatabaseColumn.CustomFieldFieldType + DatabaseCommon.FromSql + DatabaseTable.CustomFields + DatabaseCommon.WhereSql +
                 DatabaseColumn.CustomFieldDataType + DatabaseCommon.Equal + DatabaseCommon.SingleQuotes + setDataType + DatabaseCommon.SingleQuotes + DatabaseCommon.ColumnSortAsc + DatabaseColumn.CustomFieldSortIndex;
 
             using (var sqlConnection = new SqlConnection(sqlConnectString))

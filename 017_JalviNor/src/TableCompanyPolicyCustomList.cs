@@ -39,7 +39,7 @@ namespace JalviNor
             }
 
             var sqlCommand =
-                DatabaseCommon.SelectSql + DatabaseColumn.CustomListItemName + DatabaseCommon.WhereSql + DatabaseColumn.CustomListDataType + DatabaseCommon.Equal + DatabaseCommon.SingleQuotes + dataType + DatabaseCommon.SingleQuotes + DatabaseCommon.AndSql +
+                DatabaseCommon.SelectSql + DatabaseColumn.CustomListItemName + DatabaseCommon.FromSql + DatabaseTable.CustomFieldList + DatabaseCommon.WhereSql + DatabaseColumn.CustomListDataType + DatabaseCommon.Equal + DatabaseCommon.SingleQuotes + dataType + DatabaseCommon.SingleQuotes + DatabaseCommon.AndSql +
                 DatabaseColumn.CustomListFieldName + DatabaseCommon.Equal + DatabaseCommon.SingleQuotes + localFieldName + DatabaseCommon.SingleQuotes + DatabaseCommon.ColumnSortAsc + DatabaseColumn.CustomListItemName;
 
             try

@@ -113,15 +113,13 @@ namespace Tests.Api
             Assert.Equal("The type initializer for 'A.EmbeddedStrings' threw an exception.", ApiHost.Value(result, "GetErrorMessage()"));
         }
 
-        [Theory]
-        [InlineData("Costimator.DatabaseCostModel|Model1", "ModelDesigner")]
-        [InlineData("Costimator.SelectReport|1|Part|", "ReportSelect")]
-        public void DialogsOpen(string call, string window)
+        // The cost modeler is opened through 020 in the RaldaRa tests.
+        [Fact]
+        public void ReportSelectOpens()
         {
-            string[] parts = call.Split('|');
             var host = new ApiHost();
-            host.Call(parts[0], parts.Skip(1).ToArray());
-            Assert.Contains(window, host.Windows);
+            host.Call("Costimator.SelectReport", "1", "Part", "");
+            Assert.Contains("ReportSelect", host.Windows);
         }
     }
 }

@@ -3,6 +3,7 @@ namespace JalviNor
     public static class DatabaseCommon
     {
         public const string WhereSql = " WHERE ";
+        public const string FromSql = " FROM ";
         public const string Equal = " = ";
         public const string SingleQuotes = "'";
         public const string AndSql = " AND ";

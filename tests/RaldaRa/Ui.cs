@@ -1,0 +1,168 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Microsoft.Data.SqlClient;
+
+namespace Tests
+{
+    /// <summary>
+    /// Runs the 020 dialogs on one UI thread (Xvfb display), points the engine at the test
+    /// database, and answers the modal dialogs the code opens.
+    /// </summary>
+    internal static class Ui
+    {
+        public const string Connection = "Data Source=127.0.0.1,3307;Initial Catalog=costengine;User ID=costengine;Password=costengine";
+        private static readonly BlockingCollection<Action> Work = new BlockingCollection<Action>();
+        private static readonly List<KeyValuePair<Type, Action<Form>>> Handlers = new List<KeyValuePair<Type, Action<Form>>>();
+        public static readonly List<string> Messages = new List<string>();
+
+        static Ui()
+        {
+            JalviNor.MyRegistry.SetDatabaseSkipRegistry();
+            JalviNor.MyRegistry.SetDatabaseServerName("127.0.0.1,3307", false);
+            JalviNor.MyRegistry.SetDatabaseCurrentDatabaseName("costengine", false);
+            JalviNor.MyRegistry.SetDatabaseUserName("costengine", false);
+            JalviNor.MyRegistry.SetDatabaseUserPassword("costengine", false);
+            JalviNor.MyRegistry.SetDatabaseAuthenticationMode(JalviNor.MyRegistry.AuthenticationMode_SqlServer, false);
+            JalviNor.MyRegistry.SetDatabaseQueryTimeout(30, false);
+            var thread = new Thread(() =>
+            {
+                Application.ThreadException += (s, e) => Messages.Add("exception: " + e.Exception);
+                var timer = new System.Windows.Forms.Timer { Interval = 100 };
+                timer.Tick += (s, e) => AnswerDialogs();
+                timer.Start();
+                foreach (Action action in Work.GetConsumingEnumerable())
+                    action();
+            });
+            thread.IsBackground = true;
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+        }
+
+        /// <summary>
+        /// Runs the action on the UI thread; a dialog of type T opened meanwhile is handed to its
+        /// handler. Exceptions and dialogs left open fail the test (allowedFault names a known
+        /// dead end, such as a hidden-string accessor); the engine's own error boxes are recorded.
+        /// </summary>
+        public static void Run(Action action, string allowedFault = null)
+        {
+            Exception error = null;
+            Messages.Clear();
+            using (var done = new ManualResetEventSlim())
+            {
+                Work.Add(() =>
+                {
+                    try { action(); } catch (Exception ex) { error = ex; }
+                    finally { done.Set(); }
+                });
+                if (!done.Wait(TimeSpan.FromSeconds(60)))
+                    throw new TimeoutException("UI action did not finish");
+            }
+            Handlers.Clear();
+            if (error != null)
+                throw new Exception(error.Message + "\n" + string.Join("\n", Messages), error);
+            var faults = Messages.Where(m => !m.StartsWith("Error Alert") && !m.StartsWith("錯誤") && (allowedFault == null || !m.Contains(allowedFault))).ToList();
+            if (faults.Count > 0)
+                throw new Exception(string.Join("\n", Messages));
+        }
+
+        public static void OnDialog<T>(Action<T> handler) where T : Form
+        {
+            Handlers.Add(new KeyValuePair<Type, Action<Form>>(typeof(T), f => handler((T)f)));
+        }
+
+        private static void AnswerDialogs()
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+            {
+                if (!form.Visible || !form.Modal)
+                    continue;
+                if (form.Tag is int ticks)
+                {
+                    // A dialog still open well after its handler ran would block the test.
+                    if (ticks > 5)
+                    {
+                        Messages.Add("left open: " + form.Text);
+                        form.Close();
+                    }
+                    form.Tag = ticks + 1;
+                    continue;
+                }
+                var handler = Handlers.FirstOrDefault(h => h.Key.IsInstanceOfType(form));
+                if (handler.Value != null)
+                {
+                    form.Tag = 0;
+                    form.BeginInvoke((Action)(() =>
+                    {
+                        try { handler.Value(form); }
+                        catch (Exception ex) { Messages.Add("handler: " + ex); }
+                    }));
+                }
+                else if (form.GetType().Name.Contains("MessageBox"))
+                {
+                    var text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(form);
+                    Messages.Add(form.Text + ": " + text);
+                    form.DialogResult = DialogResult.Cancel;
+                    form.Close();
+                }
+            }
+        }
+
+        /// <summary>Shows a form without blocking and lets its Load run.</summary>
+        public static T Show<T>(T form) where T : Form
+        {
+            form.Show();
+            Pump();
+            return form;
+        }
+
+        public static void Pump(int milliseconds = 100)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+            do { Application.DoEvents(); Thread.Sleep(5); } while (DateTime.Now < end);
+        }
+
+        public static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+        }
+
+        public static object Call(object owner, string name, params object[] args)
+        {
+            return owner.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(owner, args);
+        }
+
+        public static void Click(object owner, string handler)
+        {
+            Call(owner, handler, owner, EventArgs.Empty);
+        }
+
+        public static int Exec(string sql, params object[] values)
+        {
+            using (var connection = new SqlConnection(Connection))
+            using (var command = new SqlCommand(sql, connection))
+            {
+                for (int i = 0; i < values.Length; i++)
+                    command.Parameters.AddWithValue("@p" + i, values[i]);
+                connection.Open();
+                return command.ExecuteNonQuery();
+            }
+        }
+
+        public static object Scalar(string sql, params object[] values)
+        {
+            using (var connection = new SqlConnection(Connection))
+            using (var command = new SqlCommand(sql, connection))
+            {
+                for (int i = 0; i < values.Length; i++)
+                    command.Parameters.AddWithValue("@p" + i, values[i]);
+                connection.Open();
+                return command.ExecuteScalar();
+            }
+        }
+    }
+}
