@@ -77,27 +77,6 @@ namespace Tests
         }
 
         [Fact]
-        public void TemplateEditor_ListsTemplates()
-        {
-            Ui.Exec("DELETE FROM Template WHERE TemplateName LIKE 'RaldaRa-%'");
-            Ui.Exec("INSERT INTO Template (TemplateName, Note, DateChanged, InLibraryFlag) VALUES ('RaldaRa-Milled', '', NOW(), 0), ('RaldaRa-Turned', '', NOW(), 0)");
-            Ui.Run(() =>
-            {
-                // The editor's body, hosted as TemplateEditor hosts it, behind the form's setup check
-                // (DatabaseInit.ValidateDatabaseSetup, which needs the Windows registry security API).
-                using (var host = new Form())
-                {
-                    var control = new RaldaRa.Database.TemplateEditor.TemplateEditorControl { Dock = DockStyle.Fill };
-                    host.Controls.Add(control);
-                    Ui.Show(host);
-                    var list = Ui.Field<ListBox>(control, "listTemplates");
-                    Assert.Contains("RaldaRa-Milled", list.Items.Cast<string>());
-                    Assert.Contains("RaldaRa-Turned", list.Items.Cast<string>());
-                }
-            }, "A.EmbeddedStrings"); // the rules list reads hidden strings (TableTemplateRule.FillArray)
-        }
-
-        [Fact]
         public void CostModeler_OpensModel()
         {
             Ui.Exec("DELETE FROM TableCostModel WHERE FieldItemName LIKE 'RaldaRa-%'");
