@@ -7,26 +7,8 @@ using System.Windows.Controls;
 namespace ElteNex
 {
     /// <summary>View model of the older single-page rule window (MainWindow).</summary>
-    public class MainWindowVM : INotifyPropertyChanged
+    public class MainWindowVM : PropertyStoreVM
     {
-        public event PropertyChangedEventHandler PropertyChanged;
-
-        private readonly Dictionary<string, object> values = new Dictionary<string, object>();
-
-        private T Get<T>(T initial = default(T), [CallerMemberName] string name = null)
-        {
-            object value;
-            if (!values.TryGetValue(name, out value))
-                values[name] = value = initial;
-            return (T)value;
-        }
-
-        private void Set<T>(T value, [CallerMemberName] string name = null)
-        {
-            values[name] = value;
-            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(name));
-        }
-
         public List<string> RuleModules { get { return Get<List<string>>(); } set { Set(value); } }
         public string SelectedModule { get { return Get<string>(); } set { Set(value); } }
         public List<string> ModuleCategories { get { return Get<List<string>>(); } set { Set(value); } }

@@ -24,17 +24,16 @@ namespace ElteNex
     }
 
     /// <summary>
-    /// View model of the rule creation window: the rule details, the parameters and conditions
-    /// chosen for it, the values tables, and the checks on entered values. Parameter lists and
-    /// details come from the host through GUIApp.
+    /// Base of the rule windows' view models: each property keeps its value by name and
+    /// raises PropertyChanged when set.
     /// </summary>
-    public class RuleCreationFrameworkVM : INotifyPropertyChanged
+    public abstract class PropertyStoreVM : INotifyPropertyChanged
     {
         public event PropertyChangedEventHandler PropertyChanged;
 
         private readonly Dictionary<string, object> values = new Dictionary<string, object>();
 
-        private T Get<T>(T initial = default(T), [CallerMemberName] string name = null)
+        protected T Get<T>(T initial = default(T), [CallerMemberName] string name = null)
         {
             object value;
             if (!values.TryGetValue(name, out value))
@@ -42,12 +41,20 @@ namespace ElteNex
             return (T)value;
         }
 
-        private void Set<T>(T value, [CallerMemberName] string name = null)
+        protected void Set<T>(T value, [CallerMemberName] string name = null)
         {
             values[name] = value;
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(name));
         }
+    }
 
+    /// <summary>
+    /// View model of the rule creation window: the rule details, the parameters and conditions
+    /// chosen for it, the values tables, and the checks on entered values. Parameter lists and
+    /// details come from the host through GUIApp.
+    /// </summary>
+    public class RuleCreationFrameworkVM : PropertyStoreVM
+    {
         public List<string> RuleModules { get { return Get<List<string>>(); } set { Set(value); } }
         public string SelectedModule { get { return Get<string>(); } set { Set(value); } }
         public List<string> RuleTypes { get { return Get<List<string>>(); } set { Set(value); } }
