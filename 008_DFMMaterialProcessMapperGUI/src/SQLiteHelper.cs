@@ -13,7 +13,7 @@ namespace DFMMaterialProcessMapperGUI
 
             string dbFileName = "dfmSqliteDb.dat";
 
-            string databaseDir = Environment.GetEnvironmentVariable("DFM_PRO_DATABASE_DIR");
+            string databaseDir = Environment.GetEnvironmentVariable(Resources.EnvVarDFMProDatabaseDir);
 
             // Path.Combine throws when the variable is unset, since it rejects a null path.
             aSQLiteConnectionStringBuilder.DataSource = Path.Combine(databaseDir, dbFileName);

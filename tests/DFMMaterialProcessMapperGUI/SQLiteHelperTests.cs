@@ -14,7 +14,7 @@ namespace Tests.DFMMaterialProcessMapperGUI
         {
             var dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(dir);
-            Environment.SetEnvironmentVariable("DFM_PRO_DATABASE_DIR", dir);
+            Environment.SetEnvironmentVariable("DFMPRO_DATABASE_DIR", dir);
             using (var c = new SQLiteConnection(SQLiteHelper.GetConnectionString()))
             {
                 c.Open();
