@@ -65,6 +65,48 @@ namespace Tests.ElteNex
         }
 
         [Fact]
+        public void AStoredRuleIsEditedThroughTheStagesAndCollectedForOnOK()
+        {
+            var stored = new RuleData { RuleName = "Hole depth", Module = "Milling" };
+            foreach (var row in new[] { new[] { "", "5" }, new[] { "M8", "7" } })
+                stored.RuleParameters.Add(new DFXRuleParameter
+                {
+                    Constraints = { new DFXParameterConstraint { Name = "Size", ParamExp = "Hole.Size", SelectedOperator = (int)OperatorType.DFM_OPERATOR_EQUAL, SelectedValue = row[0] } },
+                    Expressions = { new DFXParameterExpression { ParamName = "Depth", ParamExpression = "Hole.Depth", ParamOperator = ">=", RecommendedValue = row[1] } }
+                });
+            var vm = new RuleCreationFrameworkVM { SupportedOperators = new List<string> { "=", ">=" }, RuleName = stored.RuleName, SelectedModule = stored.Module };
+            vm.PopulateParametersData(stored);
+
+            // ScrollThroughStages: each stage in turn; the Parameters stage gives each grid its blank entry row
+            for (var stage = RuleStage.Details; vm.CurrentStage != RuleStage.Values; stage = stage.Next())
+            {
+                vm.CurrentStage = stage;
+                if (stage == RuleStage.Parameters)
+                {
+                    vm.Parameters.Add(new DFXParameterExpression());
+                    vm.SelectedConstraints.Add(new DFXConstraintData());
+                    vm.FilterParameters.Add(new DFXFilterParameter());
+                    vm.AdditionalInfoParameters.Add(new DFXAdditionalInfoParam());
+                }
+            }
+
+            Assert.Equal(new[] { "Size", "Depth", "DepthAlertValue", "LabelColumnName" },
+                vm.ParameterAndConstraintsValues.Columns.Cast<System.Data.DataColumn>().Select(c => c.ColumnName));
+            Assert.Equal("5", vm.SelectedParametersAndConstraintsData.Rows[2]["Depth"]);
+            Assert.Equal("M8", vm.ParameterAndConstraintsValues.Rows[0]["Size"]);
+            vm.ParameterAndConstraintsValues.Rows[0]["Depth"] = "9";
+
+            Assert.Equal("9", vm.ParameterAndConstraintsValues.Rows[0]["Depth"]);
+
+            // the rule OK hands to GUIApp.OnOK (GUIApp itself holds the WPF windows, which Mono cannot load)
+            var rule = new RuleData();
+            vm.CollectRuleData(ref rule);
+            Assert.Equal("Hole depth", rule.RuleName);
+            Assert.Equal("Milling", rule.Module);
+            Assert.Equal("Hole.Depth", rule.Parameters.Single().ParamExpression);
+        }
+
+        [Fact]
         public void RowsWithTheSameConditionValuesAreGroupedAsDuplicates()
         {
             var vm = VmWithColumns();

@@ -89,11 +89,14 @@ namespace ElteNex
         public string AngularUnit { get { return Get<string>(); } set { Set(value); } }
         public Dictionary<string, string> ParamMethods { get { return Get(new Dictionary<string, string>()); } set { Set(value); } }
 
-        /// <summary>Entering the Values stage (re)builds the values tables from the chosen columns.</summary>
+        /// <summary>
+        /// Entering the Values stage drops the blank entry rows and (re)builds the values tables
+        /// from the chosen columns.
+        /// </summary>
         public RuleStage CurrentStage
         {
             get { return Get(RuleStage.Details); }
-            set { Set(value); if (value == RuleStage.Values) BuildValuesTables(); }
+            set { Set(value); if (value == RuleStage.Values) { RemoveEmptyParametersRow(); BuildValuesTables(); } }
         }
 
         public Dictionary<RuleStage, bool> StagesAvailable { get; } = new Dictionary<RuleStage, bool>
