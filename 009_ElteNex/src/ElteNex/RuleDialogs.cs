@@ -50,18 +50,23 @@ namespace ElteNex
     {
         private readonly TextBox expression = new TextBox { MinWidth = 300, Margin = new Thickness(0, 0, 0, 4) };
         private readonly ListBox offered = new ListBox { Height = 200 };
+        private bool valueCell;
 
         public AddConstriant(RuleCreationFrameworkVM vm, string text, bool isFactorConfigParm, bool isSingleParam)
         {
             expression.Text = text;
-            var exp = Helper.param as DFXParameterExpression;
-            bool valueCell = Helper.paramExpCell != null && DataGridRow.GetRowContainingElement(Helper.paramExpCell)?.Item is DataRowView;
-            if (valueCell && exp != null && vm.AvailableConfigParams.ContainsKey(exp))
-                offered.ItemsSource = vm.AvailableConfigParams[exp].Select(a => a.ConstraintWithSymbolName).ToList();
-            else if (valueCell && isFactorConfigParm && vm.AvailableConstraints != null && exp != null)
-                offered.ItemsSource = vm.AvailableConstraints.Where(a => exp.AllowedConfigParams.Contains(a.ParamNamewithoutSymbol)).Select(a => a.ConstraintWithSymbolName).ToList();
-            else
-                offered.ItemsSource = Helper._parts.ToList();
+            // Callers may set the Helper state (cell, item) after creating the dialog: read it when shown.
+            Loaded += (s, e) =>
+            {
+                var exp = Helper.param as DFXParameterExpression;
+                valueCell = Helper.paramExpCell != null && DataGridRow.GetRowContainingElement(Helper.paramExpCell)?.Item is DataRowView;
+                if (valueCell && exp != null && vm.AvailableConfigParams.ContainsKey(exp))
+                    offered.ItemsSource = vm.AvailableConfigParams[exp].Select(a => a.ConstraintWithSymbolName).ToList();
+                else if (valueCell && isFactorConfigParm && vm.AvailableConstraints != null && exp != null)
+                    offered.ItemsSource = vm.AvailableConstraints.Where(a => exp.AllowedConfigParams.Contains(a.ParamNamewithoutSymbol)).Select(a => a.ConstraintWithSymbolName).ToList();
+                else
+                    offered.ItemsSource = Helper._parts.ToList();
+            };
             // One parameter replaces the text; otherwise the picked one is added to the expression.
             offered.MouseDoubleClick += (s, e) =>
             {
@@ -71,10 +76,10 @@ namespace ElteNex
             var panel = new StackPanel();
             panel.Children.Add(expression);
             panel.Children.Add(offered);
-            DialogLayout.Build(this, "Parameter Expression", panel, () => Apply(vm, valueCell));
+            DialogLayout.Build(this, "Parameter Expression", panel, Apply);
         }
 
-        private void Apply(RuleCreationFrameworkVM vm, bool valueCell)
+        private void Apply()
         {
             string text = expression.Text.Trim();
             if (valueCell)
@@ -163,15 +168,14 @@ namespace ElteNex
     }
 
     /// <summary>
-    /// Sets how a parameter or condition is validated: its operator, the operators a value row may
-    /// choose instead, and the lowest and highest values allowed.
+    /// Sets how a parameter or condition is validated: its operator and the operators a value row
+    /// may choose instead, from the supported operators the caller refreshes first.
     /// </summary>
     public class CustomValidation : Window
     {
         private readonly ComboBox op = new ComboBox();
         private readonly ListBox allowed = new ListBox { SelectionMode = SelectionMode.Multiple, Height = 120 };
         private readonly CheckBox common = new CheckBox { Content = "Use common operator", Margin = new Thickness(0, 4, 0, 4) };
-        private readonly TextBox min = new TextBox(), max = new TextBox();
 
         public CustomValidation(RuleCreationFrameworkVM vm)
         {
@@ -183,18 +187,12 @@ namespace ElteNex
             common.IsChecked = exp != null ? exp.UseCommonOperator : con == null || con.UseCommonOperator;
             foreach (string o in (exp != null ? exp.AllowedOperators : con?.AllowedOperators) ?? new List<string>())
                 allowed.SelectedItems.Add(o);
-            min.Text = exp != null ? exp.MinAllowedValue : con?.MinAllowedValue;
-            max.Text = exp != null ? exp.MaxAllowedValue : con?.MaxAllowedValue;
             var panel = new StackPanel();
             panel.Children.Add(new TextBlock { Text = "Operator" });
             panel.Children.Add(op);
             panel.Children.Add(common);
             panel.Children.Add(new TextBlock { Text = "Allowed operators" });
             panel.Children.Add(allowed);
-            panel.Children.Add(new TextBlock { Text = "Minimum value" });
-            panel.Children.Add(min);
-            panel.Children.Add(new TextBlock { Text = "Maximum value" });
-            panel.Children.Add(max);
             DialogLayout.Build(this, "Validation", panel, () => Apply(exp, con));
         }
 
@@ -207,16 +205,12 @@ namespace ElteNex
                 exp.ParamOperator = selected;
                 exp.UseCommonOperator = common.IsChecked == true;
                 exp.AllowedOperators = operators;
-                exp.MinAllowedValue = min.Text.Trim();
-                exp.MaxAllowedValue = max.Text.Trim();
             }
             else if (con != null)
             {
                 con.ConstraintSelectedOpearator = selected;
                 con.UseCommonOperator = common.IsChecked == true;
                 con.AllowedOperators = operators;
-                con.MinAllowedValue = min.Text.Trim();
-                con.MaxAllowedValue = max.Text.Trim();
             }
         }
     }
