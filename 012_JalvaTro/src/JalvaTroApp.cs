@@ -77,13 +77,14 @@ namespace JalvaTro
         }
 
         /// <summary>
-        /// Calls the host's callback for the hint, then lets the open settings pages update.
+        /// Calls the host's callback for the hint; after a reset or an upgrade, which change the
+        /// settings, the open settings pages update.
         /// </summary>
         public object InvokeCallBack(IHint hint, params object[] hintData)
         {
             object result = eventManager.InvokeCallBack(hint, hintData);
             ViewModel.SettingsWindowVM windowVM = (settingsWindow != null) ? settingsWindow.DataContext as ViewModel.SettingsWindowVM : null;
-            if (windowVM != null)
+            if (windowVM != null && (hint.GetHint() == HintType.RESET_SETTINGS || hint.GetHint() == HintType.UPGRADE_SETTINGS))
                 windowVM.OnUpdate(hint, hintData);
             return result;
         }

@@ -4,7 +4,6 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
-using System.Net.Sockets;
 using System.Windows;
 using System.Windows.Media;
 using JalvaTro.SettingsHelperClasses;
@@ -88,31 +87,10 @@ namespace JalvaTro.SettingViewModel
             ShowValidationResult(validate != null && validate(Settings));
         }
 
-        /// <summary>
-        /// The DFX server is valid when its "host:port" accepts a connection within 5 seconds.
-        /// </summary>
+        /// <summary>No host callback validates the DFX server, so it is reported as not validated.</summary>
         public void ValidateDFXServer()
         {
-            ShowValidationResult(CanConnect(Settings.DFXServerHostNameAndPort));
-        }
-
-        public static bool CanConnect(string hostAndPort)
-        {
-            if (string.IsNullOrWhiteSpace(hostAndPort))
-                return false;
-            int separator = hostAndPort.LastIndexOf(':');
-            int port;
-            if (separator <= 0 || !int.TryParse(hostAndPort.Substring(separator + 1), out port))
-                return false;
-            try
-            {
-                using (TcpClient client = new TcpClient())
-                    return client.ConnectAsync(hostAndPort.Substring(0, separator), port).Wait(TimeSpan.FromSeconds(5)) && client.Connected;
-            }
-            catch (Exception)
-            {
-                return false;
-            }
+            ShowValidationResult(false);
         }
 
         public override bool OnUpdate(IHint hint, params object[] hintData)

@@ -100,8 +100,6 @@ namespace JalvaTro.SettingsHelperClasses
         public string Password { get; set; } = string.Empty;
         /// <summary>Folders searched by auto-import.</summary>
         public List<string> AutoImportPaths { get; set; } = new List<string>();
-        /// <summary>DFX server as "host:port".</summary>
-        public string DFXServerHostNameAndPort { get; set; } = string.Empty;
     }
 
     public class RuleManagerSettings
