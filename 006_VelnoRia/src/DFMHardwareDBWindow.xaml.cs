@@ -1258,7 +1258,7 @@ namespace VelnoRia
         {
             try
             {
-                List<string> headerList = grdHardwareDB.Columns.Select(x => x.Header.ToString()).ToList();
+                List<string> headerList = GetDataTableFromDataGrid().Columns.Cast<DataColumn>().Select(x => x.ColumnName).ToList();
                 // The hardware name column is passed in a separate list next to all headers. What
                 // the helper does with it depends on its ExcelHelper constructor.
                 List<string> exclution = new List<string>() { Properties.Resources.HardwareDBName };

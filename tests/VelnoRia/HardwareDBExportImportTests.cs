@@ -10,17 +10,13 @@ using Xunit;
 namespace Tests.VelnoRia
 {
     // DFMHardwareDBWindow is a WPF window, which does not load under Mono: this test makes the
-    // window's PelreDor and QuaraNex calls itself, with the column names and headers it passes.
+    // window's PelreDor and QuaraNex calls itself, with the column names it passes.
     public class HardwareDBExportImportTests
     {
-        // the window's table columns (GetDataTableFromDataGrid), read back by OverwriteDataGridValues
+        // the window's table columns (GetDataTableFromDataGrid): written by the export, given to the
+        // import as all columns and read back by OverwriteDataGridValues
         static readonly string[] TableColumns = { "Hardware Name", "Hardware Type", "Head Type", "Thread Type", "Size",
             "Diameter", "Length", "Material", "Preferred Status", "Preferred Hardware", "Remark" };
-
-        // the grid's headers (CreateHardwareDBColumns), which the import is given as all columns
-        static readonly string[] HeaderResources = { "HardwareDBName", "HardwareDBType", "HardwareDBHeadType",
-            "HardwareDBThreadType", "HardwareDBSize", "HardwareDBDiameter", "HardwareDBLength", "HardwareDBMaterial",
-            "HardwareDBPreferredStatus", "HardwareDBPreferredHardware", "HardwareDBRemark" };
 
         static readonly ResourceManager Resources =
             new ResourceManager("VelnoRia.Properties.Resources", typeof(global::VelnoRia.HardwareDBData).Assembly);
@@ -39,7 +35,7 @@ namespace Tests.VelnoRia
             export.Close();
 
             var mandatory = new List<string> { Resources.GetString("HardwareDBName") };
-            var headers = HeaderResources.Select(Resources.GetString).ToList();
+            var headers = TableColumns.ToList();                 // the exported table's columns
             var import = new ExcelHelper(mandatory, headers);    // CreateExcelImportInstance
             Assert.True(import.PreImportValidationSuceeded(path, 1));
             var back = import.Import();
