@@ -185,14 +185,6 @@ namespace JalvaTro.SettingView
             genralSettingsVM.RefreshDFXServerTabSelection();
         }
 
-        private void OnServerValidateClick(object sender, RoutedEventArgs e)
-        {
-            JalvaTro.SettingViewModel.GenralSettingsVM genralSettingsVM = this.DataContext as JalvaTro.SettingViewModel.GenralSettingsVM;
-            if (genralSettingsVM == null)
-                return;
-            genralSettingsVM.ValidateDFXServer();
-        }
-
         /// <summary>
         /// PasswordBox.Password is not a dependency property and cannot be bound, so it is copied
         /// in on load and copied back in PasswordChanged.

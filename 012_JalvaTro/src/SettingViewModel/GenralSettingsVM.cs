@@ -87,12 +87,6 @@ namespace JalvaTro.SettingViewModel
             ShowValidationResult(validate != null && validate(Settings));
         }
 
-        /// <summary>No host callback validates the DFX server, so it is reported as not validated.</summary>
-        public void ValidateDFXServer()
-        {
-            ShowValidationResult(false);
-        }
-
         public override bool OnUpdate(IHint hint, params object[] hintData)
         {
             LoadPathList();
