@@ -66,7 +66,7 @@ namespace Microsoft.Data.SqlClient
 
         /// <summary>
         /// Maps the SQL Server keys to MariaDB ones: "Data Source=host,port" (or host\instance, tcp:host),
-        /// Initial Catalog, User ID, Password, Integrated Security (the current OS user, no password),
+        /// Initial Catalog (none for master), User ID, Password, Integrated Security (the current OS user, no password),
         /// Connect Timeout, Encrypt. Other keys have no MariaDB meaning and are left out.
         /// </summary>
         internal static string ToMySql(string sqlServer)
@@ -97,7 +97,8 @@ namespace Microsoft.Data.SqlClient
                         break;
                     case "initialcatalog":
                     case "database":
-                        target.Database = value;
+                        // master, SQL Server's own catalog, has no MariaDB database: none is chosen
+                        if (!string.Equals(value, "master", StringComparison.OrdinalIgnoreCase)) { target.Database = value; }
                         break;
                     case "userid":
                     case "uid":
