@@ -31,6 +31,19 @@ namespace Microsoft.Data.SqlClient
     public sealed class SqlCommand : DbCommand
     {
         private static readonly Regex DboPrefix = new Regex(@"(`dbo`|\bdbo)\s*\.\s*", RegexOptions.IgnoreCase | RegexOptions.Compiled);
+        private static readonly Regex BareName = new Regex(@"^\s*(\w+)\s*;?\s*$");
+        private static readonly Regex Exec = new Regex(@"^\s*EXEC(?:UTE)?\s+(\w+)\s+(.*?)\s*;?\s*$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+        private static readonly Regex ConvertTo = new Regex(@"\bCONVERT\s*\(\s*(bit|int|integer|float|nvarchar|varchar)\s*,", RegexOptions.IgnoreCase);
+        private static readonly Regex IsNull = new Regex(@"\bISNULL(?=\s*\()", RegexOptions.IgnoreCase);
+        private static readonly Regex GetDate = new Regex(@"\bGETDATE\s*\(\s*\)", RegexOptions.IgnoreCase);
+        private static readonly Regex Top = new Regex(@"\bSELECT\s+TOP\s+(\d+)\s+", RegexOptions.IgnoreCase);
+        private static readonly Regex Precision = new Regex(@"(?<!@)\bPrecision\b", RegexOptions.IgnoreCase);
+        private static readonly Regex Plus = new Regex(@"(?<=\u0002)\s*\+\s*|\s*\+\s*(?=N?\u0001)");
+        private static readonly Regex ServerName = new Regex(@"@@SERVERNAME\b", RegexOptions.IgnoreCase);
+        private static readonly Regex SysDatabases = new Regex(@"\bsys\s*\.\s*databases\b", RegexOptions.IgnoreCase);
+        private static readonly Regex FullJoin = new Regex(@"\bFULL\s+OUTER\s+JOIN\b", RegexOptions.IgnoreCase);
+        private static readonly Regex If = new Regex(@"(?:^|;)\s*IF\s+(?:NOT\s+)?EXISTS\s*\(", RegexOptions.IgnoreCase);
+        private static readonly Regex Masked = new Regex(@"[\u0001\u0003](\d+)[\u0002\u0004]");
         private SqlConnection connection;
         private DbTransaction transaction;
 
@@ -130,20 +143,6 @@ namespace Microsoft.Data.SqlClient
             }
             return cmd;
         }
-
-        private static readonly Regex BareName = new Regex(@"^\s*(\w+)\s*;?\s*$");
-        private static readonly Regex Exec = new Regex(@"^\s*EXEC(?:UTE)?\s+(\w+)\s+(.*?)\s*;?\s*$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
-        private static readonly Regex ConvertTo = new Regex(@"\bCONVERT\s*\(\s*(bit|int|integer|float|nvarchar|varchar)\s*,", RegexOptions.IgnoreCase);
-        private static readonly Regex IsNull = new Regex(@"\bISNULL(?=\s*\()", RegexOptions.IgnoreCase);
-        private static readonly Regex GetDate = new Regex(@"\bGETDATE\s*\(\s*\)", RegexOptions.IgnoreCase);
-        private static readonly Regex Top = new Regex(@"\bSELECT\s+TOP\s+(\d+)\s+", RegexOptions.IgnoreCase);
-        private static readonly Regex Precision = new Regex(@"\bPrecision\b", RegexOptions.IgnoreCase);
-        private static readonly Regex Plus = new Regex(@"(?<=\u0002)\s*\+\s*|\s*\+\s*(?=N?\u0001)");
-        private static readonly Regex ServerName = new Regex(@"@@SERVERNAME\b", RegexOptions.IgnoreCase);
-        private static readonly Regex SysDatabases = new Regex(@"\bsys\s*\.\s*databases\b", RegexOptions.IgnoreCase);
-        private static readonly Regex FullJoin = new Regex(@"\bFULL\s+OUTER\s+JOIN\b", RegexOptions.IgnoreCase);
-        private static readonly Regex If = new Regex(@"(?:^|;)\s*(IF\s+(?:NOT\s+)?EXISTS\s*)\(", RegexOptions.IgnoreCase);
-        private static readonly Regex Masked = new Regex(@"[\u0001\u0003](\d+)[\u0002\u0004]");
 
         /// <summary>The MariaDB text for the command: the rules in the header, outside literals and names.</summary>
         private string Translate(string sql)
