@@ -7,23 +7,15 @@ namespace GuiFramework
     public enum WorkflowStage
     {
         ANALYSYS,
-        Analysis,
         CHECKCLASSIFICATION_COMPLETE,
-        COMPLETED,
-        DEFAULT,
         EXECUTE_INTERMEDIATE_WORKFLOW,
         EditMachineSetupEntity,
         EditProcessEntity,
-        Idle,
         InputExamined,
         Loaded,
         MACHINING_SETUP_COMPLETE,
         MOLD_CLASSIFICATION_ACTIVE,
-        NONE,
-        PERFORMING_ANALYSIS,
         POSTANALYSIS_CONSOLIDATION,
-        READY,
-        RESULT,
         ResultImported,
         ResultObtained,
         SELECT_ENTITIES_ANALYSIS,
@@ -33,7 +25,6 @@ namespace GuiFramework
         STAGE_DISPLAY_AVAILABLE,
         STAGE_RESULT_DATA_AVAILABLE,
         STRUCTURE_RECOG_ACTIVE,
-        UNKNOWN,
         WFS_INIT,
         WFS_Input,
         WFS_NONE,
@@ -42,5 +33,17 @@ namespace GuiFramework
         WF_3_COMPLETE,
         WF_7_CHANGE_DATA_MODEL_COMPLETE,
         WF_8_INPUT_SELECTION_COMPLETE,
+
+        // Names under which 013 sets and checks one stage: a document that is idle, has
+        // its results, has imported results, or runs its analysis.
+        Analysis = ANALYSYS,
+        COMPLETED = ResultObtained,
+        DEFAULT = Loaded,
+        Idle = Loaded,
+        NONE = Loaded,
+        PERFORMING_ANALYSIS = ANALYSYS,
+        READY = Loaded,
+        RESULT = ResultObtained,
+        UNKNOWN = ResultImported,
     }
 }
