@@ -69,7 +69,10 @@ namespace GuiBridge
     {
         internal void LaunchWindow()
         {
-            GUI.GUIApp.GetGuiAppInstance().ShowLicenseStatusWindow(new GUI.ViewModels.LicenseStatusWindowVM());
+            // The window shows the licence type, dates and modules of the host's licence status.
+            var licenseStatus = new GUI.ViewModels.LicenseStatusWindowVM();
+            Module1.ReadLicenseStatus(licenseStatus);
+            GUI.GUIApp.GetGuiAppInstance().ShowLicenseStatusWindow(licenseStatus);
         }
     }
 }

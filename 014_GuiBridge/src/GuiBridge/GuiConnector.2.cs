@@ -5,6 +5,7 @@ using GUI;
 using GUI.HelperClasses;
 using GuiFramework;
 using GuiFramework.RefDefinitions;
+using GUI.Interface;
 
 namespace GuiBridge
 {
@@ -47,66 +48,184 @@ namespace GuiBridge
 
         /// <summary>
         /// The GUI calls back through these when the user confirms or cancels a workflow step, and
-        /// for the handlers of the first half.
+        /// for every request it hands on to the host: the connector answers from what the host
+        /// handed in, or hands the request on to the analysis engine behind m_pDfxManager.
         /// </summary>
-        private void RegisterGuiCallbacks()
+        private unsafe void RegisterGuiCallbacks()
         {
-            m_pIGUIApp.SetInputOKDelegate(OnInputOK);
-            m_pIGUIApp.SetEntitySelectionOKDelegate(OnEntitySelectionOK);
-            m_pIGUIApp.SetMachineEntitySelectionOKDelegate(OnMachineEntitySelectionOK);
-            m_pIGUIApp.SetComponentSelectionOKDelegate(OnComponentSelectionOK);
-            m_pIGUIApp.SetMoldClassificationOKDelegate(OnMoldClassificationOK);
-            m_pIGUIApp.SetEditMachineSetupOkDelegate(OnEditMachineSetupOK);
-            m_pIGUIApp.SetCancelWorkflowDelegate(OnCancelWorkflow);
-            m_pIGUIApp.SetImportDFMAnalysisDelegate(ImportDFMAnlysis);
-            m_pIGUIApp.SetImportDFMAnlysisPLMDelegat(ImportDFMAnlysisForPLM);
-            m_pIGUIApp.SetOnTabChangedDelegate(OnTabChanged);
-            m_pIGUIApp.SetDfmReportDelegate(OnDfmReport);
-            m_pIGUIApp.SetDeleteImageDelegate(OnDeleteImage);
-            m_pIGUIApp.SetDeleteInstanceCommentsDelegate(OnDeleteComments);
-            m_pIGUIApp.SetInstanceCaptureCancelClickDelgeate(OnInastanceCaptureCancel);
-            m_pIGUIApp.SetViewCommentsDelgeate(OnViewComments);
-            m_pIGUIApp.SetEditMoldDataChangeDelegate(OnEditMoldDataChange);
-            m_pIGUIApp.SetAssemblyExecutionPathDelegate(GetAssemblyPath);
-            m_pIGUIApp.SetLoadUsageTrackerDelegate(LoadUsageTrackerDll);
+            GUIApp gui = m_pIGUIApp;
+            gui.SetInputOKDelegate(OnInputOK);
+            gui.SetEntitySelectionOKDelegate(OnEntitySelectionOK);
+            gui.SetMachineEntitySelectionOKDelegate(OnMachineEntitySelectionOK);
+            gui.SetComponentSelectionOKDelegate(OnComponentSelectionOK);
+            gui.SetMoldClassificationOKDelegate(OnMoldClassificationOK);
+            gui.SetEditMachineSetupOkDelegate(OnEditMachineSetupOK);
+            gui.SetCancelWorkflowDelegate(OnCancelWorkflow);
+            gui.SetImportDFMAnalysisDelegate(ImportDFMAnlysis);
+            gui.SetImportDFMAnlysisPLMDelegat(ImportDFMAnlysisForPLM);
+            gui.SetOnTabChangedDelegate(OnTabChanged);
+            gui.SetDfmReportDelegate(OnDfmReport);
+            gui.SetDeleteImageDelegate(OnDeleteImage);
+            gui.SetDeleteInstanceCommentsDelegate(OnDeleteComments);
+            gui.SetInstanceCaptureCancelClickDelgeate(OnInastanceCaptureCancel);
+            gui.SetViewCommentsDelgeate(OnViewComments);
+            gui.SetEditMoldDataChangeDelegate(OnEditMoldDataChange);
+            gui.SetAssemblyExecutionPathDelegate(GetAssemblyPath);
+            gui.SetLoadUsageTrackerDelegate(LoadUsageTrackerDll);
+            gui.SetStartLicenseCheckDelegate(StartLicenseCheck);
+            gui.SetProcessStatusQueryDelegate(process => (int)(process == GuiConstants.CostProcess ? m_CostAnalysisStatus : m_DfxAnalysisStatus));
+            gui.SetIsPartAnalysedDelegate(d => m_mapDocIDVsAnalysisDoneFlag.TryGetValue(d, out bool analysed) && analysed);
+            gui.SetUpdateSettingDeleget(d => Module1.ReadGUISettings(m_pDfxManager, d, gui.GetSettingValues(d)));
+            // A null backup handler means no backup is taken before an analysis (EventManager, InputOKClick).
+            gui.SetModelBackUpDelegate(null);
+
+            gui.SetComponentClickDelegate((d, components, zoom) => Module1.ComponentClick(m_pDfxManager, d, components, zoom));
+            gui.SetMatChangeDelegate((material, process) => Module1.MatChange(m_pDfxManager, material, process));
+            gui.SetProcessChangeDelegate((d, process) => Module1.ProcessChanged(m_pDfxManager, d, process));
+            gui.SetInstanceSelectionDelegate((d, ids, rules, zoom) => Module1.InstanceSelection(m_pDfxManager, d, ids, rules, zoom));
+            gui.SetZoomToFitDelegate((d, ids, rules, zoom) => Module1.ZoomToFit(m_pDfxManager, d, ids, rules, zoom));
+            gui.SetEntitySelectionDelegate((d, entities, from, all, side, zoom, preview) => Module1.EntitySelection(m_pDfxManager, d, entities, from, all, side, zoom, preview));
+            gui.SetCompleteEntitySelectionDelegate((nuint d, bool cancel, ref SelectedMoldEntities selected) => Module1.CompleteEntitySelection(m_pDfxManager, d, cancel, ref selected));
+            gui.SetEditMoldClassificationData(d => Module1.InitializeEditMoldClassificationData(m_pDfxManager, d));
+            gui.SetEditMachineSetupData(d => Module1.InitializeEditMachineSetupData(m_pDfxManager, d));
+            gui.SetDFXServerStatusData(d => Module1.UpdateDFXServerDashBoardData(m_pDfxManager, d));
+            gui.SetDFXServerRequestCancel((d, request) => Module1.CancelDFXServerRequest(m_pDfxManager, d, request));
+            gui.SetFetchEntitiesDelegate((d, from, continuous, id) => Module1.FetchEntities(m_pDfxManager, d, from, continuous, id));
+            gui.SetEntDirChangeDelegate((d, entity) => Module1.EntDirChanged(m_pDfxManager, d, entity));
+            gui.SetFeatureSelectionDelegate((d, feature) => Module1.FeatureSelection(m_pDfxManager, d, feature));
+            gui.SetSetupSelectionDelegate((d, setup) => Module1.MachineSetupSelection(m_pDfxManager, d, setup));
+            gui.SetMachineFeatureSelectionDelegate((d, feature, zoom) => Module1.MachineFeatureSelection(m_pDfxManager, d, feature, zoom));
+            gui.SetShowAllMachiningDirectionDelegate((d, setups) => Module1.ShowAllMachiningDirection(m_pDfxManager, d, setups));
+            gui.SetQueryProcessListDelegate(docType => Module1.QueryProcessList(m_pDfxManager, docType));
+            gui.SetRuleHelpDelegate((d, rule, category) => Module1.GetRuleHelp(m_pDfxManager, d, rule, category));
+            gui.SetAsmCompCheckDelegate((nuint d, Entity entity, List<Entity> entities, ref bool similar) => Module1.GetAsmCompCheck(m_pDfxManager, d, entity, entities, ref similar));
+            gui.SetCaptureImageDelegate((d, instance, rule, index) => Module1.CaptureImage(m_pDfxManager, d, instance, rule, index));
+            gui.SetInstanceCaptureOkClickDelgeate((d, instances, modified) => Module1.InstanceCaptureOkClick(m_pDfxManager, d, instances, modified));
+            gui.SetIgnoreInstanceDelgeate((d, instances) => Module1.IgnoreInstance(m_pDfxManager, d, instances));
+            gui.SetPLMPopupMessage((d, modified) => Module1.PLMInstance(m_pDfxManager, d, modified));
+            gui.SetIgnoreSimilarInstanceDelgeate((d, instances, ignore) => Module1.IgnoreSimilarInstance(m_pDfxManager, d, instances, ignore));
+            gui.SetPopulateCheckmateResultsDelegate(d => Module1.PopulateCheckmateResults(m_pDfxManager, d));
+            gui.SetFilterRulesDelgeate((d, groupBy, filterBy) => Module1.FilterRules(m_pDfxManager, d, groupBy, filterBy));
+            gui.SetAddOpertaionDelegate((d, operation, detail) => Module1.AddOpertaions(m_pDfxManager, d, operation, detail));
+            gui.SetRemoveOpertaionDelegate((d, operation) => Module1.RemoveOpertaions(m_pDfxManager, d, operation));
+            gui.SetRemoveDetailDelegate((d, operation, detail) => Module1.RemoveDetail(m_pDfxManager, d, operation, detail));
+            gui.SetEditDetailDelegate((d, operation, detail) => Module1.EditDetail(m_pDfxManager, d, operation, detail));
+            gui.SetPopulateOpParamDelegate((d, operation, detail) => Module1.PopulateOperationParameters(m_pDfxManager, d, operation, detail));
+            gui.SetCostReportDelegate((d, path) => Module1.CostReport(m_pDfxManager, d, path));
+            gui.SetAddDetailsDelegate((d, operation) => Module1.AddDetails(m_pDfxManager, d, operation));
+            gui.SetHighlightMoldTypeEntities((d, entities) => Module1.HighlightMoldTypeEntities(m_pDfxManager, d, entities));
+            gui.SetHighlightAllMoldEntities((d, entities) => Module1.HighlightAllMoldEntities(m_pDfxManager, d, entities));
+            gui.SetHighLightUnanalyzedFacesDelegate(d => Module1.HighLightUnanalyzedFaces(m_pDfxManager, d));
+            gui.SetClearHighlightEntitiesDelegate(() => Module1.ClearHighlightEntities(m_pDfxManager));
+            gui.SetTrackUsageDataDelegate(() => Module1.TrackUsageData(m_DFXUsgaeTrackerModule));
+            gui.SetRestoreMachineSetupDelegate(() => Module1.RestoreMachineSetup(m_pDfxManager));
+            gui.SetDeleteEntityFromSchemaDelegate((d, entity, from, id) => Module1.DeleteEntityFromSchema(m_pDfxManager, d, entity, from, id));
+            gui.SetPreImportDFMAnalysisDelegate((d, path, input) => Module1.PreImportDFMAnalysis(m_pDfxManager, d, path, input));
+            gui.SetExportDFMAnalysisDelegate((d, path) => Module1.ExportDFMAnlysis(m_pDfxManager, d, path));
+            gui.SetGetPartingLineEntities((d, reference) => Module1.GetPartingLineEntities(m_pDfxManager, d, reference));
+            gui.SetGetAutoImportPaths(d => Module1.GetAutoImportPaths(m_pDfxManager, d));
+            gui.SetShowSettingWindowDelegate((d, owner) => Module1.ShowSettingWindow(m_pDfxManager, d, owner));
+            gui.SetInitializeDfmReportDelegate((d, dir, excel, xml, pdf, pdf3D, eDrw, isExcel, isXml, isPdf, is3DPdf, isEDrw, xmlChoice, pdfChoice) =>
+                Module1.InitializeDfmReport(m_pDfxManager, d, dir, excel, xml, pdf, pdf3D, eDrw, isExcel, isXml, isPdf, is3DPdf, isEDrw, xmlChoice, pdfChoice));
+            gui.SetInitializeCostReportDelegate(d => Module1.InitializeCostReport(m_pDfxManager, d));
+            gui.SetFilterRulesGroupDataDelegate((d, rules, entities, filterType) => Module1.FilterRulesGroupData(m_pDfxManager, d, rules, entities, filterType));
+            gui.SetCloseGraphicalFilterDelegate(d => Module1.CloseGraphicalFilter(m_pDfxManager, d));
+            gui.SetClosePartingLineDelegate(d => Module1.ClosePartingLine(m_pDfxManager, d));
+            gui.SetCanPerformAnalysisDelegate(d => Module1.CanPerformAnalysis(m_pDfxManager, d));
+            gui.SetPopulateDfmRecommDelegate((d, feature, rule) => Module1.PopulateDfmRecomm(m_pDfxManager, d, feature, rule));
+            gui.SetPopulatePotentialSavingsDelegate((d, feature, name) => Module1.PopulatePotentialSavings(m_pDfxManager, d, feature, name));
+            gui.SetGenerateDFMInputeFileDelegate((d, primary, secondary, create, moldType, thickness, editMold) =>
+                Module1.GenerateDFMInputeFile(m_pDfxManager, d, primary, secondary, create, moldType, thickness, editMold));
+            gui.SetDockWindowDelegate((d, owner, dock, height, width) => Module1.DockWindow(m_pDfxManager, d, owner, dock, height, width));
+            gui.SetRuleFileChangeDelegate((nuint d, string ruleFile, ref bool stockSize, ref bool axialMisAligned) =>
+                Module1.RuleFileChanged(m_pDfxManager, d, ruleFile, ref stockSize, ref axialMisAligned));
+            gui.SetCompareCostDelegate(d => Module1.CompareCost(m_pDfxManager, d));
+            gui.SetGetRelativeComponentIdsDelegate((d, detail, cost, costType) => Module1.GetRelativeComponentIds(m_pDfxManager, d, detail, cost, costType));
+            gui.SetUpdateParentAssemblyComponentCostDelegate((d, detail, cost, costType) => Module1.UpdateParentAssemblyComponentCost(m_pDfxManager, d, detail, cost, costType));
+            gui.SetCommitAssemblyComponentCostDelegate(d => Module1.CommitAssemblyComponentCost(m_pDfxManager, d));
+            gui.SetRefreshAssemblyComponentCostDelegate(d => Module1.RefreshAssemblyComponentCost(m_pDfxManager, d));
+            gui.SetAttachReportDelegate(d => Module1.AttachReport(m_pDfxManager, d));
+            gui.SetIsPLMPartDelegate(d => Module1.IsPLMPart(m_pDfxManager, d));
+            gui.SetGetReportLicenseStatusDelegate(() => Module1.GetReportLicenseStatus(m_pDfxManager));
+            gui.SetValidateReportInputDelegate((d, dir) => Module1.ValidateReportInput(m_pDfxManager, d, dir));
+            gui.SetPreImportDFMAnalysisPLMDelegat((d, path, input) => Module1.PreImportDFMAnalysisPLM(m_pDfxManager, d, path, input));
+            gui.SetExportDFMAnlysisPLMDelegat(d => Module1.ExportDFMAnlysisPLM(m_pDfxManager, d));
+            gui.SetSendCostDataToDatabase(d => Module1.SendCostDataToDatabase(m_pDfxManager, d));
+            gui.SetSecEntitiesForEditMold(d => Module1.PopulateSecEntitiesForEditMold(m_pDfxManager, d));
+            gui.SetIsAutoNominalThicknessCheck(d => Module1.IsAutoNominalThicknessCheck(m_pDfxManager, d));
+            gui.SetIsEditMoldOptionCheckedDelegate(d => Module1.IsEditMoldOptionChecked(m_pDfxManager, d));
+            gui.SetFetchEntitySelectionInputValuesDelegate((nuint d, ref InputParameters input) => Module1.FetchEntitySelectionInputValues(m_pDfxManager, d, ref input));
+            gui.SetUpdateParametersDelegate(d => Module1.UpdateParameters(m_pDfxManager, d));
+            gui.SetPLMRevisonDelegat(d => Module1.SetPLMRevison(m_pDfxManager, d));
+            gui.SetAutoImportPLMDelegat(d => Module1.AutoImportResultsToPLM(m_pDfxManager, d));
+            gui.SetUnHideAsmComp(d => Module1.UnHideAsmComp(m_pDfxManager, d));
+            gui.SetCancleOnMainThread((d, stage) => Module1.CancelWorkflowManinThread(m_pDfxManager, d, stage));
+            gui.SetFaceSelForEditMoldClassification((d, entities, classification, group) => Module1.EditMoldClassification(m_pDfxManager, d, entities, classification, group));
+            gui.SetPartingLinesSelectionCompletedDelegate(d => Module1.PartingLinesSelectionCompleted(m_pDfxManager, d));
+            gui.SetCollectSelectedComponentsDelegate(d => Module1.CollectSelectedComponents(m_pDfxManager, d));
+            gui.SetIntermediateExportDelegate((d, path, input, moldGroups) => Module1.IntermediateExport(m_pDfxManager, d, path, input, moldGroups));
+            gui.SetDownloadResultDelegate((d, request) => Module1.DownloadResult(m_pDfxManager, d, request));
+            gui.SetRevulyticsSDKDelegate(() => Module1.RevulyticsSDK(m_DFXUsgaeTrackerModule));
+            gui.SetIsAnalyticsParamEmptyDelegate(d => Module1.IsAnalyticsParamEmpty(m_pDfxManager, d));
+            gui.SetSetSecondaryProcessDelegate((d, input) => Module1.SetSecondaryProcess(m_pDfxManager, d, input));
+            gui.SetRuleFilesHaveSameProcessDelegate((d, process, ruleFiles) => Module1.RuleFilesHaveSameProcess(m_pDfxManager, d, process, ruleFiles));
+        }
+
+        /// <summary>
+        /// The host checks the licences of the document; its cost module status then sets the
+        /// GUI's cost controls, which also ends the wait of a closing window for this check.
+        /// </summary>
+        private unsafe bool StartLicenseCheck(nuint inDocID)
+        {
+            bool available = Module1.StartLicenseCheck(m_pDfxManager, inDocID, out int costModuleStatus);
+            m_pIGUIApp.ConfigureCostControls(inDocID, costModuleStatus);
+            return available;
         }
 
         #region Workflow callbacks from the GUI
-        private void OnInputOK(nuint inDocID, InputParameters inputParams, bool iProfileExecutionInProgress)
+        // Each confirmation keeps the user's input, hands it on to the host and, where a Populate*
+        // call of the host waits for it, sets that call's flag.
+        private unsafe void OnInputOK(nuint inDocID, InputParameters inputParams, bool iProfileExecutionInProgress)
         {
             m_inputParams = inputParams ?? m_inputParams;
             m_bProfileExecutionInProgress = iProfileExecutionInProgress;
             m_CancelWorkFlowFlag = false;
             ClearProcessProgressFlags();
+            Module1.InputOK(m_pDfxManager, inDocID, m_inputParams, iProfileExecutionInProgress);
         }
 
-        private void OnEntitySelectionOK(nuint inDocID, InputParameters inputParams)
+        private unsafe void OnEntitySelectionOK(nuint inDocID, InputParameters inputParams)
         {
             m_inputParams = inputParams ?? m_inputParams;
+            Module1.EntitySelectionOK(m_pDfxManager, inDocID, m_inputParams);
             m_SetDefaultEntitiesFlag = true;
         }
 
-        private void OnMachineEntitySelectionOK(nuint inDocID, InputParameters inputParams, int selectedMachiningType)
+        private unsafe void OnMachineEntitySelectionOK(nuint inDocID, InputParameters inputParams, int selectedMachiningType)
         {
             m_inputParams = inputParams ?? m_inputParams;
+            Module1.MachineEntitySelectionOK(m_pDfxManager, inDocID, m_inputParams, selectedMachiningType);
             m_SetMachineEntitiesFlag = true;
         }
 
-        private void OnComponentSelectionOK(nuint inDocID, InputParameters inputParams)
+        private unsafe void OnComponentSelectionOK(nuint inDocID, InputParameters inputParams)
         {
             m_inputParams = inputParams ?? m_inputParams;
+            Module1.ComponentSelectionOK(m_pDfxManager, inDocID, m_inputParams);
             m_SetComponentSelectionFlag = true;
         }
 
-        private void OnMoldClassificationOK(nuint inDocID, InputParameters inputParams, MoldGroupsChangeData moldGroupsChangeData)
+        private unsafe void OnMoldClassificationOK(nuint inDocID, InputParameters inputParams, MoldGroupsChangeData moldGroupsChangeData)
         {
             m_inputParams = inputParams ?? m_inputParams;
+            Module1.MoldClassificationOK(m_pDfxManager, inDocID, m_inputParams, moldGroupsChangeData);
             m_SetMoldClassificationFlag = true;
         }
 
-        private void OnEditMachineSetupOK(nuint inDocID, InputParameters inputParams, List<MachineSetup> setupChangeData)
+        private unsafe void OnEditMachineSetupOK(nuint inDocID, InputParameters inputParams, List<MachineSetup> setupChangeData)
         {
             m_inputParams = inputParams ?? m_inputParams;
+            Module1.EditMachineSetupOK(m_pDfxManager, inDocID, m_inputParams, setupChangeData);
             m_SetEditMachiningSetupFlag = true;
         }
 
@@ -114,11 +233,12 @@ namespace GuiBridge
         /// A cancel ends every wait for user input, so the host's Populate* calls return with the
         /// cancel state.
         /// </summary>
-        private void OnCancelWorkflow(nuint inDocID, WorkflowStage stageForCancellation, nuint inDocIDAnalysisRunning)
+        private unsafe void OnCancelWorkflow(nuint inDocID, WorkflowStage stageForCancellation, nuint inDocIDAnalysisRunning)
         {
             m_CancelWorkFlowFlag = true;
             m_SetDefaultEntitiesFlag = m_SetMachineEntitiesFlag = m_SetComponentSelectionFlag = true;
             m_SetMoldClassificationFlag = m_SetEditMachiningSetupFlag = true;
+            Module1.CancelWorkflow(m_pDfxManager, inDocID, stageForCancellation, inDocIDAnalysisRunning);
         }
         #endregion
 
@@ -144,18 +264,22 @@ namespace GuiBridge
         }
 
         /// <summary>
-        /// Makes the document the active one in the GUI (created on its first call, with a temp
-        /// folder of its own). Its CAD file name is the engine's; the GUI names it by its ID.
+        /// Makes the document the active one in the GUI (created on its first call) with the
+        /// host's file name, PLM state and settings. The first document of a session also sets
+        /// the connector's CAD type and threading from the host and initializes the GUI with them.
         /// </summary>
-        public void SetDocument(ulong docID)
+        public unsafe void SetDocument(ulong docID)
         {
-            if (!m_mapDocIDTempFolder.ContainsKey(docID))
+            if (m_mapDocIDTempFolder.Count == 0)
             {
-                string tempFolder = Path.Combine(Path.GetTempPath(), "DFMPro", docID.ToString());
-                Directory.CreateDirectory(tempFolder);
-                m_mapDocIDTempFolder[docID] = tempFolder;
+                Module1.GetSessionData(m_pDfxManager, out int parentCadType, out m_eCadType, out m_bIsMultithreadedExecutionSupported,
+                    out string logDirectory, out List<string> versionData);
+                m_pIGUIApp.Initialize(versionData, parentCadType, logDirectory, m_bIsMultithreadedExecutionSupported);
             }
-            m_pIGUIApp.SetDocument((nuint)docID, docID.ToString(), (int)GetDocumentType(), false, m_IsMultiBodyPart);
+            m_mapDocIDTempFolder[docID] = Path.GetTempPath();
+            m_pIGUIApp.SetDocument((nuint)docID, Module1.GetDocumentName(m_pDfxManager, docID), (int)GetDocumentType(),
+                Module1.IsPLMPart(m_pDfxManager, docID), m_IsMultiBodyPart);
+            Module1.ReadGUISettings(m_pDfxManager, docID, m_pIGUIApp.GetSettingValues((nuint)docID));
             GC.KeepAlive(this);
         }
 
@@ -163,10 +287,6 @@ namespace GuiBridge
         {
             nuint inDocID = (nuint)docID;
             m_pIGUIApp.CleanupDocument(inDocID);
-
-            string tempFolder;
-            if (m_mapDocIDTempFolder.TryGetValue(docID, out tempFolder) && Directory.Exists(tempFolder))
-                Directory.Delete(tempFolder, true);
             m_mapDocIDTempFolder.Remove(docID);
             m_mapPartPredictedProcesses.Remove(docID);
             m_mapDocIDVsAnalysisDoneFlag.Remove(docID);
@@ -230,36 +350,42 @@ namespace GuiBridge
             return m_CancelWorkFlowFlag;
         }
 
-        /// <summary>The GUI's component selection widget is open; waits for the user's choice.</summary>
+        /// <summary>
+        /// Opens the component selection widget for the input of the run (on the main window's
+        /// thread, through the main window's widgets by process type) and waits for the user's
+        /// choice, like PopulateDefaultEntity.
+        /// </summary>
         public bool PopulateComponentSelection(ulong docID)
         {
             if (!m_CancelWorkFlowFlag && !m_SetComponentSelectionFlag)
+            {
+                WidgetManager widgetMgr = m_pIGUIApp.GetWidgetManager((nuint)docID);
+                if (widgetMgr != null && widgetMgr.AppMainWindow != null)
+                    widgetMgr.AppMainWindow.Dispatcher.Invoke(() => widgetMgr.OnUpdate(new Hint(HintType.DFX_FILE_IMPORT), m_inputParams));
                 WaitForUser(() => m_SetComponentSelectionFlag);
+            }
             GC.KeepAlive(this);
             return m_CancelWorkFlowFlag;
         }
 
-        /// <summary>
-        /// Shows the mold-face classification for editing; the classified faces are the engine's,
-        /// so the list handed on is the one the GUI already holds (empty on a first run).
-        /// </summary>
-        public bool PopulateMoldFaceClassificationResult(ulong docID)
+        /// <summary>Shows the engine's mold-face classification for editing and waits for the user.</summary>
+        public unsafe bool PopulateMoldFaceClassificationResult(ulong docID)
         {
             if (!m_CancelWorkFlowFlag && !m_SetMoldClassificationFlag)
             {
-                m_pIGUIApp.InitializeMoldEntities((nuint)docID, new List<EntitiesofMoldType>(), m_bLastRememberedMoldDataPopulated,
-                    m_inputParams.ThermoMoldType, m_inputParams.InjectionMoldType);
+                m_pIGUIApp.InitializeMoldEntities((nuint)docID, Module1.InitializeEditMoldClassificationData(m_pDfxManager, docID),
+                    m_bLastRememberedMoldDataPopulated, m_inputParams.ThermoMoldType, m_inputParams.InjectionMoldType);
                 WaitForUser(() => m_SetMoldClassificationFlag);
             }
             GC.KeepAlive(this);
             return m_CancelWorkFlowFlag;
         }
 
-        public bool PopulateEditMachiningSetupData(ulong docID)
+        public unsafe bool PopulateEditMachiningSetupData(ulong docID)
         {
             if (!m_CancelWorkFlowFlag && !m_SetEditMachiningSetupFlag)
             {
-                m_pIGUIApp.InitializeSetupData((nuint)docID, new List<MachineSetup>(), false);
+                m_pIGUIApp.InitializeSetupData((nuint)docID, Module1.InitializeEditMachineSetupData(m_pDfxManager, docID), false);
                 WaitForUser(() => m_SetEditMachiningSetupFlag);
             }
             GC.KeepAlive(this);
@@ -286,26 +412,27 @@ namespace GuiBridge
                 ErrorHandler.ShowStatusBarMessage((nuint)inDocID, errorCode, StatusBarMessageID.Error);
         }
 
-        /// <summary>
-        /// Hands the engine's savings per feature to the GUI (SetFeaturePotentialSavings); true when
-        /// there were any. The engine's results are the host's: none here.
-        /// </summary>
-        private bool SetFeaturePotentialSavingsResults(ulong inDocID)
+        /// <summary>Hands the engine's savings per feature to the GUI; true when there were any.</summary>
+        private unsafe bool SetFeaturePotentialSavingsResults(ulong inDocID)
         {
-            return false;
+            Dictionary<string, double> savings = Module1.GetFeaturePotentialSavings(m_pDfxManager, inDocID);
+            foreach (KeyValuePair<string, double> feature in savings)
+                m_pIGUIApp.SetFeaturePotentialSavings((nuint)inDocID, feature.Key, feature.Value);
+            return savings.Count > 0;
         }
 
-        /// <summary>The engine's default entities for the process; none are known without the engine.</summary>
-        private List<Entity> InitializeDefaultSelectedEntities(nuint docID)
+        /// <summary>The engine's default entities for the process of the run.</summary>
+        private unsafe List<Entity> InitializeDefaultSelectedEntities(nuint docID)
         {
-            return new List<Entity>();
+            return Module1.GetDefaultSelectedEntities(m_pDfxManager, docID, m_inputParams);
         }
 
+        /// <summary>The add-in interface of the DFX add-in module, loaded on first use.</summary>
         private unsafe IDFXAddin* GetDFXAddin()
         {
             if (m_hDFXAddinModule == null)
                 m_hDFXAddinModule = Module1.LoadLibrary(Path.Combine(GetModuleFolder(), DFXAddinModuleName));
-            return (IDFXAddin*)m_hDFXAddinModule;
+            return Module1.GetDFXAddinInterface(m_hDFXAddinModule);
         }
 
         /// <summary>Starts the database tool found in the given folder.</summary>
@@ -317,16 +444,13 @@ namespace GuiBridge
         }
 
         /// <summary>
-        /// Import of an analysis file: the GUI shows the import progress and the imported inputs;
-        /// reading the file's results is the engine's.
+        /// Import of an analysis file: the engine reads it and hands back the imported inputs, which
+        /// the GUI then shows.
         /// </summary>
-        private void ImportDFMAnlysis(nuint inDocID, string iImportFilePath, InputParameters iInput)
+        private unsafe void ImportDFMAnlysis(nuint inDocID, string iImportFilePath, InputParameters iInput)
         {
-            if (string.IsNullOrEmpty(iImportFilePath) || !File.Exists(iImportFilePath))
-                return;
-            if (iInput != null)
-                m_inputParams = iInput;
             SetImportProgressBarStatus((ulong)inDocID, 0);
+            m_inputParams = Module1.ImportDFMAnlysis(m_pDfxManager, inDocID, iImportFilePath, iInput ?? m_inputParams);
             m_pIGUIApp.PopulateInputWidgetsWithImportData(inDocID, m_inputParams);
             m_mapDocIDVsAnalyticsImportFlag[(ulong)inDocID] = true;
             m_pIGUIApp.MarkImportCompletion(inDocID);
@@ -366,23 +490,23 @@ namespace GuiBridge
             }
         }
 
-        /// <summary>The engine writes the DFM report (the host's): none here.</summary>
-        private bool GenerateDfmReport(nuint inDocID)
+        /// <summary>The engine writes the DFM report; true when it was written.</summary>
+        private unsafe bool GenerateDfmReport(nuint inDocID)
         {
-            return false;
+            return Module1.GenerateDfmReport(m_pDfxManager, inDocID);
         }
 
-        /// <summary>The licence's execution level for the 3D PDF report: the host's licence check; none here.</summary>
-        private int Get3DPDFReportLicenseStatus()
+        /// <summary>The licence's execution level for the 3D PDF report (DFXExecutionLevel_e).</summary>
+        private unsafe int Get3DPDFReportLicenseStatus()
         {
-            return (int)DFXExecutionLevel_e.DFX_EXECUTION_LEVEL_NONE;
+            return Module1.Get3DPDFReportLicenseStatus(m_pDfxManager);
         }
 
-        // The assembly's component detail IDs, rolled-up costs and cost summary are the engine's
-        // results (GUIApp.SetAsmComponentDetailID, AddComponent, SetTotalCost ...): none here.
-        private void BindAsmComponentsDetailIDs(ulong inDocID) { }
-        private void BindAssemblyRollUpCost(ulong inDocID) { }
-        private void SetCostSummaryForAssembly(ulong inDocID) { }
+        // The engine binds the assembly's component detail IDs, rolled-up costs and cost summary
+        // into the GUI (GUIApp.SetAsmComponentDetailID, AddComponent, SetTotalCost ...).
+        private unsafe void BindAsmComponentsDetailIDs(ulong inDocID) { Module1.BindAsmComponentsDetailIDs(m_pDfxManager, inDocID, m_pIGUIApp); }
+        private unsafe void BindAssemblyRollUpCost(ulong inDocID) { Module1.BindAssemblyRollUpCost(m_pDfxManager, inDocID, m_pIGUIApp); }
+        private unsafe void SetCostSummaryForAssembly(ulong inDocID) { Module1.SetCostSummaryForAssembly(m_pDfxManager, inDocID, m_pIGUIApp); }
         #endregion
 
         private unsafe Entity ToEntity(DFXEntity* iDFXEnt)
