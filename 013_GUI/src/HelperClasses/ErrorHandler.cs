@@ -13,6 +13,8 @@ namespace GUI
     /// </summary>
     public static class ErrorHandler
     {
+        // The analysis errors whose message resource carries the error's own name; any other code
+        // shows the unknown-error text.
         private static readonly Dictionary<int, Func<string>> Messages = new Dictionary<int, Func<string>>
         {
             { (int)DFXError_e.DFX_MODEL_MODIFIED, () => Resources.ModelModified },
@@ -23,8 +25,6 @@ namespace GUI
             { (int)DFXError_e.DFX_MULTI_SOLID_BODY_FOR_PART, () => Resources.MultiSolidBodyForPart },
             { (int)DFXError_e.DFX_NO_SM_BODY_FOR_PART, () => Resources.NoSMBodyForSMPart },
             { (int)DFXError_e.DFX_NO_SOLID_BODY_FOR_PART, () => Resources.NoSolidBodyForPart },
-            { (int)MessageBoxReturnCodes_e.LICENSE_CHECK_FAILED, () => Resources.MsgLicenseCheckError },
-            { (int)MessageBoxReturnCodes_e.ONLY_SWITCH_TO_NEW_ANALYSIS, () => Resources.CAD_MODEL_MODIFIED_RERUN_REQD },
         };
 
         public static string GetMessage(int errorCode)

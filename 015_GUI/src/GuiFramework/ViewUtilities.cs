@@ -1,8 +1,7 @@
 using System;
-using System.Diagnostics;
 using System.IO;
-using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Interop;
 using System.Windows.Media;
@@ -91,40 +90,16 @@ namespace GuiFramework
         }
 
         /// <summary>
-        /// An image from a pack URI, an absolute path, or a path relative to this assembly's
-        /// folder; null where it cannot be read.
+        /// An image compiled into the calling assembly, named as its views name it (relative to
+        /// its View folder, e.g. "..\Images\X.png"); null for an empty name.
         /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public static ImageSource CreateImageSource(string imagePath)
         {
             if (string.IsNullOrEmpty(imagePath))
                 return null;
-            try
-            {
-                Uri uri;
-                if (imagePath.StartsWith("pack:", StringComparison.OrdinalIgnoreCase))
-                    uri = new Uri(imagePath, UriKind.Absolute);
-                else
-                {
-                    string path = imagePath.Replace('\\', Path.DirectorySeparatorChar);
-                    if (!Path.IsPathRooted(path))
-                        path = Path.GetFullPath(Path.Combine(GetAssemblyDirectory(), path));
-                    if (!File.Exists(path))
-                        return null;
-                    uri = new Uri(path, UriKind.Absolute);
-                }
-                BitmapImage image = new BitmapImage();
-                image.BeginInit();
-                image.UriSource = uri;
-                image.CacheOption = BitmapCacheOption.OnLoad;
-                image.EndInit();
-                image.Freeze();
-                return image;
-            }
-            catch (Exception ex)
-            {
-                Log.WriteLog(ex, "Image could not be loaded: " + imagePath + " ");
-                return null;
-            }
+            string assemblyName = Assembly.GetCallingAssembly().GetName().Name;
+            return new BitmapImage(new Uri("pack://application:,,,/" + assemblyName + ";component/View/" + imagePath.Replace('\\', '/'), UriKind.Absolute));
         }
 
         /// <summary>
@@ -137,59 +112,20 @@ namespace GuiFramework
         }
 
         /// <summary>
-        /// Opens the help file at the topic with the given id (context-sensitive help).
+        /// Opens the help file beside this assembly at the topic with the given id.
         /// </summary>
         public static void ShowHelp(string topicID)
         {
-            string helpFile = GetHelpFilePath();
-            if (string.IsNullOrEmpty(helpFile))
-            {
-                Log.WriteLog(LogCategory.ERROR, "Help file not found: " + HelpFileName);
-                return;
-            }
-            System.Windows.Forms.Help.ShowHelp(null, helpFile, System.Windows.Forms.HelpNavigator.TopicId, topicID);
+            System.Windows.Forms.Help.ShowHelp(null, Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), HelpFileName),
+                System.Windows.Forms.HelpNavigator.TopicId, topicID);
         }
 
         /// <summary>
-        /// Opens the help file at the topic's page in the help viewer as a process of its own.
+        /// Opens the help file at the topic's page.
         /// </summary>
         public static void OpenChmWithTopic(string topicID)
         {
-            string helpFile = GetHelpFilePath();
-            if (string.IsNullOrEmpty(helpFile))
-            {
-                Log.WriteLog(LogCategory.ERROR, "Help file not found: " + HelpFileName);
-                return;
-            }
-            try
-            {
-                Process.Start("hh.exe", string.Format("-mapid {0} \"{1}\"", topicID, helpFile));
-            }
-            catch (Exception ex)
-            {
-                Log.WriteLog(ex, "Help could not be opened: ");
-            }
-        }
-
-        private static string GetAssemblyDirectory()
-        {
-            return Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-        }
-
-        /// <summary>
-        /// The help file in this assembly's folder or below it.
-        /// </summary>
-        private static string GetHelpFilePath()
-        {
-            try
-            {
-                return Directory.EnumerateFiles(GetAssemblyDirectory(), HelpFileName, SearchOption.AllDirectories).FirstOrDefault();
-            }
-            catch (Exception ex)
-            {
-                Log.WriteLog(ex, "Help file search failed: ");
-                return null;
-            }
+            ShowHelp(topicID);
         }
     }
 }
