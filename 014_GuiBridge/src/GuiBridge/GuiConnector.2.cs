@@ -10,10 +10,11 @@ using GUI.Interface;
 namespace GuiBridge
 {
     /// <summary>
-    /// The other half of the connector: its single instance, the host's entry points of Module1.3
-    /// and the helpers the first half calls. Where a step needs the native analysis engine
-    /// (IDFXManager, IDFXAddin, result structures) it is the host's: this half hands on to the GUI
-    /// what the calls carry and keeps the workflow state.
+    /// The other half of the connector: its single instance, the host's entry points of Module1.3,
+    /// the GUI's callbacks and the helpers the first half calls. What the native analysis engine
+    /// (IDFXManager, IDFXAddin, the usage tracker) does or holds is reached through Module1's
+    /// externs of the host library (NativeShells.cs); this half hands the host's calls on to the
+    /// GUI, the GUI's requests on to the host, and keeps the workflow state.
     /// </summary>
     public partial class GuiConnector
     {
