@@ -189,13 +189,13 @@ namespace JalviNor
 			// order of arguments must match the column order of MTC_P_HardCalc2, since no column
 			// list is given.
 			string valueString = string.Format(CultureInfo.InvariantCulture,
-			                                   " VALUES ( '{0}' ,{1} ,{2} ,{3} ,{4} " +
+			                                   " VALUES ( {0} ,{1} ,{2} ,{3} ,{4} " +
 			                                   " ,{5} ,{6} ,{7} ,{8} ,{9} " +
 			                                   " ,{10} ,{11} ,{12} ,{13} ,{14} " +
 			                                   " ,{15} ,{16} ,{17} ,{18} ,{19} " +
 			                                   " ,{20} ,{21} ,{22} ,{23} ,{24} " +
 			                                   " ,{25} ,{26} ,{27} ,{28} ,{29} " +
-			                                   " ,{30} ,{31} ,'{32}')",
+			                                   " ,{30} ,{31} ,{32})",
 			                                   new object[]
 			                                   {
 				                                   pn, ak, Version, State, rt,

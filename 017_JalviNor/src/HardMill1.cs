@@ -193,14 +193,14 @@ namespace JalviNor
 			// The arguments must follow the column order of MTC_P_HardCalc1, and InvariantCulture
 			// keeps the decimals locale-independent.
 			string valueString = string.Format(CultureInfo.InvariantCulture,
-			                                   " VALUES ( '{0}' ,{1} ,{2} ,{3} ,{4} " +
+			                                   " VALUES ( {0} ,{1} ,{2} ,{3} ,{4} " +
 			                                   " ,{5} ,{6} ,{7} ,{8} ,{9} " +
 			                                   " ,{10} ,{11} ,{12} ,{13} ,{14} " +
 			                                   " ,{15} ,{16} ,{17} ,{18} ,{19} " +
 			                                   " ,{20} ,{21} ,{22} ,{23} ,{24} " +
 			                                   " ,{25} ,{26} ,{27} ,{28} ,{29} " +
 			                                   " ,{30} ,{31} ,{32} ,{33} ,{34} " +
-			                                   " ,'{35}')",
+			                                   " ,{35})",
 			                                   new object[]
 			                                   {
 				                                   pn, ak, Version, State, rt,

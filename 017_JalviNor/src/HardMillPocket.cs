@@ -105,7 +105,7 @@ public class HardMillPocket
         // The order of fields must match the column order of Part_Detail_Mill_Pocket; text fields
         // are quoted and have their quotes converted beforehand.
         var recordLayout = string.Format(System.Globalization.CultureInfo.InvariantCulture,
-            "\"{0}\",\"{1}\",{2},{3},\"{4}\",{5},{6},{7},{8},{9},{10:f4},{11:f4},{12:f4},{13},{14:f4},{15:###.#},{16:f3},{17:f4},{18:f4},{19:f4},{20},{21},{22},{23:f2},{24:f6},{25:###.####},{26:###.####},{27},\"{28}\"",
+            "{0},{1},{2},{3},\"{4}\",{5},{6},{7},{8},{9},{10:f4},{11:f4},{12:f4},{13},{14:f4},{15:###.#},{16:f3},{17:f4},{18:f4},{19:f4},{20},{21},{22},{23:f2},{24:f6},{25:###.####},{26:###.####},{27},{28}",
             convertedPartNumber, convertedAlternateKey, Version, State, Route, Operation, DetailNumber, RecordCode,
             DetailCode, ToolMaterial, PocketArea, Depth, DepthCut, DepthCuts, ToolDiameter, Revolutions, Speed,
             FeedRate, FeedRateRev, Multiples, TimePiece, isTool, UnitDimension, UnitSpeedFeed, ToolLife, CostPerEdge,

@@ -553,7 +553,7 @@ namespace JalviNor
 
             if (setHasLibrary)
             {
-                string sqlSelect = @"" + setTableKey1 + @" = '" + StringFunctions.ConvertToDoubleQuotes(setItemFrom) + @"'";
+                string sqlSelect = @"" + setTableKey1 + @" = " + StringFunctions.ConvertToDoubleQuotes(setItemFrom);
                 if (!GetInLibraryFlag(setTable, sqlSelect, out var flag))
                     return false;
             }
@@ -685,7 +685,7 @@ namespace JalviNor
             }
 
             var setValue = StringFunctions.ConvertToDoubleQuotes(tableValue1);
-            var setSearchString = StringFunctions.ConvertToDoubleQuotes(setSearch);
+            var setSearchString = StringFunctions.ConvertToDoubleQuotes(setSearch + "%");
             advTree.ExpandWidth = 3;
             advTree.Nodes.Clear();
 
@@ -705,20 +705,20 @@ namespace JalviNor
             var whereString = string.Empty;
             if (!string.IsNullOrEmpty(tableKey2))
             {
-                if (string.IsNullOrEmpty(setSearchString))
+                if (string.IsNullOrEmpty(setSearch))
                 {
                     whereString = @" WHERE (" + tableKey1 + @" = " + setValue + @")";
                 }
                 else
                 {
-                    whereString = @" WHERE (" + tableKey1 + @" = " + setValue + @") AND (" + tableKey2 + @" LIKE '" + setSearchString + @"%')";
+                    whereString = @" WHERE (" + tableKey1 + @" = " + setValue + @") AND (" + tableKey2 + @" LIKE " + setSearchString + @")";
                 }
             }
             else
             {
-                if (!string.IsNullOrEmpty(setSearchString))
+                if (!string.IsNullOrEmpty(setSearch))
                 {
-                    whereString = @" WHERE (" + tableKey1 + @" LIKE '" + setSearchString + @"%')";
+                    whereString = @" WHERE (" + tableKey1 + @" LIKE " + setSearchString + @")";
                 }
             }
 
@@ -971,7 +971,7 @@ namespace JalviNor
             short setMaxLevel;
             
             string selectString;
-            string tempQuery = StringFunctions.ConvertToDoubleQuotes(setQuery);   //  Handles apostrophes that should be doubled.
+            string tempQuery = StringFunctions.ConvertToDoubleQuotes(setQuery + "%");   //  Handles apostrophes that should be doubled.
 
             if (string.IsNullOrEmpty(setColumn1))
             {
@@ -985,12 +985,12 @@ namespace JalviNor
                 if (setGetFamily)
                 {
                     selectString = @"SELECT DISTINCT " + setColumn1 + " FROM " + setTableName +
-                                   " WHERE (" + setColumn1 + " like '" + tempQuery + "%')  ORDER BY " + setColumn1;
+                                   " WHERE (" + setColumn1 + " like " + tempQuery + ")  ORDER BY " + setColumn1;
                 }
                 else
                 {
                     selectString = @"SELECT " + setColumn1 + " FROM " + setTableName +
-                                   " WHERE (" + setColumn1 + " like '" + tempQuery + "%')  ORDER BY " + setColumn1;
+                                   " WHERE (" + setColumn1 + " like " + tempQuery + ")  ORDER BY " + setColumn1;
                     
                 }
             }
@@ -1000,12 +1000,12 @@ namespace JalviNor
                 if (setGetFamily)
                 {
                     selectString = @"SELECT DISTINCT " + setColumn1 + ", " + setColumn2 + " FROM " + setTableName +
-                                   " WHERE (" + setColumn1 + " like '" + tempQuery + "%') OR (" + setColumn2 + " like '" + tempQuery + "%')  ORDER BY " + setColumn1;
+                                   " WHERE (" + setColumn1 + " like " + tempQuery + ") OR (" + setColumn2 + " like " + tempQuery + ")  ORDER BY " + setColumn1;
                 }
                 else
                 {
                     selectString = @"SELECT " + setColumn1 + ", " + setColumn2 + " FROM " + setTableName +
-                                   " WHERE (" + setColumn1 + " like '" + tempQuery + "%') OR (" + setColumn2 + " like '" + tempQuery + "%')  ORDER BY " + setColumn1;
+                                   " WHERE (" + setColumn1 + " like " + tempQuery + ") OR (" + setColumn2 + " like " + tempQuery + ")  ORDER BY " + setColumn1;
                 }
             }
             else
@@ -1014,12 +1014,12 @@ namespace JalviNor
                 if (setGetFamily)
                 {
                     selectString = @"SELECT DISTINCT " + setColumn1 + ", " + setColumn2 + ", " + setColumn3 + " FROM " + setTableName +
-                                   " WHERE (" + setColumn1 + " like '" + tempQuery + "%') OR (" + setColumn2 + " like '" + tempQuery + "%') OR (" + setColumn3 + " like '" + tempQuery + "%')  ORDER BY " + setColumn1;
+                                   " WHERE (" + setColumn1 + " like " + tempQuery + ") OR (" + setColumn2 + " like " + tempQuery + ") OR (" + setColumn3 + " like " + tempQuery + ")  ORDER BY " + setColumn1;
                 }
                 else
                 {
                     selectString = @"SELECT " + setColumn1 + ", " + setColumn2 + ", " + setColumn3 + " FROM " + setTableName +
-                                   " WHERE (" + setColumn1 + " like '" + tempQuery + "%') OR (" + setColumn2 + " like '" + tempQuery + "%') OR (" + setColumn3 + " like '" + tempQuery + "%')  ORDER BY " + setColumn1;
+                                   " WHERE (" + setColumn1 + " like " + tempQuery + ") OR (" + setColumn2 + " like " + tempQuery + ") OR (" + setColumn3 + " like " + tempQuery + ")  ORDER BY " + setColumn1;
                 }
             }
 

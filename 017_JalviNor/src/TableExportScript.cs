@@ -266,8 +266,8 @@ namespace JalviNor
             string searchClause = string.Empty;
             if (!string.IsNullOrEmpty(search))
             {
-                string mySearch = StringFunctions.ConvertToDoubleQuotes(search);
-                whereClause = string.Format(" ScriptName like '%{0}%'", mySearch);
+                string mySearch = StringFunctions.ConvertToDoubleQuotes("%" + search + "%");
+                whereClause = string.Format(" ScriptName like {0}", mySearch);
                 searchClause = " Where ScriptName like '%' + @Search + '%'";
             }
 

@@ -192,7 +192,7 @@ public class TablePartDetailPurchasedPrice
                 if (DoesItemExist)
                 {
                     currentMarkupPercent = table.GetDouble("Purchased", "MarkupPercent", 
-                        "WHERE ItemNumber = '" + StringFunctions.ConvertToDoubleQuotes(ItemNumber) + "'");
+                        "WHERE ItemNumber = " + StringFunctions.ConvertToDoubleQuotes(ItemNumber));
                     if (currentMarkupPercent <= 0)
                     {
                         currentMarkupPercent = tableCompanyPolicy.GetValueNumberDouble("Policy", "Markup");
@@ -502,7 +502,7 @@ public class TablePartDetailPurchasedPrice
             if (DoesItemExist)
             {
                 double currentMarkupPercent = table.GetDouble("Purchased", "MarkupPercent",
-                    "WHERE ItemNumber = '" + StringFunctions.ConvertToDoubleQuotes(ItemNumber) + "'");
+                    "WHERE ItemNumber = " + StringFunctions.ConvertToDoubleQuotes(ItemNumber));
                 if (currentMarkupPercent <= 0)
                 {
                     currentMarkupPercent = tableCompanyPolicy.GetValueNumberDouble("Policy", "Markup");

@@ -616,7 +616,7 @@ namespace RaldaRa
                         return;
                     }
                 }
-                string sql = string.Format("SELECT Notes FROM {0} WHERE {1} = '{2}'", sourceTable, tableKey, itemQuoted);
+                string sql = string.Format("SELECT Notes FROM {0} WHERE {1} = {2}", sourceTable, tableKey, itemQuoted);
                 string note;
                 table.GetSqlString(sql, out note, true);
                 using (NoteEditor noteEditor = new NoteEditor())
@@ -865,7 +865,7 @@ namespace RaldaRa
                     bool inLibrary = false;
                     if (ShowDisplayGroup)
                     {
-                        string where = string.Format("{0} = '{1}'", tableKey, itemQuoted);
+                        string where = string.Format("{0} = {1}", tableKey, itemQuoted);
                         if (!table.GetInLibraryFlag(TableName, where, out inLibrary))
                         {
                             string message = string.Format("Unable to find '{0}'.", SelectedItem);
@@ -934,7 +934,7 @@ namespace RaldaRa
                     bool inLibrary = false;
                     if (ShowDisplayGroup)
                     {
-                        string where = string.Format("{0} = '{1}'", tableKey, itemQuoted);
+                        string where = string.Format("{0} = {1}", tableKey, itemQuoted);
                         if (!table.GetInLibraryFlag(TableName, where, out inLibrary))
                         {
                             string message = string.Format("Unable to find '{0}'.", SelectedItem);
@@ -1051,7 +1051,7 @@ namespace RaldaRa
                     return;
                 }
             }
-            string where = string.Format("{0} = '{1}'", tableKey, itemQuoted);
+            string where = string.Format("{0} = {1}", tableKey, itemQuoted);
             new Table().DeleteFromDatabase(tableName, where);
             tableUserDataLock.Unlock(DatabaseCode, item, string.Empty);
             databaseSelectTree1.RemoveNode(string.Empty, item);
@@ -1350,7 +1350,7 @@ namespace RaldaRa
             MyRegistry.DatabaseSelect_ActiveItemColumn2 = string.Empty;
             MyRegistry.DatabaseSelect_ActiveItemColumn3 = string.Empty;
             MyRegistry.DatabaseSelect_ActiveItemFamily = string.Empty;
-            string itemArgument = StringFunctions.ConvertToDoubleQuotes(setItem);
+            string itemArgument = setItem;
             if (itemArgument != null)
             {
                 itemArgument = itemArgument.Replace("\"", "\\\"");

@@ -58,14 +58,14 @@ namespace JalviNor.Tables
             Table table = new();
 
             // Access to MTMaterialScrap table
-            string sqlSelect = string.Format("ItemName = \"{0}\" AND Plant = \"{1}\"", itemName, plant);
+            string sqlSelect = string.Format("ItemName = {0} AND Plant = {1}", itemName, plant);
             if (table.GetSqlCount("[MFDDataBase].[ConnectBird].[MTMaterialScrap]", sqlSelect) == 0)
             {
-                sqlCommand = "INSERT [MFDDataBase].[ConnectBird].[MTMaterialScrap](ItemName,Plant,ScrapPrice,UnitMeasure) VALUES(\"{0}\", \"{1}\", {2}, {3})";
+                sqlCommand = "INSERT [MFDDataBase].[ConnectBird].[MTMaterialScrap](ItemName,Plant,ScrapPrice,UnitMeasure) VALUES({0}, {1}, {2}, {3})";
             }
             else
             {
-                sqlCommand = "UPDATE [MFDDataBase].[ConnectBird].[MTMaterialScrap] SET ItemName = \"{0}\",Plant = \"{1}\",ScrapPrice = {2},UnitMeasure = {3} WHERE ItemName = \"{0}\" AND Plant = \"{1}\"";
+                sqlCommand = "UPDATE [MFDDataBase].[ConnectBird].[MTMaterialScrap] SET ItemName = {0},Plant = {1},ScrapPrice = {2},UnitMeasure = {3} WHERE ItemName = {0} AND Plant = {1}";
             }
             string sqlStore = string.Format(sqlCommand, itemName, plant, setScrapPrice, setUnitMeasure);
 
@@ -81,7 +81,7 @@ namespace JalviNor.Tables
             string itemName = StringFunctions.ConvertToDoubleQuotes(setItemName);
 
             Table table = new();
-            string sqlDeleteRecord = string.Format("DELETE FROM [MFDDataBase].[ConnectBird].[MTMaterialScrap] WHERE ItemName = \"{0}\"", itemName);
+            string sqlDeleteRecord = string.Format("DELETE FROM [MFDDataBase].[ConnectBird].[MTMaterialScrap] WHERE ItemName = {0}", itemName);
             if (!table.DeleteFromDatabase("[MFDDataBase].[ConnectBird].[MTMaterialScrap]", sqlDeleteRecord))
             {
                 return false;
@@ -95,7 +95,7 @@ namespace JalviNor.Tables
             string plant = StringFunctions.ConvertToDoubleQuotes(setPlant);
 
             Table table = new();
-            string sqlDeleteRecord = string.Format("ItemName = \"{0}\" AND Plant = \"{1}\"", itemName, plant);
+            string sqlDeleteRecord = string.Format("ItemName = {0} AND Plant = {1}", itemName, plant);
 
             if (!table.DeleteFromDatabase("[MFDDataBase].[ConnectBird].[MTMaterialScrap]", sqlDeleteRecord))
             {

@@ -96,15 +96,15 @@ namespace JalviNor.Tables
             bool newRecord = true;
 
             Table table = new();
-            string sqlSelect = string.Format("PartNumber = \"{0}\" AND AlternateKey = \"{1}\" AND Version = {2} AND State = {3} AND VariableName = \"{4}\"", partNumber, alternateKey, this.Version, this.State, variableName);
+            string sqlSelect = string.Format("PartNumber = {0} AND AlternateKey = {1} AND Version = {2} AND State = {3} AND VariableName = {4}", partNumber, alternateKey, this.Version, this.State, variableName);
             if (table.GetSqlCount("[MFDDataBase].[ConnectBird].[MTPartFeatureGlobalVariable]", sqlSelect) > 0)
             {
                 newRecord = false;
             }
-            string sqlCommand = "INSERT [MFDDataBase].[ConnectBird].[MTPartFeatureGlobalVariable](PartNumber,AlternateKey,Version,State,VariableName,Value,UnitMeasure) VALUES(\"{0}\",\"{1}\",{2},{3},\"{4}\",\"{5}\",{6})";
+            string sqlCommand = "INSERT [MFDDataBase].[ConnectBird].[MTPartFeatureGlobalVariable](PartNumber,AlternateKey,Version,State,VariableName,Value,UnitMeasure) VALUES({0},{1},{2},{3},{4},{5},{6})";
             if (!newRecord)
             {
-                sqlCommand = "UPDATE [MFDDataBase].[ConnectBird].[MTPartFeatureGlobalVariable] SET PartNumber = \"{0}\",AlternateKey = \"{1}\",Version = {2},State = {3},VariableName = \"{4}\",Value = \"{5}\",UnitMeasure = {6} WHERE PartNumber = \"{0}\" AND AlternateKey = \"{1}\" AND Version = {2} AND State = {3} AND VariableName = \"{4}\"";
+                sqlCommand = "UPDATE [MFDDataBase].[ConnectBird].[MTPartFeatureGlobalVariable] SET PartNumber = {0},AlternateKey = {1},Version = {2},State = {3},VariableName = {4},Value = {5},UnitMeasure = {6} WHERE PartNumber = {0} AND AlternateKey = {1} AND Version = {2} AND State = {3} AND VariableName = {4}";
             }
 
             string sqlStore = string.Format(sqlCommand, partNumber, alternateKey, this.Version, this.State, variableName, itemValue, this.UnitMeasure);

@@ -112,12 +112,12 @@ namespace JalviNor.Tables
 			if (setIsNew)
 			{
 				sqlCommand = "INSERT INTO TemplateMap (PartType, FeatureType, ProcessCode, DetailCode, DetailName, RuleIndex, Rule) " +
-					"VALUES ({0}, {1}, {2}, {3}, \"{4}\", {5}, \"{6}\")";
+					"VALUES ({0}, {1}, {2}, {3}, {4}, {5}, {6})";
 			}
 			else
 			{
-				sqlCommand = "UPDATE TemplateMap SET Rule = \"{6}\" WHERE PartType = {0} AND FeatureType = {1} AND " +
-					"ProcessCode = {2} AND DetailCode = {3} AND DetailName = \"{4}\" AND RuleIndex = {5}";
+				sqlCommand = "UPDATE TemplateMap SET Rule = {6} WHERE PartType = {0} AND FeatureType = {1} AND " +
+					"ProcessCode = {2} AND DetailCode = {3} AND DetailName = {4} AND RuleIndex = {5}";
 			}
 
 			var sqlDatabaseCommand = string.Format(sqlCommand, PartType,
@@ -217,7 +217,7 @@ namespace JalviNor.Tables
 
 			var sqlDatabaseCommand = string.Format("DELETE FROM TemplateMap WHERE " +
 				"PartType = {0} AND FeatureType = {1} AND ProcessCode = {2} AND DetailCode = {3} AND " +
-				"DetailName = \"{4}\"", setPartType, setFeatureType, setProcessCode, setDetailCode, detailForSql);
+				"DetailName = {4}", setPartType, setFeatureType, setProcessCode, setDetailCode, detailForSql);
 
 			const string myTableName = MyTableInformation.TableTemplateMap;
 
@@ -236,7 +236,7 @@ namespace JalviNor.Tables
 			var detailForSql = StringFunctions.ConvertToDoubleQuotes(setDetailName);
 
 			var sqlDatabaseCommand = string.Format("DELETE FROM TemplateMap WHERE PartType = {0} AND FeatureType = {1} AND " +
-				"ProcessCode = {2} AND DetailCode = {3} AND DetailName = \"{4}\" AND RuleIndex = {5}", setPartType, setFeatureType,
+				"ProcessCode = {2} AND DetailCode = {3} AND DetailName = {4} AND RuleIndex = {5}", setPartType, setFeatureType,
 				setProcessCode, setDetailCode, detailForSql, setRuleIndex);
 
 			const string myTableName = MyTableInformation.TableTemplateMap;

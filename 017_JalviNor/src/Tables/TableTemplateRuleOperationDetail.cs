@@ -71,7 +71,7 @@ namespace JalviNor.Tables
 
             Table mTable = new();
 
-            string sqlString = $"TemplateName = \"{textTemplateName}\" AND PartType = {PartType} AND FeatureType = {FeatureType} AND RuleIndex = {RuleIndex} AND Method = {Method} AND OperationIndex = {OperationIndex}";
+            string sqlString = $"TemplateName = {textTemplateName} AND PartType = {PartType} AND FeatureType = {FeatureType} AND RuleIndex = {RuleIndex} AND Method = {Method} AND OperationIndex = {OperationIndex}";
             if (mTable.GetSqlCount("TableTemplate_Rule_Operation", sqlString) == 0)
             {
                 TableTemplateRuleOperation mTableTemplateRuleOperation = new()
@@ -94,7 +94,7 @@ namespace JalviNor.Tables
             if (setIsNew)
             {
                     mySql = "TemplateName, PartType, FeatureType, RuleIndex, Method, OperationIndex, DetailIndex, ProcessCode, DetailCode, ItemName, IsChecked) Values (" + 
-                    "\"" + textTemplateName + "\", " +
+                    textTemplateName + ", " +
                     PartType + ", " +
                     FeatureType + ", " +
                     RuleIndex + ", " +
@@ -103,16 +103,16 @@ namespace JalviNor.Tables
                     DetailIndex + ", " +
                     ProcessCode + ", " +
                     DetailCode + ", " +
-                    "\"" + textItemName + "\", " +
+                    textItemName + ", " +
                     isChecked.ToString() + ")";
             }
             else
             {
                 mySql = "ProcessCode = " + ProcessCode.ToString() + ", " +
                     "DetailCode = " + DetailCode.ToString() + ", " +
-                    "ItemName = \"" + textItemName + "\", " +
+                    "ItemName = " + textItemName + ", " +
                     "IsChecked = " + isChecked.ToString() + 
-                    " WHERE TemplateName = \"" + textTemplateName + "\" AND " +
+                    " WHERE TemplateName = " + textTemplateName + " AND " +
                     "PartType = " + PartType.ToString() + " AND " +
                     "FeatureType = " + FeatureType.ToString() + " AND " +
                     "RuleIndex = " + RuleIndex.ToString() + " AND " +
@@ -135,7 +135,7 @@ namespace JalviNor.Tables
         public bool Delete(string setTemplateName, int setPartType, int setFeatureType, int setRuleIndex)
         {
             string textTemplateName = StringFunctions.ConvertToDoubleQuotes(setTemplateName);
-            string sqlString = $"TemplateName = \"{textTemplateName}\" and PartType = {setPartType} and FeatureType = {setFeatureType} and RuleIndex = {setRuleIndex}";
+            string sqlString = $"TemplateName = {textTemplateName} and PartType = {setPartType} and FeatureType = {setFeatureType} and RuleIndex = {setRuleIndex}";
 
             Table myTable = new();
             if (!myTable.DeleteFromDatabase("TableTemplate_Rule_Operation_Detail", sqlString))
@@ -163,7 +163,7 @@ namespace JalviNor.Tables
         public bool Delete(string setTemplateName, int setPartType, int setFeatureType, int setRuleIndex, int setMethod, int setOperationIndex)
         {
             string textTemplateName = StringFunctions.ConvertToDoubleQuotes(setTemplateName);
-            string sqlString = "TemplateName = \"" + textTemplateName + "\" and " +
+            string sqlString = "TemplateName = " + textTemplateName + " and " +
                 "PartType = " + setPartType.ToString() + " and " +
                 "FeatureType = " + setFeatureType.ToString() + " and " +
                 "RuleIndex = " + setRuleIndex.ToString() + " and " +
@@ -200,7 +200,7 @@ namespace JalviNor.Tables
         public bool Delete(string setTemplateName, int setPartType, int setFeatureType, int setRuleIndex, int setMethod, int setOperationIndex, int setDetailIndex)
         {
             string textTemplateName = StringFunctions.ConvertToDoubleQuotes(setTemplateName);
-            string sqlString = "TemplateName = \"" + textTemplateName + "\" and " +
+            string sqlString = "TemplateName = " + textTemplateName + " and " +
                 "PartType = " + setPartType.ToString() + " and " +
                 "FeatureType = " + setFeatureType.ToString() + " and " +
                 "RuleIndex = " + setRuleIndex.ToString() + " and " +
@@ -269,7 +269,7 @@ namespace JalviNor.Tables
                 "INNER JOIN " +
                 "[" + TableName + "] " +
                 "ON " +
-                "[" + TableName + "].TemplateName= \"" + textTemplateName + "\" AND [" + TableName + "].PartType = " + setPartType.ToString() + " AND " +
+                "[" + TableName + "].TemplateName= " + textTemplateName + " AND [" + TableName + "].PartType = " + setPartType.ToString() + " AND " +
 
                 "[" + TableName + "_Detail].TemplateName = [" + TableName + "].TemplateName AND " +
                 "[" + TableName + "_Detail].PartType = [" + TableName + "].PartType AND " +
@@ -344,7 +344,7 @@ namespace JalviNor.Tables
                 "INNER JOIN " +
                 "[" + TableName + "] " +
                 "ON " +
-                "[" + TableName + "].TemplateName= \"" + textTemplateName + "\" AND [" + TableName + "].PartType = " + setPartType.ToString() + " AND " +
+                "[" + TableName + "].TemplateName= " + textTemplateName + " AND [" + TableName + "].PartType = " + setPartType.ToString() + " AND " +
                 "[" + TableName + "].FeatureType = " + setFeatureType.ToString() + " AND " +
                 "[" + TableName + "].RuleIndex = " + setRuleIndex.ToString() + " AND " +
 
@@ -531,7 +531,7 @@ namespace JalviNor.Tables
         public bool RuleDetailList_DetailDelete(int setFeatureType, int setRuleIndex, int setMethod, int setOperationIndex, int setDetailIndex)
         {
             string textTemplateName = StringFunctions.ConvertToDoubleQuotes(TemplateName);
-            string sqlString = "TemplateName = \"" + textTemplateName + "\" and " +
+            string sqlString = "TemplateName = " + textTemplateName + " and " +
                 "PartType = " + PartType.ToString() + " and " +
                 "FeatureType = " + setFeatureType.ToString() + " and " +
                 "RuleIndex = " + setRuleIndex.ToString() + " and " +
@@ -594,7 +594,7 @@ namespace JalviNor.Tables
                                 if (myRuleDetailList.DetailIndex == setDetailIndex)
                                 {
                                     string sqlString = "DetailIndex = " + setNewDetailIndex + " WHERE " +
-                                        "TemplateName = \"" + StringFunctions.ConvertToDoubleQuotes(TemplateName) + "\" and " +
+                                        "TemplateName = " + StringFunctions.ConvertToDoubleQuotes(TemplateName) + " and " +
                                         "PartType = " + PartType.ToString() + " AND " +
                                         "FeatureType = " + FeatureType.ToString() + " AND " +
                                         "RuleIndex = " + RuleIndex.ToString() + " AND " +
@@ -631,7 +631,7 @@ namespace JalviNor.Tables
 
             int isChecked = setCheckState ? 1 : 0;
             string sqlString = "IsChecked = " + isChecked + " WHERE " +
-                "TemplateName = \"" + StringFunctions.ConvertToDoubleQuotes(TemplateName) + "\" and " +
+                "TemplateName = " + StringFunctions.ConvertToDoubleQuotes(TemplateName) + " and " +
                 "PartType = " + PartType.ToString() + " AND " +
                 "FeatureType = " + FeatureType.ToString() + " AND " +
                 "RuleIndex = " + RuleIndex.ToString() + " AND " +
@@ -694,7 +694,7 @@ namespace JalviNor.Tables
                 "INNER JOIN " +
                 "[" + TableName + "] " +
                 "ON " +
-                "[" + TableName + "].TemplateName= \"" + textTemplateName + "\" AND [" + TableName + "].PartType = " + setPartType.ToString() + " AND " +
+                "[" + TableName + "].TemplateName= " + textTemplateName + " AND [" + TableName + "].PartType = " + setPartType.ToString() + " AND " +
                 "[" + TableName + "].FeatureType = " + setFeatureType.ToString() + " AND " +
                 "[" + TableName + "].RuleIndex = " + setRuleIndex.ToString() + " AND " +
 
@@ -708,7 +708,7 @@ namespace JalviNor.Tables
                 "[" + TableName + "_Detail].DetailIndex = [" + TableName + "].DetailIndex " +
 
                 "WHERE " +
-                "[" + TableName + "_Detail].TemplateName = \"" + textTemplateName + "\" and " +
+                "[" + TableName + "_Detail].TemplateName = " + textTemplateName + " and " +
                 "[" + TableName + "_Detail].PartType = " + setPartType.ToString() + " and " +
                 "[" + TableName + "_Detail].FeatureType = " + setFeatureType.ToString() + " and " +
                 "[" + TableName + "_Detail].RuleIndex = " + setRuleIndex.ToString() + " and " +
@@ -770,7 +770,7 @@ namespace JalviNor.Tables
                 "INNER JOIN " +
                 "[" + TableName + "] " +
                 "ON " +
-                "[" + TableName + "].TemplateName= \"" + textTemplateName + "\" AND [" + TableName + "].PartType = " + setPartType.ToString() + " AND " +
+                "[" + TableName + "].TemplateName= " + textTemplateName + " AND [" + TableName + "].PartType = " + setPartType.ToString() + " AND " +
                 "[" + TableName + "].FeatureType = " + setFeatureType.ToString() + " AND " +
                 "[" + TableName + "].RuleIndex = " + setRuleIndex.ToString() + " AND " +
                 "[" + TableName + "_Detail].TemplateName = [" + TableName + "].TemplateName AND " +

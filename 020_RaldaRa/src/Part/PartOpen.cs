@@ -1473,13 +1473,13 @@ namespace RaldaRa.Part
                 string alternateKeyClean = JalviNor.StringFunctions.ConvertToDoubleQuotes(setAlternateKey);
 
                 // Delete Item
-                string whereClause = string.Format("PartNumber = '{0}' AND AlternateKey = '{1}' AND VersionNumber = {2}", partNumberClean, alternateKeyClean, setVersion);
+                string whereClause = string.Format("PartNumber = {0} AND AlternateKey = {1} AND VersionNumber = {2}", partNumberClean, alternateKeyClean, setVersion);
                 if (!table.DeleteFromDatabase("Item", whereClause)) {
                     this.ErrorMessage = "Could not delete Part Number " + setPartNumber + ". " + this.ErrorMessage;
                     return false;
                 }
                 // Delete ItemProp
-                if (!table.DeleteFromDatabase("ItemProp", "PartNumber = '" + partNumberClean + "' AND AlternateKey = '" + alternateKeyClean + "'")) {
+                if (!table.DeleteFromDatabase("ItemProp", "PartNumber = " + partNumberClean + " AND AlternateKey = " + alternateKeyClean)) {
                     this.ErrorMessage = "Could not delete Part Number " + setPartNumber + ". " + this.ErrorMessage;
                     return false;
                 }
@@ -1539,14 +1539,14 @@ namespace RaldaRa.Part
             if (MessageBox.Show("Are you sure you want to delete the quote \"" + setQuoteNumber + "\"?", "Delete", MessageBoxButtons.YesNo) == DialogResult.Yes) {
                 string quoteNumberClean = JalviNor.StringFunctions.ConvertToDoubleQuotes(setQuoteNumber);
 
-                string whereClause = string.Format("QuoteNumber = '{0}'", quoteNumberClean);
+                string whereClause = string.Format("QuoteNumber = {0}", quoteNumberClean);
 				// Delete QuoteHead
 				if (!table.DeleteFromDatabase("QuoteHead", whereClause)) {
                     this.ErrorMessage = "Could not delete Quote Number " + setQuoteNumber + ". " + this.ErrorMessage;
 					return false;
 				}
 				// Delete QuoteItem
-				if (!table.DeleteFromDatabase("QuoteItem", "QuoteNumber = '" + quoteNumberClean + "'")) {
+				if (!table.DeleteFromDatabase("QuoteItem", "QuoteNumber = " + quoteNumberClean)) {
                     this.ErrorMessage = "Could not delete Quote Number " + setQuoteNumber + ". " + this.ErrorMessage;
 					return false;
 				}

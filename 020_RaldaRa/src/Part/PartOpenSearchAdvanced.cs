@@ -919,16 +919,16 @@ namespace RaldaRa.Part
 			{
 				// The text is embedded in a double-quoted literal, so its quotes are converted
 				// first. Wrapping with * makes a contains-match: "abc" becomes like "*abc*".
-				string tmp = StringFunctions.ConvertToDoubleQuotes(customName);
-				searchFilter = string.Format(@"{0}.{1} like ""*{2}*""", sqlTableName, sqlColumnName, tmp);
+				string tmp = StringFunctions.ConvertToDoubleQuotes("*" + customName + "*");
+				searchFilter = string.Format(@"{0}.{1} like {2}", sqlTableName, sqlColumnName, tmp);
 				if (searchIndex == 99)
 				{
-					searchFilter = string.Format(@"isnull({0}, '') like ""*{1}*""", variable1, tmp);
+					searchFilter = string.Format(@"isnull({0}, '') like {1}", variable1, tmp);
 					// For quotes, custom fields are addressed with the fk_PartProjection__ prefix
 					// rather than through isnull.
 					if (DataType == 2)
 					{
-						searchFilter = string.Format(@"fk_PartProjection__{0} like ""*{1}*""", variable1, tmp);
+						searchFilter = string.Format(@"fk_PartProjection__{0} like {1}", variable1, tmp);
 					}
 				}
 				criteria1 = customName;
@@ -970,18 +970,18 @@ namespace RaldaRa.Part
 						{
 							// Only the non-custom form opens a parenthesis here. The closing one
 							// is added after the loop, and only when at least one token exists.
-							searchFilter = string.Format(@"({0}.{1} = ""{2}""", sqlTableName, sqlColumnName, tmp);
+							searchFilter = string.Format(@"({0}.{1} = {2}", sqlTableName, sqlColumnName, tmp);
 							criteria1 = tokenList[j];
 						}
 						if (searchIndex == 99)
 						{
 							if (DataType == 1)
 							{
-								searchFilter = string.Format(@"isnull({0}, '') = ""{1}""", variable1, tmp);
+								searchFilter = string.Format(@"isnull({0}, '') = {1}", variable1, tmp);
 							}
 							if (DataType == 2)
 							{
-								searchFilter = string.Format(@"fk_PartProjection__{0} = ""{1}""", variable1, tmp);
+								searchFilter = string.Format(@"fk_PartProjection__{0} = {1}", variable1, tmp);
 							}
 						}
 					}
@@ -993,17 +993,17 @@ namespace RaldaRa.Part
 							// SetVariableN splits on the same character to reselect them, so a
 							// token containing '|' would come back as two.
 							criteria1 = criteria1 + @"|" + tokenList[j];
-							searchFilter = searchFilter + string.Format(@" or {0}.{1} = ""{2}""", sqlTableName, sqlColumnName, tmp);
+							searchFilter = searchFilter + string.Format(@" or {0}.{1} = {2}", sqlTableName, sqlColumnName, tmp);
 						}
 						if (searchIndex == 99)
 						{
 							if (DataType == 1)
 							{
-								searchFilter = searchFilter + string.Format(@" or isnull({0}, '') = ""{1}""", variable1, tmp);
+								searchFilter = searchFilter + string.Format(@" or isnull({0}, '') = {1}", variable1, tmp);
 							}
 							if (DataType == 2)
 							{
-								searchFilter = searchFilter + string.Format(@" or fk_PartProjection__{0} = ""{1}""", variable1, tmp);
+								searchFilter = searchFilter + string.Format(@" or fk_PartProjection__{0} = {1}", variable1, tmp);
 							}
 						}
 					}
@@ -1031,14 +1031,14 @@ namespace RaldaRa.Part
 			}
 			else if (controlType == FieldTypeNumeric)
 			{
-				string tmp = StringFunctions.ConvertToDoubleQuotes(customName);
-				searchFilter = string.Format(@"{0}.{1} like ""*{2}*""", sqlTableName, sqlColumnName, tmp);
+				string tmp = StringFunctions.ConvertToDoubleQuotes("*" + customName + "*");
+				searchFilter = string.Format(@"{0}.{1} like {2}", sqlTableName, sqlColumnName, tmp);
 				if (searchIndex == 99)
 				{
-					searchFilter = string.Format(@"isnull({0}, '') like ""*{1}*""", variable1, tmp);
+					searchFilter = string.Format(@"isnull({0}, '') like {1}", variable1, tmp);
 					if (DataType == 2)
 					{
-						searchFilter = string.Format(@"fk_PartProjection__{0} like ""*{1}*""", variable1, tmp);
+						searchFilter = string.Format(@"fk_PartProjection__{0} like {1}", variable1, tmp);
 					}
 				}
 				criteria1 = customName;

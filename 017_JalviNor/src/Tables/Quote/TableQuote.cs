@@ -133,7 +133,7 @@ public class TableQuote
 
         var quoteNumber = StringFunctions.ConvertToDoubleQuotes(setQuoteNumber);
 
-        var sqlQuery = @"Select Distinct * From TableQuote Where QuoteNumber = '" + quoteNumber + Utils.ValueSqlEnd;
+        var sqlQuery = @"Select Distinct * From TableQuote Where QuoteNumber = " + quoteNumber + Utils.ValueSqlEnd;
 
         try
         {

@@ -190,7 +190,7 @@ namespace RaldaRa.Database.Material
             var material = JalviNor.StringFunctions.ConvertToDoubleQuotes(materialText);
 
             var tableMaterial = new JalviNor.Table();
-            var whereMaterial = $@"Part_Number = ""{material}""";
+            var whereMaterial = $@"Part_Number = {material}";
             if (tableMaterial.GetSqlCount(
                 @"Material",
                 whereMaterial) > 0)
@@ -255,7 +255,7 @@ namespace RaldaRa.Database.Material
                 var plant = JalviNor.StringFunctions.ConvertToDoubleQuotes(plantText);
 
                 var tablePlant = new JalviNor.Table();
-                var wherePlant = $@"Part_Number = ""{material}"" AND Plant =""{plant}""";
+                var wherePlant = $@"Part_Number = {material} AND Plant ={plant}";
                 if (tablePlant.GetSqlCount(
                     @"Material",
                     wherePlant) > 0)
