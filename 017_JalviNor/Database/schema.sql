@@ -1535,6 +1535,7 @@ CREATE TABLE `SEARCHQUOTE` (
 );
 
 CREATE TABLE `Security` (
+  `RecordId` INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   `UserName` VARCHAR(255) DEFAULT '',
   `UserPassword` VARCHAR(255) DEFAULT '',
   `FullName` VARCHAR(255) DEFAULT '',
@@ -1888,7 +1889,7 @@ CREATE TABLE `TableTemplateMap` (
 );
 
 CREATE TABLE `TableUserRoles` (
-  `Role` INT DEFAULT 0,
+  `Role` VARCHAR(255) DEFAULT '',
   `UserType` SMALLINT DEFAULT 0,
   `HidePartsFlag` TINYINT(1) DEFAULT 0,
   `SecurityPart` SMALLINT DEFAULT 0,

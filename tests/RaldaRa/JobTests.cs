@@ -27,6 +27,25 @@ namespace Tests
         }
     
         [Fact]
+        public void PartOpen_AppliesTheUserRole()
+        {
+            Ui.Exec("DELETE FROM Security WHERE UserName = 'raldara-reader'");
+            Ui.Exec("DELETE FROM TableUserRoles WHERE Role = 'RaldaRa-Reader'");
+            Ui.Exec("INSERT INTO Security (UserName, UserRole, IsCustom, SecurityPart) VALUES ('raldara-reader', 'RaldaRa-Reader', 0, 0)");
+            Ui.Exec("INSERT INTO TableUserRoles (Role, UserType, SecurityPart) VALUES ('RaldaRa-Reader', 1, 4)");
+            Ui.Run(() =>
+            {
+                using (var partOpen = new RaldaRa.Part.PartOpen { UserName = "raldara-reader", DataType = RaldaRa.Part.PartOpen.DataType_Part })
+                {
+                    Ui.Show(partOpen);
+                    // The role grants reading parts (4) and nothing else.
+                    Assert.True(Ui.Field<Control>(partOpen, "panelButtonSelect").Visible);
+                    Assert.False(Ui.Field<Control>(partOpen, "panelButtonDelete").Visible);
+                }
+            });
+        }
+
+        [Fact]
         public void CopyPart_CopiesPart()
         {
             Ui.Exec("DELETE FROM tblPart WHERE PartNumber LIKE 'RaldaRa-C%'");

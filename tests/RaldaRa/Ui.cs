@@ -115,6 +115,9 @@ namespace Tests
         /// <summary>Shows a form without blocking and lets its Load run.</summary>
         public static T Show<T>(T form) where T : Form
         {
+            // At the screen's corner: a form that finds itself off the Xvfb screen shrinks to its saved size, 0 x 0 on a fresh machine.
+            form.StartPosition = FormStartPosition.Manual;
+            form.Location = System.Drawing.Point.Empty;
             form.Show();
             Pump();
             return form;

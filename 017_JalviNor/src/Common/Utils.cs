@@ -2,8 +2,10 @@ namespace JalviNor
 {
     public static class Utils
     {
-        public const string ValueSqlEnd = "ValueSqlEnd";
+        // The end of a value that ConvertToDoubleQuotes has already quoted.
+        public const string ValueSqlEnd = "";
         public const string IdErrorMsg = "IdErrorMsg";
-        public const string ValueSql = "ValueSql";
+        // The condition on the role name of TableUserRoles.
+        public const string ValueSql = "Role = ";
     }
 }

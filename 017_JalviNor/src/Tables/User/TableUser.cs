@@ -719,7 +719,7 @@ namespace JalviNor.Tables.User
             string useName = StringFunctions.ConvertToDoubleQuotes(getUserName);
 
             var tableCtrl = new Table();
-            string sql = "Select * From [Security] Where UserName = " + useName + "";
+            string sql = "UserName = " + useName;
             if (tableCtrl.GetSqlCount("Security", sql) == 0)
             {
                 return false;
