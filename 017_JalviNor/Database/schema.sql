@@ -108,7 +108,6 @@ CREATE TABLE `CostModel` (
   `InLibraryFlag` TINYINT(1) DEFAULT 0,
   `ItemName` VARCHAR(255) DEFAULT '',
   `Code2` VARCHAR(255) DEFAULT '',
-  `CostModelDescription` TEXT NULL,
   `Family` VARCHAR(255) DEFAULT '',
   `Notes` TEXT NULL
 );
@@ -346,7 +345,7 @@ CREATE TABLE `EngineeringPartOperation` (
 
 CREATE TABLE `ExportScript` (
   `Code3` VARCHAR(255) DEFAULT '',
-  `CostModelDescription` TEXT NULL,
+  `ItemName` VARCHAR(255) DEFAULT '',
   `Family` VARCHAR(255) DEFAULT '',
   `Notes` TEXT NULL,
   `InLibraryFlag` TINYINT(1) DEFAULT 0
@@ -457,8 +456,8 @@ CREATE TABLE `FixedFeature` (
 );
 
 CREATE TABLE `Fixture` (
-  `NumberCode` VARCHAR(255) DEFAULT '',
-  `CostModelDescription` TEXT NULL,
+  `ItemNumber` VARCHAR(255) DEFAULT '',
+  `ItemName` VARCHAR(255) DEFAULT '',
   `Description` TEXT NULL,
   `Family` VARCHAR(255) DEFAULT '',
   `Notes` TEXT NULL,
@@ -467,23 +466,6 @@ CREATE TABLE `Fixture` (
 
 CREATE TABLE `FunctionList` (
   `Category` VARCHAR(255) DEFAULT ''
-);
-
-CREATE TABLE `Gage` (
-  `NumberCode` VARCHAR(255) DEFAULT '',
-  `CostModelDescription` TEXT NULL,
-  `Description` TEXT NULL,
-  `Family` VARCHAR(255) DEFAULT '',
-  `Notes` TEXT NULL,
-  `InLibraryFlag` TINYINT(1) DEFAULT 0
-);
-
-CREATE TABLE `GageFrequency` (
-  `Code` VARCHAR(255) DEFAULT '',
-  `Description` TEXT NULL,
-  `Family` VARCHAR(255) DEFAULT '',
-  `Notes` TEXT NULL,
-  `InLibraryFlag` TINYINT(1) DEFAULT 0
 );
 
 CREATE TABLE `hsmWorks - Work Center` (
@@ -603,7 +585,7 @@ CREATE TABLE `library` (
 
 CREATE TABLE `LibraryCostModel` (
   `Code2` VARCHAR(255) DEFAULT '',
-  `CostModelDescription` TEXT NULL,
+  `ItemName` VARCHAR(255) DEFAULT '',
   `Family` VARCHAR(255) DEFAULT '',
   `Notes` TEXT NULL,
   `InLibraryFlag` TINYINT(1) DEFAULT 0
@@ -618,7 +600,7 @@ CREATE TABLE `LibraryCostModelTable` (
 
 CREATE TABLE `LibraryExportScript` (
   `Code3` VARCHAR(255) DEFAULT '',
-  `CostModelDescription` TEXT NULL,
+  `ItemName` VARCHAR(255) DEFAULT '',
   `Family` VARCHAR(255) DEFAULT '',
   `Notes` TEXT NULL,
   `InLibraryFlag` TINYINT(1) DEFAULT 0
@@ -638,8 +620,8 @@ CREATE TABLE `LibraryFEStandard` (
 );
 
 CREATE TABLE `LibraryGageFixture` (
-  `NumberCode` VARCHAR(255) DEFAULT '',
-  `CostModelDescription` TEXT NULL,
+  `ItemNumber` VARCHAR(255) DEFAULT '',
+  `ItemName` VARCHAR(255) DEFAULT '',
   `Description` TEXT NULL,
   `Family` VARCHAR(255) DEFAULT '',
   `Notes` TEXT NULL,
@@ -647,7 +629,7 @@ CREATE TABLE `LibraryGageFixture` (
 );
 
 CREATE TABLE `LibraryGageFrequency` (
-  `Code` VARCHAR(255) DEFAULT '',
+  `ItemName` VARCHAR(255) DEFAULT '',
   `Description` TEXT NULL,
   `Family` VARCHAR(255) DEFAULT '',
   `Notes` TEXT NULL,
@@ -655,8 +637,8 @@ CREATE TABLE `LibraryGageFrequency` (
 );
 
 CREATE TABLE `LibraryMaterial` (
-  `NumberCode` VARCHAR(255) DEFAULT '',
-  `CostModelDescription` TEXT NULL,
+  `ItemNumber` VARCHAR(255) DEFAULT '',
+  `ItemName` VARCHAR(255) DEFAULT '',
   `Description` TEXT NULL,
   `Family` VARCHAR(255) DEFAULT '',
   `Notes` TEXT NULL,
@@ -664,7 +646,7 @@ CREATE TABLE `LibraryMaterial` (
 );
 
 CREATE TABLE `LibraryMaterialHandling` (
-  `Code` VARCHAR(255) DEFAULT '',
+  `ItemName` VARCHAR(255) DEFAULT '',
   `Description` TEXT NULL,
   `Family` VARCHAR(255) DEFAULT '',
   `Notes` TEXT NULL,
@@ -674,14 +656,12 @@ CREATE TABLE `LibraryMaterialHandling` (
 CREATE TABLE `LibrarySpeedFeed` (
   `ItemName` VARCHAR(255) DEFAULT '',
   `InLibraryFlag` TINYINT(1) DEFAULT 0,
-  `Code` VARCHAR(255) DEFAULT '',
-  `CostModelDescription` TEXT NULL,
   `Family` VARCHAR(255) DEFAULT '',
   `Notes` TEXT NULL
 );
 
 CREATE TABLE `LibraryStandard` (
-  `Code` VARCHAR(255) DEFAULT '',
+  `FEID` VARCHAR(255) DEFAULT '',
   `Description` TEXT NULL,
   `Family` VARCHAR(255) DEFAULT '',
   `Notes` TEXT NULL,
@@ -689,8 +669,8 @@ CREATE TABLE `LibraryStandard` (
 );
 
 CREATE TABLE `LibraryWorkCenter` (
-  `NumberCode` VARCHAR(255) DEFAULT '',
-  `CostModelDescription` TEXT NULL,
+  `Item Number` VARCHAR(255) DEFAULT '',
+  `Item Name` VARCHAR(255) DEFAULT '',
   `Description` TEXT NULL,
   `Family` VARCHAR(255) DEFAULT '',
   `Notes` TEXT NULL,
@@ -707,8 +687,6 @@ CREATE TABLE `material` (
   `Part_Number` VARCHAR(255) DEFAULT '',
   `Plant` VARCHAR(255) DEFAULT '',
   `materialvendordatabase` VARCHAR(255) DEFAULT '',
-  `NumberCode` VARCHAR(255) DEFAULT '',
-  `CostModelDescription` TEXT NULL,
   `Description` TEXT NULL,
   `Family` VARCHAR(255) DEFAULT '',
   `Notes` TEXT NULL
@@ -740,14 +718,6 @@ CREATE TABLE `Material_Library` (
   `ScrapType` VARCHAR(255) DEFAULT '',
   `Surcharge` DOUBLE DEFAULT 0,
   `UseEntireStock` TINYINT(1) DEFAULT 0,
-  `InLibraryFlag` TINYINT(1) DEFAULT 0
-);
-
-CREATE TABLE `MaterialHandling` (
-  `Code` VARCHAR(255) DEFAULT '',
-  `Description` TEXT NULL,
-  `Family` VARCHAR(255) DEFAULT '',
-  `Notes` TEXT NULL,
   `InLibraryFlag` TINYINT(1) DEFAULT 0
 );
 
@@ -1376,14 +1346,6 @@ CREATE TABLE `PELPartMaterialPrice` (
   `TotalStock` DOUBLE DEFAULT 0
 );
 
-CREATE TABLE `Plant` (
-  `Code` VARCHAR(255) DEFAULT '',
-  `Description` TEXT NULL,
-  `Family` VARCHAR(255) DEFAULT '',
-  `Notes` TEXT NULL,
-  `InLibraryFlag` TINYINT(1) DEFAULT 0
-);
-
 CREATE TABLE `PlantTable` (
   `PlantName` VARCHAR(255) DEFAULT '',
   `PlantCode` VARCHAR(255) DEFAULT '',
@@ -1438,8 +1400,8 @@ CREATE TABLE `Purchased` (
   `SourceDetail` VARCHAR(255) DEFAULT '',
   `Note` TEXT NULL,
   `DateChanged` DATETIME NULL,
-  `NumberCode` VARCHAR(255) DEFAULT '',
-  `CostModelDescription` TEXT NULL,
+  `ItemNumber` VARCHAR(255) DEFAULT '',
+  `ItemName` VARCHAR(255) DEFAULT '',
   `Notes` TEXT NULL
 );
 
@@ -1571,8 +1533,8 @@ CREATE TABLE `Security` (
 );
 
 CREATE TABLE `Service` (
-  `NumberCode` VARCHAR(255) DEFAULT '',
-  `CostModelDescription` TEXT NULL,
+  `ItemNumber` VARCHAR(255) DEFAULT '',
+  `ItemName` VARCHAR(255) DEFAULT '',
   `Description` TEXT NULL,
   `Family` VARCHAR(255) DEFAULT '',
   `Notes` TEXT NULL,
@@ -1607,23 +1569,6 @@ CREATE TABLE `SPEED_DETAIL` (
   `Type` SMALLINT DEFAULT 0,
   `Dimension` DOUBLE DEFAULT 0,
   `Value` DOUBLE DEFAULT 0
-);
-
-CREATE TABLE `SpeedFeed` (
-  `InLibraryFlag` TINYINT(1) DEFAULT 0,
-  `ItemName` VARCHAR(255) DEFAULT '',
-  `Code` VARCHAR(255) DEFAULT '',
-  `CostModelDescription` TEXT NULL,
-  `Family` VARCHAR(255) DEFAULT '',
-  `Notes` TEXT NULL
-);
-
-CREATE TABLE `Standard` (
-  `Code` VARCHAR(255) DEFAULT '',
-  `Description` TEXT NULL,
-  `Family` VARCHAR(255) DEFAULT '',
-  `Notes` TEXT NULL,
-  `InLibraryFlag` TINYINT(1) DEFAULT 0
 );
 
 CREATE TABLE `StrErrorLicenseKey` (
@@ -1809,7 +1754,8 @@ CREATE TABLE `TableNamePlant` (
   `ProductionShiftsPerDay` DOUBLE DEFAULT 0,
   `SGA` DOUBLE DEFAULT 0,
   `Profit` DOUBLE DEFAULT 0,
-  `Note` TEXT NULL
+  `Note` TEXT NULL,
+  `Description` TEXT NULL
 );
 
 CREATE TABLE `TableQuote` (
@@ -2180,8 +2126,6 @@ CREATE TABLE `Vendor` (
 
 CREATE TABLE `WorkCenter` (
   `WorkCenterNumber` VARCHAR(255) DEFAULT '',
-  `NumberCode` VARCHAR(255) DEFAULT '',
-  `CostModelDescription` TEXT NULL,
   `Description` TEXT NULL,
   `Family` VARCHAR(255) DEFAULT '',
   `Notes` TEXT NULL,

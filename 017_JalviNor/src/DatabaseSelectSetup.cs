@@ -480,7 +480,7 @@ namespace JalviNor
 
             if (!string.IsNullOrEmpty(UserName))
             {
-                tableUser.SetDatabaseRights(UserName, MyTables.Standard);
+                tableUser.SetDatabaseRights(UserName, "Standard");
             }
         }
 
@@ -548,7 +548,7 @@ namespace JalviNor
 
             if (!string.IsNullOrEmpty(UserName))
             {
-                tableUser.SetDatabaseRights(UserName, MyTables.Gage);
+                tableUser.SetDatabaseRights(UserName, "Gage");
             }
         }
 
@@ -581,7 +581,7 @@ namespace JalviNor
 
             if (!string.IsNullOrEmpty(UserName))
             {
-                tableUser.SetDatabaseRights(UserName, MyTables.GageFrequency);
+                tableUser.SetDatabaseRights(UserName, "GageFrequency");
             }
         }
 
@@ -621,7 +621,7 @@ namespace JalviNor
 
             if (!string.IsNullOrEmpty(UserName))
             {
-                tableUser.SetDatabaseRights(UserName, MyTables.Material);
+                tableUser.SetDatabaseRights(UserName, "Material");
             }
         }
 
@@ -654,7 +654,7 @@ namespace JalviNor
 
             if (!string.IsNullOrEmpty(UserName))
             {
-                tableUser.SetDatabaseRights(UserName, MyTables.MaterialHandling);
+                tableUser.SetDatabaseRights(UserName, "MaterialHandling");
             }
         }
 
@@ -671,8 +671,8 @@ namespace JalviNor
             TableName = MyTables.Plant;
             TableNameLibrary = "MTLI.LibraryPlant";
             StoredProcedure_Copy = "MTSE.Plant_Save_CopyOfCode";
-            TableKey1 = MyColumn.Code;
-            TableColumn1 = MyColumn.Code;
+            TableKey1 = "PlantName";
+            TableColumn1 = "PlantName";
             TableColumn2 = MyColumn.Description;
             ColumnCount = 2;
             Column1Name = MyColumn.Description;
@@ -688,7 +688,7 @@ namespace JalviNor
 
             if (!string.IsNullOrEmpty(UserName))
             {
-                tableUser.SetDatabaseRights(UserName, MyTables.Plant);
+                tableUser.SetDatabaseRights(UserName, "Plant");
             }
         }
 
@@ -701,8 +701,8 @@ namespace JalviNor
             TableName = MyTables.Plant;
             TableNameLibrary = string.Empty;
             StoredProcedure_Copy = string.Empty;
-            TableKey1 = MyColumn.Code;
-            TableColumn1 = MyColumn.Code;
+            TableKey1 = "PlantName";
+            TableColumn1 = "PlantName";
             TableColumn2 = MyColumn.Description;
             ColumnCount = 2;
             Column1Name = MyColumn.Description;
@@ -828,8 +828,8 @@ namespace JalviNor
             TableNameLibrary = "LibraryStandard";
             StoredProcedure_Copy = "MTSE.Standard_Save_CopyOfCode";
             EnableInLibraryFlag = true;
-            TableKey1 = MyColumn.Code;
-            TableColumn1 = MyColumn.Code;
+            TableKey1 = "FEID";
+            TableColumn1 = "FEID";
             TableColumn2 = MyColumn.Description;
             ColumnCount = 2;
             Column1Name = MyColumn.Description;
@@ -847,7 +847,7 @@ namespace JalviNor
 
             if (!string.IsNullOrEmpty(UserName))
             {
-                tableUser.SetDatabaseRights(UserName, MyTables.Standard);
+                tableUser.SetDatabaseRights(UserName, "Standard");
             }
         }
 
@@ -908,9 +908,9 @@ namespace JalviNor
             TableName = MyTables.WorkCenter;
             TableNameLibrary = "LibraryWorkCenter";
             StoredProcedure_Copy = "MTSE.WorkCenter_Save_CopyOfCode";
-            TableKey1 = MyColumn.NumberCode;
-            TableColumn1 = MyColumn.NumberCode;
-            TableColumn2 = MyColumn.CostModelDescription;
+            TableKey1 = "[Item Number]";
+            TableColumn1 = "[Item Number]";
+            TableColumn2 = "[Item Name]";
             TableColumn3 = MyColumn.Description;
             ColumnCount = 3;
             Column1Name = "Number";
@@ -944,7 +944,7 @@ namespace JalviNor
                         
             if (!string.IsNullOrEmpty(UserName))
             {
-                tableUser.SetDatabaseRights(UserName, MyTables.WorkCenter);
+                tableUser.SetDatabaseRights(UserName, "WorkCenter");
             }
         }
 
@@ -990,7 +990,7 @@ namespace JalviNor
                         
             if (!string.IsNullOrEmpty(UserName))
             {
-                tableUser.SetDatabaseRights(UserName, MyTables.WorkCenter);
+                tableUser.SetDatabaseRights(UserName, "WorkCenter");
             }
         }
 
@@ -1035,7 +1035,7 @@ namespace JalviNor
             
             if (!string.IsNullOrEmpty(UserName))
             {
-                tableUser.SetDatabaseRights(UserName, MyTables.WorkCenter);
+                tableUser.SetDatabaseRights(UserName, "WorkCenter");
             }
         }
 

@@ -747,13 +747,14 @@ namespace JalviNor
                         {
                             while (reader.Read())
                             {
-                                var transString = reader[column1Field].ToString();
+                                // By position: a bracketed name such as [Item Number] is not the name the result carries.
+                                var transString = reader[0].ToString();
 
                                 string column2Item = string.Empty;
-                                if (!string.IsNullOrEmpty(column2Field)) column2Item = reader[column2Field].ToString();
+                                if (!string.IsNullOrEmpty(column2Field)) column2Item = reader[1].ToString();
 
                                 string column3Item = string.Empty;
-                                if (!string.IsNullOrEmpty(column3Field)) column3Item = reader[column3Field].ToString();
+                                if (!string.IsNullOrEmpty(column3Field)) column3Item = reader[2].ToString();
 
                                 var newNode = new Node()
                                 {

@@ -96,6 +96,60 @@ namespace Tests
         }
 
         [Fact]
+        public void StandardEditor_AddsStandardShownInBothViews()
+        {
+            Ui.Exec("DELETE FROM FEStandard WHERE FEID LIKE 'RaldaRa-%'");
+            Ui.Run(() =>
+            {
+                using (var select = new RaldaRa.DatabaseSelect { DatabaseCode = 6 })
+                {
+                    select.InitializeControl();
+                    Ui.Show(select);
+                    Ui.OnDialog<RaldaRa.Database.Standard.EditStandard>(editor =>
+                    {
+                        var control = Ui.Field<RaldaRa.Database.Standard.EditStandardControl>(editor, "editStandardControl1");
+                        Ui.Field<Control>(control, "textItemName").Text = "RaldaRa-Deburr";
+                        Ui.Field<Control>(control, "textDescription").Text = "Deburr edges";
+                        Ui.Field<Control>(control, "comboFamily").Text = "RaldaRa-Finish";
+                        Ui.Click(control, "buttonOK_Click");
+                    });
+                    var panel = Ui.Field<RaldaRa.DatabaseSelectPanel>(select, "databaseSelectPanel1");
+                    Ui.Click(panel, "buttonNew_Click");
+                    var tree = Ui.Field<RaldaRa.DatabaseSelectTree>(panel, "databaseSelectTree1");
+                    Ui.Click(panel, "checkGroupFamily_Click");
+                    var family = tree.Nodes.Cast<DevComponents.AdvTree.Node>().Single(n => n.Text == "RaldaRa-Finish");
+                    family.Expand();
+                    Assert.Equal(new[] { "RaldaRa-Deburr" }, family.Nodes.Cast<DevComponents.AdvTree.Node>().Select(n => n.Text));
+                    Ui.Click(panel, "checkGroupAlphabetic_Click");
+                    Assert.Contains("RaldaRa-Deburr", tree.Nodes.Cast<DevComponents.AdvTree.Node>().Select(n => n.Text));
+                }
+            });
+        }
+
+        [Fact]
+        public void DatabaseSelect_DeletesStandard()
+        {
+            Ui.Exec("DELETE FROM FEStandard WHERE FEID LIKE 'RaldaRa-%'");
+            Ui.Exec("INSERT INTO FEStandard (FEID, Description, Family) VALUES ('RaldaRa-Drill', 'Drill a hole', 'RaldaRa')");
+            Ui.Run(() =>
+            {
+                using (var select = new RaldaRa.DatabaseSelect { DatabaseCode = 6 })
+                {
+                    select.InitializeControl();
+                    Ui.Show(select);
+                    var panel = Ui.Field<RaldaRa.DatabaseSelectPanel>(select, "databaseSelectPanel1");
+                    Ui.Click(panel, "checkGroupAlphabetic_Click");
+                    var tree = Ui.Field<RaldaRa.DatabaseSelectTree>(panel, "databaseSelectTree1");
+                    Ui.Field<DevComponents.AdvTree.AdvTree>(tree, "advTree1").SelectedNode = tree.Nodes.Cast<DevComponents.AdvTree.Node>().Single(n => n.Text == "RaldaRa-Drill");
+                    Ui.OnDialog<Form>(box => box.DialogResult = DialogResult.Yes); // "Delete 'RaldaRa-Drill'?"
+                    Ui.Click(panel, "buttonDelete_Click");
+                    Assert.DoesNotContain("RaldaRa-Drill", tree.Nodes.Cast<DevComponents.AdvTree.Node>().Select(n => n.Text));
+                }
+            });
+            Assert.Equal(0L, Convert.ToInt64(Ui.Scalar("SELECT COUNT(*) FROM FEStandard WHERE FEID = 'RaldaRa-Drill'")));
+        }
+
+        [Fact]
         public void CostModeler_OpensModel()
         {
             Ui.Exec("DELETE FROM TableCostModel WHERE FieldItemName LIKE 'RaldaRa-%'");
