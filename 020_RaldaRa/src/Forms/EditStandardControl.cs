@@ -6,8 +6,8 @@ using JalviNor;
 namespace RaldaRa.Database.Standard
 {
     /// <summary>
-    /// Edits one standard-type record: a standard (DatabaseType 6), fixture (15), gage frequency
-    /// (17) or material handling entry (18), through that table's class. OK saves it and raises
+    /// Edits one standard-type record: a standard (DatabaseType 6), fixture (15), gage (16), gage
+    /// frequency (17) or material handling entry (18), through that table's class. OK saves it and raises
     /// ButtonOK; ItemNumber, ItemName, Description and Family then hold the saved values.
     /// </summary>
     public class EditStandardControl : UserControl
@@ -57,13 +57,14 @@ namespace RaldaRa.Database.Standard
             switch (DatabaseType)
             {
                 case 15: tableRecord = new TableFixture(); break;
+                case 16: tableRecord = new TableFixture(); tableRecord.SetIsGage(true); break;
                 case 17: tableRecord = new TableGageFrequency(); break;
                 case 18: tableRecord = new TableMaterialHandling(); break;
                 case 0:
                 case 6: tableRecord = new TableStandard(); break;
                 default: buttonOK.Enabled = false; return false;
             }
-            bool isFixture = DatabaseType == 15;
+            bool isFixture = DatabaseType == 15 || DatabaseType == 16;
             textItemNumber.Enabled = isFixture;
             tableRecord.FillFamilyCombo(comboFamily);
             tableRecord.IsNew = string.IsNullOrEmpty(setItemName);
@@ -95,7 +96,7 @@ namespace RaldaRa.Database.Standard
 
         private void buttonOK_Click(object sender, EventArgs e)
         {
-            bool isFixture = DatabaseType == 15;
+            bool isFixture = DatabaseType == 15 || DatabaseType == 16;
             string key = isFixture ? textItemNumber.Text.Trim() : textItemName.Text.Trim();
             if (string.IsNullOrEmpty(key))
             {
