@@ -150,6 +150,15 @@ namespace Tests
         }
 
         [Fact]
+        public void DatabaseConnect_EndsAtTheLicenceRefusal()
+        {
+            bool connected = true;
+            Ui.Run(() => connected = new EldaFen.Interop.Costimator().DatabaseConnect(), "Program is not setup properly");
+            Assert.False(connected);
+            Assert.Contains(Ui.Messages, m => m.Contains("Program is not setup properly"));
+        }
+
+        [Fact]
         public void CostModeler_OpensModel()
         {
             Ui.Exec("DELETE FROM TableCostModel WHERE FieldItemName LIKE 'RaldaRa-%'");

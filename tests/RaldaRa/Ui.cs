@@ -29,6 +29,8 @@ namespace Tests
             JalviNor.MyRegistry.SetDatabaseUserPassword("costengine", false);
             JalviNor.MyRegistry.SetDatabaseAuthenticationMode(JalviNor.MyRegistry.AuthenticationMode_SqlServer, false);
             JalviNor.MyRegistry.SetDatabaseQueryTimeout(30, false);
+            // The installer's registry migrations are done, as on an installed machine.
+            JalviNor.MyRegistry.MigrateRegUpdate8to11 = JalviNor.MyRegistry.MigrateRegUpdate11to12 = JalviNor.MyRegistry.MigrateRegUpdate12to14 = true;
             var thread = new Thread(() =>
             {
                 Application.ThreadException += (s, e) => Messages.Add("exception: " + e.Exception);

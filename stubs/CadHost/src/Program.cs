@@ -93,6 +93,8 @@ namespace CadHost
             MyRegistry.SetDatabaseUserName(setUserName, false);
             MyRegistry.SetDatabaseUserPassword(setUserPassword, false);
             MyRegistry.SetDatabaseAuthenticationMode(2, false);
+            // The installer's registry migrations are done, as on an installed machine.
+            MyRegistry.MigrateRegUpdate8to11 = MyRegistry.MigrateRegUpdate11to12 = MyRegistry.MigrateRegUpdate12to14 = true;
         }
 
         /// <summary>
