@@ -524,8 +524,8 @@ namespace JalviNor
                     using (var sqlCommand = new SqlCommand(setCopyScript, sqlconnection))
                     {
                         sqlCommand.CommandType = CommandType.StoredProcedure;
-                        sqlCommand.Parameters.Add("@CopyFrom", SqlDbType.NVarChar).Value = setCopyFrom;
-                        sqlCommand.Parameters.Add("@CopyTo", SqlDbType.NVarChar).Value = setCopyTo;
+                        sqlCommand.Parameters.Add("@CopyFrom", SqlDbType.NVarChar).Value = setItemFrom;
+                        sqlCommand.Parameters.Add("@CopyTo", SqlDbType.NVarChar).Value = setItemTo;
                         sqlCommand.Parameters.Add("@DateModified", SqlDbType.DateTime).Value = dateTimeNow;
                         sqlCommand.Parameters.Add("@CopyType", SqlDbType.SmallInt).Value = setCopyType;
                         sqlconnection.Open();
@@ -854,7 +854,7 @@ namespace JalviNor
                         sqlCommand.CommandType = CommandType.StoredProcedure;
 
                         sqlCommand.Parameters.Add(@"@TableType", SqlDbType.SmallInt).Value = (short) setTableType1;
-                        sqlCommand.Parameters.Add(@"@CheckField", SqlDbType.NVarChar).Value = setCheckField;
+                        sqlCommand.Parameters.Add(@"@CheckField", SqlDbType.NVarChar).Value = setItem;
 
                         SqlParameter setTableField1 = sqlCommand.Parameters.Add(@"@TableField", SqlDbType.NVarChar, 30);
                         setTableField1.Direction = ParameterDirection.Output;

@@ -528,8 +528,8 @@ namespace JalviNor
                 using (var cmd = new SqlCommand(Settings.StoredProcedureCopyCostModel, conn))
                 {
                     cmd.CommandType = CommandType.StoredProcedure;
-                    cmd.Parameters.Add(Request.ParameterFrom, SqlDbType.NVarChar).Value = convertedCopyFrom;
-                    cmd.Parameters.Add(Request.ParameterTo, SqlDbType.NVarChar).Value = convertedCopyTo;
+                    cmd.Parameters.Add(Request.ParameterFrom, SqlDbType.NVarChar).Value = setCopyFrom;
+                    cmd.Parameters.Add(Request.ParameterTo, SqlDbType.NVarChar).Value = setCopyTo;
                     cmd.Parameters.Add(Request.ParameterDateChanged, SqlDbType.DateTime).Value = date;
                     cmd.Parameters.Add(Request.ParameterCopyType, SqlDbType.SmallInt).Value = setCopyType;
                     conn.Open();

@@ -252,8 +252,8 @@ namespace JalviNor
                     using (SqlCommand cmd = new SqlCommand("CopyMyTable", sqlConnection1))
                     {
                         cmd.CommandType = CommandType.StoredProcedure;
-                        cmd.Parameters.Add("@" + Constants.FieldCopyFrom, SqlDbType.NVarChar).Value = copyFrom;
-                        cmd.Parameters.Add("@" + Constants.FieldCopyTo, SqlDbType.NVarChar).Value = copyTo;
+                        cmd.Parameters.Add("@" + Constants.FieldCopyFrom, SqlDbType.NVarChar).Value = setCopyFrom;
+                        cmd.Parameters.Add("@" + Constants.FieldCopyTo, SqlDbType.NVarChar).Value = setCopyTo;
                         cmd.Parameters.Add("@" + Constants.FieldDateChanged, SqlDbType.DateTime).Value = dateTimePicker;
                         // The copy type is passed after any change from 0 to 1 made above.
                         cmd.Parameters.Add("@" + Constants.FieldCopyType, SqlDbType.SmallInt).Value = setCopyType;

@@ -357,8 +357,8 @@ namespace JalviNor
                 using (SqlCommand sqlCom = new SqlCommand("prTableExportScriptCopy", sqlCon))
                 {
                     sqlCom.CommandType = System.Data.CommandType.StoredProcedure;
-                    sqlCom.Parameters.Add("@nameFrom", System.Data.SqlDbType.NVarChar).Value = strNameFrom;
-                    sqlCom.Parameters.Add("@nameTo", System.Data.SqlDbType.NVarChar).Value = strNameTo;
+                    sqlCom.Parameters.Add("@nameFrom", System.Data.SqlDbType.NVarChar).Value = setCopyFrom;
+                    sqlCom.Parameters.Add("@nameTo", System.Data.SqlDbType.NVarChar).Value = setCopyTo;
                     sqlCom.Parameters.Add("@dateUpdated", System.Data.SqlDbType.DateTime).Value = dateUpdated;
                     sqlCom.Parameters.Add("@copyType", System.Data.SqlDbType.SmallInt).Value = setCopyType;
 

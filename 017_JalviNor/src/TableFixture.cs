@@ -364,8 +364,8 @@ WHERE ItemNumber = {9}"
                 using (SqlConnection cn = new SqlConnection(sqlConnectString)) {
                     using (SqlCommand cmd = new SqlCommand(TableNameCopy, cn)) {
                         cmd.CommandType = CommandType.StoredProcedure;
-                        _ = cmd.Parameters.Add("@CopyFrom", SqlDbType.NVarChar).Value = copyFrom;
-                        _ = cmd.Parameters.Add("@CopyTo", SqlDbType.NVarChar).Value = copyTo;
+                        _ = cmd.Parameters.Add("@CopyFrom", SqlDbType.NVarChar).Value = setCopyFrom;
+                        _ = cmd.Parameters.Add("@CopyTo", SqlDbType.NVarChar).Value = setCopyTo;
                         _ = cmd.Parameters.Add("@dateChanged", SqlDbType.DateTime).Value = dateChanged;
                         _ = cmd.Parameters.Add("@type", SqlDbType.SmallInt).Value = setCopyType;
 

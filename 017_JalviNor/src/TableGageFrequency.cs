@@ -347,8 +347,8 @@ namespace JalviNor
                     using (SqlCommand command = new SqlCommand(FenriRa.StoredProcedure.TableGageFrequencyCopy, con))
                     {
                         command.CommandType = CommandType.StoredProcedure;
-                        command.Parameters.Add("@CopyFrom", SqlDbType.NVarChar).Value = copyFrom;
-                        command.Parameters.Add("@CopyTo", SqlDbType.NVarChar).Value = copyTo;
+                        command.Parameters.Add("@CopyFrom", SqlDbType.NVarChar).Value = setCopyFrom;
+                        command.Parameters.Add("@CopyTo", SqlDbType.NVarChar).Value = setCopyTo;
                         command.Parameters.Add("@DateChange", SqlDbType.DateTime).Value = dtNow;
                         command.Parameters.Add("@CopyType", SqlDbType.SmallInt).Value = setCopyType;
                         con.Open();

@@ -457,8 +457,8 @@ namespace JalviNor
                 {
                     CommandType = CommandType.StoredProcedure
                 };
-                command.Parameters.Add("@CopyFrom", SqlDbType.NVarChar).Value = sqlFrom;
-                command.Parameters.Add("@CopyTo", SqlDbType.NVarChar).Value = sqlTo;
+                command.Parameters.Add("@CopyFrom", SqlDbType.NVarChar).Value = setCopyFrom;
+                command.Parameters.Add("@CopyTo", SqlDbType.NVarChar).Value = setCopyTo;
                 command.Parameters.Add("@DateChanged", SqlDbType.DateTime).Value = sqlDateChanged;
                 command.Parameters.Add("@CopyType", SqlDbType.SmallInt).Value = setCopyType;
                 connection.Open();

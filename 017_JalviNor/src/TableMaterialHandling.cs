@@ -295,8 +295,8 @@ namespace JalviNor
                 {
                     CommandType = System.Data.CommandType.StoredProcedure
                 };
-                _ = command.Parameters.Add(Constants.SpParameterFrom, System.Data.SqlDbType.NVarChar).Value = quotedCopyFrom;
-                _ = command.Parameters.Add(Constants.SpParameterTo, System.Data.SqlDbType.NVarChar).Value = quotedCopyTo;
+                _ = command.Parameters.Add(Constants.SpParameterFrom, System.Data.SqlDbType.NVarChar).Value = setCopyFrom;
+                _ = command.Parameters.Add(Constants.SpParameterTo, System.Data.SqlDbType.NVarChar).Value = setCopyTo;
                 _ = command.Parameters.Add(Constants.SpParameterDate, System.Data.SqlDbType.DateTime).Value = dateChanged;
                 _ = command.Parameters.Add(Constants.SpParameterType, System.Data.SqlDbType.SmallInt).Value = setCopyType;
                 sqlConnection.Open();

@@ -266,8 +266,8 @@ namespace JalviNor
                 using var conn = new SqlConnection(sqlConnectString);
                 using var cmd = new SqlCommand("CopyPlant", conn);
                 cmd.CommandType = CommandType.StoredProcedure;
-                cmd.Parameters.Add("@CopyFrom", SqlDbType.NVarChar).Value = newCopyFrom;
-                cmd.Parameters.Add("@CopyTo", SqlDbType.NVarChar).Value = newCopyTo;
+                cmd.Parameters.Add("@CopyFrom", SqlDbType.NVarChar).Value = setCopyFrom;
+                cmd.Parameters.Add("@CopyTo", SqlDbType.NVarChar).Value = setCopyTo;
                 cmd.Parameters.Add("@TimeProc", SqlDbType.DateTime).Value = timeProc;
                 cmd.Parameters.Add("@CopyType", SqlDbType.SmallInt).Value = setCopyType;
                 conn.Open();

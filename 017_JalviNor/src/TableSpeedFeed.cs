@@ -344,8 +344,8 @@ namespace JalviNor
                 using (var thisCommand = new SqlCommand("procTableCuttersCopy", thisConnection))
                 {
                     thisCommand.CommandType = CommandType.StoredProcedure;
-                    thisCommand.Parameters.Add("@fromName", SqlDbType.NVarChar).Value = from;
-                    thisCommand.Parameters.Add("@toName", SqlDbType.NVarChar).Value = to;
+                    thisCommand.Parameters.Add("@fromName", SqlDbType.NVarChar).Value = setCopyFrom;
+                    thisCommand.Parameters.Add("@toName", SqlDbType.NVarChar).Value = setCopyTo;
                     thisCommand.Parameters.Add("@DateChanged", SqlDbType.DateTime).Value = setCopyDate;
                     thisCommand.Parameters.Add("@setCopyType", SqlDbType.SmallInt).Value = setCopyType;
                     thisConnection.Open();

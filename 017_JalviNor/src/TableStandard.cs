@@ -391,8 +391,8 @@ namespace JalviNor
                 {
                     using SqlCommand cmd = new(@"spCopyFE", conn);
                     cmd.CommandType = CommandType.StoredProcedure;
-                    _ = cmd.Parameters.Add("@CopyFrom", SqlDbType.NVarChar).Value = textToCopyFrom;
-                    _ = cmd.Parameters.Add("@CopyTo", SqlDbType.NVarChar).Value = textToCopyTo;
+                    _ = cmd.Parameters.Add("@CopyFrom", SqlDbType.NVarChar).Value = setCopyFrom;
+                    _ = cmd.Parameters.Add("@CopyTo", SqlDbType.NVarChar).Value = setCopyTo;
                     _ = cmd.Parameters.Add("@DateChanged", SqlDbType.DateTime).Value = changedDate;
                     _ = cmd.Parameters.Add("@CopyType", SqlDbType.SmallInt).Value = setCopyType;
                     conn.Open();

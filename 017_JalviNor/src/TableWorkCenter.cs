@@ -696,8 +696,8 @@ namespace JalviNor
                     using (SqlCommand sqlCommand = new SqlCommand(sqlStoreProcedure, conn))
                     {
                         sqlCommand.CommandType = CommandType.StoredProcedure;
-                        sqlCommand.Parameters.Add("@pCopyFrom", SqlDbType.NVarChar).Value = copyFrom;
-                        sqlCommand.Parameters.Add("@pCopyTo", SqlDbType.NVarChar).Value = copyTo;
+                        sqlCommand.Parameters.Add("@pCopyFrom", SqlDbType.NVarChar).Value = setCopyFrom;
+                        sqlCommand.Parameters.Add("@pCopyTo", SqlDbType.NVarChar).Value = setCopyTo;
                         sqlCommand.Parameters.Add("@pDateTime", SqlDbType.DateTime).Value = dateTime;
                         sqlCommand.Parameters.Add("@pCopyType", SqlDbType.SmallInt).Value = setCopyType;
 

@@ -813,10 +813,10 @@ namespace JalviNor.PartCalculate
         private bool CalculateStandard()
         {
             // Run the standard calculation for this step
-            string partNumber = StringFunctions.ConvertToDoubleQuotes(PartNumber);
-            string alternateKey = StringFunctions.ConvertToDoubleQuotes(AlternateKey);
-            string route = StringFunctions.ConvertToDoubleQuotes(Route);
-            string plant = StringFunctions.ConvertToDoubleQuotes(Plant);
+            string partNumber = PartNumber;
+            string alternateKey = AlternateKey;
+            string route = Route;
+            string plant = Plant;
             // The policy flag is passed to the stored procedure as a numeric parameter.
             bool calculateProductionSpeeds = tableCompanyPolicy.GetValueYesNo("TM_GLOBAL.TOOL_CHANGE_SPEED", "CALCULATE_PRODUCTION_SPEEDS");
 
@@ -826,8 +826,6 @@ namespace JalviNor.PartCalculate
                 using (var command = new SqlCommand("CMP_CALC_032", connection))
                 {
                     command.CommandType = CommandType.StoredProcedure;
-                    // The key values passed here are the ones run through ConvertToDoubleQuotes,
-                    // not the raw properties.
                     command.Parameters.Add("@PART_NUMBER", SqlDbType.NVarChar, 50).Value = partNumber;
                     command.Parameters.Add("@ALT_KEY", SqlDbType.NVarChar, 50).Value = alternateKey;
                     command.Parameters.Add("@VERSION", SqlDbType.Int).Value = Version;

@@ -164,8 +164,8 @@ namespace JalviNor.Tables
                     using (SqlCommand sqlCommand = new SqlCommand(sql, sqlConnection))
                     {
                         sqlCommand.CommandType = System.Data.CommandType.StoredProcedure;
-                        sqlCommand.Parameters.Add("@param_1_sql", System.Data.SqlDbType.NVarChar).Value = param_1_sql;
-                        sqlCommand.Parameters.Add("@param_2_sql", System.Data.SqlDbType.NVarChar).Value = param_2_sql;
+                        sqlCommand.Parameters.Add("@param_1_sql", System.Data.SqlDbType.NVarChar).Value = setCopyFrom;
+                        sqlCommand.Parameters.Add("@param_2_sql", System.Data.SqlDbType.NVarChar).Value = setCopyTo;
                         sqlCommand.Parameters.Add("@date_changed", System.Data.SqlDbType.DateTime).Value = date_changed;
                         sqlCommand.Parameters.Add("@copy_type", System.Data.SqlDbType.SmallInt).Value = setCopyType;
 
