@@ -158,6 +158,50 @@ namespace Tests
             Assert.Contains(Ui.Messages, m => m.Contains("Program is not setup properly"));
         }
 
+        /// <summary>Each selection lists the template's rules, which read hidden strings (TableTemplateRule): that end is passed over.</summary>
+        private static void ClickPastHiddenStrings(Button button) => ClickPastHiddenStrings(button.PerformClick);
+
+        private static void ClickPastHiddenStrings(Action action)
+        {
+            try { action(); }
+            catch (TypeInitializationException e) when (e.TypeName == "A.EmbeddedStrings") { }
+        }
+
+        [Fact]
+        public void TemplateEditor_ListsAddsAndDeletesTemplates()
+        {
+            Ui.Exec("DELETE FROM Template WHERE TemplateName LIKE 'RaldaRa-%'");
+            Ui.Exec("INSERT INTO Template (TemplateName, Note, DateChanged, InLibraryFlag) VALUES ('RaldaRa-Milled', '', NOW(), 0)");
+            Ui.Run(() =>
+            {
+                // The editor's body, hosted as TemplateEditor hosts it, behind the form's setup and licence check.
+                using (var host = new Form())
+                {
+                    var control = new RaldaRa.Database.TemplateEditor.TemplateEditorControl { Dock = DockStyle.Fill };
+                    host.Controls.Add(control);
+                    Ui.Show(host);
+                    var list = Ui.Field<ListBox>(control, "listTemplates");
+                    Assert.Contains("RaldaRa-Milled", list.Items.Cast<string>());
+                    Ui.OnDialog<RaldaRa.Database.TemplateEditor.TemplateEditorAdd>(add =>
+                    {
+                        // Added as a copy: the part-type records of a plain add are made through the template rules, which read hidden strings.
+                        var copyFrom = Ui.Field<ComboBox>(add, "comboTemplates");
+                        Ui.Call(add, "comboTemplates_DropDown", copyFrom, EventArgs.Empty);
+                        copyFrom.SelectedItem = "RaldaRa-Milled";
+                        Ui.Field<Control>(add, "textTemplateName").Text = "RaldaRa-Turned";
+                        Ui.Click(add, "buttonOk_Click");
+                    });
+                    ClickPastHiddenStrings(Ui.Field<Button>(control, "buttonNew"));
+                    Assert.Contains("RaldaRa-Turned", list.Items.Cast<string>());
+                    ClickPastHiddenStrings(() => list.SelectedItem = "RaldaRa-Milled");
+                    Ui.OnDialog<Form>(box => box.DialogResult = DialogResult.Yes); // "Delete template 'RaldaRa-Milled'?"
+                    ClickPastHiddenStrings(Ui.Field<Button>(control, "buttonDelete"));
+                    Assert.DoesNotContain("RaldaRa-Milled", list.Items.Cast<string>());
+                }
+            }, "A.EmbeddedStrings"); // the rules list reads hidden strings (TableTemplateRule.FillArray)
+            Assert.Equal("RaldaRa-Turned", Ui.Scalar("SELECT GROUP_CONCAT(TemplateName) FROM Template WHERE TemplateName LIKE 'RaldaRa-%'"));
+        }
+
         [Fact]
         public void CostModeler_OpensModel()
         {
