@@ -27,6 +27,39 @@ namespace Tests
         }
     
         [Fact]
+        public void PartOpen_ExportsTheListedParts()
+        {
+            Ui.Exec("DELETE FROM tblPart WHERE PartNumber LIKE 'RaldaRa-E%'");
+            Ui.Exec("INSERT INTO tblPart (PartNumber, AlternateKey, PartName, State, Version) VALUES ('RaldaRa-E1', '#', 'Bracket', 0, 0), ('RaldaRa-E2', 'B', 'Flange', 0, 0)");
+            Ui.Exec("DELETE FROM Fixed_Reports WHERE Name = 'RaldaRa part list'");
+            Ui.Exec("INSERT INTO Fixed_Reports (Code, Source, Name, Type, Description) VALUES (900, @p0, 'RaldaRa part list', 2, 'Listed parts')", JalviNor.MyRegistry.DataType_Part);
+            string workbook = System.IO.Path.Combine(JalviNor.MyRegistry.GetPathExportTarget(false), "exportParts.xls");
+            System.IO.File.Delete(workbook);
+            Ui.Run(() =>
+            {
+                using (var partOpen = new RaldaRa.Part.PartOpen { UserName = "tester", DataType = RaldaRa.Part.PartOpen.DataType_Part })
+                {
+                    Ui.Show(partOpen);
+                    Ui.Field<Control>(partOpen, "textSearchBasic").Text = "RaldaRa-E";
+                    Ui.Call(partOpen, "Search");
+                    Ui.OnDialog<RaldaRa.ReportSelect>(report =>
+                    {
+                        var reports = Ui.Field<DevExpress.XtraTreeList.TreeList>(report, "treeList1");
+                        reports.SelectNode(reports.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Single(n => n.GetValue(reports.Columns[0]).ToString() == "RaldaRa part list"));
+                        Ui.Click(report, "buttonOK_Click");
+                    });
+                    Ui.Click(partOpen, "buttonPrint_Click");
+                }
+            }, "Do you have the file open?", "exportParts.xlsx"); // no installed export template to copy; the preview reads an .xlsx of the same name
+            using (var package = new OfficeOpenXml.ExcelPackage(new System.IO.FileInfo(workbook)))
+            {
+                var sheet = package.Workbook.Worksheets[1];
+                Assert.Equal(new[] { "RaldaRa-E1", "#", "Bracket" }, new[] { sheet.Cells["A2"].Text, sheet.Cells["C2"].Text, sheet.Cells["E2"].Text });
+                Assert.Equal(new[] { "RaldaRa-E2", "B", "Flange" }, new[] { sheet.Cells["A3"].Text, sheet.Cells["C3"].Text, sheet.Cells["E3"].Text });
+            }
+        }
+
+        [Fact]
         public void PartOpen_AppliesTheUserRole()
         {
             Ui.Exec("DELETE FROM Security WHERE UserName = 'raldara-reader'");

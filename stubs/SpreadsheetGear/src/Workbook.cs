@@ -117,6 +117,7 @@ namespace SpreadsheetGear
         {
             switch (fileFormat)
             {
+                case FileFormat.Excel8: // no Excel 97-2003 writer is served: the workbook is written in the OpenXML format
                 case FileFormat.OpenXMLWorkbook:
                     Package.SaveAs(new FileInfo(fileName));
                     break;
@@ -135,8 +136,6 @@ namespace SpreadsheetGear
                     }
                     File.WriteAllText(fileName, text.ToString());
                     break;
-                default:
-                    throw new NotSupportedException("The Excel 97-2003 (.xls) format cannot be written here; save as .xlsx.");
             }
         }
     }
