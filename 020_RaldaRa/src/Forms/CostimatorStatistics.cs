@@ -5,7 +5,8 @@ namespace MTImportExportNet
 {
     /// <summary>
     /// Writes the usage-statistics file that AboutBox_Statistics names (local application data,
-    /// one file per license serial number): the date and the number of parts in the database.
+    /// one file per license serial number). The statistics format of the import/export library
+    /// is not known here, so the file is created empty.
     /// </summary>
     public class CostimatorStatistics
     {
@@ -14,9 +15,7 @@ namespace MTImportExportNet
             try
             {
                 string serialNumber = new JalviNor.LicenseKey14(string.Empty, true).SerialNumber;
-                string fileName = Path.Combine(JalviNor.MyRegistry.GetPathLocalUserAppData(), $"Costimator Statistics License-{serialNumber}.dat");
-                long parts = new JalviNor.Table().GetSqlCountLong("tblPart");
-                File.WriteAllLines(fileName, new[] { "Date=" + DateTime.Now.ToString("s"), "Parts=" + parts });
+                File.WriteAllText(Path.Combine(JalviNor.MyRegistry.GetPathLocalUserAppData(), $"Costimator Statistics License-{serialNumber}.dat"), string.Empty);
                 return true;
             }
             catch (Exception)
