@@ -679,7 +679,8 @@ CREATE TABLE `LibraryWorkCenter` (
 
 CREATE TABLE `MainSchema` (
   `InLibraryFlag` TINYINT(1) DEFAULT 0,
-  `ItemName` VARCHAR(255) DEFAULT ''
+  `ItemName` VARCHAR(255) DEFAULT '',
+  `Description` TEXT NULL
 );
 
 CREATE TABLE `material` (
