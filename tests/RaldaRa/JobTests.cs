@@ -231,7 +231,7 @@ namespace Tests
                     ClickPastHiddenStrings(Ui.Field<Button>(control, "buttonDelete"));
                     Assert.DoesNotContain("RaldaRa-Milled", list.Items.Cast<string>());
                 }
-            }, "A.EmbeddedStrings"); // the rules list reads hidden strings (TableTemplateRule.FillArray)
+            }, "A.EmbeddedStrings"); // the rules list reads hidden strings (TableTemplateRule)
             Assert.Equal("RaldaRa-Turned", Ui.Scalar("SELECT GROUP_CONCAT(TemplateName) FROM Template WHERE TemplateName LIKE 'RaldaRa-%'"));
         }
 

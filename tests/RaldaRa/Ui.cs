@@ -22,15 +22,9 @@ namespace Tests
 
         static Ui()
         {
-            JalviNor.MyRegistry.SetDatabaseSkipRegistry();
-            JalviNor.MyRegistry.SetDatabaseServerName("127.0.0.1,3307", false);
-            JalviNor.MyRegistry.SetDatabaseCurrentDatabaseName("costengine", false);
-            JalviNor.MyRegistry.SetDatabaseUserName("costengine", false);
-            JalviNor.MyRegistry.SetDatabaseUserPassword("costengine", false);
-            JalviNor.MyRegistry.SetDatabaseAuthenticationMode(JalviNor.MyRegistry.AuthenticationMode_SqlServer, false);
+            // The host's set-up: the engine's database settings and the installer's registry migration flags.
+            CadHost.Program.SetDatabaseFromSettings();
             JalviNor.MyRegistry.SetDatabaseQueryTimeout(30, false);
-            // The installer's registry migrations are done, as on an installed machine.
-            JalviNor.MyRegistry.MigrateRegUpdate8to11 = JalviNor.MyRegistry.MigrateRegUpdate11to12 = JalviNor.MyRegistry.MigrateRegUpdate12to14 = true;
             var thread = new Thread(() =>
             {
                 Application.ThreadException += (s, e) => Messages.Add("exception: " + e.Exception);
