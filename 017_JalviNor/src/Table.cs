@@ -524,8 +524,8 @@ namespace JalviNor
                     using (var sqlCommand = new SqlCommand(setCopyScript, sqlconnection))
                     {
                         sqlCommand.CommandType = CommandType.StoredProcedure;
-                        sqlCommand.Parameters.Add("@CopyFrom", SqlDbType.NVarChar).Value = setCopyFrom;
-                        sqlCommand.Parameters.Add("@CopyTo", SqlDbType.NVarChar).Value = setCopyTo;
+                        sqlCommand.Parameters.Add("@CopyFrom", SqlDbType.NVarChar).Value = setItemFrom;
+                        sqlCommand.Parameters.Add("@CopyTo", SqlDbType.NVarChar).Value = setItemTo;
                         sqlCommand.Parameters.Add("@DateModified", SqlDbType.DateTime).Value = dateTimeNow;
                         sqlCommand.Parameters.Add("@CopyType", SqlDbType.SmallInt).Value = setCopyType;
                         sqlconnection.Open();
@@ -553,7 +553,7 @@ namespace JalviNor
 
             if (setHasLibrary)
             {
-                string sqlSelect = @"" + setTableKey1 + @" = '" + StringFunctions.ConvertToDoubleQuotes(setItemFrom) + @"'";
+                string sqlSelect = @"" + setTableKey1 + @" = " + StringFunctions.ConvertToDoubleQuotes(setItemFrom);
                 if (!GetInLibraryFlag(setTable, sqlSelect, out var flag))
                     return false;
             }
@@ -685,7 +685,7 @@ namespace JalviNor
             }
 
             var setValue = StringFunctions.ConvertToDoubleQuotes(tableValue1);
-            var setSearchString = StringFunctions.ConvertToDoubleQuotes(setSearch);
+            var setSearchString = StringFunctions.ConvertToDoubleQuotes(setSearch + "%");
             advTree.ExpandWidth = 3;
             advTree.Nodes.Clear();
 
@@ -705,20 +705,20 @@ namespace JalviNor
             var whereString = string.Empty;
             if (!string.IsNullOrEmpty(tableKey2))
             {
-                if (string.IsNullOrEmpty(setSearchString))
+                if (string.IsNullOrEmpty(setSearch))
                 {
                     whereString = @" WHERE (" + tableKey1 + @" = " + setValue + @")";
                 }
                 else
                 {
-                    whereString = @" WHERE (" + tableKey1 + @" = " + setValue + @") AND (" + tableKey2 + @" LIKE '" + setSearchString + @"%')";
+                    whereString = @" WHERE (" + tableKey1 + @" = " + setValue + @") AND (" + tableKey2 + @" LIKE " + setSearchString + @")";
                 }
             }
             else
             {
-                if (!string.IsNullOrEmpty(setSearchString))
+                if (!string.IsNullOrEmpty(setSearch))
                 {
-                    whereString = @" WHERE (" + tableKey1 + @" LIKE '" + setSearchString + @"%')";
+                    whereString = @" WHERE (" + tableKey1 + @" LIKE " + setSearchString + @")";
                 }
             }
 
@@ -747,13 +747,14 @@ namespace JalviNor
                         {
                             while (reader.Read())
                             {
-                                var transString = reader[column1Field].ToString();
+                                // By position: a bracketed name such as [Item Number] is not the name the result carries.
+                                var transString = reader[0].ToString();
 
                                 string column2Item = string.Empty;
-                                if (!string.IsNullOrEmpty(column2Field)) column2Item = reader[column2Field].ToString();
+                                if (!string.IsNullOrEmpty(column2Field)) column2Item = reader[1].ToString();
 
                                 string column3Item = string.Empty;
-                                if (!string.IsNullOrEmpty(column3Field)) column3Item = reader[column3Field].ToString();
+                                if (!string.IsNullOrEmpty(column3Field)) column3Item = reader[2].ToString();
 
                                 var newNode = new Node()
                                 {
@@ -853,7 +854,7 @@ namespace JalviNor
                         sqlCommand.CommandType = CommandType.StoredProcedure;
 
                         sqlCommand.Parameters.Add(@"@TableType", SqlDbType.SmallInt).Value = (short) setTableType1;
-                        sqlCommand.Parameters.Add(@"@CheckField", SqlDbType.NVarChar).Value = setCheckField;
+                        sqlCommand.Parameters.Add(@"@CheckField", SqlDbType.NVarChar).Value = setItem;
 
                         SqlParameter setTableField1 = sqlCommand.Parameters.Add(@"@TableField", SqlDbType.NVarChar, 30);
                         setTableField1.Direction = ParameterDirection.Output;
@@ -971,7 +972,7 @@ namespace JalviNor
             short setMaxLevel;
             
             string selectString;
-            string tempQuery = StringFunctions.ConvertToDoubleQuotes(setQuery);   //  Handles apostrophes that should be doubled.
+            string tempQuery = StringFunctions.ConvertToDoubleQuotes(setQuery + "%");   //  Handles apostrophes that should be doubled.
 
             if (string.IsNullOrEmpty(setColumn1))
             {
@@ -985,12 +986,12 @@ namespace JalviNor
                 if (setGetFamily)
                 {
                     selectString = @"SELECT DISTINCT " + setColumn1 + " FROM " + setTableName +
-                                   " WHERE (" + setColumn1 + " like '" + tempQuery + "%')  ORDER BY " + setColumn1;
+                                   " WHERE (" + setColumn1 + " like " + tempQuery + ")  ORDER BY " + setColumn1;
                 }
                 else
                 {
                     selectString = @"SELECT " + setColumn1 + " FROM " + setTableName +
-                                   " WHERE (" + setColumn1 + " like '" + tempQuery + "%')  ORDER BY " + setColumn1;
+                                   " WHERE (" + setColumn1 + " like " + tempQuery + ")  ORDER BY " + setColumn1;
                     
                 }
             }
@@ -1000,12 +1001,12 @@ namespace JalviNor
                 if (setGetFamily)
                 {
                     selectString = @"SELECT DISTINCT " + setColumn1 + ", " + setColumn2 + " FROM " + setTableName +
-                                   " WHERE (" + setColumn1 + " like '" + tempQuery + "%') OR (" + setColumn2 + " like '" + tempQuery + "%')  ORDER BY " + setColumn1;
+                                   " WHERE (" + setColumn1 + " like " + tempQuery + ") OR (" + setColumn2 + " like " + tempQuery + ")  ORDER BY " + setColumn1;
                 }
                 else
                 {
                     selectString = @"SELECT " + setColumn1 + ", " + setColumn2 + " FROM " + setTableName +
-                                   " WHERE (" + setColumn1 + " like '" + tempQuery + "%') OR (" + setColumn2 + " like '" + tempQuery + "%')  ORDER BY " + setColumn1;
+                                   " WHERE (" + setColumn1 + " like " + tempQuery + ") OR (" + setColumn2 + " like " + tempQuery + ")  ORDER BY " + setColumn1;
                 }
             }
             else
@@ -1014,12 +1015,12 @@ namespace JalviNor
                 if (setGetFamily)
                 {
                     selectString = @"SELECT DISTINCT " + setColumn1 + ", " + setColumn2 + ", " + setColumn3 + " FROM " + setTableName +
-                                   " WHERE (" + setColumn1 + " like '" + tempQuery + "%') OR (" + setColumn2 + " like '" + tempQuery + "%') OR (" + setColumn3 + " like '" + tempQuery + "%')  ORDER BY " + setColumn1;
+                                   " WHERE (" + setColumn1 + " like " + tempQuery + ") OR (" + setColumn2 + " like " + tempQuery + ") OR (" + setColumn3 + " like " + tempQuery + ")  ORDER BY " + setColumn1;
                 }
                 else
                 {
                     selectString = @"SELECT " + setColumn1 + ", " + setColumn2 + ", " + setColumn3 + " FROM " + setTableName +
-                                   " WHERE (" + setColumn1 + " like '" + tempQuery + "%') OR (" + setColumn2 + " like '" + tempQuery + "%') OR (" + setColumn3 + " like '" + tempQuery + "%')  ORDER BY " + setColumn1;
+                                   " WHERE (" + setColumn1 + " like " + tempQuery + ") OR (" + setColumn2 + " like " + tempQuery + ") OR (" + setColumn3 + " like " + tempQuery + ")  ORDER BY " + setColumn1;
                 }
             }
 

@@ -266,8 +266,8 @@ namespace JalviNor
             string searchClause = string.Empty;
             if (!string.IsNullOrEmpty(search))
             {
-                string mySearch = StringFunctions.ConvertToDoubleQuotes(search);
-                whereClause = string.Format(" ScriptName like '%{0}%'", mySearch);
+                string mySearch = StringFunctions.ConvertToDoubleQuotes("%" + search + "%");
+                whereClause = string.Format(" ScriptName like {0}", mySearch);
                 searchClause = " Where ScriptName like '%' + @Search + '%'";
             }
 
@@ -357,8 +357,8 @@ namespace JalviNor
                 using (SqlCommand sqlCom = new SqlCommand("prTableExportScriptCopy", sqlCon))
                 {
                     sqlCom.CommandType = System.Data.CommandType.StoredProcedure;
-                    sqlCom.Parameters.Add("@nameFrom", System.Data.SqlDbType.NVarChar).Value = strNameFrom;
-                    sqlCom.Parameters.Add("@nameTo", System.Data.SqlDbType.NVarChar).Value = strNameTo;
+                    sqlCom.Parameters.Add("@nameFrom", System.Data.SqlDbType.NVarChar).Value = setCopyFrom;
+                    sqlCom.Parameters.Add("@nameTo", System.Data.SqlDbType.NVarChar).Value = setCopyTo;
                     sqlCom.Parameters.Add("@dateUpdated", System.Data.SqlDbType.DateTime).Value = dateUpdated;
                     sqlCom.Parameters.Add("@copyType", System.Data.SqlDbType.SmallInt).Value = setCopyType;
 

@@ -27,6 +27,58 @@ namespace Tests
         }
     
         [Fact]
+        public void PartOpen_ExportsTheListedParts()
+        {
+            Ui.Exec("DELETE FROM tblPart WHERE PartNumber LIKE 'RaldaRa-E%'");
+            Ui.Exec("INSERT INTO tblPart (PartNumber, AlternateKey, PartName, State, Version) VALUES ('RaldaRa-E1', '#', 'Bracket', 0, 0), ('RaldaRa-E2', 'B', 'Flange', 0, 0)");
+            Ui.Exec("DELETE FROM Fixed_Reports WHERE Name = 'RaldaRa part list'");
+            Ui.Exec("INSERT INTO Fixed_Reports (Code, Source, Name, Type, Description) VALUES (900, @p0, 'RaldaRa part list', 2, 'Listed parts')", JalviNor.MyRegistry.DataType_Part);
+            string workbook = System.IO.Path.Combine(JalviNor.MyRegistry.GetPathExportTarget(false), "exportParts.xls");
+            System.IO.File.Delete(workbook);
+            Ui.Run(() =>
+            {
+                using (var partOpen = new RaldaRa.Part.PartOpen { UserName = "tester", DataType = RaldaRa.Part.PartOpen.DataType_Part })
+                {
+                    Ui.Show(partOpen);
+                    Ui.Field<Control>(partOpen, "textSearchBasic").Text = "RaldaRa-E";
+                    Ui.Call(partOpen, "Search");
+                    Ui.OnDialog<RaldaRa.ReportSelect>(report =>
+                    {
+                        var reports = Ui.Field<DevExpress.XtraTreeList.TreeList>(report, "treeList1");
+                        reports.SelectNode(reports.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Single(n => n.GetValue(reports.Columns[0]).ToString() == "RaldaRa part list"));
+                        Ui.Click(report, "buttonOK_Click");
+                    });
+                    Ui.Click(partOpen, "buttonPrint_Click");
+                }
+            }, "Do you have the file open?", "exportParts.xlsx"); // no installed export template to copy; the preview reads an .xlsx of the same name
+            using (var package = new OfficeOpenXml.ExcelPackage(new System.IO.FileInfo(workbook)))
+            {
+                var sheet = package.Workbook.Worksheets[1];
+                Assert.Equal(new[] { "RaldaRa-E1", "#", "Bracket" }, new[] { sheet.Cells["A2"].Text, sheet.Cells["C2"].Text, sheet.Cells["E2"].Text });
+                Assert.Equal(new[] { "RaldaRa-E2", "B", "Flange" }, new[] { sheet.Cells["A3"].Text, sheet.Cells["C3"].Text, sheet.Cells["E3"].Text });
+            }
+        }
+
+        [Fact]
+        public void PartOpen_AppliesTheUserRole()
+        {
+            Ui.Exec("DELETE FROM Security WHERE UserName = 'raldara-reader'");
+            Ui.Exec("DELETE FROM TableUserRoles WHERE Role = 'RaldaRa-Reader'");
+            Ui.Exec("INSERT INTO Security (UserName, UserRole, IsCustom, SecurityPart) VALUES ('raldara-reader', 'RaldaRa-Reader', 0, 0)");
+            Ui.Exec("INSERT INTO TableUserRoles (Role, UserType, SecurityPart) VALUES ('RaldaRa-Reader', 1, 4)");
+            Ui.Run(() =>
+            {
+                using (var partOpen = new RaldaRa.Part.PartOpen { UserName = "raldara-reader", DataType = RaldaRa.Part.PartOpen.DataType_Part })
+                {
+                    Ui.Show(partOpen);
+                    // The role grants reading parts (4) and nothing else.
+                    Assert.True(Ui.Field<Control>(partOpen, "panelButtonSelect").Visible);
+                    Assert.False(Ui.Field<Control>(partOpen, "panelButtonDelete").Visible);
+                }
+            });
+        }
+
+        [Fact]
         public void CopyPart_CopiesPart()
         {
             Ui.Exec("DELETE FROM tblPart WHERE PartNumber LIKE 'RaldaRa-C%'");
@@ -74,6 +126,113 @@ namespace Tests
                 JalviNor.MyRegistry.SystemTest = false;
             }
             Assert.Equal("Aluminium 6061", Ui.Scalar("SELECT ItemName FROM Material_Library WHERE ItemNumber = 'RaldaRa-AL6061'"));
+        }
+
+        [Fact]
+        public void StandardEditor_AddsStandardShownInBothViews()
+        {
+            Ui.Exec("DELETE FROM FEStandard WHERE FEID LIKE 'RaldaRa-%'");
+            Ui.Run(() =>
+            {
+                using (var select = new RaldaRa.DatabaseSelect { DatabaseCode = 6 })
+                {
+                    select.InitializeControl();
+                    Ui.Show(select);
+                    Ui.OnDialog<RaldaRa.Database.Standard.EditStandard>(editor =>
+                    {
+                        var control = Ui.Field<RaldaRa.Database.Standard.EditStandardControl>(editor, "editStandardControl1");
+                        Ui.Field<Control>(control, "textItemName").Text = "RaldaRa-Deburr";
+                        Ui.Field<Control>(control, "textDescription").Text = "Deburr edges";
+                        Ui.Field<Control>(control, "comboFamily").Text = "RaldaRa-Finish";
+                        Ui.Click(control, "buttonOK_Click");
+                    });
+                    var panel = Ui.Field<RaldaRa.DatabaseSelectPanel>(select, "databaseSelectPanel1");
+                    Ui.Click(panel, "buttonNew_Click");
+                    var tree = Ui.Field<RaldaRa.DatabaseSelectTree>(panel, "databaseSelectTree1");
+                    Ui.Click(panel, "checkGroupFamily_Click");
+                    var family = tree.Nodes.Cast<DevComponents.AdvTree.Node>().Single(n => n.Text == "RaldaRa-Finish");
+                    family.Expand();
+                    Assert.Equal(new[] { "RaldaRa-Deburr" }, family.Nodes.Cast<DevComponents.AdvTree.Node>().Select(n => n.Text));
+                    Ui.Click(panel, "checkGroupAlphabetic_Click");
+                    Assert.Contains("RaldaRa-Deburr", tree.Nodes.Cast<DevComponents.AdvTree.Node>().Select(n => n.Text));
+                }
+            });
+        }
+
+        [Fact]
+        public void DatabaseSelect_DeletesStandard()
+        {
+            Ui.Exec("DELETE FROM FEStandard WHERE FEID LIKE 'RaldaRa-%'");
+            Ui.Exec("INSERT INTO FEStandard (FEID, Description, Family) VALUES ('RaldaRa-Drill', 'Drill a hole', 'RaldaRa')");
+            Ui.Run(() =>
+            {
+                using (var select = new RaldaRa.DatabaseSelect { DatabaseCode = 6 })
+                {
+                    select.InitializeControl();
+                    Ui.Show(select);
+                    var panel = Ui.Field<RaldaRa.DatabaseSelectPanel>(select, "databaseSelectPanel1");
+                    Ui.Click(panel, "checkGroupAlphabetic_Click");
+                    var tree = Ui.Field<RaldaRa.DatabaseSelectTree>(panel, "databaseSelectTree1");
+                    Ui.Field<DevComponents.AdvTree.AdvTree>(tree, "advTree1").SelectedNode = tree.Nodes.Cast<DevComponents.AdvTree.Node>().Single(n => n.Text == "RaldaRa-Drill");
+                    Ui.OnDialog<Form>(box => box.DialogResult = DialogResult.Yes); // "Delete 'RaldaRa-Drill'?"
+                    Ui.Click(panel, "buttonDelete_Click");
+                    Assert.DoesNotContain("RaldaRa-Drill", tree.Nodes.Cast<DevComponents.AdvTree.Node>().Select(n => n.Text));
+                }
+            });
+            Assert.Equal(0L, Convert.ToInt64(Ui.Scalar("SELECT COUNT(*) FROM FEStandard WHERE FEID = 'RaldaRa-Drill'")));
+        }
+
+        [Fact]
+        public void DatabaseConnect_EndsAtTheLicenceRefusal()
+        {
+            bool connected = true;
+            Ui.Run(() => connected = new EldaFen.Interop.Costimator().DatabaseConnect(), "Program is not setup properly");
+            Assert.False(connected);
+            Assert.Contains(Ui.Messages, m => m.Contains("Program is not setup properly"));
+        }
+
+        /// <summary>Each selection lists the template's rules, which read hidden strings (TableTemplateRule): that end is passed over.</summary>
+        private static void ClickPastHiddenStrings(Button button) => ClickPastHiddenStrings(button.PerformClick);
+
+        private static void ClickPastHiddenStrings(Action action)
+        {
+            try { action(); }
+            catch (TypeInitializationException e) when (e.TypeName == "A.EmbeddedStrings") { }
+        }
+
+        [Fact]
+        public void TemplateEditor_ListsAddsAndDeletesTemplates()
+        {
+            Ui.Exec("DELETE FROM Template WHERE TemplateName LIKE 'RaldaRa-%'");
+            Ui.Exec("INSERT INTO Template (TemplateName, Note, DateChanged, InLibraryFlag) VALUES ('RaldaRa-Milled', '', NOW(), 0)");
+            Ui.Run(() =>
+            {
+                // The editor's body, hosted as TemplateEditor hosts it, behind the form's setup and licence check.
+                using (var host = new Form())
+                {
+                    var control = new RaldaRa.Database.TemplateEditor.TemplateEditorControl { Dock = DockStyle.Fill };
+                    host.Controls.Add(control);
+                    Ui.Show(host);
+                    var list = Ui.Field<ListBox>(control, "listTemplates");
+                    Assert.Contains("RaldaRa-Milled", list.Items.Cast<string>());
+                    Ui.OnDialog<RaldaRa.Database.TemplateEditor.TemplateEditorAdd>(add =>
+                    {
+                        // Added as a copy: the part-type records of a plain add are made through the template rules, which read hidden strings.
+                        var copyFrom = Ui.Field<ComboBox>(add, "comboTemplates");
+                        Ui.Call(add, "comboTemplates_DropDown", copyFrom, EventArgs.Empty);
+                        copyFrom.SelectedItem = "RaldaRa-Milled";
+                        Ui.Field<Control>(add, "textTemplateName").Text = "RaldaRa-Turned";
+                        Ui.Click(add, "buttonOk_Click");
+                    });
+                    ClickPastHiddenStrings(Ui.Field<Button>(control, "buttonNew"));
+                    Assert.Contains("RaldaRa-Turned", list.Items.Cast<string>());
+                    ClickPastHiddenStrings(() => list.SelectedItem = "RaldaRa-Milled");
+                    Ui.OnDialog<Form>(box => box.DialogResult = DialogResult.Yes); // "Delete template 'RaldaRa-Milled'?"
+                    ClickPastHiddenStrings(Ui.Field<Button>(control, "buttonDelete"));
+                    Assert.DoesNotContain("RaldaRa-Milled", list.Items.Cast<string>());
+                }
+            }, "A.EmbeddedStrings"); // the rules list reads hidden strings (TableTemplateRule)
+            Assert.Equal("RaldaRa-Turned", Ui.Scalar("SELECT GROUP_CONCAT(TemplateName) FROM Template WHERE TemplateName LIKE 'RaldaRa-%'"));
         }
 
         [Fact]

@@ -22,12 +22,8 @@ namespace Tests
 
         static Ui()
         {
-            JalviNor.MyRegistry.SetDatabaseSkipRegistry();
-            JalviNor.MyRegistry.SetDatabaseServerName("127.0.0.1,3307", false);
-            JalviNor.MyRegistry.SetDatabaseCurrentDatabaseName("costengine", false);
-            JalviNor.MyRegistry.SetDatabaseUserName("costengine", false);
-            JalviNor.MyRegistry.SetDatabaseUserPassword("costengine", false);
-            JalviNor.MyRegistry.SetDatabaseAuthenticationMode(JalviNor.MyRegistry.AuthenticationMode_SqlServer, false);
+            // The host's set-up: the engine's database settings and the installer's registry migration flags.
+            CadHost.Program.SetDatabaseFromSettings();
             JalviNor.MyRegistry.SetDatabaseQueryTimeout(30, false);
             var thread = new Thread(() =>
             {
@@ -45,10 +41,10 @@ namespace Tests
 
         /// <summary>
         /// Runs the action on the UI thread; a dialog of type T opened meanwhile is handed to its
-        /// handler. Exceptions and dialogs left open fail the test (allowedFault names a known
-        /// dead end, such as a hidden-string accessor); the engine's own error boxes are recorded.
+        /// handler. Exceptions and dialogs left open fail the test (allowedFaults name known
+        /// dead ends, such as a hidden-string accessor); the engine's own error boxes are recorded.
         /// </summary>
-        public static void Run(Action action, string allowedFault = null)
+        public static void Run(Action action, params string[] allowedFaults)
         {
             Exception error = null;
             Messages.Clear();
@@ -65,7 +61,7 @@ namespace Tests
             Handlers.Clear();
             if (error != null)
                 throw new Exception(error.Message + "\n" + string.Join("\n", Messages), error);
-            var faults = Messages.Where(m => !m.StartsWith("Error Alert") && !m.StartsWith("錯誤") && (allowedFault == null || !m.Contains(allowedFault))).ToList();
+            var faults = Messages.Where(m => !m.StartsWith("Error Alert") && !m.StartsWith("錯誤") && !allowedFaults.Any(m.Contains)).ToList();
             if (faults.Count > 0)
                 throw new Exception(string.Join("\n", Messages));
         }
@@ -115,6 +111,9 @@ namespace Tests
         /// <summary>Shows a form without blocking and lets its Load run.</summary>
         public static T Show<T>(T form) where T : Form
         {
+            // At the screen's corner: a form that finds itself off the Xvfb screen shrinks to its saved size, 0 x 0 on a fresh machine.
+            form.StartPosition = FormStartPosition.Manual;
+            form.Location = System.Drawing.Point.Empty;
             form.Show();
             Pump();
             return form;
