@@ -110,7 +110,21 @@ CREATE TABLE `CostModel` (
   `Code2` VARCHAR(255) DEFAULT '',
   `CostModelDescription` TEXT NULL,
   `Family` VARCHAR(255) DEFAULT '',
-  `Notes` TEXT NULL
+  `Notes` TEXT NULL,
+  `Description` TEXT NULL,
+  `FamilyLevel2` VARCHAR(255) DEFAULT '',
+  `ProcessCode` VARCHAR(255) DEFAULT '',
+  `Process` VARCHAR(255) DEFAULT '',
+  `Units` SMALLINT DEFAULT 0,
+  `ShowAsTool` TINYINT(1) DEFAULT 0,
+  `LaborType` SMALLINT DEFAULT 0,
+  `LaborTimeType` SMALLINT DEFAULT 0,
+  `SetupType` SMALLINT DEFAULT 0,
+  `Formula` TEXT NULL,
+  `Note` TEXT NULL,
+  `DateChanged` DATETIME NULL,
+  `SplitModel` TINYINT(1) DEFAULT 0,
+  `ItemIDCode` INT DEFAULT 0
 );
 
 CREATE TABLE `CostModelDetail` (
@@ -131,8 +145,12 @@ CREATE TABLE `CostModelDetail` (
   `Precision` SMALLINT DEFAULT 0,
   `DisplayRule` TEXT NULL,
   `Note` TEXT NULL,
-  `ItemIDCode` VARCHAR(255) DEFAULT '',
+  `ItemIDCode` INT DEFAULT 0,
   `ModelName` VARCHAR(255) DEFAULT ''
+);
+
+CREATE TABLE `CostModelSplit` (
+  `ItemName` VARCHAR(255) DEFAULT ''
 );
 
 CREATE TABLE `CostModelDetailLink` (
@@ -143,20 +161,25 @@ CREATE TABLE `CostModelDetailLink` (
   `LineUsage` VARCHAR(255) DEFAULT ''
 );
 
-CREATE TABLE `CostModelPrimaryField` (
-  `ItemName` VARCHAR(255) DEFAULT '',
-  `InLibraryFlag` TINYINT(1) DEFAULT 0
-);
-
 CREATE TABLE `CostModelTable` (
   `Number` VARCHAR(255) DEFAULT '',
   `Family` VARCHAR(255) DEFAULT '',
   `Notes` TEXT NULL,
-  `InLibraryFlag` TINYINT(1) DEFAULT 0
+  `InLibraryFlag` TINYINT(1) DEFAULT 0,
+  `RowLabel` VARCHAR(255) DEFAULT '',
+  `ColumnLabel` VARCHAR(255) DEFAULT '',
+  `Column0Title` VARCHAR(255) DEFAULT '',
+  `IsRegression` TINYINT(1) DEFAULT 0,
+  `LockValues` TINYINT(1) DEFAULT 0,
+  `Note` TEXT NULL,
+  `DateChanged` DATETIME NULL
 );
 
-CREATE TABLE `cUIDN` (
-  `ItemName` VARCHAR(255) DEFAULT ''
+CREATE TABLE `CostModelTableGrid` (
+  `TableName` VARCHAR(255) DEFAULT '',
+  `ColumnTitle` VARCHAR(255) DEFAULT '',
+  `RowTitle` VARCHAR(255) DEFAULT '',
+  `ElementValue` VARCHAR(255) DEFAULT ''
 );
 
 CREATE TABLE `Customer` (
@@ -168,18 +191,18 @@ CREATE TABLE `Customer` (
 );
 
 CREATE TABLE `CustomFieldList` (
-  `CustomListDataType` INT DEFAULT 0,
-  `CustomListFieldName` VARCHAR(255) DEFAULT '',
-  `CustomListItemName` VARCHAR(255) DEFAULT ''
+  `DataType` INT DEFAULT 0,
+  `FieldName` VARCHAR(255) DEFAULT '',
+  `ItemName` VARCHAR(255) DEFAULT ''
 );
 
 CREATE TABLE `CustomFields` (
-  `CustomFieldDataType` INT DEFAULT 0,
-  `CustomFieldFieldName` VARCHAR(255) DEFAULT '',
-  `CustomFieldSortIndex` INT DEFAULT 0,
-  `CustomFieldFieldType` SMALLINT DEFAULT 0,
-  `CustomFieldIsRequired` TINYINT DEFAULT 0,
-  `CustomFieldFieldLength` SMALLINT DEFAULT 0
+  `DataType` INT DEFAULT 0,
+  `FieldName` VARCHAR(255) DEFAULT '',
+  `SortIndex` INT DEFAULT 0,
+  `FieldType` SMALLINT DEFAULT 0,
+  `IsRequired` TINYINT DEFAULT 0,
+  `FieldLength` SMALLINT DEFAULT 0
 );
 
 CREATE TABLE `Cutters` (
@@ -204,25 +227,6 @@ CREATE TABLE `Cutters` (
 CREATE TABLE `Database` (
   `tblWorkCenter` VARCHAR(255) DEFAULT '',
   `InLibraryFlag` TINYINT(1) DEFAULT 0
-);
-
-CREATE TABLE `DATABASE_TABLE_CUTTERS` (
-  `Description` TEXT NULL,
-  `Family` VARCHAR(255) DEFAULT '',
-  `Unit` SMALLINT DEFAULT 0,
-  `Density` DOUBLE DEFAULT 0,
-  `SpecificGravity` DOUBLE DEFAULT 0,
-  `MeltTemp` DOUBLE DEFAULT 0,
-  `ThermDifus` DOUBLE DEFAULT 0,
-  `Machinability` DOUBLE DEFAULT 0,
-  `Markup` DOUBLE DEFAULT 0,
-  `PowerDrill` DOUBLE DEFAULT 0,
-  `PowerMill` DOUBLE DEFAULT 0,
-  `PowerTurn` DOUBLE DEFAULT 0,
-  `Parent` VARCHAR(255) DEFAULT '',
-  `Note` TEXT NULL,
-  `DateChanged` DATETIME NULL,
-  `ItemName` VARCHAR(255) DEFAULT ''
 );
 
 CREATE TABLE `DatabaseCode` (
@@ -586,14 +590,6 @@ CREATE TABLE `ItemProp` (
   `VersionNumber` VARCHAR(255) DEFAULT ''
 );
 
-CREATE TABLE `kWorkCenterTable` (
-  `PartNumber` VARCHAR(255) DEFAULT '',
-  `AlternateKey` VARCHAR(255) DEFAULT '',
-  `Version` INT DEFAULT 0,
-  `State` INT DEFAULT 0,
-  `Route` VARCHAR(255) DEFAULT ''
-);
-
 CREATE TABLE `library` (
   `licensekey1` VARCHAR(255) DEFAULT '',
   `licensekey2` VARCHAR(255) DEFAULT '',
@@ -606,14 +602,43 @@ CREATE TABLE `LibraryCostModel` (
   `CostModelDescription` TEXT NULL,
   `Family` VARCHAR(255) DEFAULT '',
   `Notes` TEXT NULL,
-  `InLibraryFlag` TINYINT(1) DEFAULT 0
+  `InLibraryFlag` TINYINT(1) DEFAULT 0,
+  `ItemName` VARCHAR(255) DEFAULT '',
+  `Description` TEXT NULL,
+  `FamilyLevel2` VARCHAR(255) DEFAULT '',
+  `ProcessCode` VARCHAR(255) DEFAULT '',
+  `Process` VARCHAR(255) DEFAULT '',
+  `Units` SMALLINT DEFAULT 0,
+  `ShowAsTool` TINYINT(1) DEFAULT 0,
+  `LaborType` SMALLINT DEFAULT 0,
+  `LaborTimeType` SMALLINT DEFAULT 0,
+  `SetupType` SMALLINT DEFAULT 0,
+  `Formula` TEXT NULL,
+  `Note` TEXT NULL,
+  `DateChanged` DATETIME NULL,
+  `SplitModel` TINYINT(1) DEFAULT 0,
+  `ItemIDCode` INT DEFAULT 0
 );
 
 CREATE TABLE `LibraryCostModelTable` (
   `Number` VARCHAR(255) DEFAULT '',
   `Family` VARCHAR(255) DEFAULT '',
   `Notes` TEXT NULL,
-  `InLibraryFlag` TINYINT(1) DEFAULT 0
+  `InLibraryFlag` TINYINT(1) DEFAULT 0,
+  `RowLabel` VARCHAR(255) DEFAULT '',
+  `ColumnLabel` VARCHAR(255) DEFAULT '',
+  `Column0Title` VARCHAR(255) DEFAULT '',
+  `IsRegression` TINYINT(1) DEFAULT 0,
+  `LockValues` TINYINT(1) DEFAULT 0,
+  `Note` TEXT NULL,
+  `DateChanged` DATETIME NULL
+);
+
+CREATE TABLE `LibraryCostModelTableGrid` (
+  `TableName` VARCHAR(255) DEFAULT '',
+  `ColumnTitle` VARCHAR(255) DEFAULT '',
+  `RowTitle` VARCHAR(255) DEFAULT '',
+  `ElementValue` VARCHAR(255) DEFAULT ''
 );
 
 CREATE TABLE `LibraryExportScript` (
@@ -668,7 +693,14 @@ CREATE TABLE `LibraryMaterialHandling` (
   `Description` TEXT NULL,
   `Family` VARCHAR(255) DEFAULT '',
   `Notes` TEXT NULL,
-  `InLibraryFlag` TINYINT(1) DEFAULT 0
+  `InLibraryFlag` TINYINT(1) DEFAULT 0,
+  `ItemName` VARCHAR(255) DEFAULT '',
+  `TimeValue` DOUBLE DEFAULT 0,
+  `TimeUnit` SMALLINT DEFAULT 0,
+  `UsesDefault` DOUBLE DEFAULT 0,
+  `UsesType` SMALLINT DEFAULT 0,
+  `Note` TEXT NULL,
+  `DateChanged` DATETIME NULL
 );
 
 CREATE TABLE `LibrarySpeedFeed` (
@@ -694,12 +726,8 @@ CREATE TABLE `LibraryWorkCenter` (
   `Description` TEXT NULL,
   `Family` VARCHAR(255) DEFAULT '',
   `Notes` TEXT NULL,
-  `InLibraryFlag` TINYINT(1) DEFAULT 0
-);
-
-CREATE TABLE `MainSchema` (
   `InLibraryFlag` TINYINT(1) DEFAULT 0,
-  `ItemName` VARCHAR(255) DEFAULT ''
+  `WorkCenterNumber` VARCHAR(255) DEFAULT ''
 );
 
 CREATE TABLE `material` (
@@ -748,7 +776,14 @@ CREATE TABLE `MaterialHandling` (
   `Description` TEXT NULL,
   `Family` VARCHAR(255) DEFAULT '',
   `Notes` TEXT NULL,
-  `InLibraryFlag` TINYINT(1) DEFAULT 0
+  `InLibraryFlag` TINYINT(1) DEFAULT 0,
+  `ItemName` VARCHAR(255) DEFAULT '',
+  `TimeValue` DOUBLE DEFAULT 0,
+  `TimeUnit` SMALLINT DEFAULT 0,
+  `UsesDefault` DOUBLE DEFAULT 0,
+  `UsesType` SMALLINT DEFAULT 0,
+  `Note` TEXT NULL,
+  `DateChanged` DATETIME NULL
 );
 
 CREATE TABLE `materialvendordatabase` (
@@ -844,16 +879,6 @@ CREATE TABLE `MTPartFeatureGlobalVariable` (
   `VariableName` VARCHAR(255) DEFAULT '',
   `Value` VARCHAR(255) DEFAULT '',
   `UnitMeasure` SMALLINT DEFAULT 0
-);
-
-CREATE TABLE `MyCriteriaWorkCenterNumberField` (
-  `MyLookupTableCriteriaString` TEXT NULL,
-  `InLibraryFlag` TINYINT(1) DEFAULT 0
-);
-
-CREATE TABLE `MyWorkcenterTableName_Machine` (
-  `InLibraryFlag` TINYINT(1) DEFAULT 0,
-  `MyLookupTableCriteriaString` TEXT NULL
 );
 
 CREATE TABLE `Part` (
@@ -1069,27 +1094,25 @@ CREATE TABLE `PartDetailCostModelDetail` (
   `Route` VARCHAR(255) DEFAULT '',
   `Operation` INT DEFAULT 0,
   `DetailNumber` INT DEFAULT 0,
-  `f_Operation` SMALLINT DEFAULT 0,
-  `f_Detail_Number` SMALLINT DEFAULT 0,
-  `f_Line_Type` SMALLINT DEFAULT 0,
-  `f_Line_Number` SMALLINT DEFAULT 0,
-  `f_VariableName` VARCHAR(255) DEFAULT '',
-  `f_DisplayName` VARCHAR(255) DEFAULT '',
-  `f_ControlType` SMALLINT DEFAULT 0,
-  `f_UnitTime` SMALLINT DEFAULT 0,
-  `f_UnitMeasure` SMALLINT DEFAULT 0,
-  `f_Formula` TEXT NULL,
-  `f_AllowNegativeNumber` TINYINT(1) DEFAULT 0,
-  `f_AllowOverride` TINYINT(1) DEFAULT 0,
-  `f_EnableRange` TINYINT(1) DEFAULT 0,
-  `f_Min` DOUBLE DEFAULT 0,
-  `f_Max` DOUBLE DEFAULT 0,
-  `f_Precision` SMALLINT DEFAULT 0,
-  `f_DisplayRuleNote` TEXT NULL,
-  `f_UnitLabel` VARCHAR(255) DEFAULT '',
-  `f_IsOverridden` TINYINT(1) DEFAULT 0,
-  `f_Comment` TEXT NULL,
-  `f_OutputValue` VARCHAR(255) DEFAULT ''
+  `LineType` SMALLINT DEFAULT 0,
+  `LineNumber` SMALLINT DEFAULT 0,
+  `VariableName` VARCHAR(255) DEFAULT '',
+  `DisplayName` VARCHAR(255) DEFAULT '',
+  `ControlType` SMALLINT DEFAULT 0,
+  `UnitTime` SMALLINT DEFAULT 0,
+  `UnitMeasure` SMALLINT DEFAULT 0,
+  `Formula` TEXT NULL,
+  `AllowNegative` TINYINT(1) DEFAULT 0,
+  `AllowOverride` TINYINT(1) DEFAULT 0,
+  `EnableRange` TINYINT(1) DEFAULT 0,
+  `RangeMin` DOUBLE DEFAULT 0,
+  `RangeMax` DOUBLE DEFAULT 0,
+  `Precision` SMALLINT DEFAULT 0,
+  `DisplayRule` TEXT NULL,
+  `UnitLabel` VARCHAR(255) DEFAULT '',
+  `IsOverwritten` TINYINT(1) DEFAULT 0,
+  `Note` TEXT NULL,
+  `OutputValue` VARCHAR(255) DEFAULT ''
 );
 
 CREATE TABLE `PartDetailMill` (
@@ -1118,6 +1141,28 @@ CREATE TABLE `PartDetailMill` (
   `CostPerEdge` DOUBLE DEFAULT 0,
   `OverrideRevMin` TINYINT(1) DEFAULT 0,
   `OverrideRevMax` TINYINT(1) DEFAULT 0,
+  `Note` TEXT NULL
+);
+
+CREATE TABLE `PartDetailAssembly` (
+  `PartNumber` VARCHAR(255) DEFAULT '',
+  `AlternateKey` VARCHAR(255) DEFAULT '',
+  `Version` INT DEFAULT 0,
+  `State` INT DEFAULT 0,
+  `Route` VARCHAR(255) DEFAULT '',
+  `Operation` INT DEFAULT 0,
+  `DetailNumber` INT DEFAULT 0,
+  `RecordCode` SMALLINT DEFAULT 0,
+  `DetailCode` SMALLINT DEFAULT 0,
+  `ItemNumber` VARCHAR(255) DEFAULT '',
+  `ItemNumberExt` VARCHAR(255) DEFAULT '',
+  `ItemName` VARCHAR(255) DEFAULT '',
+  `ItemsPerAssembly` DOUBLE DEFAULT 0,
+  `Markup` DOUBLE DEFAULT 0,
+  `StockedQuantity` DOUBLE DEFAULT 0,
+  `InclSGA` TINYINT(1) DEFAULT 0,
+  `InclProfit` TINYINT(1) DEFAULT 0,
+  `Plant` VARCHAR(255) DEFAULT '',
   `Note` TEXT NULL
 );
 
@@ -1415,7 +1460,10 @@ CREATE TABLE `PlantTable` (
 );
 
 CREATE TABLE `PolicyToolMaterial` (
-  `ItemName` VARCHAR(255) DEFAULT ''
+  `ParametersId` INT DEFAULT 0,
+  `ItemName` VARCHAR(255) DEFAULT '',
+  `ItemNumber` INT DEFAULT 0,
+  `IsActive` VARCHAR(255) DEFAULT ''
 );
 
 CREATE TABLE `PROCESS` (
@@ -1665,70 +1713,8 @@ CREATE TABLE `sVersion` (
   `ItemName` VARCHAR(255) DEFAULT ''
 );
 
-CREATE TABLE `SystemSchema` (
-  `ItemName` VARCHAR(255) DEFAULT '',
-  `InLibraryFlag` TINYINT(1) DEFAULT 0
-);
-
-CREATE TABLE `TableCostModel` (
-  `InLibraryFlag` TINYINT(1) DEFAULT 0,
-  `FieldItemName` VARCHAR(255) DEFAULT '',
-  `FieldDescription` TEXT NULL,
-  `FieldFamily` VARCHAR(255) DEFAULT '',
-  `FieldProcessCode` VARCHAR(255) DEFAULT '',
-  `FieldProcess` VARCHAR(255) DEFAULT '',
-  `FieldUnits` SMALLINT DEFAULT 0,
-  `FieldShowAsTool` TINYINT(1) DEFAULT 0,
-  `FieldLaborType` SMALLINT DEFAULT 0,
-  `FieldLaborTimeType` SMALLINT DEFAULT 0,
-  `FieldSetupType` SMALLINT DEFAULT 0,
-  `FieldFormula` TEXT NULL,
-  `FieldNote` TEXT NULL,
-  `FieldDateChanged` DATETIME NULL,
-  `FieldSplitModel` TINYINT(1) DEFAULT 0,
-  `FieldFamilyLevel2` VARCHAR(255) DEFAULT ''
-);
-
-CREATE TABLE `TableCostModelLibrary` (
-  `FieldItemName` VARCHAR(255) DEFAULT '',
-  `InLibraryFlag` TINYINT(1) DEFAULT 0,
-  `FieldDescription` TEXT NULL,
-  `FieldFamily` VARCHAR(255) DEFAULT '',
-  `FieldProcessCode` VARCHAR(255) DEFAULT '',
-  `FieldProcess` VARCHAR(255) DEFAULT '',
-  `FieldUnits` SMALLINT DEFAULT 0,
-  `FieldShowAsTool` TINYINT(1) DEFAULT 0,
-  `FieldLaborType` SMALLINT DEFAULT 0,
-  `FieldLaborTimeType` SMALLINT DEFAULT 0,
-  `FieldSetupType` SMALLINT DEFAULT 0,
-  `FieldFormula` TEXT NULL,
-  `FieldNote` TEXT NULL,
-  `FieldDateChanged` DATETIME NULL,
-  `FieldSplitModel` TINYINT(1) DEFAULT 0,
-  `FieldFamilyLevel2` VARCHAR(255) DEFAULT ''
-);
-
 CREATE TABLE `TableCostModelName` (
   `FieldTableName` VARCHAR(255) DEFAULT ''
-);
-
-CREATE TABLE `TableCostModelSplit` (
-  `InLibraryFlag` TINYINT(1) DEFAULT 0,
-  `FieldItemName` VARCHAR(255) DEFAULT '',
-  `FieldDescription` TEXT NULL,
-  `FieldFamily` VARCHAR(255) DEFAULT '',
-  `FieldProcessCode` VARCHAR(255) DEFAULT '',
-  `FieldProcess` VARCHAR(255) DEFAULT '',
-  `FieldUnits` SMALLINT DEFAULT 0,
-  `FieldShowAsTool` TINYINT(1) DEFAULT 0,
-  `FieldLaborType` SMALLINT DEFAULT 0,
-  `FieldLaborTimeType` SMALLINT DEFAULT 0,
-  `FieldSetupType` SMALLINT DEFAULT 0,
-  `FieldFormula` TEXT NULL,
-  `FieldNote` TEXT NULL,
-  `FieldDateChanged` DATETIME NULL,
-  `FieldSplitModel` TINYINT(1) DEFAULT 0,
-  `FieldFamilyLevel2` VARCHAR(255) DEFAULT ''
 );
 
 CREATE TABLE `TableFixtures` (
@@ -1781,36 +1767,6 @@ CREATE TABLE `TableIQLayoutList` (
   `RowTitle` VARCHAR(255) DEFAULT ''
 );
 
-CREATE TABLE `TableNamePlant` (
-  `InLibraryFlag` TINYINT(1) DEFAULT 0,
-  `PlantName` VARCHAR(255) DEFAULT '',
-  `AlternatePlant` VARCHAR(255) DEFAULT '',
-  `DateChanged` DATETIME NULL,
-  `PlantCode` VARCHAR(255) DEFAULT '',
-  `ShipAddress` TEXT NULL,
-  `ShipCity` VARCHAR(255) DEFAULT '',
-  `ShipState` VARCHAR(255) DEFAULT '',
-  `ShipCountry` VARCHAR(255) DEFAULT '',
-  `ShipZip` VARCHAR(255) DEFAULT '',
-  `ShipPhone` VARCHAR(255) DEFAULT '',
-  `ShipFax` VARCHAR(255) DEFAULT '',
-  `BillAddress` TEXT NULL,
-  `BillCity` VARCHAR(255) DEFAULT '',
-  `BillState` VARCHAR(255) DEFAULT '',
-  `BillCountry` VARCHAR(255) DEFAULT '',
-  `BillZip` VARCHAR(255) DEFAULT '',
-  `BillPhone` VARCHAR(255) DEFAULT '',
-  `BillFax` VARCHAR(255) DEFAULT '',
-  `IsDefault` INT DEFAULT 0,
-  `Currency` VARCHAR(255) DEFAULT '',
-  `ProductionHoursPerShift` DOUBLE DEFAULT 0,
-  `ProductionDaysPerWeek` DOUBLE DEFAULT 0,
-  `ProductionShiftsPerDay` DOUBLE DEFAULT 0,
-  `SGA` DOUBLE DEFAULT 0,
-  `Profit` DOUBLE DEFAULT 0,
-  `Note` TEXT NULL
-);
-
 CREATE TABLE `TableQuote` (
   `QuoteNumber` VARCHAR(255) DEFAULT '',
   `State` SMALLINT DEFAULT 0,
@@ -1821,32 +1777,6 @@ CREATE TABLE `Tables` (
   `InLibraryFlag` TINYINT(1) DEFAULT 0,
   `TemplateName` VARCHAR(255) DEFAULT '',
   `Product Rule Template` VARCHAR(255) DEFAULT ''
-);
-
-CREATE TABLE `TableTables` (
-  `InLibraryFlag` TINYINT(1) DEFAULT 0,
-  `FieldTableName` VARCHAR(255) DEFAULT '',
-  `TableTablesLabel` VARCHAR(255) DEFAULT '',
-  `FieldColLabel` VARCHAR(255) DEFAULT '',
-  `FieldCol0Title` VARCHAR(255) DEFAULT '',
-  `TableTablesRegress` VARCHAR(255) DEFAULT '',
-  `TableTablesLock` VARCHAR(255) DEFAULT '',
-  `FieldNote` TEXT NULL,
-  `FieldDateChanged` DATETIME NULL,
-  `TableTablesInLibrary` VARCHAR(255) DEFAULT ''
-);
-
-CREATE TABLE `TableTablesLibrary` (
-  `FieldTableName` VARCHAR(255) DEFAULT '',
-  `InLibraryFlag` TINYINT(1) DEFAULT 0,
-  `TableTablesLabel` VARCHAR(255) DEFAULT '',
-  `FieldColLabel` VARCHAR(255) DEFAULT '',
-  `FieldCol0Title` VARCHAR(255) DEFAULT '',
-  `TableTablesRegress` VARCHAR(255) DEFAULT '',
-  `TableTablesLock` VARCHAR(255) DEFAULT '',
-  `FieldNote` TEXT NULL,
-  `FieldDateChanged` DATETIME NULL,
-  `TableTablesInLibrary` VARCHAR(255) DEFAULT ''
 );
 
 CREATE TABLE `TableTemplate_Rule_Operation` (
@@ -1870,21 +1800,6 @@ CREATE TABLE `TableTemplate_Rule_Operation_Detail` (
   `Method` INT DEFAULT 0,
   `OperationIndex` INT DEFAULT 0,
   `DetailIndex` INT DEFAULT 0
-);
-
-CREATE TABLE `TableTemplateMap` (
-  `FeatureType` SMALLINT DEFAULT 0,
-  `ProcessCode` SMALLINT DEFAULT 0,
-  `DetailCode` SMALLINT DEFAULT 0,
-  `DetailName` VARCHAR(255) DEFAULT '',
-  `RuleIndex` SMALLINT DEFAULT 0,
-  `Rule` TEXT NULL,
-  `PartType` INT DEFAULT 0,
-  `Description` TEXT NULL,
-  `MachineNumber` VARCHAR(255) DEFAULT '',
-  `ProcessName` VARCHAR(255) DEFAULT '',
-  `ManualDetailName` VARCHAR(255) DEFAULT '',
-  `ManualProcess` VARCHAR(255) DEFAULT ''
 );
 
 CREATE TABLE `TableUserRoles` (
@@ -2053,7 +1968,12 @@ CREATE TABLE `TemplateMap` (
   `DetailCode` INT DEFAULT 0,
   `DetailName` VARCHAR(255) DEFAULT '',
   `RuleIndex` INT DEFAULT 0,
-  `Rule` TEXT NULL
+  `Rule` TEXT NULL,
+  `Description` TEXT NULL,
+  `MachineNumber` VARCHAR(255) DEFAULT '',
+  `ProcessName` VARCHAR(255) DEFAULT '',
+  `ManualDetailName` VARCHAR(255) DEFAULT '',
+  `ManualProcess` VARCHAR(255) DEFAULT ''
 );
 
 CREATE TABLE `TemplateName` (
@@ -2200,7 +2120,21 @@ CREATE TABLE `WorkCenterAutoAttach` (
 CREATE TABLE `WorkCenterProcess` (
   `Family` VARCHAR(255) DEFAULT '',
   `Notes` TEXT NULL,
-  `InLibraryFlag` TINYINT(1) DEFAULT 0
+  `InLibraryFlag` TINYINT(1) DEFAULT 0,
+  `MachineNumber` VARCHAR(255) DEFAULT '',
+  `ProcessCode` SMALLINT DEFAULT 0,
+  `DetailCode` SMALLINT DEFAULT 0,
+  `Description` TEXT NULL
+);
+
+CREATE TABLE `LibraryWorkCenterProcess` (
+  `Family` VARCHAR(255) DEFAULT '',
+  `Notes` TEXT NULL,
+  `InLibraryFlag` TINYINT(1) DEFAULT 0,
+  `MachineNumber` VARCHAR(255) DEFAULT '',
+  `ProcessCode` SMALLINT DEFAULT 0,
+  `DetailCode` SMALLINT DEFAULT 0,
+  `Description` TEXT NULL
 );
 
 CREATE TABLE `WorkCenterStandard` (
@@ -2292,7 +2226,7 @@ CREATE TABLE `DbLibTableExportScriptDetail` (
   `TokenType` INT DEFAULT 0
 );
 
-CREATE TABLE `TableTemplateMapLibrary` (
+CREATE TABLE `LibraryTemplateMap` (
   `FeatureType` SMALLINT DEFAULT 0,
   `ProcessCode` SMALLINT DEFAULT 0,
   `DetailCode` SMALLINT DEFAULT 0,
@@ -2307,7 +2241,7 @@ CREATE TABLE `TableTemplateMapLibrary` (
   `ManualProcess` VARCHAR(255) DEFAULT ''
 );
 
-CREATE TABLE `DATABASE_TABLE_POWER_DRILL` (
+CREATE TABLE `LibraryCutters` (
   `Description` TEXT NULL,
   `Family` VARCHAR(255) DEFAULT '',
   `Unit` SMALLINT DEFAULT 0,
@@ -2403,17 +2337,17 @@ BEGIN CALL copy_item('hsmWorks - Work Center', 'AIM Work Center', 'Item Number',
 CREATE PROCEDURE Template_Copy(IN param_1_sql VARCHAR(255), IN param_2_sql VARCHAR(255), IN date_changed DATETIME, IN copy_type SMALLINT)
 BEGIN CALL copy_item('Template', NULL, 'TemplateName', param_1_sql, param_2_sql, date_changed, copy_type); END //
 CREATE PROCEDURE procTableCuttersCopy(IN fromName VARCHAR(255), IN toName VARCHAR(255), IN DateChanged DATETIME, IN setCopyType SMALLINT)
-BEGIN CALL copy_item('DATABASE_TABLE_CUTTERS', 'DATABASE_TABLE_POWER_DRILL', 'ItemName', fromName, toName, DateChanged, setCopyType); END //
+BEGIN CALL copy_item('Cutters', 'LibraryCutters', 'ItemName', fromName, toName, DateChanged, setCopyType); END //
 CREATE PROCEDURE TableGageFrequencyCopy(IN CopyFrom VARCHAR(255), IN CopyTo VARCHAR(255), IN DateChange DATETIME, IN CopyType SMALLINT)
 BEGIN CALL copy_item('TableGageFrequency', 'TableGageFrequencyLibrary', 'ItemName', CopyFrom, CopyTo, DateChange, CopyType); END //
 CREATE PROCEDURE CopyPlant(IN CopyFrom VARCHAR(255), IN CopyTo VARCHAR(255), IN TimeProc DATETIME, IN CopyType SMALLINT)
 BEGIN CALL copy_item('PlantTable', NULL, 'PlantCode', CopyFrom, CopyTo, TimeProc, CopyType); END //
-CREATE PROCEDURE CopyMyTable(IN FieldCopyFrom VARCHAR(255), IN FieldCopyTo VARCHAR(255), IN FieldDateChanged DATETIME, IN FieldCopyType SMALLINT)
-BEGIN CALL copy_item('TableTables', 'TableTablesLibrary', 'FieldTableName', FieldCopyFrom, FieldCopyTo, FieldDateChanged, FieldCopyType); END //
-CREATE PROCEDURE StoredProcedureCopyCostModel(IN ParameterFrom VARCHAR(255), IN ParameterTo VARCHAR(255), IN ParameterDateChanged DATETIME, IN ParameterCopyType SMALLINT)
-BEGIN CALL copy_item('TableCostModel', 'TableCostModelLibrary', 'FieldItemName', ParameterFrom, ParameterTo, ParameterDateChanged, ParameterCopyType); END //
-CREATE PROCEDURE SpCopyParts(IN SpParameterFrom VARCHAR(255), IN SpParameterTo VARCHAR(255), IN SpParameterDate DATETIME, IN SpParameterType SMALLINT)
-BEGIN CALL copy_item('MainSchema', 'SystemSchema', 'ItemName', SpParameterFrom, SpParameterTo, SpParameterDate, SpParameterType); END //
+CREATE PROCEDURE CopyMyTable(IN CopyFrom VARCHAR(255), IN CopyTo VARCHAR(255), IN DateChanged DATETIME, IN CopyType SMALLINT)
+BEGIN CALL copy_item('CostModelTable', 'LibraryCostModelTable', 'Number', CopyFrom, CopyTo, DateChanged, CopyType); END //
+CREATE PROCEDURE CostModelCopy(IN CopyFrom VARCHAR(255), IN CopyTo VARCHAR(255), IN DateChanged DATETIME, IN CopyType SMALLINT)
+BEGIN CALL copy_item('CostModel', 'LibraryCostModel', 'ItemName', CopyFrom, CopyTo, DateChanged, CopyType); END //
+CREATE PROCEDURE MaterialHandlingCopy(IN CopyFrom VARCHAR(255), IN CopyTo VARCHAR(255), IN DateModified DATETIME, IN CopyType SMALLINT)
+BEGIN CALL copy_item('MaterialHandling', 'LibraryMaterialHandling', 'ItemName', CopyFrom, CopyTo, DateModified, CopyType); END //
 
 -- Export scripts: the script head and its detail lines.
 CREATE PROCEDURE prTableExportScriptCopy(IN nameFrom VARCHAR(255), IN nameTo VARCHAR(255), IN dateUpdated DATETIME, IN copyType SMALLINT)
@@ -2599,10 +2533,10 @@ BEGIN
 END //
 
 -- Cost model detail lines of a part detail (TVP as JSON), and the output value of one variable.
-CREATE PROCEDURE sqlSTORE_PDF_COST_MODEL_DETAIL(IN P_LIST_COST_MODEL LONGTEXT)
+CREATE PROCEDURE PartDetailCostModelDetail_Store(IN CostModelDetailList LONGTEXT)
 BEGIN
   DROP TEMPORARY TABLE IF EXISTS tvp_rows;
-  CREATE TEMPORARY TABLE tvp_rows AS SELECT * FROM JSON_TABLE(P_LIST_COST_MODEL, '$[*]' COLUMNS (
+  CREATE TEMPORARY TABLE tvp_rows AS SELECT * FROM JSON_TABLE(CostModelDetailList, '$[*]' COLUMNS (
     PartNumber VARCHAR(255) PATH '$.PartNumber', AlternateKey VARCHAR(255) PATH '$.AlternateKey', Version INT PATH '$.Version',
     State INT PATH '$.State', Route VARCHAR(255) PATH '$.Route', Operation INT PATH '$.Operation', DetailNumber INT PATH '$.DetailNumber',
     LineType INT PATH '$.LineType', LineNumber INT PATH '$.LineNumber', VariableName VARCHAR(255) PATH '$.VariableName',
@@ -2615,21 +2549,21 @@ BEGIN
   DELETE d FROM PartDetailCostModelDetail d JOIN (SELECT DISTINCT r.PartNumber, r.AlternateKey, r.Version, r.State, r.Route, r.Operation, r.DetailNumber FROM tvp_rows r) k
     ON d.PartNumber = k.PartNumber AND d.AlternateKey = k.AlternateKey AND d.Version = k.Version AND d.State = k.State AND d.Route = k.Route
     AND d.Operation = k.Operation AND d.DetailNumber = k.DetailNumber;
-  INSERT INTO PartDetailCostModelDetail (PartNumber, AlternateKey, Version, State, Route, Operation, DetailNumber, f_Operation, f_Detail_Number,
-    f_Line_Type, f_Line_Number, f_VariableName, f_DisplayName, f_ControlType, f_UnitTime, f_UnitMeasure, f_Formula, f_AllowNegativeNumber,
-    f_AllowOverride, f_EnableRange, f_Min, f_Max, f_Precision, f_DisplayRuleNote, f_UnitLabel, f_IsOverridden, f_Comment, f_OutputValue)
-  SELECT r.PartNumber, r.AlternateKey, r.Version, r.State, r.Route, r.Operation, r.DetailNumber, r.Operation, r.DetailNumber, r.LineType, r.LineNumber,
+  INSERT INTO PartDetailCostModelDetail (PartNumber, AlternateKey, Version, State, Route, Operation, DetailNumber,
+    LineType, LineNumber, VariableName, DisplayName, ControlType, UnitTime, UnitMeasure, Formula, AllowNegative,
+    AllowOverride, EnableRange, RangeMin, RangeMax, `Precision`, DisplayRule, UnitLabel, IsOverwritten, Note, OutputValue)
+  SELECT r.PartNumber, r.AlternateKey, r.Version, r.State, r.Route, r.Operation, r.DetailNumber, r.LineType, r.LineNumber,
     r.VariableName, r.DisplayName, r.ControlType, r.UnitTime, r.UnitMeasure, r.Formula, r.AllowNegative, r.AllowOverride, r.EnableRange, r.RangeMin,
     r.RangeMax, r.`Precision`, r.DisplayRule, r.UnitLabel, r.IsOverwritten, r.Note, r.OutputValue FROM tvp_rows r;
   DROP TEMPORARY TABLE tvp_rows;
 END //
 
-CREATE PROCEDURE sqlUPDATE_OUTPUT_VALUE(IN f_Part_Number VARCHAR(255), IN f_Alternate_Key VARCHAR(255), IN f_Part_Version INT, IN f_Part_State INT,
-  IN f_Route VARCHAR(255), IN Operation INT, IN f_Detail_Number INT, IN f_VariableName VARCHAR(255), IN f_OutputValue VARCHAR(255))
+CREATE PROCEDURE PartDetailCostModelDetail_UpdateOutputValue(IN PartNumber VARCHAR(255), IN AlternateKey VARCHAR(255), IN Version INT, IN State INT,
+  IN Route VARCHAR(255), IN Operation INT, IN DetailNumber INT, IN VariableName VARCHAR(255), IN OutputValue VARCHAR(255))
 BEGIN
-  UPDATE PartDetailCostModelDetail d SET d.f_OutputValue = f_OutputValue
-  WHERE d.PartNumber = f_Part_Number AND d.AlternateKey = f_Alternate_Key AND d.Version = f_Part_Version AND d.State = f_Part_State
-    AND d.Route = f_Route AND d.Operation = Operation AND d.DetailNumber = f_Detail_Number AND d.f_VariableName = f_VariableName;
+  UPDATE PartDetailCostModelDetail d SET d.OutputValue = OutputValue
+  WHERE d.PartNumber = PartNumber AND d.AlternateKey = AlternateKey AND d.Version = Version AND d.State = State
+    AND d.Route = Route AND d.Operation = Operation AND d.DetailNumber = DetailNumber AND d.VariableName = VariableName;
 END //
 
 -- Version of the database and of its library, checked at start.

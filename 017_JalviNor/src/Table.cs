@@ -15,10 +15,10 @@ namespace JalviNor
         public const string CostModelTableName = "CostModel";
         public const string CostModelDetailTableName = "CostModelDetail";
         public const string CostModelDetailLinkTableName = "CostModelDetailLink";
-        public const string CostModelPrimaryField = "CostModelPrimaryField";
+        public const string CostModelPrimaryField = "ItemIDCode";
         public const string CostModelItemName = "ItemName";
-        public const string DatabaseNameIdentifier = "DatabaseNameIdentifier";
-        public const string SellUnitMeasureEach = "SellUnitMeasureEach";
+        public const string DatabaseNameIdentifier = "Database";
+        public const string SellUnitMeasureEach = "ea";
 
         private readonly DatabaseInit databaseInit = new DatabaseInit();
         public readonly List<SearchResults> mySearchResults = new List<SearchResults>();

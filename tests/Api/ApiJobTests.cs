@@ -42,8 +42,8 @@ namespace Tests.Api
             ApiHost.Insert("Material_Library", "ItemNumber", "API-M1", "Family", "API-FAM");
             ApiHost.Sql("DELETE FROM Template WHERE TemplateName = @p0", "API-T1");
             ApiHost.Insert("Template", "TemplateName", "API-T1", "InLibraryFlag", 0);
-            ApiHost.Sql("DELETE FROM TableNamePlant WHERE PlantName = @p0", "API-PLANT");
-            ApiHost.Insert("TableNamePlant", "PlantName", "API-PLANT");
+            ApiHost.Sql("DELETE FROM PlantTable WHERE PlantName = @p0", "API-PLANT");
+            ApiHost.Insert("PlantTable", "PlantName", "API-PLANT");
             ApiHost.Sql("DELETE FROM Fixed_FeaturePartType WHERE proper_name = @p0", "API-TYPE");
             ApiHost.Insert("Fixed_FeaturePartType", "proper_name", "API-TYPE", "Code", 99);
             var host = new ApiHost();

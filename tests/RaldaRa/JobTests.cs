@@ -79,8 +79,8 @@ namespace Tests
         [Fact]
         public void CostModeler_OpensModel()
         {
-            Ui.Exec("DELETE FROM TableCostModel WHERE FieldItemName LIKE 'RaldaRa-%'");
-            Ui.Exec("INSERT INTO TableCostModel (FieldItemName, FieldDescription, FieldFamily, FieldDateChanged, InLibraryFlag) VALUES ('RaldaRa-Saw', 'Saw cut', 'Cutting', NOW(), 0)");
+            Ui.Exec("DELETE FROM CostModel WHERE ItemName LIKE 'RaldaRa-%'");
+            Ui.Exec("INSERT INTO CostModel (ItemName, Description, Family, DateChanged, InLibraryFlag) VALUES ('RaldaRa-Saw', 'Saw cut', 'Cutting', NOW(), 0)");
             Ui.Run(() =>
             {
                 using (var designer = new RaldaRa.Database.CostModeler.ModelDesigner { ItemName = "RaldaRa-Saw" })
@@ -124,11 +124,11 @@ namespace Tests
             Ui.Exec("DELETE FROM tblPart WHERE PartNumber = 'RaldaRa-M1'");
             Ui.Exec("DELETE FROM PartDetail WHERE PartNumber = 'RaldaRa-M1'");
             Ui.Exec("DELETE FROM PartModel WHERE ModelName = 'RaldaRa-Saw'");
-            Ui.Exec("DELETE FROM TableCostModel WHERE FieldItemName = 'RaldaRa-Saw'");
+            Ui.Exec("DELETE FROM CostModel WHERE ItemName = 'RaldaRa-Saw'");
             Ui.Exec("INSERT INTO tblPart (PartNumber, AlternateKey, PartName, State, Version) VALUES ('RaldaRa-M1', '#', 'Bar', 1, 0)");
             Ui.Exec("INSERT INTO PartDetail (PartNumber, AlternateKey, Version, State, Route, Operation, OperationNumber, DetailNumber, DetailText, DateChanged) VALUES ('RaldaRa-M1', '#', 0, 1, 'Standard', 10, 10, 1, 'RaldaRa-Saw', NOW())");
             Ui.Exec("INSERT INTO PartModel (ModelName) VALUES ('RaldaRa-Saw')");
-            Ui.Exec("INSERT INTO TableCostModel (FieldItemName, FieldDescription, FieldFamily, FieldDateChanged, InLibraryFlag) VALUES ('RaldaRa-Saw', 'Saw cut', 'Cutting', NOW(), 0)");
+            Ui.Exec("INSERT INTO CostModel (ItemName, Description, Family, DateChanged, InLibraryFlag) VALUES ('RaldaRa-Saw', 'Saw cut', 'Cutting', NOW(), 0)");
             bool changed = false;
             Ui.Run(() =>
             {

@@ -2,6 +2,6 @@ namespace JalviNor
 {
     public static class ApplicationConstants
     {
-        public const string DatabaseTypeSql = "DatabaseTypeSql";
+        public const string DatabaseTypeSql = "Database";
     }
 }

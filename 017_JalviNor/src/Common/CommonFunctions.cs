@@ -2,7 +2,7 @@ namespace JalviNor
 {
     public static class CommonFunctions
     {
-        public const string ActiveDatabaseCatalog = "ActiveDatabaseCatalog";
+        public const string ActiveDatabaseCatalog = "Database";
         public const string CostModelProgramName = "CostModelProgramName";
     }
 }

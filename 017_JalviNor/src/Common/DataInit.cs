@@ -2,6 +2,6 @@ namespace JalviNor
 {
     public static class DataInit
     {
-        public const string DataServerName = "DataServerName";
+        public const string DataServerName = "Database";
     }
 }

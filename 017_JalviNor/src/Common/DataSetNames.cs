@@ -2,7 +2,7 @@ namespace JalviNor
 {
     public static class DataSetNames
     {
-        public const string MillTime = "MillTime";
-        public const string OperationNotes = "OperationNotes";
+        public const string MillTime = "Database";
+        public const string OperationNotes = "PartDetail";
     }
 }

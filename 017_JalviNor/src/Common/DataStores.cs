@@ -2,6 +2,6 @@ namespace JalviNor
 {
     public static class DataStores
     {
-        public const string DatabaseCodeOffline = "DatabaseCodeOffline";
+        public const string DatabaseCodeOffline = "Database";
     }
 }

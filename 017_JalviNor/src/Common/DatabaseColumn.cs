@@ -2,9 +2,9 @@ namespace JalviNor
 {
     public static class DatabaseColumn
     {
-        public const string CustomListDataType = "CustomListDataType";
-        public const string CustomListFieldName = "CustomListFieldName";
-        public const string CustomListItemName = "CustomListItemName";
+        public const string CustomListDataType = "DataType";
+        public const string CustomListFieldName = "FieldName";
+        public const string CustomListItemName = "ItemName";
         public const string PolicyColumnList = "Family, SortIndex, ValueName, ItemType, SavedValue, Notes FROM ";
         public const string PolicyColumnFamily = "Family";
         public const string PolicyColumnValueName = "ValueName";
@@ -12,15 +12,15 @@ namespace JalviNor
         public const string PolicyColumnSavedValue = "SavedValue";
         public const string PolicyColumnSortIndex = "SortIndex";
         public const string PolicyColumnNotes = "Notes";
-        public const string CustomFieldFieldName = "CustomFieldFieldName";
-        public const string CustomFieldSortIndex = "CustomFieldSortIndex";
-        public const string CustomFieldIsRequired = "CustomFieldIsRequired";
-        public const string CustomFieldFieldLength = "CustomFieldFieldLength";
-        public const string CustomFieldFieldType = "CustomFieldFieldType";
-        public const string CustomFieldDataType = "CustomFieldDataType";
-        public const string ToolListItemNumber = "ToolListItemNumber";
-        public const string ToolListItemName = "ToolListItemName";
-        public const string ToolListIsActive = "ToolListIsActive";
-        public const string ToolListParametersId = "ToolListParametersId";
+        public const string CustomFieldFieldName = "FieldName";
+        public const string CustomFieldSortIndex = "SortIndex";
+        public const string CustomFieldIsRequired = "IsRequired";
+        public const string CustomFieldFieldLength = "FieldLength";
+        public const string CustomFieldFieldType = "FieldType";
+        public const string CustomFieldDataType = "DataType";
+        public const string ToolListItemNumber = "ItemNumber";
+        public const string ToolListItemName = "ItemName";
+        public const string ToolListIsActive = "IsActive";
+        public const string ToolListParametersId = "ParametersId";
     }
 }

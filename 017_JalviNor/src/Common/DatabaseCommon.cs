@@ -19,7 +19,7 @@ namespace JalviNor
         public const string No = "No";
         public const string UpdateSql = "UPDATE ";
         public const string Yes = "Yes";
-        public const string CommonDatabase = "CommonDatabase";
+        public const string CommonDatabase = "Database";
         public const string Parentheses = " (";
     }
 }

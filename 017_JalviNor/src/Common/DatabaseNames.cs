@@ -2,6 +2,6 @@ namespace JalviNor
 {
     public static class DatabaseNames
     {
-        public const string MTEST10Database = "MTEST10Database";
+        public const string MTEST10Database = "Database";
     }
 }

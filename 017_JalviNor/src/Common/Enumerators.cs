@@ -7,13 +7,13 @@ namespace JalviNor
         public enum MessageSection { MSTD }
         public static class Unit
         {
-            public const string English = "English";
-            public const string Metric = "Metric";
+            public const int English = 0;
+            public const int Metric = 1;
         }
         public static class UnitType
         {
-            public const string Ipr = "Ipr";
-            public const string Sfm = "Sfm";
+            public const int Ipr = UnitConversion.Measure_in_mm;
+            public const int Sfm = UnitConversion.Measure_ft_m;
         }
         public enum FolderName { Tables }
         public enum Tables { SPEED_FEED }

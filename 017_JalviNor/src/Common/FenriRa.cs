@@ -4,7 +4,7 @@ namespace JalviNor
     {
         public static class DatabaseType
         {
-            public const string FieldEngineerFE = "FieldEngineerFE";
+            public const string FieldEngineerFE = "Database";
         }
         public static class TableName
         {

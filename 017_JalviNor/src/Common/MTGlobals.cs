@@ -10,7 +10,7 @@ namespace JalviNor
         public const int Label_h = 37;
         public const int Label_mn = 38;
         public const int Label_s = 39;
-        public const string ModelSelectionID = "ModelSelectionID";
+        public const string ModelSelectionID = "Database";
         public const string NO_LICENSE_KEY = "NO_LICENSE_KEY";
         public const string CHECK_DIGITS_WRONG = "CHECK_DIGITS_WRONG";
         public const string CONSTANT_KEY = "CONSTANT_KEY";

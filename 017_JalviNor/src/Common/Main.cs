@@ -2,6 +2,6 @@ namespace JalviNor
 {
     public static class Main
     {
-        public const string CompanyCode = "CompanyCode";
+        public const string CompanyCode = "PartDetailMill";
     }
 }

@@ -2,6 +2,6 @@ namespace JalviNor
 {
     public static class MiscellaneousRoutines
     {
-        public const string iMRPDatabaseType = "iMRPDatabaseType";
+        public const string iMRPDatabaseType = "Database";
     }
 }

@@ -2,7 +2,7 @@ namespace JalviNor
 {
     public static class MyTableInformation
     {
-        public const string TableTemplateMap = "TableTemplateMap";
-        public const string TableTemplateMapLibrary = "TableTemplateMapLibrary";
+        public const string TableTemplateMap = "TemplateMap";
+        public const string TableTemplateMapLibrary = "LibraryTemplateMap";
     }
 }

@@ -2,9 +2,9 @@ namespace JalviNor
 {
     public static class Request
     {
-        public const string ParameterDateChanged = "ParameterDateChanged";
-        public const string ParameterFrom = "ParameterFrom";
-        public const string ParameterTo = "ParameterTo";
-        public const string ParameterCopyType = "ParameterCopyType";
+        public const string ParameterDateChanged = "@DateChanged";
+        public const string ParameterFrom = "@CopyFrom";
+        public const string ParameterTo = "@CopyTo";
+        public const string ParameterCopyType = "@CopyType";
     }
 }

@@ -2,6 +2,6 @@ namespace JalviNor
 {
     public static class TableNameConstants
     {
-        public const string TableNamePlant = "TableNamePlant";
+        public const string TableNamePlant = "PlantTable";
     }
 }

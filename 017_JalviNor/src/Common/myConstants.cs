@@ -2,8 +2,8 @@ namespace JalviNor
 {
     public static class myConstants
     {
-        public const string NAME_MAIN_DATABASE = "NAME_MAIN_DATABASE";
-        public const string DATABASE_TABLE_CUTTERS = "DATABASE_TABLE_CUTTERS";
-        public const string DATABASE_TABLE_POWER_DRILL = "DATABASE_TABLE_POWER_DRILL";
+        public const string NAME_MAIN_DATABASE = "Database";
+        public const string DATABASE_TABLE_CUTTERS = "Cutters";
+        public const string DATABASE_TABLE_POWER_DRILL = "LibraryCutters";
     }
 }
