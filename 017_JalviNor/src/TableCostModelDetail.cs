@@ -43,7 +43,7 @@ namespace JalviNor
             UnitConversion myUnitConversion = new UnitConversion();
             Table myTable = new Table();
             // Get ItemIDCode
-            string itemIDCodeString = myTable.InDatabaseOrLibrary(Table.CostModelTableName, Table.CostModelPrimaryField, Table.CostModelItemName, setItemName, true);
+            string itemIDCodeString = myTable.GetString(Table.CostModelTableName, Table.CostModelPrimaryField, Table.CostModelItemName + " = " + StringFunctions.ConvertToDoubleQuotes(setItemName));
             if (string.IsNullOrEmpty(itemIDCodeString))   // no hit
             {
                 return false;
