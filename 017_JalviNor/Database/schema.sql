@@ -329,7 +329,7 @@ CREATE TABLE `device_company_policy` (
   `family` VARCHAR(255) DEFAULT '',
   `SortIndex` INT DEFAULT 0,
   `ValueName` VARCHAR(255) DEFAULT '',
-  `ItemType` INT DEFAULT 0,
+  `ItemType` VARCHAR(255) DEFAULT '',
   `SavedValue` VARCHAR(255) DEFAULT '',
   `Notes` TEXT NULL
 );
@@ -1522,7 +1522,7 @@ CREATE TABLE `QuoteItem` (
 );
 
 CREATE TABLE `Rbs_UserRole` (
-  `Role` INT DEFAULT 0,
+  `Role` VARCHAR(255) DEFAULT '',
   `UserType` INT DEFAULT 0,
   `HidePartsFlag` TINYINT(1) DEFAULT 0,
   `SecurityPart` SMALLINT DEFAULT 0,
@@ -2057,7 +2057,7 @@ CREATE TABLE `UserDataLock` (
   `PartVersion` INT DEFAULT 0,
   `Status` VARCHAR(255) DEFAULT '',
   `ItemName2` VARCHAR(255) DEFAULT '',
-  `TimeStamp` DATETIME NULL
+  `TimeStamp` DATETIME DEFAULT CURRENT_TIMESTAMP
 );
 
 CREATE TABLE `UserLastUsed` (

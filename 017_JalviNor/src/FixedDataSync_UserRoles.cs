@@ -117,7 +117,8 @@ namespace JalviNor
             // the list stay stored while later ones are never tried; because the table is then no
             // longer empty, the next call returns true at the count check and never adds the
             // missing roles.
-            if (!myData.StoreData("Rbs_UserRole", string.Empty, SQL))
+            string role = $"'{(setRole ?? string.Empty).Replace("'", "''")}'";
+            if (!myData.StoreData("Rbs_UserRole", string.Empty, $"INSERT INTO Rbs_UserRole (Role) VALUES ({role}); UPDATE Rbs_UserRole SET {SQL} WHERE Role = {role}"))
                return false;
          }
 

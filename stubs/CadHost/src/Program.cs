@@ -1,5 +1,6 @@
 // Stand-in for the CAD system that hosts the add-in (not rebuilt here). It does only the host's
 // part: it points the cost engine at the database named in its own settings (CadHost.exe.config),
+// stores the site's part-lock policy there (see SetUserLockPolicy),
 // creates costimator_cs.costimator (and EldaFen.Interop.Costimator for the members that 002 does
 // not wrap), and calls the members named on its command line.
 //
@@ -79,6 +80,23 @@ namespace CadHost
             var settings = ConfigurationManager.OpenExeConfiguration(typeof(Program).Assembly.Location).AppSettings.Settings;
             SetDatabase(settings["DatabaseServer"].Value, settings["DatabaseName"].Value, settings["DatabaseUser"].Value,
                 settings["DatabasePassword"].Value);
+            SetUserLockPolicy();
+        }
+
+        /// <summary>
+        /// Stores the site's company policy UserAccount / ForceUniqueForEachUserFlag = Yes, under which
+        /// the engine locks an opened part per user instead of per drive serial (read through WMI,
+        /// which Mono lacks). A site's own setting, not a licence.
+        /// </summary>
+        public static void SetUserLockPolicy()
+        {
+            using var connection = new Microsoft.Data.SqlClient.SqlConnection(new DatabaseInit().BuildDatabaseConnectionSql());
+            using var command = new Microsoft.Data.SqlClient.SqlCommand("DELETE FROM device_company_policy WHERE Family = @Family AND ValueName = @ValueName; " +
+                "INSERT INTO device_company_policy (Family, ValueName, ItemType, SavedValue) VALUES (@Family, @ValueName, 'YesNo', 'Yes')", connection);
+            command.Parameters.AddWithValue("@Family", "UserAccount");
+            command.Parameters.AddWithValue("@ValueName", "ForceUniqueForEachUserFlag");
+            connection.Open();
+            command.ExecuteNonQuery();
         }
 
         /// <summary>

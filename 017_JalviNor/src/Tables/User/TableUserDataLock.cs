@@ -454,11 +454,11 @@ namespace JalviNor.Tables.User
             string userName = StringFunctions.ConvertToDoubleQuotes(GlobalVariables.GetUserName());
             string driveSerialNumber = StringFunctions.ConvertToDoubleQuotes(GetDriveSerialNumber());
 
-            string dataToStore = string.Format("{0},{1},{2},{3}", userName, driveSerialNumber, setDatabaseCode, item1);
+            string dataToStore = string.Format("INSERT INTO UserDataLock (UserName, DriveSerialNumber, DatabaseCode, ItemName1) VALUES ({0},{1},{2},{3})", userName, driveSerialNumber, setDatabaseCode, item1);
 
             if (setDatabaseCode == MyDatabaseConstants.DatabaseCode_Part)
             {
-                dataToStore = string.Format("{0},{1},{2},{3},{4}", userName, driveSerialNumber, setDatabaseCode, item1, item2);
+                dataToStore = string.Format("INSERT INTO UserDataLock (UserName, DriveSerialNumber, DatabaseCode, ItemName1, ItemName2) VALUES ({0},{1},{2},{3},{4})", userName, driveSerialNumber, setDatabaseCode, item1, item2);
             }
 
             Table table = new Table();
