@@ -887,7 +887,8 @@ CREATE TABLE `Part` (
   `Description` TEXT NULL,
   `Family` VARCHAR(255) DEFAULT '',
   `Notes` TEXT NULL,
-  `InLibraryFlag` TINYINT(1) DEFAULT 0
+  `InLibraryFlag` TINYINT(1) DEFAULT 0,
+  `PartNumber` VARCHAR(255) DEFAULT ''
 );
 
 CREATE TABLE `Part Detail Feature` (
@@ -1050,7 +1051,8 @@ CREATE TABLE `Part_Material_Array` (
 );
 
 CREATE TABLE `PartAlternateKey` (
-  `ItemName` VARCHAR(255) DEFAULT ''
+  `PartNumber` VARCHAR(255) DEFAULT '',
+  `AlternateKey` VARCHAR(255) DEFAULT ''
 );
 
 CREATE TABLE `PartDetail` (

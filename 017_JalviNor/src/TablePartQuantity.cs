@@ -68,7 +68,7 @@ namespace JalviNor
 
       Table aTable = new ();
 
-      string mySelectQuery = string.Format ( "SELECT * FROM tblPart WHERE partnumber={0} AND alternatekey={1} AND partversion={2} "
+      string mySelectQuery = string.Format ( "SELECT * FROM tblPartQuantity WHERE partnumber={0} AND alternatekey={1} AND partversion={2} "
         + "AND partstate={3}", myPartNumber, myAlternateKey, setPartVersion, setPartState );
 
       if ( aTable.GetSqlCount ( "tblPartQuantity", mySelectQuery ) <= 0 )

@@ -308,7 +308,8 @@ namespace RaldaRa
         /// </summary>
         private void DatabaseSelect_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (e.CloseReason == CloseReason.UserClosing)
+            // Mono reports the close that setting DialogResult starts as UserClosing too.
+            if (e.CloseReason == CloseReason.UserClosing && DialogResult != DialogResult.OK)
             {
                 SelectedItem = string.Empty;
                 DialogResult = DialogResult.Cancel;
