@@ -968,7 +968,7 @@ CREATE TABLE `part_detail_cost_model` (
   `model_version` SMALLINT DEFAULT 0,
   `description` TEXT NULL,
   `family` VARCHAR(255) DEFAULT '',
-  `process` INT DEFAULT 0,
+  `process` VARCHAR(255) DEFAULT '',
   `units` SMALLINT DEFAULT 0,
   `show_as_tool` TINYINT(1) DEFAULT 0,
   `labor_type` SMALLINT DEFAULT 0,
@@ -1085,7 +1085,9 @@ CREATE TABLE `PartDetail` (
   `AutoSelected` TINYINT(1) DEFAULT 0,
   `DateChanged` DATETIME NULL,
   `OverrideDatabase` TINYINT(1) DEFAULT 0,
-  `Note` TEXT NULL
+  `Note` TEXT NULL,
+  `rec_code` SMALLINT DEFAULT 0,
+  `DatabaseCode` SMALLINT DEFAULT 0
 );
 
 CREATE TABLE `PartDetailCostModelDetail` (
@@ -1902,7 +1904,8 @@ CREATE TABLE `tblPart` (
   `UnitDefault` SMALLINT DEFAULT 0,
   `Unit` SMALLINT DEFAULT 0,
   `WorkCenter` VARCHAR(255) DEFAULT '',
-  `PartWeightNet` DOUBLE DEFAULT 0
+  `PartWeightNet` DOUBLE DEFAULT 0,
+  `part_unit` SMALLINT DEFAULT 0
 );
 
 CREATE TABLE `tblPartItem` (
