@@ -2571,6 +2571,15 @@ BEGIN
     AND d.Route = Route AND d.Operation = Operation AND d.DetailNumber = DetailNumber AND d.VariableName = VariableName;
 END //
 
+-- Reloads a part's defaults before PartUpdate recalculates it on open: the part takes the work
+-- center of its first operation.
+CREATE PROCEDURE PartLoad(IN PartNumber VARCHAR(255), IN AlternateKey VARCHAR(255), IN PartState INT)
+BEGIN
+  UPDATE tblPart p SET p.WorkCenter = COALESCE((SELECT o.WorkCenterNumber FROM PartOperation o WHERE o.PartNumber = p.PartNumber
+    AND o.AlternateKey = p.AlternateKey AND o.Version = p.Version AND o.State = p.State ORDER BY o.Operation LIMIT 1), p.WorkCenter)
+  WHERE p.PartNumber = PartNumber AND p.AlternateKey = AlternateKey AND p.State = PartState;
+END //
+
 -- Version of the database and of its library, checked at start.
 CREATE PROCEDURE library_version() BEGIN SELECT '1.0.0.400'; END //
 CREATE PROCEDURE library_version_library() BEGIN SELECT '1.0.0.400'; END //

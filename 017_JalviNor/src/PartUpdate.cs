@@ -139,7 +139,7 @@ namespace JalviNor
 
             // The calculated fields are stored before the part is saved. If either step fails,
             // false is returned, and any work already stored stays in place.
-            if (!workCenterTableUtilities.StoreData(Constants.kWorkCenterTable, string.Empty, updateString))
+            if (!workCenterTableUtilities.StoreData(Constants.kWorkCenterTable, string.Empty, "UPDATE " + Constants.kWorkCenterTable + " SET UpdatePriceFlag = 0 WHERE " + updateString))
                 return false;
 
             if (!tablePart.SavePart(PartNumber, AlternateKey, Version))

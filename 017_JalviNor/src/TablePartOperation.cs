@@ -605,7 +605,7 @@ order by Version
             if (!String.IsNullOrEmpty(setWorkCenterNumber))
             {
                 string sqlInsUWC = string.Format(@"
-UPDATE dbo.PartOperation SET WorkCenterName = COALESCE((SELECT Name FROM dbo.WorkCenter WHERE WorkCenter.WorkCenterNumber = {0}) ,'No Name')
+UPDATE dbo.PartOperation SET WorkCenterNumber = {0}, WorkCenterName = COALESCE((SELECT Name FROM dbo.WorkCenter WHERE WorkCenter.WorkCenterNumber = {0}) ,'No Name')
 WHERE PartNumber = {1} and AlternateKey = {2} and Version = {3} and State = {4} and Operation = {5}
                 "
                     , workCenterNumberS, partNumberS, alternateKeyS, this.Version, this.State, setOperationNumber);
