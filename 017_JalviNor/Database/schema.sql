@@ -808,6 +808,15 @@ CREATE TABLE `MaterialVendorPriceList` (
   `Price` DOUBLE DEFAULT 0
 );
 
+CREATE TABLE `MaterialVendorPriceListItemMaster` (
+  `ItemCode` VARCHAR(255) DEFAULT '',
+  `VendorNumber` VARCHAR(255) DEFAULT '',
+  `PlantCode` VARCHAR(255) DEFAULT '',
+  `Minimum` DOUBLE DEFAULT 0,
+  `Maximum` DOUBLE DEFAULT 0,
+  `Price` DOUBLE DEFAULT 0
+);
+
 CREATE TABLE `Model` (
   `ModelName` VARCHAR(255) DEFAULT '',
   `InLibraryFlag` TINYINT(1) DEFAULT 0
