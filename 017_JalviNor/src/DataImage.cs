@@ -105,7 +105,7 @@ public class DataImage
       ErrorCatch.ShowMessageBox("You must specify the Table", string.Empty, MessageBoxIcon.Asterisk);
       return false;
     }
-    string str1 = StringFunctions.ConvertToDoubleQuotes(setItemName);
+    string str1 = setItemName;
     string str2 = string.Empty;
     string selectCommand = string.Empty;
     if (setTableCode == 0)

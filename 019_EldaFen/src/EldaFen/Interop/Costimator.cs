@@ -749,9 +749,9 @@ namespace EldaFen.Interop
 
         public bool Database2File(int setTableCode, string setItemName, int setState)
         {
-            // Always writes to a fixed output.xml in the user's local app data folder, so each
+            // Always writes to a fixed output.png in the user's local app data folder, so each
             // export overwrites the previous one.
-            string filePath = Path.Combine(MyRegistry.GetPathLocalUserAppData(), "output.xml");
+            string filePath = Path.Combine(MyRegistry.GetPathLocalUserAppData(), "output.png");
 
             DataImage dataImage = new DataImage();
             if (!dataImage.Database2File(setTableCode, setItemName, setState, filePath))
