@@ -1095,7 +1095,7 @@ CREATE TABLE `PartDetail` (
   `DateChanged` DATETIME NULL,
   `OverrideDatabase` TINYINT(1) DEFAULT 0,
   `Note` TEXT NULL,
-  `rec_code` SMALLINT DEFAULT 0,
+  `rec_code` SMALLINT AS (`RecordCode`) VIRTUAL,
   `DatabaseCode` SMALLINT DEFAULT 0
 );
 
@@ -1877,7 +1877,7 @@ CREATE TABLE `tblPart` (
   `Revision` VARCHAR(255) DEFAULT '',
   `Drawing` VARCHAR(255) DEFAULT '',
   `Estimator` VARCHAR(255) DEFAULT '',
-  `DateCreated` DATETIME NULL,
+  `DateCreated` DATE NULL,
   `DateChanged` DATETIME NULL,
   `DateDue` DATETIME NULL,
   `Salesperson` VARCHAR(255) DEFAULT '',
@@ -2281,7 +2281,9 @@ CREATE TABLE `LibraryCutters` (
 CREATE VIEW `To_Part_Number` AS SELECT DISTINCT p.`PartNumber`, p.`AlternateKey` FROM `tblPart` p;
 CREATE VIEW `To_Part_Needs_Plant` AS SELECT DISTINCT q.`partnumber` AS `PartNumber`, q.`alternatekey` AS `AlternateKey`,
   q.`partversion` AS `Version`, q.`partstate` AS `State`, q.`plant` AS `Plant`, q.`runquantity` AS `RunQuantity` FROM `tblPartQuantity` q;
-CREATE VIEW `To_Part_Operation_Array` AS SELECT * FROM `To_Part_Total_Operation`;
+CREATE VIEW `To_Part_Operation_Array` AS SELECT `Plant`, `RunQuantity`, 0 AS `Operation`, `Type`, SUM(`Value`) AS `Value`,
+  `PartNumber`, `AlternateKey`, `Version`, `State` FROM `To_Part_Total_Operation`
+  GROUP BY `PartNumber`, `AlternateKey`, `Version`, `State`, `Plant`, `RunQuantity`, `Type`;
 CREATE VIEW `To_Part_Operation_Detail_Array` AS SELECT * FROM `To_Part_Total_Operation_Detail`;
 
 -- ---------------------------------------------------------------------------------------------

@@ -533,8 +533,7 @@ namespace JalviNor.PartCalculate
             if (RecordCode == 0)
             {
                 TablePartDetail tablePartDetail = new TablePartDetail();
-                // This lookup always uses the route "(UNDEFINED)", whatever Route holds.
-                RecordCode = tablePartDetail.GetInteger(PartNumber, AlternateKey, Version, State, "(UNDEFINED)", Operation, DetailNumber, "rec_code");
+                RecordCode = tablePartDetail.GetInteger(PartNumber, AlternateKey, Version, State, Route, Operation, DetailNumber, "rec_code");
             }
 
             // RefreshRates starts true and is cleared once the rates are loaded. Later calls on
