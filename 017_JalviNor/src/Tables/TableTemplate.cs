@@ -294,7 +294,18 @@ namespace JalviNor.Tables
 
         public List<string> FillTemplateList(int setPartType)
         {
-            return FillTemplateList(true);
+            // Only the templates that have the part type among their types.
+            var ofPartType = new List<string>();
+            using (var sqlConnection = new SqlConnection(sqlConnectString))
+            using (var sqlCommand = new SqlCommand("SELECT TemplateName FROM " + ProductDatabaseConstants.CommonNameSet.ReferenceType + " WHERE PartType = @PartType", sqlConnection))
+            {
+                sqlCommand.Parameters.AddWithValue("@PartType", setPartType);
+                sqlConnection.Open();
+                using (SqlDataReader sqlReader = sqlCommand.ExecuteReader())
+                    while (sqlReader.Read())
+                        ofPartType.Add(sqlReader.GetString(0));
+            }
+            return FillTemplateList(true).Where(ofPartType.Contains).ToList();
         }
 
         bool GetSpecialValues()
