@@ -1095,7 +1095,6 @@ CREATE TABLE `PartDetail` (
   `DateChanged` DATETIME NULL,
   `OverrideDatabase` TINYINT(1) DEFAULT 0,
   `Note` TEXT NULL,
-  `rec_code` SMALLINT AS (`RecordCode`) VIRTUAL,
   `DatabaseCode` SMALLINT DEFAULT 0
 );
 

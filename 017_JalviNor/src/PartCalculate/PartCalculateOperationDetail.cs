@@ -533,7 +533,7 @@ namespace JalviNor.PartCalculate
             if (RecordCode == 0)
             {
                 TablePartDetail tablePartDetail = new TablePartDetail();
-                RecordCode = tablePartDetail.GetInteger(PartNumber, AlternateKey, Version, State, Route, Operation, DetailNumber, "rec_code");
+                RecordCode = tablePartDetail.GetInteger(PartNumber, AlternateKey, Version, State, Route, Operation, DetailNumber, "RecordCode");
             }
 
             // RefreshRates starts true and is cleared once the rates are loaded. Later calls on
