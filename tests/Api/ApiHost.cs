@@ -81,6 +81,17 @@ namespace Tests.Api
                 return command.ExecuteScalar();
         }
 
+        /// <summary>The rows a query returns: columns joined by ",", rows by ";".</summary>
+        public static string Rows(string sql, params object[] values)
+        {
+            var rows = new List<string>();
+            using (var command = Command(sql, values))
+            using (var reader = command.ExecuteReader())
+                while (reader.Read())
+                    rows.Add(string.Join(",", Enumerable.Range(0, reader.FieldCount).Select(i => Convert.ToString(reader[i], System.Globalization.CultureInfo.InvariantCulture))));
+            return string.Join(";", rows);
+        }
+
         /// <summary>Inserts one row: columns and values in pairs.</summary>
         public static void Insert(string table, params object[] pairs)
         {

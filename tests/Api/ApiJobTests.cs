@@ -6,10 +6,9 @@ using Xunit;
 namespace Tests.Api
 {
     /// <summary>
-    /// The cost API's jobs, each run from the CAD host's start on rows the test puts in the
-    /// database. Jobs that need an opened part are not here: TablePart.OpenPart stops at given
-    /// T-SQL that MariaDB cannot run (see the issue). The dialogs share the WinForms message loop
-    /// with the RaldaRa tests, hence their collection.
+    /// The cost API's look-up jobs, each run from the CAD host's start on rows the test puts in the
+    /// database; the jobs on an opened part are in PartJobTests. The dialogs share the WinForms
+    /// message loop with the RaldaRa tests, hence their collection.
     /// </summary>
     [Collection("RaldaRa dialogs")]
     public class ApiJobTests
@@ -40,17 +39,23 @@ namespace Tests.Api
         {
             ApiHost.Sql("DELETE FROM Material_Library WHERE Family = @p0", "API-FAM");
             ApiHost.Insert("Material_Library", "ItemNumber", "API-M1", "Family", "API-FAM");
-            ApiHost.Sql("DELETE FROM Template WHERE TemplateName = @p0", "API-T1");
+            ApiHost.Sql("DELETE FROM Template WHERE TemplateName LIKE 'API-T%'");
             ApiHost.Insert("Template", "TemplateName", "API-T1", "InLibraryFlag", 0);
+            ApiHost.Insert("Template", "TemplateName", "API-T2", "InLibraryFlag", 0);
+            ApiHost.Sql("DELETE FROM TemplateType WHERE TemplateName = @p0", "API-T1");
+            ApiHost.Insert("TemplateType", "TemplateName", "API-T1", "PartType", 99);
             ApiHost.Sql("DELETE FROM PlantTable WHERE PlantName = @p0", "API-PLANT");
             ApiHost.Insert("PlantTable", "PlantName", "API-PLANT");
             ApiHost.Sql("DELETE FROM Fixed_FeaturePartType WHERE proper_name = @p0", "API-TYPE");
-            ApiHost.Insert("Fixed_FeaturePartType", "proper_name", "API-TYPE", "Code", 99);
+            ApiHost.Insert("Fixed_FeaturePartType", "proper_name", "API-TYPE", "Code", 99, "Part_Type_Description", "API-TYPE");
             var host = new ApiHost();
             Assert.Contains("API-FAM", host.Call("Costimator.GetMaterialFamilyList"));
             Assert.Contains("[API-M1]", host.Call("GetMaterialNumberList", "API-FAM"));
             Assert.Contains("Round Bar", host.Call("Costimator.GetMaterialShapes"));
-            Assert.Contains("API-T1", host.Call("GetTemplateList", "Mill"));
+            // Only the templates of the asked part type.
+            string templates = host.Call("GetTemplateList", "API-TYPE");
+            Assert.Contains("API-T1", templates);
+            Assert.DoesNotContain("API-T2", templates);
             Assert.Contains("API-PLANT", host.Call("GetPlantList"));
             Assert.Contains("API-TYPE", host.Call("Costimator.GetPartTypeList"));
         }
