@@ -109,7 +109,21 @@ CREATE TABLE `CostModel` (
   `ItemName` VARCHAR(255) DEFAULT '',
   `Code2` VARCHAR(255) DEFAULT '',
   `Family` VARCHAR(255) DEFAULT '',
-  `Notes` TEXT NULL
+  `Notes` TEXT NULL,
+  `Description` TEXT NULL,
+  `FamilyLevel2` VARCHAR(255) DEFAULT '',
+  `ProcessCode` VARCHAR(255) DEFAULT '',
+  `Process` VARCHAR(255) DEFAULT '',
+  `Units` SMALLINT DEFAULT 0,
+  `ShowAsTool` TINYINT(1) DEFAULT 0,
+  `LaborType` SMALLINT DEFAULT 0,
+  `LaborTimeType` SMALLINT DEFAULT 0,
+  `SetupType` SMALLINT DEFAULT 0,
+  `Formula` TEXT NULL,
+  `Note` TEXT NULL,
+  `DateChanged` DATETIME NULL,
+  `SplitModel` TINYINT(1) DEFAULT 0,
+  `ItemIDCode` INT DEFAULT 0
 );
 
 CREATE TABLE `CostModelDetail` (
@@ -130,8 +144,12 @@ CREATE TABLE `CostModelDetail` (
   `Precision` SMALLINT DEFAULT 0,
   `DisplayRule` TEXT NULL,
   `Note` TEXT NULL,
-  `ItemIDCode` VARCHAR(255) DEFAULT '',
+  `ItemIDCode` INT DEFAULT 0,
   `ModelName` VARCHAR(255) DEFAULT ''
+);
+
+CREATE TABLE `CostModelSplit` (
+  `ItemName` VARCHAR(255) DEFAULT ''
 );
 
 CREATE TABLE `CostModelDetailLink` (
@@ -142,20 +160,25 @@ CREATE TABLE `CostModelDetailLink` (
   `LineUsage` VARCHAR(255) DEFAULT ''
 );
 
-CREATE TABLE `CostModelPrimaryField` (
-  `ItemName` VARCHAR(255) DEFAULT '',
-  `InLibraryFlag` TINYINT(1) DEFAULT 0
-);
-
 CREATE TABLE `CostModelTable` (
   `Number` VARCHAR(255) DEFAULT '',
   `Family` VARCHAR(255) DEFAULT '',
   `Notes` TEXT NULL,
-  `InLibraryFlag` TINYINT(1) DEFAULT 0
+  `InLibraryFlag` TINYINT(1) DEFAULT 0,
+  `RowLabel` VARCHAR(255) DEFAULT '',
+  `ColumnLabel` VARCHAR(255) DEFAULT '',
+  `Column0Title` VARCHAR(255) DEFAULT '',
+  `IsRegression` TINYINT(1) DEFAULT 0,
+  `LockValues` TINYINT(1) DEFAULT 0,
+  `Note` TEXT NULL,
+  `DateChanged` DATETIME NULL
 );
 
-CREATE TABLE `cUIDN` (
-  `ItemName` VARCHAR(255) DEFAULT ''
+CREATE TABLE `CostModelTableGrid` (
+  `TableName` VARCHAR(255) DEFAULT '',
+  `ColumnTitle` VARCHAR(255) DEFAULT '',
+  `RowTitle` VARCHAR(255) DEFAULT '',
+  `ElementValue` VARCHAR(255) DEFAULT ''
 );
 
 CREATE TABLE `Customer` (
@@ -167,18 +190,18 @@ CREATE TABLE `Customer` (
 );
 
 CREATE TABLE `CustomFieldList` (
-  `CustomListDataType` INT DEFAULT 0,
-  `CustomListFieldName` VARCHAR(255) DEFAULT '',
-  `CustomListItemName` VARCHAR(255) DEFAULT ''
+  `DataType` INT DEFAULT 0,
+  `FieldName` VARCHAR(255) DEFAULT '',
+  `ItemName` VARCHAR(255) DEFAULT ''
 );
 
 CREATE TABLE `CustomFields` (
-  `CustomFieldDataType` INT DEFAULT 0,
-  `CustomFieldFieldName` VARCHAR(255) DEFAULT '',
-  `CustomFieldSortIndex` INT DEFAULT 0,
-  `CustomFieldFieldType` SMALLINT DEFAULT 0,
-  `CustomFieldIsRequired` TINYINT DEFAULT 0,
-  `CustomFieldFieldLength` SMALLINT DEFAULT 0
+  `DataType` INT DEFAULT 0,
+  `FieldName` VARCHAR(255) DEFAULT '',
+  `SortIndex` INT DEFAULT 0,
+  `FieldType` SMALLINT DEFAULT 0,
+  `IsRequired` TINYINT DEFAULT 0,
+  `FieldLength` SMALLINT DEFAULT 0
 );
 
 CREATE TABLE `Cutters` (
@@ -203,25 +226,6 @@ CREATE TABLE `Cutters` (
 CREATE TABLE `Database` (
   `tblWorkCenter` VARCHAR(255) DEFAULT '',
   `InLibraryFlag` TINYINT(1) DEFAULT 0
-);
-
-CREATE TABLE `DATABASE_TABLE_CUTTERS` (
-  `Description` TEXT NULL,
-  `Family` VARCHAR(255) DEFAULT '',
-  `Unit` SMALLINT DEFAULT 0,
-  `Density` DOUBLE DEFAULT 0,
-  `SpecificGravity` DOUBLE DEFAULT 0,
-  `MeltTemp` DOUBLE DEFAULT 0,
-  `ThermDifus` DOUBLE DEFAULT 0,
-  `Machinability` DOUBLE DEFAULT 0,
-  `Markup` DOUBLE DEFAULT 0,
-  `PowerDrill` DOUBLE DEFAULT 0,
-  `PowerMill` DOUBLE DEFAULT 0,
-  `PowerTurn` DOUBLE DEFAULT 0,
-  `Parent` VARCHAR(255) DEFAULT '',
-  `Note` TEXT NULL,
-  `DateChanged` DATETIME NULL,
-  `ItemName` VARCHAR(255) DEFAULT ''
 );
 
 CREATE TABLE `DatabaseCode` (
@@ -324,7 +328,7 @@ CREATE TABLE `device_company_policy` (
   `family` VARCHAR(255) DEFAULT '',
   `SortIndex` INT DEFAULT 0,
   `ValueName` VARCHAR(255) DEFAULT '',
-  `ItemType` INT DEFAULT 0,
+  `ItemType` VARCHAR(255) DEFAULT '',
   `SavedValue` VARCHAR(255) DEFAULT '',
   `Notes` TEXT NULL
 );
@@ -568,14 +572,6 @@ CREATE TABLE `ItemProp` (
   `VersionNumber` VARCHAR(255) DEFAULT ''
 );
 
-CREATE TABLE `kWorkCenterTable` (
-  `PartNumber` VARCHAR(255) DEFAULT '',
-  `AlternateKey` VARCHAR(255) DEFAULT '',
-  `Version` INT DEFAULT 0,
-  `State` INT DEFAULT 0,
-  `Route` VARCHAR(255) DEFAULT ''
-);
-
 CREATE TABLE `library` (
   `licensekey1` VARCHAR(255) DEFAULT '',
   `licensekey2` VARCHAR(255) DEFAULT '',
@@ -585,17 +581,45 @@ CREATE TABLE `library` (
 
 CREATE TABLE `LibraryCostModel` (
   `Code2` VARCHAR(255) DEFAULT '',
-  `ItemName` VARCHAR(255) DEFAULT '',
   `Family` VARCHAR(255) DEFAULT '',
   `Notes` TEXT NULL,
-  `InLibraryFlag` TINYINT(1) DEFAULT 0
+  `InLibraryFlag` TINYINT(1) DEFAULT 0,
+  `ItemName` VARCHAR(255) DEFAULT '',
+  `Description` TEXT NULL,
+  `FamilyLevel2` VARCHAR(255) DEFAULT '',
+  `ProcessCode` VARCHAR(255) DEFAULT '',
+  `Process` VARCHAR(255) DEFAULT '',
+  `Units` SMALLINT DEFAULT 0,
+  `ShowAsTool` TINYINT(1) DEFAULT 0,
+  `LaborType` SMALLINT DEFAULT 0,
+  `LaborTimeType` SMALLINT DEFAULT 0,
+  `SetupType` SMALLINT DEFAULT 0,
+  `Formula` TEXT NULL,
+  `Note` TEXT NULL,
+  `DateChanged` DATETIME NULL,
+  `SplitModel` TINYINT(1) DEFAULT 0,
+  `ItemIDCode` INT DEFAULT 0
 );
 
 CREATE TABLE `LibraryCostModelTable` (
   `Number` VARCHAR(255) DEFAULT '',
   `Family` VARCHAR(255) DEFAULT '',
   `Notes` TEXT NULL,
-  `InLibraryFlag` TINYINT(1) DEFAULT 0
+  `InLibraryFlag` TINYINT(1) DEFAULT 0,
+  `RowLabel` VARCHAR(255) DEFAULT '',
+  `ColumnLabel` VARCHAR(255) DEFAULT '',
+  `Column0Title` VARCHAR(255) DEFAULT '',
+  `IsRegression` TINYINT(1) DEFAULT 0,
+  `LockValues` TINYINT(1) DEFAULT 0,
+  `Note` TEXT NULL,
+  `DateChanged` DATETIME NULL
+);
+
+CREATE TABLE `LibraryCostModelTableGrid` (
+  `TableName` VARCHAR(255) DEFAULT '',
+  `ColumnTitle` VARCHAR(255) DEFAULT '',
+  `RowTitle` VARCHAR(255) DEFAULT '',
+  `ElementValue` VARCHAR(255) DEFAULT ''
 );
 
 CREATE TABLE `LibraryExportScript` (
@@ -646,11 +670,17 @@ CREATE TABLE `LibraryMaterial` (
 );
 
 CREATE TABLE `LibraryMaterialHandling` (
-  `ItemName` VARCHAR(255) DEFAULT '',
   `Description` TEXT NULL,
   `Family` VARCHAR(255) DEFAULT '',
   `Notes` TEXT NULL,
-  `InLibraryFlag` TINYINT(1) DEFAULT 0
+  `InLibraryFlag` TINYINT(1) DEFAULT 0,
+  `ItemName` VARCHAR(255) DEFAULT '',
+  `TimeValue` DOUBLE DEFAULT 0,
+  `TimeUnit` SMALLINT DEFAULT 0,
+  `UsesDefault` DOUBLE DEFAULT 0,
+  `UsesType` SMALLINT DEFAULT 0,
+  `Note` TEXT NULL,
+  `DateChanged` DATETIME NULL
 );
 
 CREATE TABLE `LibrarySpeedFeed` (
@@ -674,13 +704,8 @@ CREATE TABLE `LibraryWorkCenter` (
   `Description` TEXT NULL,
   `Family` VARCHAR(255) DEFAULT '',
   `Notes` TEXT NULL,
-  `InLibraryFlag` TINYINT(1) DEFAULT 0
-);
-
-CREATE TABLE `MainSchema` (
   `InLibraryFlag` TINYINT(1) DEFAULT 0,
-  `ItemName` VARCHAR(255) DEFAULT '',
-  `Description` TEXT NULL
+  `WorkCenterNumber` VARCHAR(255) DEFAULT ''
 );
 
 CREATE TABLE `material` (
@@ -722,6 +747,20 @@ CREATE TABLE `Material_Library` (
   `InLibraryFlag` TINYINT(1) DEFAULT 0
 );
 
+CREATE TABLE `MaterialHandling` (
+  `Description` TEXT NULL,
+  `Family` VARCHAR(255) DEFAULT '',
+  `Notes` TEXT NULL,
+  `InLibraryFlag` TINYINT(1) DEFAULT 0,
+  `ItemName` VARCHAR(255) DEFAULT '',
+  `TimeValue` DOUBLE DEFAULT 0,
+  `TimeUnit` SMALLINT DEFAULT 0,
+  `UsesDefault` DOUBLE DEFAULT 0,
+  `UsesType` SMALLINT DEFAULT 0,
+  `Note` TEXT NULL,
+  `DateChanged` DATETIME NULL
+);
+
 CREATE TABLE `materialvendordatabase` (
   `itemnumber` VARCHAR(255) DEFAULT '',
   `vendornumber` VARCHAR(255) DEFAULT '',
@@ -736,6 +775,15 @@ CREATE TABLE `materialvendordatabase` (
 );
 
 CREATE TABLE `MaterialVendorPriceList` (
+  `ItemCode` VARCHAR(255) DEFAULT '',
+  `VendorNumber` VARCHAR(255) DEFAULT '',
+  `PlantCode` VARCHAR(255) DEFAULT '',
+  `Minimum` DOUBLE DEFAULT 0,
+  `Maximum` DOUBLE DEFAULT 0,
+  `Price` DOUBLE DEFAULT 0
+);
+
+CREATE TABLE `MaterialVendorPriceListItemMaster` (
   `ItemCode` VARCHAR(255) DEFAULT '',
   `VendorNumber` VARCHAR(255) DEFAULT '',
   `PlantCode` VARCHAR(255) DEFAULT '',
@@ -817,23 +865,14 @@ CREATE TABLE `MTPartFeatureGlobalVariable` (
   `UnitMeasure` SMALLINT DEFAULT 0
 );
 
-CREATE TABLE `MyCriteriaWorkCenterNumberField` (
-  `MyLookupTableCriteriaString` TEXT NULL,
-  `InLibraryFlag` TINYINT(1) DEFAULT 0
-);
-
-CREATE TABLE `MyWorkcenterTableName_Machine` (
-  `InLibraryFlag` TINYINT(1) DEFAULT 0,
-  `MyLookupTableCriteriaString` TEXT NULL
-);
-
 CREATE TABLE `Part` (
   `Number` VARCHAR(255) DEFAULT '',
   `Description&Revision` VARCHAR(255) DEFAULT '',
   `Description` TEXT NULL,
   `Family` VARCHAR(255) DEFAULT '',
   `Notes` TEXT NULL,
-  `InLibraryFlag` TINYINT(1) DEFAULT 0
+  `InLibraryFlag` TINYINT(1) DEFAULT 0,
+  `PartNumber` VARCHAR(255) DEFAULT ''
 );
 
 CREATE TABLE `Part Detail Feature` (
@@ -913,7 +952,7 @@ CREATE TABLE `part_detail_cost_model` (
   `model_version` SMALLINT DEFAULT 0,
   `description` TEXT NULL,
   `family` VARCHAR(255) DEFAULT '',
-  `process` INT DEFAULT 0,
+  `process` VARCHAR(255) DEFAULT '',
   `units` SMALLINT DEFAULT 0,
   `show_as_tool` TINYINT(1) DEFAULT 0,
   `labor_type` SMALLINT DEFAULT 0,
@@ -996,7 +1035,8 @@ CREATE TABLE `Part_Material_Array` (
 );
 
 CREATE TABLE `PartAlternateKey` (
-  `ItemName` VARCHAR(255) DEFAULT ''
+  `PartNumber` VARCHAR(255) DEFAULT '',
+  `AlternateKey` VARCHAR(255) DEFAULT ''
 );
 
 CREATE TABLE `PartDetail` (
@@ -1029,7 +1069,8 @@ CREATE TABLE `PartDetail` (
   `AutoSelected` TINYINT(1) DEFAULT 0,
   `DateChanged` DATETIME NULL,
   `OverrideDatabase` TINYINT(1) DEFAULT 0,
-  `Note` TEXT NULL
+  `Note` TEXT NULL,
+  `DatabaseCode` SMALLINT DEFAULT 0
 );
 
 CREATE TABLE `PartDetailCostModelDetail` (
@@ -1040,27 +1081,25 @@ CREATE TABLE `PartDetailCostModelDetail` (
   `Route` VARCHAR(255) DEFAULT '',
   `Operation` INT DEFAULT 0,
   `DetailNumber` INT DEFAULT 0,
-  `f_Operation` SMALLINT DEFAULT 0,
-  `f_Detail_Number` SMALLINT DEFAULT 0,
-  `f_Line_Type` SMALLINT DEFAULT 0,
-  `f_Line_Number` SMALLINT DEFAULT 0,
-  `f_VariableName` VARCHAR(255) DEFAULT '',
-  `f_DisplayName` VARCHAR(255) DEFAULT '',
-  `f_ControlType` SMALLINT DEFAULT 0,
-  `f_UnitTime` SMALLINT DEFAULT 0,
-  `f_UnitMeasure` SMALLINT DEFAULT 0,
-  `f_Formula` TEXT NULL,
-  `f_AllowNegativeNumber` TINYINT(1) DEFAULT 0,
-  `f_AllowOverride` TINYINT(1) DEFAULT 0,
-  `f_EnableRange` TINYINT(1) DEFAULT 0,
-  `f_Min` DOUBLE DEFAULT 0,
-  `f_Max` DOUBLE DEFAULT 0,
-  `f_Precision` SMALLINT DEFAULT 0,
-  `f_DisplayRuleNote` TEXT NULL,
-  `f_UnitLabel` VARCHAR(255) DEFAULT '',
-  `f_IsOverridden` TINYINT(1) DEFAULT 0,
-  `f_Comment` TEXT NULL,
-  `f_OutputValue` VARCHAR(255) DEFAULT ''
+  `LineType` SMALLINT DEFAULT 0,
+  `LineNumber` SMALLINT DEFAULT 0,
+  `VariableName` VARCHAR(255) DEFAULT '',
+  `DisplayName` VARCHAR(255) DEFAULT '',
+  `ControlType` SMALLINT DEFAULT 0,
+  `UnitTime` SMALLINT DEFAULT 0,
+  `UnitMeasure` SMALLINT DEFAULT 0,
+  `Formula` TEXT NULL,
+  `AllowNegative` TINYINT(1) DEFAULT 0,
+  `AllowOverride` TINYINT(1) DEFAULT 0,
+  `EnableRange` TINYINT(1) DEFAULT 0,
+  `RangeMin` DOUBLE DEFAULT 0,
+  `RangeMax` DOUBLE DEFAULT 0,
+  `Precision` SMALLINT DEFAULT 0,
+  `DisplayRule` TEXT NULL,
+  `UnitLabel` VARCHAR(255) DEFAULT '',
+  `IsOverwritten` TINYINT(1) DEFAULT 0,
+  `Note` TEXT NULL,
+  `OutputValue` VARCHAR(255) DEFAULT ''
 );
 
 CREATE TABLE `PartDetailMill` (
@@ -1089,6 +1128,28 @@ CREATE TABLE `PartDetailMill` (
   `CostPerEdge` DOUBLE DEFAULT 0,
   `OverrideRevMin` TINYINT(1) DEFAULT 0,
   `OverrideRevMax` TINYINT(1) DEFAULT 0,
+  `Note` TEXT NULL
+);
+
+CREATE TABLE `PartDetailAssembly` (
+  `PartNumber` VARCHAR(255) DEFAULT '',
+  `AlternateKey` VARCHAR(255) DEFAULT '',
+  `Version` INT DEFAULT 0,
+  `State` INT DEFAULT 0,
+  `Route` VARCHAR(255) DEFAULT '',
+  `Operation` INT DEFAULT 0,
+  `DetailNumber` INT DEFAULT 0,
+  `RecordCode` SMALLINT DEFAULT 0,
+  `DetailCode` SMALLINT DEFAULT 0,
+  `ItemNumber` VARCHAR(255) DEFAULT '',
+  `ItemNumberExt` VARCHAR(255) DEFAULT '',
+  `ItemName` VARCHAR(255) DEFAULT '',
+  `ItemsPerAssembly` DOUBLE DEFAULT 0,
+  `Markup` DOUBLE DEFAULT 0,
+  `StockedQuantity` DOUBLE DEFAULT 0,
+  `InclSGA` TINYINT(1) DEFAULT 0,
+  `InclProfit` TINYINT(1) DEFAULT 0,
+  `Plant` VARCHAR(255) DEFAULT '',
   `Note` TEXT NULL
 );
 
@@ -1374,11 +1435,15 @@ CREATE TABLE `PlantTable` (
   `Note` TEXT NULL,
   `DateChanged` DATETIME NULL,
   `AlternatePlant` VARCHAR(255) DEFAULT '',
-  `InLibraryFlag` TINYINT(1) DEFAULT 0
+  `InLibraryFlag` TINYINT(1) DEFAULT 0,
+  `Description` TEXT NULL
 );
 
 CREATE TABLE `PolicyToolMaterial` (
-  `ItemName` VARCHAR(255) DEFAULT ''
+  `ParametersId` INT DEFAULT 0,
+  `ItemName` VARCHAR(255) DEFAULT '',
+  `ItemNumber` INT DEFAULT 0,
+  `IsActive` VARCHAR(255) DEFAULT ''
 );
 
 CREATE TABLE `PROCESS` (
@@ -1437,7 +1502,7 @@ CREATE TABLE `QuoteItem` (
 );
 
 CREATE TABLE `Rbs_UserRole` (
-  `Role` INT DEFAULT 0,
+  `Role` VARCHAR(255) DEFAULT '',
   `UserType` INT DEFAULT 0,
   `HidePartsFlag` TINYINT(1) DEFAULT 0,
   `SecurityPart` SMALLINT DEFAULT 0,
@@ -1612,70 +1677,8 @@ CREATE TABLE `sVersion` (
   `ItemName` VARCHAR(255) DEFAULT ''
 );
 
-CREATE TABLE `SystemSchema` (
-  `ItemName` VARCHAR(255) DEFAULT '',
-  `InLibraryFlag` TINYINT(1) DEFAULT 0
-);
-
-CREATE TABLE `TableCostModel` (
-  `InLibraryFlag` TINYINT(1) DEFAULT 0,
-  `FieldItemName` VARCHAR(255) DEFAULT '',
-  `FieldDescription` TEXT NULL,
-  `FieldFamily` VARCHAR(255) DEFAULT '',
-  `FieldProcessCode` VARCHAR(255) DEFAULT '',
-  `FieldProcess` VARCHAR(255) DEFAULT '',
-  `FieldUnits` SMALLINT DEFAULT 0,
-  `FieldShowAsTool` TINYINT(1) DEFAULT 0,
-  `FieldLaborType` SMALLINT DEFAULT 0,
-  `FieldLaborTimeType` SMALLINT DEFAULT 0,
-  `FieldSetupType` SMALLINT DEFAULT 0,
-  `FieldFormula` TEXT NULL,
-  `FieldNote` TEXT NULL,
-  `FieldDateChanged` DATETIME NULL,
-  `FieldSplitModel` TINYINT(1) DEFAULT 0,
-  `FieldFamilyLevel2` VARCHAR(255) DEFAULT ''
-);
-
-CREATE TABLE `TableCostModelLibrary` (
-  `FieldItemName` VARCHAR(255) DEFAULT '',
-  `InLibraryFlag` TINYINT(1) DEFAULT 0,
-  `FieldDescription` TEXT NULL,
-  `FieldFamily` VARCHAR(255) DEFAULT '',
-  `FieldProcessCode` VARCHAR(255) DEFAULT '',
-  `FieldProcess` VARCHAR(255) DEFAULT '',
-  `FieldUnits` SMALLINT DEFAULT 0,
-  `FieldShowAsTool` TINYINT(1) DEFAULT 0,
-  `FieldLaborType` SMALLINT DEFAULT 0,
-  `FieldLaborTimeType` SMALLINT DEFAULT 0,
-  `FieldSetupType` SMALLINT DEFAULT 0,
-  `FieldFormula` TEXT NULL,
-  `FieldNote` TEXT NULL,
-  `FieldDateChanged` DATETIME NULL,
-  `FieldSplitModel` TINYINT(1) DEFAULT 0,
-  `FieldFamilyLevel2` VARCHAR(255) DEFAULT ''
-);
-
 CREATE TABLE `TableCostModelName` (
   `FieldTableName` VARCHAR(255) DEFAULT ''
-);
-
-CREATE TABLE `TableCostModelSplit` (
-  `InLibraryFlag` TINYINT(1) DEFAULT 0,
-  `FieldItemName` VARCHAR(255) DEFAULT '',
-  `FieldDescription` TEXT NULL,
-  `FieldFamily` VARCHAR(255) DEFAULT '',
-  `FieldProcessCode` VARCHAR(255) DEFAULT '',
-  `FieldProcess` VARCHAR(255) DEFAULT '',
-  `FieldUnits` SMALLINT DEFAULT 0,
-  `FieldShowAsTool` TINYINT(1) DEFAULT 0,
-  `FieldLaborType` SMALLINT DEFAULT 0,
-  `FieldLaborTimeType` SMALLINT DEFAULT 0,
-  `FieldSetupType` SMALLINT DEFAULT 0,
-  `FieldFormula` TEXT NULL,
-  `FieldNote` TEXT NULL,
-  `FieldDateChanged` DATETIME NULL,
-  `FieldSplitModel` TINYINT(1) DEFAULT 0,
-  `FieldFamilyLevel2` VARCHAR(255) DEFAULT ''
 );
 
 CREATE TABLE `TableFixtures` (
@@ -1728,37 +1731,6 @@ CREATE TABLE `TableIQLayoutList` (
   `RowTitle` VARCHAR(255) DEFAULT ''
 );
 
-CREATE TABLE `TableNamePlant` (
-  `InLibraryFlag` TINYINT(1) DEFAULT 0,
-  `PlantName` VARCHAR(255) DEFAULT '',
-  `AlternatePlant` VARCHAR(255) DEFAULT '',
-  `DateChanged` DATETIME NULL,
-  `PlantCode` VARCHAR(255) DEFAULT '',
-  `ShipAddress` TEXT NULL,
-  `ShipCity` VARCHAR(255) DEFAULT '',
-  `ShipState` VARCHAR(255) DEFAULT '',
-  `ShipCountry` VARCHAR(255) DEFAULT '',
-  `ShipZip` VARCHAR(255) DEFAULT '',
-  `ShipPhone` VARCHAR(255) DEFAULT '',
-  `ShipFax` VARCHAR(255) DEFAULT '',
-  `BillAddress` TEXT NULL,
-  `BillCity` VARCHAR(255) DEFAULT '',
-  `BillState` VARCHAR(255) DEFAULT '',
-  `BillCountry` VARCHAR(255) DEFAULT '',
-  `BillZip` VARCHAR(255) DEFAULT '',
-  `BillPhone` VARCHAR(255) DEFAULT '',
-  `BillFax` VARCHAR(255) DEFAULT '',
-  `IsDefault` INT DEFAULT 0,
-  `Currency` VARCHAR(255) DEFAULT '',
-  `ProductionHoursPerShift` DOUBLE DEFAULT 0,
-  `ProductionDaysPerWeek` DOUBLE DEFAULT 0,
-  `ProductionShiftsPerDay` DOUBLE DEFAULT 0,
-  `SGA` DOUBLE DEFAULT 0,
-  `Profit` DOUBLE DEFAULT 0,
-  `Note` TEXT NULL,
-  `Description` TEXT NULL
-);
-
 CREATE TABLE `TableQuote` (
   `QuoteNumber` VARCHAR(255) DEFAULT '',
   `State` SMALLINT DEFAULT 0,
@@ -1769,32 +1741,6 @@ CREATE TABLE `Tables` (
   `InLibraryFlag` TINYINT(1) DEFAULT 0,
   `TemplateName` VARCHAR(255) DEFAULT '',
   `Product Rule Template` VARCHAR(255) DEFAULT ''
-);
-
-CREATE TABLE `TableTables` (
-  `InLibraryFlag` TINYINT(1) DEFAULT 0,
-  `FieldTableName` VARCHAR(255) DEFAULT '',
-  `TableTablesLabel` VARCHAR(255) DEFAULT '',
-  `FieldColLabel` VARCHAR(255) DEFAULT '',
-  `FieldCol0Title` VARCHAR(255) DEFAULT '',
-  `TableTablesRegress` VARCHAR(255) DEFAULT '',
-  `TableTablesLock` VARCHAR(255) DEFAULT '',
-  `FieldNote` TEXT NULL,
-  `FieldDateChanged` DATETIME NULL,
-  `TableTablesInLibrary` VARCHAR(255) DEFAULT ''
-);
-
-CREATE TABLE `TableTablesLibrary` (
-  `FieldTableName` VARCHAR(255) DEFAULT '',
-  `InLibraryFlag` TINYINT(1) DEFAULT 0,
-  `TableTablesLabel` VARCHAR(255) DEFAULT '',
-  `FieldColLabel` VARCHAR(255) DEFAULT '',
-  `FieldCol0Title` VARCHAR(255) DEFAULT '',
-  `TableTablesRegress` VARCHAR(255) DEFAULT '',
-  `TableTablesLock` VARCHAR(255) DEFAULT '',
-  `FieldNote` TEXT NULL,
-  `FieldDateChanged` DATETIME NULL,
-  `TableTablesInLibrary` VARCHAR(255) DEFAULT ''
 );
 
 CREATE TABLE `TableTemplate_Rule_Operation` (
@@ -1818,21 +1764,6 @@ CREATE TABLE `TableTemplate_Rule_Operation_Detail` (
   `Method` INT DEFAULT 0,
   `OperationIndex` INT DEFAULT 0,
   `DetailIndex` INT DEFAULT 0
-);
-
-CREATE TABLE `TableTemplateMap` (
-  `FeatureType` SMALLINT DEFAULT 0,
-  `ProcessCode` SMALLINT DEFAULT 0,
-  `DetailCode` SMALLINT DEFAULT 0,
-  `DetailName` VARCHAR(255) DEFAULT '',
-  `RuleIndex` SMALLINT DEFAULT 0,
-  `Rule` TEXT NULL,
-  `PartType` INT DEFAULT 0,
-  `Description` TEXT NULL,
-  `MachineNumber` VARCHAR(255) DEFAULT '',
-  `ProcessName` VARCHAR(255) DEFAULT '',
-  `ManualDetailName` VARCHAR(255) DEFAULT '',
-  `ManualProcess` VARCHAR(255) DEFAULT ''
 );
 
 CREATE TABLE `TableUserRoles` (
@@ -1897,7 +1828,7 @@ CREATE TABLE `tblPart` (
   `Revision` VARCHAR(255) DEFAULT '',
   `Drawing` VARCHAR(255) DEFAULT '',
   `Estimator` VARCHAR(255) DEFAULT '',
-  `DateCreated` DATETIME NULL,
+  `DateCreated` DATE NULL,
   `DateChanged` DATETIME NULL,
   `DateDue` DATETIME NULL,
   `Salesperson` VARCHAR(255) DEFAULT '',
@@ -1933,7 +1864,8 @@ CREATE TABLE `tblPart` (
   `UnitDefault` SMALLINT DEFAULT 0,
   `Unit` SMALLINT DEFAULT 0,
   `WorkCenter` VARCHAR(255) DEFAULT '',
-  `PartWeightNet` DOUBLE DEFAULT 0
+  `PartWeightNet` DOUBLE DEFAULT 0,
+  `part_unit` SMALLINT DEFAULT 0
 );
 
 CREATE TABLE `tblPartItem` (
@@ -2001,7 +1933,12 @@ CREATE TABLE `TemplateMap` (
   `DetailCode` INT DEFAULT 0,
   `DetailName` VARCHAR(255) DEFAULT '',
   `RuleIndex` INT DEFAULT 0,
-  `Rule` TEXT NULL
+  `Rule` TEXT NULL,
+  `Description` TEXT NULL,
+  `MachineNumber` VARCHAR(255) DEFAULT '',
+  `ProcessName` VARCHAR(255) DEFAULT '',
+  `ManualDetailName` VARCHAR(255) DEFAULT '',
+  `ManualProcess` VARCHAR(255) DEFAULT ''
 );
 
 CREATE TABLE `TemplateName` (
@@ -2085,7 +2022,7 @@ CREATE TABLE `UserDataLock` (
   `PartVersion` INT DEFAULT 0,
   `Status` VARCHAR(255) DEFAULT '',
   `ItemName2` VARCHAR(255) DEFAULT '',
-  `TimeStamp` DATETIME NULL
+  `TimeStamp` DATETIME DEFAULT CURRENT_TIMESTAMP
 );
 
 CREATE TABLE `UserLastUsed` (
@@ -2146,7 +2083,21 @@ CREATE TABLE `WorkCenterAutoAttach` (
 CREATE TABLE `WorkCenterProcess` (
   `Family` VARCHAR(255) DEFAULT '',
   `Notes` TEXT NULL,
-  `InLibraryFlag` TINYINT(1) DEFAULT 0
+  `InLibraryFlag` TINYINT(1) DEFAULT 0,
+  `MachineNumber` VARCHAR(255) DEFAULT '',
+  `ProcessCode` SMALLINT DEFAULT 0,
+  `DetailCode` SMALLINT DEFAULT 0,
+  `Description` TEXT NULL
+);
+
+CREATE TABLE `LibraryWorkCenterProcess` (
+  `Family` VARCHAR(255) DEFAULT '',
+  `Notes` TEXT NULL,
+  `InLibraryFlag` TINYINT(1) DEFAULT 0,
+  `MachineNumber` VARCHAR(255) DEFAULT '',
+  `ProcessCode` SMALLINT DEFAULT 0,
+  `DetailCode` SMALLINT DEFAULT 0,
+  `Description` TEXT NULL
 );
 
 CREATE TABLE `WorkCenterStandard` (
@@ -2238,7 +2189,7 @@ CREATE TABLE `DbLibTableExportScriptDetail` (
   `TokenType` INT DEFAULT 0
 );
 
-CREATE TABLE `TableTemplateMapLibrary` (
+CREATE TABLE `LibraryTemplateMap` (
   `FeatureType` SMALLINT DEFAULT 0,
   `ProcessCode` SMALLINT DEFAULT 0,
   `DetailCode` SMALLINT DEFAULT 0,
@@ -2253,7 +2204,7 @@ CREATE TABLE `TableTemplateMapLibrary` (
   `ManualProcess` VARCHAR(255) DEFAULT ''
 );
 
-CREATE TABLE `DATABASE_TABLE_POWER_DRILL` (
+CREATE TABLE `LibraryCutters` (
   `Description` TEXT NULL,
   `Family` VARCHAR(255) DEFAULT '',
   `Unit` SMALLINT DEFAULT 0,
@@ -2279,7 +2230,9 @@ CREATE TABLE `DATABASE_TABLE_POWER_DRILL` (
 CREATE VIEW `To_Part_Number` AS SELECT DISTINCT p.`PartNumber`, p.`AlternateKey` FROM `tblPart` p;
 CREATE VIEW `To_Part_Needs_Plant` AS SELECT DISTINCT q.`partnumber` AS `PartNumber`, q.`alternatekey` AS `AlternateKey`,
   q.`partversion` AS `Version`, q.`partstate` AS `State`, q.`plant` AS `Plant`, q.`runquantity` AS `RunQuantity` FROM `tblPartQuantity` q;
-CREATE VIEW `To_Part_Operation_Array` AS SELECT * FROM `To_Part_Total_Operation`;
+CREATE VIEW `To_Part_Operation_Array` AS SELECT `Plant`, `RunQuantity`, 0 AS `Operation`, `Type`, SUM(`Value`) AS `Value`,
+  `PartNumber`, `AlternateKey`, `Version`, `State` FROM `To_Part_Total_Operation`
+  GROUP BY `PartNumber`, `AlternateKey`, `Version`, `State`, `Plant`, `RunQuantity`, `Type`;
 CREATE VIEW `To_Part_Operation_Detail_Array` AS SELECT * FROM `To_Part_Total_Operation_Detail`;
 
 -- ---------------------------------------------------------------------------------------------
@@ -2349,17 +2302,17 @@ BEGIN CALL copy_item('hsmWorks - Work Center', 'AIM Work Center', 'Item Number',
 CREATE PROCEDURE Template_Copy(IN param_1_sql VARCHAR(255), IN param_2_sql VARCHAR(255), IN date_changed DATETIME, IN copy_type SMALLINT)
 BEGIN CALL copy_item('Template', NULL, 'TemplateName', param_1_sql, param_2_sql, date_changed, copy_type); END //
 CREATE PROCEDURE procTableCuttersCopy(IN fromName VARCHAR(255), IN toName VARCHAR(255), IN DateChanged DATETIME, IN setCopyType SMALLINT)
-BEGIN CALL copy_item('DATABASE_TABLE_CUTTERS', 'DATABASE_TABLE_POWER_DRILL', 'ItemName', fromName, toName, DateChanged, setCopyType); END //
+BEGIN CALL copy_item('Cutters', 'LibraryCutters', 'ItemName', fromName, toName, DateChanged, setCopyType); END //
 CREATE PROCEDURE TableGageFrequencyCopy(IN CopyFrom VARCHAR(255), IN CopyTo VARCHAR(255), IN DateChange DATETIME, IN CopyType SMALLINT)
 BEGIN CALL copy_item('TableGageFrequency', 'TableGageFrequencyLibrary', 'ItemName', CopyFrom, CopyTo, DateChange, CopyType); END //
 CREATE PROCEDURE CopyPlant(IN CopyFrom VARCHAR(255), IN CopyTo VARCHAR(255), IN TimeProc DATETIME, IN CopyType SMALLINT)
 BEGIN CALL copy_item('PlantTable', NULL, 'PlantCode', CopyFrom, CopyTo, TimeProc, CopyType); END //
-CREATE PROCEDURE CopyMyTable(IN FieldCopyFrom VARCHAR(255), IN FieldCopyTo VARCHAR(255), IN FieldDateChanged DATETIME, IN FieldCopyType SMALLINT)
-BEGIN CALL copy_item('TableTables', 'TableTablesLibrary', 'FieldTableName', FieldCopyFrom, FieldCopyTo, FieldDateChanged, FieldCopyType); END //
-CREATE PROCEDURE StoredProcedureCopyCostModel(IN ParameterFrom VARCHAR(255), IN ParameterTo VARCHAR(255), IN ParameterDateChanged DATETIME, IN ParameterCopyType SMALLINT)
-BEGIN CALL copy_item('TableCostModel', 'TableCostModelLibrary', 'FieldItemName', ParameterFrom, ParameterTo, ParameterDateChanged, ParameterCopyType); END //
-CREATE PROCEDURE SpCopyParts(IN SpParameterFrom VARCHAR(255), IN SpParameterTo VARCHAR(255), IN SpParameterDate DATETIME, IN SpParameterType SMALLINT)
-BEGIN CALL copy_item('MainSchema', 'SystemSchema', 'ItemName', SpParameterFrom, SpParameterTo, SpParameterDate, SpParameterType); END //
+CREATE PROCEDURE CopyMyTable(IN CopyFrom VARCHAR(255), IN CopyTo VARCHAR(255), IN DateChanged DATETIME, IN CopyType SMALLINT)
+BEGIN CALL copy_item('CostModelTable', 'LibraryCostModelTable', 'Number', CopyFrom, CopyTo, DateChanged, CopyType); END //
+CREATE PROCEDURE CostModelCopy(IN CopyFrom VARCHAR(255), IN CopyTo VARCHAR(255), IN DateChanged DATETIME, IN CopyType SMALLINT)
+BEGIN CALL copy_item('CostModel', 'LibraryCostModel', 'ItemName', CopyFrom, CopyTo, DateChanged, CopyType); END //
+CREATE PROCEDURE MaterialHandlingCopy(IN CopyFrom VARCHAR(255), IN CopyTo VARCHAR(255), IN DateModified DATETIME, IN CopyType SMALLINT)
+BEGIN CALL copy_item('MaterialHandling', 'LibraryMaterialHandling', 'ItemName', CopyFrom, CopyTo, DateModified, CopyType); END //
 
 -- Export scripts: the script head and its detail lines.
 CREATE PROCEDURE prTableExportScriptCopy(IN nameFrom VARCHAR(255), IN nameTo VARCHAR(255), IN dateUpdated DATETIME, IN copyType SMALLINT)
@@ -2545,10 +2498,10 @@ BEGIN
 END //
 
 -- Cost model detail lines of a part detail (TVP as JSON), and the output value of one variable.
-CREATE PROCEDURE sqlSTORE_PDF_COST_MODEL_DETAIL(IN P_LIST_COST_MODEL LONGTEXT)
+CREATE PROCEDURE PartDetailCostModelDetail_Store(IN CostModelDetailList LONGTEXT)
 BEGIN
   DROP TEMPORARY TABLE IF EXISTS tvp_rows;
-  CREATE TEMPORARY TABLE tvp_rows AS SELECT * FROM JSON_TABLE(P_LIST_COST_MODEL, '$[*]' COLUMNS (
+  CREATE TEMPORARY TABLE tvp_rows AS SELECT * FROM JSON_TABLE(CostModelDetailList, '$[*]' COLUMNS (
     PartNumber VARCHAR(255) PATH '$.PartNumber', AlternateKey VARCHAR(255) PATH '$.AlternateKey', Version INT PATH '$.Version',
     State INT PATH '$.State', Route VARCHAR(255) PATH '$.Route', Operation INT PATH '$.Operation', DetailNumber INT PATH '$.DetailNumber',
     LineType INT PATH '$.LineType', LineNumber INT PATH '$.LineNumber', VariableName VARCHAR(255) PATH '$.VariableName',
@@ -2561,21 +2514,30 @@ BEGIN
   DELETE d FROM PartDetailCostModelDetail d JOIN (SELECT DISTINCT r.PartNumber, r.AlternateKey, r.Version, r.State, r.Route, r.Operation, r.DetailNumber FROM tvp_rows r) k
     ON d.PartNumber = k.PartNumber AND d.AlternateKey = k.AlternateKey AND d.Version = k.Version AND d.State = k.State AND d.Route = k.Route
     AND d.Operation = k.Operation AND d.DetailNumber = k.DetailNumber;
-  INSERT INTO PartDetailCostModelDetail (PartNumber, AlternateKey, Version, State, Route, Operation, DetailNumber, f_Operation, f_Detail_Number,
-    f_Line_Type, f_Line_Number, f_VariableName, f_DisplayName, f_ControlType, f_UnitTime, f_UnitMeasure, f_Formula, f_AllowNegativeNumber,
-    f_AllowOverride, f_EnableRange, f_Min, f_Max, f_Precision, f_DisplayRuleNote, f_UnitLabel, f_IsOverridden, f_Comment, f_OutputValue)
-  SELECT r.PartNumber, r.AlternateKey, r.Version, r.State, r.Route, r.Operation, r.DetailNumber, r.Operation, r.DetailNumber, r.LineType, r.LineNumber,
+  INSERT INTO PartDetailCostModelDetail (PartNumber, AlternateKey, Version, State, Route, Operation, DetailNumber,
+    LineType, LineNumber, VariableName, DisplayName, ControlType, UnitTime, UnitMeasure, Formula, AllowNegative,
+    AllowOverride, EnableRange, RangeMin, RangeMax, `Precision`, DisplayRule, UnitLabel, IsOverwritten, Note, OutputValue)
+  SELECT r.PartNumber, r.AlternateKey, r.Version, r.State, r.Route, r.Operation, r.DetailNumber, r.LineType, r.LineNumber,
     r.VariableName, r.DisplayName, r.ControlType, r.UnitTime, r.UnitMeasure, r.Formula, r.AllowNegative, r.AllowOverride, r.EnableRange, r.RangeMin,
     r.RangeMax, r.`Precision`, r.DisplayRule, r.UnitLabel, r.IsOverwritten, r.Note, r.OutputValue FROM tvp_rows r;
   DROP TEMPORARY TABLE tvp_rows;
 END //
 
-CREATE PROCEDURE sqlUPDATE_OUTPUT_VALUE(IN f_Part_Number VARCHAR(255), IN f_Alternate_Key VARCHAR(255), IN f_Part_Version INT, IN f_Part_State INT,
-  IN f_Route VARCHAR(255), IN Operation INT, IN f_Detail_Number INT, IN f_VariableName VARCHAR(255), IN f_OutputValue VARCHAR(255))
+CREATE PROCEDURE PartDetailCostModelDetail_UpdateOutputValue(IN PartNumber VARCHAR(255), IN AlternateKey VARCHAR(255), IN Version INT, IN State INT,
+  IN Route VARCHAR(255), IN Operation INT, IN DetailNumber INT, IN VariableName VARCHAR(255), IN OutputValue VARCHAR(255))
 BEGIN
-  UPDATE PartDetailCostModelDetail d SET d.f_OutputValue = f_OutputValue
-  WHERE d.PartNumber = f_Part_Number AND d.AlternateKey = f_Alternate_Key AND d.Version = f_Part_Version AND d.State = f_Part_State
-    AND d.Route = f_Route AND d.Operation = Operation AND d.DetailNumber = f_Detail_Number AND d.f_VariableName = f_VariableName;
+  UPDATE PartDetailCostModelDetail d SET d.OutputValue = OutputValue
+  WHERE d.PartNumber = PartNumber AND d.AlternateKey = AlternateKey AND d.Version = Version AND d.State = State
+    AND d.Route = Route AND d.Operation = Operation AND d.DetailNumber = DetailNumber AND d.VariableName = VariableName;
+END //
+
+-- Reloads a part's defaults before PartUpdate recalculates it on open: the part takes the work
+-- center of its first operation.
+CREATE PROCEDURE PartLoad(IN PartNumber VARCHAR(255), IN AlternateKey VARCHAR(255), IN PartState INT)
+BEGIN
+  UPDATE tblPart p SET p.WorkCenter = COALESCE((SELECT o.WorkCenterNumber FROM PartOperation o WHERE o.PartNumber = p.PartNumber
+    AND o.AlternateKey = p.AlternateKey AND o.Version = p.Version AND o.State = p.State ORDER BY o.Operation LIMIT 1), p.WorkCenter)
+  WHERE p.PartNumber = PartNumber AND p.AlternateKey = AlternateKey AND p.State = PartState;
 END //
 
 -- Version of the database and of its library, checked at start.
