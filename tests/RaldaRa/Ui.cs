@@ -5,7 +5,6 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
-using Microsoft.Data.SqlClient;
 
 namespace Tests
 {
@@ -15,7 +14,6 @@ namespace Tests
     /// </summary>
     internal static class Ui
     {
-        public const string Connection = "Data Source=127.0.0.1,3307;Initial Catalog=costengine;User ID=costengine;Password=costengine";
         private static readonly BlockingCollection<Action> Work = new BlockingCollection<Action>();
         private static readonly List<KeyValuePair<Type, Action<Form>>> Handlers = new List<KeyValuePair<Type, Action<Form>>>();
         public static readonly List<string> Messages = new List<string>();
@@ -140,28 +138,9 @@ namespace Tests
             Call(owner, handler, owner, EventArgs.Empty);
         }
 
-        public static int Exec(string sql, params object[] values)
-        {
-            using (var connection = new SqlConnection(Connection))
-            using (var command = new SqlCommand(sql, connection))
-            {
-                for (int i = 0; i < values.Length; i++)
-                    command.Parameters.AddWithValue("@p" + i, values[i]);
-                connection.Open();
-                return command.ExecuteNonQuery();
-            }
-        }
+        // The database helpers of the API tests: the same connection, with @p0, @p1, ... parameters.
+        public static void Exec(string sql, params object[] values) => Api.ApiHost.Sql(sql, values);
 
-        public static object Scalar(string sql, params object[] values)
-        {
-            using (var connection = new SqlConnection(Connection))
-            using (var command = new SqlCommand(sql, connection))
-            {
-                for (int i = 0; i < values.Length; i++)
-                    command.Parameters.AddWithValue("@p" + i, values[i]);
-                connection.Open();
-                return command.ExecuteScalar();
-            }
-        }
+        public static object Scalar(string sql, params object[] values) => Api.ApiHost.Scalar(sql, values);
     }
 }
