@@ -266,8 +266,9 @@ namespace GuiBridge
 
         /// <summary>
         /// Makes the document the active one in the GUI (created on its first call) with the
-        /// host's file name, PLM state and settings. The first document of a session also sets
-        /// the connector's CAD type and threading from the host and initializes the GUI with them.
+        /// host's file name, PLM state and settings. A document set while none is open also reads
+        /// the host's CAD type, threading, log folder and version data and initializes the GUI
+        /// with them.
         /// </summary>
         public unsafe void SetDocument(ulong docID)
         {
