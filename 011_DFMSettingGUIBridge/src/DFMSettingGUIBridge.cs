@@ -14,7 +14,7 @@ namespace DFMSettingGUIBridge
     {
         private JalvaTro.JalvaTroApp m_pIGUIApp = null;
         private static DFMSettingGUIConnector m_DFMSettingConnector = null;
-        private IDFXSettingDataAgent* m_pSettingDataAgent = null;
+        private IDFXSettingDataAgent* m_pSettingDataAgent = Module1.GetSettingDataAgent();
         private bool m_bIsAdminMode = false;
         /// <summary>
         /// private constructor.,

@@ -471,7 +471,7 @@ namespace ElteNex
             else
                 grdSelectedParametersAndConstraints.VerticalScrollBarVisibility = ScrollBarVisibility.Auto;
             //To check errors in datagrid
-            if (!btnOK.IsEnabled && !IsHighlightedErrorCellFound())
+            if (!btnOK.IsEnabled && rcfVM.CurrentStage == RuleStage.Values && !IsHighlightedErrorCellFound())
             {
                 btnOK.IsEnabled = true;
             }

@@ -43,6 +43,12 @@ namespace JalvaTro.SettingViewModel
             set { pathListSelectedIndex = value; NotifyPropertyChanged("PathListSelectedIndex"); }
         }
 
+        public bool EnableAnalytics { get { return Settings.EnableAnalytics; } set { Settings.EnableAnalytics = value; NotifyPropertyChanged("EnableAnalytics"); } }
+        public string AnalyticsServerName { get { return Settings.AnalyticsServerName; } set { Settings.AnalyticsServerName = value; NotifyPropertyChanged("AnalyticsServerName"); } }
+        public string AnalyticsDatabaseName { get { return Settings.AnalyticsDatabaseName; } set { Settings.AnalyticsDatabaseName = value; NotifyPropertyChanged("AnalyticsDatabaseName"); } }
+        public string DisplayAuthentication { get { return Settings.DisplayAuthentication; } set { Settings.DisplayAuthentication = value; NotifyPropertyChanged("DisplayAuthentication"); } }
+        public string LoginID { get { return Settings.LoginID; } set { Settings.LoginID = value; NotifyPropertyChanged("LoginID"); } }
+
         public string Password
         {
             get { return Settings.Password; }
