@@ -594,9 +594,10 @@ namespace GUI
         {
             bool bIsAnalysisRunning = false;
 
-            // Any stage other than READY or RESULT counts as a running analysis. The document
-            // given as inDocID is excluded from the check.
-            bIsAnalysisRunning = listDocManagers.Any(doc => (doc.DocID != inDocID && (doc.CurrentWorkflowStage != GuiFramework.WorkflowStage.READY && doc.CurrentWorkflowStage != GuiFramework.WorkflowStage.RESULT)));
+            // Any stage other than READY, RESULT or ResultImported counts as a running analysis.
+            // The document given as inDocID is excluded from the check.
+            bIsAnalysisRunning = listDocManagers.Any(doc => (doc.DocID != inDocID && (doc.CurrentWorkflowStage != GuiFramework.WorkflowStage.READY && doc.CurrentWorkflowStage != GuiFramework.WorkflowStage.RESULT
+                && doc.CurrentWorkflowStage != GuiFramework.WorkflowStage.ResultImported)));
 
             return bIsAnalysisRunning;
         }
@@ -609,7 +610,8 @@ namespace GUI
         {
             // Returns the first busy document in list order. If none is busy, it returns
             // UIntPtr.Zero.
-            GuiFramework.DocumentDataManager doc = listDocManagers.Where(itrDoc => itrDoc.CurrentWorkflowStage != GuiFramework.WorkflowStage.READY && itrDoc.CurrentWorkflowStage != GuiFramework.WorkflowStage.RESULT).FirstOrDefault();
+            GuiFramework.DocumentDataManager doc = listDocManagers.Where(itrDoc => itrDoc.CurrentWorkflowStage != GuiFramework.WorkflowStage.READY && itrDoc.CurrentWorkflowStage != GuiFramework.WorkflowStage.RESULT
+                && itrDoc.CurrentWorkflowStage != GuiFramework.WorkflowStage.ResultImported).FirstOrDefault();
             UIntPtr docId = UIntPtr.Zero;
             if (null != doc)
                 docId = doc.DocID;

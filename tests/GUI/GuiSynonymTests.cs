@@ -44,6 +44,39 @@ namespace Tests.GUI
             Assert.Equal(HintType.MultipleEntitySelectionFeedback, HintType.UpdateInputWdgtOnAutoSelection);
             Assert.Equal(HintType.UPDATE_PL_ENTITIES, HintType.UpdateInputWdgtOnAutoSelection);
             Assert.Equal(HintType.DATAMODEL_IMPORTING_COMPLETED, HintType.EntitySelectionComplete);
+            // Input widget: rule file, process and material requests reach the host's answers;
+            // the default entities reach the selection widget.
+            Assert.Equal(HintType.RuleFileChanged, HintType.HINT_CLEAR_VIEW_ON_RULE_CHANGED);
+            Assert.Equal(HintType.ProcessChanged, HintType.HINT_UPDATE_MATERIAL_COLLECTION);
+            Assert.Equal(HintType.MatChange, HintType.HINT_UPDATE_MATERIAL_GRADE);
+            Assert.Equal(HintType.InitializeDefaultEntities, HintType.HINT_GET_INPUT_PARAMETERS);
+            // Results: rule reload, rule selection and its description; cost results, comparison
+            // and import; potential savings and their recommendation.
+            Assert.Equal(HintType.FilterRules, HintType.HINTTYPE_DB_LOAD_DONE);
+            Assert.Equal(HintType.HINT_POPULATE_ASSEMBLY_INSTANCES, HintType.HINTTYPE_FILTERBY_GROUPBY_CHANGE);
+            Assert.Equal(HintType.HINT_POPULATE_ASSEMBLY_INSTANCES, HintType.DFX_RULE_SELECTION_CHANGED);
+            Assert.Equal(HintType.DISPLAY_ZONE_TOOLTIP, HintType.UPDATE_RULE_DESC);
+            Assert.Equal(HintType.DISPLAY_ZONE_TOOLTIP, HintType.HINTTYPE_INSTANCE_DESC_UPDATE);
+            foreach (HintType cost in new[] { HintType.HINT_RESULTS_AVAILABLE, HintType.ProcessCompleted, HintType.ModelLoaded, HintType.INSTANCE_COST_ANALYSIS })
+                Assert.Equal(HintType.CostAnalysisComplete, cost);
+            Assert.Equal(HintType.CompareCost, HintType.CostComparison);
+            Assert.Equal(HintType.ImportCompleted, HintType.ImportComplete);
+            Assert.Equal(HintType.PopulatePotentialSavings, HintType.PotencialSavingsInfoLoaded);
+            Assert.Equal(HintType.PopulatePotentialSavings, HintType.eHintFeatureCostSavingsDetails);
+            Assert.Equal(HintType.PopulateDFMReccoAndTips, HintType.eHintPotentialCostSaving);
+            Assert.Equal(HintType.PopulateDFMReccoAndTips, HintType.HINT_RECOMMENDATION_UPDATED);
+            // A failed run resets the input widget and the document; a completed one re-enables
+            // Analyze. The reset's status is no workflow stage.
+            Assert.Equal(HintType.UpdateCADClosedStatus, HintType.HINT_ANALYSIS_FAILED);
+            Assert.Equal(HintType.UpdateCADClosedStatus, HintType.DFX_RESET_RUN_STATUS);
+            Assert.NotEqual(HintType.UpdateCADClosedStatus, HintType.DOCUMENT_WS_CHANGED);
+            Assert.Equal(HintType.AnalysisCompleted, HintType.HINT_ANALYSIS_COMPLETED);
+            // The host's CAD type passes every check 013 makes under one CAD's spellings.
+            foreach (CADTypes nx in new[] { CADTypes.UG, CADTypes.UNIGRAPHICS, CADTypes.CADTYPES_NX, CADTypes.CADTYPE_NX, CADTypes.DFM_CADTYPE_NX, CADTypes.NX_CAD })
+                Assert.Equal(CADTypes.NX, nx);
+            foreach (CADTypes sw in new[] { CADTypes.SW, CADTypes.SolidWorks, CADTypes.CADTYPES_SOLIDWORKS, CADTypes.CAD_SW })
+                Assert.Equal(CADTypes.SOLIDWORKS, sw);
+            Assert.NotEqual(CADTypes.NX, CADTypes.SOLIDWORKS);
         }
 
         [Fact]
@@ -78,6 +111,8 @@ namespace Tests.GUI
                 Assert.False(Idle(running), running.ToString());
             // A document that is idle before its first run waits only for the licence check.
             Assert.Equal(WorkflowStage.DEFAULT, WorkflowStage.Loaded);
+            // An import marks its completion only while its stage is not yet ResultObtained.
+            Assert.NotEqual(WorkflowStage.ResultObtained, WorkflowStage.ResultImported);
         }
     }
 }

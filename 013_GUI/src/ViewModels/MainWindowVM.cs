@@ -153,8 +153,8 @@ namespace GUI.ViewModels
 
         private bool canImport = true;
         /// <summary>
-        /// Import needs four things: no analysis in progress on the active document (stage Loaded
-        /// or ResultImported) or on any other document, a modifiable schema for this document, the
+        /// Import needs four things: no analysis in progress on the active document (stage Loaded,
+        /// ResultObtained or ResultImported) or on any other document, a modifiable schema for this document, the
         /// canImport flag, and a completed licence check. Returns false when there is no app
         /// instance.
         /// </summary>
@@ -168,7 +168,7 @@ namespace GUI.ViewModels
                 {
                     GuiFramework.DocumentDataManager documentMgr = guiApp.GetActiveDocument();
                     bool analysisInProgress = ((documentMgr != null) && documentMgr.CurrentWorkflowStage != WorkflowStage.Loaded
-                                                                        && documentMgr.CurrentWorkflowStage != WorkflowStage.ResultImported);
+                                                                        && documentMgr.CurrentWorkflowStage != WorkflowStage.ResultImported && documentMgr.CurrentWorkflowStage != WorkflowStage.ResultObtained);
                     bool bAnalysisRunningForOthers = GUIApp.GetGuiAppInstance().IsAnalysisRunningForOtherDocuments(DocID);
                     analysisInProgress = analysisInProgress || bAnalysisRunningForOthers;
 
@@ -199,7 +199,7 @@ namespace GUI.ViewModels
                 {
                     GuiFramework.DocumentDataManager documentMgr = guiApp.GetDocument(DocID);
                     bool analysisInProgress = ((documentMgr != null) && documentMgr.CurrentWorkflowStage != WorkflowStage.Loaded
-                                                                        && documentMgr.CurrentWorkflowStage != WorkflowStage.ResultImported);
+                                                                        && documentMgr.CurrentWorkflowStage != WorkflowStage.ResultImported && documentMgr.CurrentWorkflowStage != WorkflowStage.ResultObtained);
                     bool bAnalysisRunningForOthers = GUIApp.GetGuiAppInstance().IsAnalysisRunningForOtherDocuments(DocID);
                     analysisInProgress = analysisInProgress || bAnalysisRunningForOthers;
 

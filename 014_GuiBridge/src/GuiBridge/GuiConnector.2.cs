@@ -174,12 +174,18 @@ namespace GuiBridge
 
         /// <summary>
         /// The host checks the licences of the document; its cost module status then sets the
-        /// GUI's cost controls, which also ends the wait of a closing window for this check.
+        /// GUI's cost controls, which also ends the wait of a closing window for this check. The
+        /// host's DFM and cost input lists then fill the input widget.
         /// </summary>
         private unsafe bool StartLicenseCheck(nuint inDocID)
         {
             bool available = Module1.StartLicenseCheck(m_pDfxManager, inDocID, out int costModuleStatus);
             m_pIGUIApp.ConfigureCostControls(inDocID, costModuleStatus);
+            Module1.GetDFMInputData(m_pDfxManager, inDocID, out List<string> materials, out List<string> grades, out List<string> ruleFiles, out List<string> processes);
+            m_pIGUIApp.PopulateDFMInput(materials, grades, ruleFiles, processes);
+            Module1.GetCostInputData(m_pDfxManager, inDocID, out List<string> plants, out List<string> costMaterials, out List<string> costGrades, out int quantity,
+                out int annualQuantity, out int lifeCycle, out int cavities, out double toolingCost, out List<string> templates, out List<string> cuttingProcesses);
+            m_pIGUIApp.PopulateCostInput(plants, costMaterials, costGrades, quantity, annualQuantity, lifeCycle, cavities, toolingCost, templates, cuttingProcesses);
             return available;
         }
 
@@ -192,6 +198,7 @@ namespace GuiBridge
             m_bProfileExecutionInProgress = iProfileExecutionInProgress;
             m_CancelWorkFlowFlag = false;
             ClearProcessProgressFlags();
+            m_SetComponentSelectionFlag = m_SetMoldClassificationFlag = m_SetEditMachiningSetupFlag = false;
             Module1.InputOK(m_pDfxManager, inDocID, m_inputParams, iProfileExecutionInProgress);
         }
 
@@ -266,20 +273,20 @@ namespace GuiBridge
 
         /// <summary>
         /// Makes the document the active one in the GUI (created on its first call) with the
-        /// host's file name, PLM state and settings. A document set while none is open also reads
-        /// the host's CAD type, threading, log folder and version data and initializes the GUI
-        /// with them.
+        /// host's file name, document and CAD type, PLM state and settings. A document set while
+        /// none is open also reads the host's threading, log folder and version data and
+        /// initializes the GUI with them.
         /// </summary>
         public unsafe void SetDocument(ulong docID)
         {
             if (m_mapDocIDTempFolder.Count == 0)
             {
-                Module1.GetSessionData(m_pDfxManager, out int parentCadType, out m_eCadType, out m_bIsMultithreadedExecutionSupported,
+                Module1.GetSessionData(m_pDfxManager, out int parentCadType, out m_bIsMultithreadedExecutionSupported,
                     out string logDirectory, out List<string> versionData);
                 m_pIGUIApp.Initialize(versionData, parentCadType, logDirectory, m_bIsMultithreadedExecutionSupported);
             }
             m_mapDocIDTempFolder[docID] = Path.GetTempPath();
-            m_pIGUIApp.SetDocument((nuint)docID, Module1.GetDocumentName(m_pDfxManager, docID), (int)GetDocumentType(),
+            m_pIGUIApp.SetDocument((nuint)docID, Module1.GetDocumentName(m_pDfxManager, docID), (int)Module1.GetDocumentType(m_pDfxManager, docID, out m_eCadType),
                 Module1.IsPLMPart(m_pDfxManager, docID), m_IsMultiBodyPart);
             Module1.ReadGUISettings(m_pDfxManager, docID, m_pIGUIApp.GetSettingValues((nuint)docID));
             GC.KeepAlive(this);
@@ -353,14 +360,15 @@ namespace GuiBridge
         }
 
         /// <summary>
-        /// Opens the component selection widget for the input of the run (on the main window's
-        /// thread, through the main window's widgets by process type) and waits for the user's
-        /// choice, like PopulateDefaultEntity.
+        /// Hands the host's component tree to the GUI, opens the component selection widget for the
+        /// input of the run (on the main window's thread, through the main window's widgets by
+        /// process type) and waits for the user's choice, like PopulateDefaultEntity.
         /// </summary>
-        public bool PopulateComponentSelection(ulong docID)
+        public unsafe bool PopulateComponentSelection(ulong docID)
         {
             if (!m_CancelWorkFlowFlag && !m_SetComponentSelectionFlag)
             {
+                m_pIGUIApp.SetAssemblyComponents((nuint)docID, Module1.GetAssemblyComponents(m_pDfxManager, docID));
                 WidgetManager widgetMgr = m_pIGUIApp.GetWidgetManager((nuint)docID);
                 if (widgetMgr != null && widgetMgr.AppMainWindow != null)
                     widgetMgr.AppMainWindow.Dispatcher.Invoke(() => widgetMgr.OnUpdate(new Hint(HintType.DFX_FILE_IMPORT), m_inputParams));
@@ -394,9 +402,17 @@ namespace GuiBridge
             return m_CancelWorkFlowFlag;
         }
 
-        /// <summary>The run stopped (error or user): the GUI leaves its running state.</summary>
+        /// <summary>
+        /// The run ended: when all its execution completed the GUI shows the completion, otherwise
+        /// (error or user) it leaves its running state.
+        /// </summary>
         public void ResetWorkflowExecution(ulong docID, DFXExecutionStatus_e errorCode)
         {
+            if (errorCode == DFXExecutionStatus_e.ALL_EXECUTION_COMPLETED)
+            {
+                OnAllExecutionCompleted(docID);
+                return;
+            }
             ClearProcessProgressFlags();
             m_CancelWorkFlowFlag = false;
             m_pIGUIApp.ResetWorkflowExecution((nuint)docID, (int)errorCode, m_inputParams);
@@ -516,15 +532,6 @@ namespace GuiBridge
             int nativeID = Module1.GetDFXEntityID(iDFXEnt);
             GeoEntityType_e entityType = Module1.GetDFXEntityType(iDFXEnt);
             return new Entity(Module1.IntToString(nativeID), ConstructEntityDisplayName(nativeID, entityType), (int)entityType, false);
-        }
-
-        private DfmDocType_e GetDocumentType()
-        {
-            if (m_eCadType == DfmCadType_e.CADTYPE_PART_DRAWING || m_eCadType == DfmCadType_e.CADTYPE_ASSEMBLY_DRAWING)
-                return DfmDocType_e.DRW;
-            if (m_eCadType == DfmCadType_e.CADTYPE_CATIA_PRODUCT)
-                return DfmDocType_e.DFMDOC_ASSEMBLY;
-            return DfmDocType_e.DFMDOC_PART;
         }
 
         /// <summary>With multithreaded execution the host's thread waits here until the user answers.</summary>

@@ -121,8 +121,15 @@ internal partial class Module1
     // The analysis engine's side (IDFXManager, IDFXAddin, the usage tracker): the connector hands
     // the GUI's callbacks and requests on to these, and reads through them what the host holds.
     // The host library marshals the managed values to its own structures.
-    internal static extern unsafe void GetSessionData(IDFXManager* manager, out int parentCadType, out DfmCadType_e cadType,
-        out bool isMultithreadedExecutionSupported, out string logDirectory, out List<string> versionData);
+    internal static extern unsafe void GetSessionData(IDFXManager* manager, out int parentCadType, out bool isMultithreadedExecutionSupported,
+        out string logDirectory, out List<string> versionData);
+    internal static extern unsafe DfmDocType_e GetDocumentType(IDFXManager* manager, ulong docID, out DfmCadType_e cadType);
+    internal static extern unsafe void GetDFMInputData(IDFXManager* manager, ulong docID, out List<string> materials, out List<string> grades,
+        out List<string> ruleFiles, out List<string> processes);
+    internal static extern unsafe void GetCostInputData(IDFXManager* manager, ulong docID, out List<string> plants, out List<string> materials,
+        out List<string> grades, out int quantity, out int annualQuantity, out int lifeCycle, out int cavities, out double toolingCost,
+        out List<string> templates, out List<string> cuttingProcesses);
+    internal static extern unsafe AssemblyComponent GetAssemblyComponents(IDFXManager* manager, ulong docID);
     internal static extern unsafe string GetDocumentName(IDFXManager* manager, ulong docID);
     internal static extern unsafe bool IsPLMPart(IDFXManager* manager, ulong docID);
     internal static extern unsafe void ReadGUISettings(IDFXManager* manager, ulong docID, GUISettingValues settings);

@@ -5,7 +5,7 @@ namespace GuiFramework.RefDefinitions
 {
     /// <summary>
     /// The CAD system hosting the add-in; the host passes it as an int
-    /// (GUIApp.Initialize, ShowInputWindow). Each name has its own value.
+    /// (GUIApp.Initialize, ShowInputWindow). The spellings of one CAD are synonyms.
     /// </summary>
     public enum CADTypes
     {
@@ -20,20 +20,16 @@ namespace GuiFramework.RefDefinitions
         CADTYPES_AUTOCAD,
         CADTYPES_CREO,
         CADTYPES_INDESIGN,
-        CADTYPES_NX,
-        CADTYPES_SOLIDWORKS,
         CADTYPE_ACAD,
         CADTYPE_CATIAV5,
         CADTYPE_CNET,
         CADTYPE_CREO,
-        CADTYPE_NX,
         CADType_AutoCAD,
         CADType_CATIAV5,
         CADType_CATIAV6,
         CADType_Creo,
         CADType_ProEngineer,
         CAD_CatiaV5,
-        CAD_SW,
         CAD_SW11,
         CAD_SW2014,
         CATIA,
@@ -55,7 +51,6 @@ namespace GuiFramework.RefDefinitions
         DESIGNMODELER,
         DFM_CADTYPE_A360,
         DFM_CADTYPE_DESIGNFEATURE,
-        DFM_CADTYPE_NX,
         FBS_CAD,
         IGES,
         INVENTOR,
@@ -66,7 +61,6 @@ namespace GuiFramework.RefDefinitions
         NOCAD,
         NONAPI,
         NX,
-        NX_CAD,
         NX_NATIVE,
         NxPlugin,
         PROE,
@@ -76,19 +70,27 @@ namespace GuiFramework.RefDefinitions
         QDMv2,
         SOLIDWORKS,
         STDALONE,
-        SW,
-        SolidWorks,
         SolidWorks3DExperience,
         SolidWorksHSF,
         SolidWorksPlatformID,
         TCPRO,
         TCUG,
-        UG,
         UGSPLMNXPlatformID,
-        UNIGRAPHICS,
         VectorMill,
         Wiring,
         eInventor,
+
+        // Spellings under which 013 tests the same CAD.
+        CADTYPES_NX = NX,
+        CADTYPES_SOLIDWORKS = SOLIDWORKS,
+        CADTYPE_NX = NX,
+        CAD_SW = SOLIDWORKS,
+        DFM_CADTYPE_NX = NX,
+        NX_CAD = NX,
+        SW = SOLIDWORKS,
+        SolidWorks = SOLIDWORKS,
+        UG = NX,
+        UNIGRAPHICS = NX,
     }
 
     /// <summary>
