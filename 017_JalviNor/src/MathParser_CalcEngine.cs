@@ -46,7 +46,7 @@ namespace JalviNor
         public void SetWorkCenter(string value) => WorkCenter = value;
         public void SetUnitDimensionDatabase(int value) => UnitDimensionDatabase = value;
         public void SetUnitDimensionPart(int value) => UnitDimensionPart = value;
-        public void SetShopRate2(double value) => ShopRate2 = value;
+        public void SetShopRate2(double value) => calcEngine.Variables["SHOPRATE2"] = ShopRate2 = value;
         public void SetPlant(string value) => Plant = value;
         public void SetQuantity(double value) => Quantity = value;
         public void SetFeatureName(string value) => FeatureName = value;

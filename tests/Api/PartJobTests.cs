@@ -9,7 +9,8 @@ namespace Tests.Api
     /// <summary>
     /// The jobs on an opened part, run from the CAD host's start on a part each test stores: one
     /// quantity row for plant Main, work centers WC-1 and WC-2, cost model CM-1 (CUTS = 2*3,
-    /// COSTPIECE = CUTS + 4). The engine's dialogs are answered as a user answers them.
+    /// COSTPIECE = CUTS + 4) and time model CM-T (MINUTES = 3, TIMEPIECE = MINUTES*2). The engine's
+    /// dialogs are answered as a user answers them.
     /// </summary>
     [Collection("RaldaRa dialogs")]
     public class PartJobTests
@@ -18,11 +19,13 @@ namespace Tests.Api
         {
             ApiHost.Sql("DELETE FROM WorkCenter WHERE WorkCenterNumber IN ('WC-1', 'WC-2')");
             ApiHost.Sql("INSERT INTO WorkCenter (WorkCenterNumber, Name) VALUES ('WC-1', 'Saw'), ('WC-2', 'Mill')");
-            ApiHost.Sql("DELETE FROM CostModel WHERE ItemName = 'CM-1'");
-            ApiHost.Sql("DELETE FROM CostModelDetail WHERE ItemName = 'CM-1'");
+            ApiHost.Sql("DELETE FROM CostModel WHERE ItemName IN ('CM-1', 'CM-T')");
+            ApiHost.Sql("DELETE FROM CostModelDetail WHERE ItemName IN ('CM-1', 'CM-T')");
             ApiHost.Insert("CostModel", "ItemName", "CM-1", "Description", "Saw cut", "DateChanged", DateTime.Now);
+            ApiHost.Insert("CostModel", "ItemName", "CM-T", "Description", "Saw time", "DateChanged", DateTime.Now);
             ApiHost.Sql("INSERT INTO CostModelDetail (ItemName, LineType, LineNumber, VariableName, Formula, ControlType) " +
-                "VALUES ('CM-1', 0, 1, 'CUTS', '2*3', 10), ('CM-1', 1, 2, 'COSTPIECE', 'CUTS + 4', 10)");
+                "VALUES ('CM-1', 0, 1, 'CUTS', '2*3', 10), ('CM-1', 1, 2, 'COSTPIECE', 'CUTS + 4', 10), " +
+                "('CM-T', 0, 1, 'MINUTES', '3', 2), ('CM-T', 1, 2, 'TIMEPIECE', 'MINUTES*2', 10)");
         }
 
         /// <summary>Stores the part (saved, state 0), optionally with operation 10 on WC-1, and opens it.</summary>
@@ -68,6 +71,10 @@ namespace Tests.Api
             Assert.Contains("PartSave = True", host.Call("Costimator.PartSave"));
             Assert.Contains("PartClose = True", host.Call("Costimator.PartClose"));
             Assert.Equal("0", ApiHost.Rows("SELECT COUNT(*) FROM tblPart WHERE PartNumber = @p0 AND State = 1", "API-P1"));
+            // The add-in's wrapper opens by part number alone, under the default alternate key.
+            Assert.Contains("PartOpen = True", host.Call("PartOpen", "API-P1"));
+            Assert.Contains("PartSave = True", host.Call("PartSave"));
+            Assert.Contains("ClosePart = True", host.Call("ClosePart"));
             Assert.Empty(host.Messages);
 
             string unknown = host.Call("Costimator.PartOpen", "API-NONE", "Default", "0");
@@ -129,9 +136,16 @@ namespace Tests.Api
         [Fact]
         public void CostModelOfADetailIsCalculated()
         {
-            var output = Open("API-P6").Call("Costimator.PartDetailCostModelCalculate", "API-P6", "Default", "0", "1", "Standard", "10", "1", "CM-1");
+            var host = Open("API-P6");
+            var output = host.Call("Costimator.PartDetailCostModelCalculate", "API-P6", "Default", "0", "1", "Standard", "10", "1", "CM-1");
             Assert.Contains("PartDetailCostModelCalculate = True", output);
             Assert.Equal("10", ApiHost.Value(output, "setValue"));
+            // A time model is costed at the operation's labor rate for the plant: 6 min at 30 an hour.
+            ApiHost.Insert("PartOperation", "PartNumber", "API-P6", "AlternateKey", "Default", "Version", 0, "State", 1,
+                "Route", "0", "Operation", 10, "Plant", "Main", "LaborRate", 30);
+            output = host.Call("Costimator.PartDetailCostModelCalculate", "API-P6", "Default", "0", "1", "Standard", "10", "1", "CM-T");
+            Assert.Equal("3", ApiHost.Value(output, "setValue"));
+            Assert.Empty(host.Messages);
         }
 
         [Fact]

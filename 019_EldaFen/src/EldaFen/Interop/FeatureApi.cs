@@ -139,6 +139,7 @@ namespace EldaFen.Interop
 
         public void PartOpen(string setPartNumber, string setAlternateKey, int setVersion)
         {
+            setAlternateKey ??= DefaultValues.DefaultAlternateKey;
             var tablePart = new TablePart();
             if (!tablePart.OpenPart(setPartNumber, setAlternateKey, setVersion))
                 throw new ApplicationException("Cannot open part " + setPartNumber + ". " + tablePart.ErrorMessage);
