@@ -145,7 +145,7 @@ CREATE TABLE `CostModelDetail` (
   `DisplayRule` TEXT NULL,
   `Note` TEXT NULL,
   `ItemIDCode` INT DEFAULT 0,
-  `ModelName` VARCHAR(255) DEFAULT ''
+  `ModelName` VARCHAR(255) DEFAULT (`ItemName`)
 );
 
 CREATE TABLE `CostModelSplit` (
@@ -220,7 +220,8 @@ CREATE TABLE `Cutters` (
   `Parent` VARCHAR(255) DEFAULT '',
   `Note` TEXT NULL,
   `DateChanged` DATETIME NULL,
-  `ItemName` VARCHAR(255) DEFAULT ''
+  `ItemName` VARCHAR(255) DEFAULT '',
+  `InLibraryFlag` TINYINT(1) DEFAULT 0
 );
 
 CREATE TABLE `Database` (
@@ -1232,10 +1233,6 @@ CREATE TABLE `PartJoin` (
   `Status` VARCHAR(255) DEFAULT ''
 );
 
-CREATE TABLE `PartModel` (
-  `ModelName` VARCHAR(255) DEFAULT ''
-);
-
 CREATE TABLE `PartOperation` (
   `PartNumber` VARCHAR(255) DEFAULT '',
   `AlternateKey` VARCHAR(255) DEFAULT '',
@@ -2220,7 +2217,8 @@ CREATE TABLE `LibraryCutters` (
   `Parent` VARCHAR(255) DEFAULT '',
   `Note` TEXT NULL,
   `DateChanged` DATETIME NULL,
-  `ItemName` VARCHAR(255) DEFAULT ''
+  `ItemName` VARCHAR(255) DEFAULT '',
+  `InLibraryFlag` TINYINT(1) DEFAULT 0
 );
 
 -- ---------------------------------------------------------------------------------------------
@@ -2260,11 +2258,16 @@ INSERT INTO `library` (`licensekey1`, `licensekey2`, `licensekey3`, `licensekey4
 DELIMITER //
 
 -- Copies the rows of src matching filter into dst, after applying changes to the copies; rows of
--- dst matching dstFilter are replaced. filter/changes/dstFilter are SQL built with QUOTE().
+-- dst matching dstFilter are replaced. filter/changes/dstFilter are SQL built with QUOTE(). Columns
+-- go by name: a library table may order them otherwise or hold fewer.
 CREATE PROCEDURE copy_rows(IN src VARCHAR(64), IN dst VARCHAR(64), IN filter TEXT, IN changes TEXT, IN dstFilter TEXT)
 BEGIN
+  DECLARE cols TEXT;
+  SELECT GROUP_CONCAT('`', d.COLUMN_NAME, '`') INTO cols FROM information_schema.COLUMNS d JOIN information_schema.COLUMNS s
+    ON s.TABLE_SCHEMA = d.TABLE_SCHEMA AND s.TABLE_NAME = src AND s.COLUMN_NAME = d.COLUMN_NAME WHERE d.TABLE_SCHEMA = DATABASE() AND d.TABLE_NAME = dst;
   DROP TEMPORARY TABLE IF EXISTS copy_rows_tmp;
-  EXECUTE IMMEDIATE CONCAT('CREATE TEMPORARY TABLE copy_rows_tmp AS SELECT * FROM `', src, '` WHERE ', filter);
+  EXECUTE IMMEDIATE CONCAT('CREATE TEMPORARY TABLE copy_rows_tmp LIKE `', dst, '`');
+  EXECUTE IMMEDIATE CONCAT('INSERT INTO copy_rows_tmp (', cols, ') SELECT ', cols, ' FROM `', src, '` WHERE ', filter);
   EXECUTE IMMEDIATE CONCAT('UPDATE copy_rows_tmp SET ', changes);
   EXECUTE IMMEDIATE CONCAT('DELETE FROM `', dst, '` WHERE ', dstFilter);
   EXECUTE IMMEDIATE CONCAT('INSERT INTO `', dst, '` SELECT * FROM copy_rows_tmp');
@@ -2272,8 +2275,8 @@ BEGIN
 END //
 
 -- Copies one item of a database/library table pair to a new key in the database table: copy type
--- 1 takes the item from the library table, any other type from the database table. The copy gets
--- the given change date and is no library item.
+-- 1, or 2 (the browser's library view), takes the item from the library table, type 0 from the
+-- database table. The copy gets the given change date and is no library item.
 CREATE PROCEDURE copy_item(IN dbTable VARCHAR(64), IN libTable VARCHAR(64), IN keyColumn VARCHAR(64),
   IN copyFrom VARCHAR(255), IN copyTo VARCHAR(255), IN changed DATETIME, IN copyType INT)
 BEGIN
@@ -2284,7 +2287,7 @@ BEGIN
   IF EXISTS (SELECT 1 FROM information_schema.COLUMNS c WHERE c.TABLE_SCHEMA = DATABASE() AND c.TABLE_NAME = dbTable AND c.COLUMN_NAME = 'InLibraryFlag') THEN
     SET changes = CONCAT(changes, ', `InLibraryFlag` = 0');
   END IF;
-  CALL copy_rows(IF(copyType = 1 AND libTable IS NOT NULL, libTable, dbTable), dbTable,
+  CALL copy_rows(IF(copyType IN (1, 2) AND libTable IS NOT NULL, libTable, dbTable), dbTable,
     CONCAT('`', keyColumn, '` = ', QUOTE(copyFrom)), changes, CONCAT('`', keyColumn, '` = ', QUOTE(copyTo)));
 END //
 
@@ -2296,7 +2299,7 @@ BEGIN CALL copy_item('TableGages', 'TableGageLibrary', 'ItemNumber', CopyFrom, C
 CREATE PROCEDURE spCopyFE(IN CopyFrom VARCHAR(255), IN CopyTo VARCHAR(255), IN DateChanged DATETIME, IN CopyType SMALLINT)
 BEGIN CALL copy_item('FEStandard', 'LibraryFEStandard', 'FEID', CopyFrom, CopyTo, DateChanged, CopyType); END //
 CREATE PROCEDURE MTCopyMaterial(IN CopyFrom VARCHAR(255), IN CopyTo VARCHAR(255), IN DateChanged DATETIME, IN CopyType SMALLINT)
-BEGIN CALL copy_item('MTCalc_Tools', 'Material_Library', 'ItemNumber', CopyFrom, CopyTo, DateChanged, CopyType); END //
+BEGIN CALL copy_item('Material_Library', 'LibraryMaterial', 'ItemNumber', CopyFrom, CopyTo, DateChanged, CopyType); END //
 CREATE PROCEDURE hsmWorksCopyWorkCenter(IN pCopyFrom VARCHAR(255), IN pCopyTo VARCHAR(255), IN pDateTime DATETIME, IN pCopyType SMALLINT)
 BEGIN CALL copy_item('hsmWorks - Work Center', 'AIM Work Center', 'Item Number', pCopyFrom, pCopyTo, pDateTime, pCopyType); END //
 CREATE PROCEDURE Template_Copy(IN param_1_sql VARCHAR(255), IN param_2_sql VARCHAR(255), IN date_changed DATETIME, IN copy_type SMALLINT)
@@ -2306,11 +2309,20 @@ BEGIN CALL copy_item('Cutters', 'LibraryCutters', 'ItemName', fromName, toName, 
 CREATE PROCEDURE TableGageFrequencyCopy(IN CopyFrom VARCHAR(255), IN CopyTo VARCHAR(255), IN DateChange DATETIME, IN CopyType SMALLINT)
 BEGIN CALL copy_item('TableGageFrequency', 'TableGageFrequencyLibrary', 'ItemName', CopyFrom, CopyTo, DateChange, CopyType); END //
 CREATE PROCEDURE CopyPlant(IN CopyFrom VARCHAR(255), IN CopyTo VARCHAR(255), IN TimeProc DATETIME, IN CopyType SMALLINT)
-BEGIN CALL copy_item('PlantTable', NULL, 'PlantCode', CopyFrom, CopyTo, TimeProc, CopyType); END //
+BEGIN CALL copy_item('PlantTable', NULL, 'PlantName', CopyFrom, CopyTo, TimeProc, CopyType); END //
+-- A cost model table with its grid cells; a cost model with its lines.
 CREATE PROCEDURE CopyMyTable(IN CopyFrom VARCHAR(255), IN CopyTo VARCHAR(255), IN DateChanged DATETIME, IN CopyType SMALLINT)
-BEGIN CALL copy_item('CostModelTable', 'LibraryCostModelTable', 'Number', CopyFrom, CopyTo, DateChanged, CopyType); END //
+BEGIN
+  CALL copy_item('CostModelTable', 'LibraryCostModelTable', 'Number', CopyFrom, CopyTo, DateChanged, CopyType);
+  CALL copy_rows(IF(CopyType IN (1, 2), 'LibraryCostModelTableGrid', 'CostModelTableGrid'), 'CostModelTableGrid',
+    CONCAT('`TableName` = ', QUOTE(CopyFrom)), CONCAT('`TableName` = ', QUOTE(CopyTo)), CONCAT('`TableName` = ', QUOTE(CopyTo)));
+END //
 CREATE PROCEDURE CostModelCopy(IN CopyFrom VARCHAR(255), IN CopyTo VARCHAR(255), IN DateChanged DATETIME, IN CopyType SMALLINT)
-BEGIN CALL copy_item('CostModel', 'LibraryCostModel', 'ItemName', CopyFrom, CopyTo, DateChanged, CopyType); END //
+BEGIN
+  CALL copy_item('CostModel', 'LibraryCostModel', 'ItemName', CopyFrom, CopyTo, DateChanged, CopyType);
+  CALL copy_rows('CostModelDetail', 'CostModelDetail', CONCAT('`ItemName` = ', QUOTE(CopyFrom)),
+    CONCAT('`ItemName` = ', QUOTE(CopyTo), ', `ModelName` = ', QUOTE(CopyTo)), CONCAT('`ItemName` = ', QUOTE(CopyTo)));
+END //
 CREATE PROCEDURE MaterialHandlingCopy(IN CopyFrom VARCHAR(255), IN CopyTo VARCHAR(255), IN DateModified DATETIME, IN CopyType SMALLINT)
 BEGIN CALL copy_item('MaterialHandling', 'LibraryMaterialHandling', 'ItemName', CopyFrom, CopyTo, DateModified, CopyType); END //
 
@@ -2318,7 +2330,7 @@ BEGIN CALL copy_item('MaterialHandling', 'LibraryMaterialHandling', 'ItemName', 
 CREATE PROCEDURE prTableExportScriptCopy(IN nameFrom VARCHAR(255), IN nameTo VARCHAR(255), IN dateUpdated DATETIME, IN copyType SMALLINT)
 BEGIN
   CALL copy_item('DbTableExportScript', 'DbLibTableExportScript', 'ScriptName', nameFrom, nameTo, dateUpdated, copyType);
-  CALL copy_rows(IF(copyType = 1, 'DbLibTableExportScriptDetail', 'DbTableExportScriptDetail'), 'DbTableExportScriptDetail',
+  CALL copy_rows(IF(copyType IN (1, 2), 'DbLibTableExportScriptDetail', 'DbTableExportScriptDetail'), 'DbTableExportScriptDetail',
     CONCAT('`ScriptName` = ', QUOTE(nameFrom)), CONCAT('`ScriptName` = ', QUOTE(nameTo)), CONCAT('`ScriptName` = ', QUOTE(nameTo)));
 END //
 

@@ -56,10 +56,10 @@ namespace JalviNor
 
             string sqlSelect;
             string statement = setWhere?.Trim().TrimEnd(';') ?? string.Empty;
-            // Many callers hand in a whole SELECT or DELETE statement instead of a condition: count its rows.
+            // Many callers hand in a whole SELECT or DELETE statement instead of a condition: a SELECT COUNT is read as it is, another's rows are counted.
             if (statement.StartsWith("select", StringComparison.OrdinalIgnoreCase))
             {
-                sqlSelect = "SELECT " + sqlcount + " FROM (" + statement + ") AS countedRows";
+                sqlSelect = System.Text.RegularExpressions.Regex.IsMatch(statement, @"^select\s+count\s*\(", System.Text.RegularExpressions.RegexOptions.IgnoreCase) ? statement : "SELECT " + sqlcount + " FROM (" + statement + ") AS countedRows";
             }
             else if (statement.StartsWith("delete", StringComparison.OrdinalIgnoreCase))
             {
@@ -918,7 +918,9 @@ namespace JalviNor
             if (string.IsNullOrEmpty(setTableName)) return false;
             if (string.IsNullOrEmpty(setWhere)) return false;
 
-            var sqlSelect = @"SELECT InLibraryFlag FROM " + setTableName + @" WHERE " + setWhere;
+            // As in DeleteFromDatabase, a condition handed in with its WHERE or inside a whole SELECT is taken from after the WHERE.
+            var condition = System.Text.RegularExpressions.Regex.Match(setWhere, @"^\s*(?:select\s.*?\s)?where\s(.*)$", System.Text.RegularExpressions.RegexOptions.IgnoreCase | System.Text.RegularExpressions.RegexOptions.Singleline);
+            var sqlSelect = @"SELECT InLibraryFlag FROM " + setTableName + @" WHERE " + (condition.Success ? condition.Groups[1].Value.Trim().TrimEnd(';') : setWhere);
             try
             {
                 using (var sqlconnection = new SqlConnection(SqlConnectString))

@@ -104,7 +104,7 @@ namespace JalviNor
             int inLibraryFlag = InLibraryFlag ? 1 : 0;
 
             bool addData = true;
-            var deleteCommand = "SELECT COUNT(*) FROM " + searchItem + ";";
+            var deleteCommand = Constants.FieldTableName + " = " + searchItem;
             // A count above zero switches from INSERT to UPDATE, so saving a name that already
             // exists does not add a second row.
             if (myTable.GetSqlCount(Constants.TableTables, deleteCommand) > 0) { addData = false; }
@@ -220,7 +220,7 @@ namespace JalviNor
             // that, the overwrite prompt below is skipped for library sources.
             if (setCopyType == 0)
             {
-                var searchCommand = "SELECT COUNT(*) FROM " + copyFrom + ";";
+                var searchCommand = Constants.FieldTableName + " = " + copyFrom;
                 // If the library flag cannot be read, the copy is abandoned before anything is
                 // written.
                 if (!table.GetInLibraryFlag(Constants.TableTables, searchCommand, out bool inLibrary))
@@ -235,7 +235,7 @@ namespace JalviNor
             // to the stored procedure.
             if ((setCopyType == 0) || (setCopyType == 2))
             {
-                var searchCommand = "SELECT COUNT(*) FROM " + copyTo + ";";
+                var searchCommand = Constants.FieldTableName + " = " + copyTo;
                 if (table.GetSqlCount(Constants.TableTables, searchCommand) > 0)
                 {
                     // Answering No cancels the whole copy. Answering Yes lets CopyMyTable replace

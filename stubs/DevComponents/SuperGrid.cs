@@ -78,6 +78,7 @@ namespace DevComponents.DotNetBar.SuperGrid
         object value;
         bool readOnly;
         internal GridRow Row;
+        internal bool Padded;
         public GridCell() { }
         public GridCell(object value) { this.value = value; }
         public object Value { get => value; set { this.value = value; Row?.Panel?.Changed(); } }
@@ -158,10 +159,11 @@ namespace DevComponents.DotNetBar.SuperGrid
         /// <summary>The cell at the index, adding blank cells up to it when the row is shorter.</summary>
         public GridCell GetCell(int index)
         {
-            while (Cells.Count <= index) Cells.Add(new GridCell());
+            while (Cells.Count <= index) Cells.Add(new GridCell { Padded = true });
             return Cells[index];
         }
-        public GridCell this[int index] => GetCell(index);
+        /// <summary>The cell at the index; null where the row has no cell of its own there (as the cost modeler's one-cell separator row).</summary>
+        public GridCell this[int index] => GetCell(index) is var cell && cell.Padded && cell.Value == null ? null : cell;
         public string RowHeaderText { get; set; }
         public int RowHeight { get; set; }
         public bool IsDeleted { get; set; }

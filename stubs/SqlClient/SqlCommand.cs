@@ -15,6 +15,7 @@
 //   + beside a string literal                    -> || (string concatenation in this session)
 //   a FULL OUTER JOIN b                          -> the statement with LEFT JOIN UNION with RIGHT JOIN
 //   @@SERVERNAME, sys.databases                  -> @@hostname, the schemata as (name)
+//   database.schema.name (neither part dbo)      -> name, in the connection's database
 // Stored procedures run as MariaDB CALLs with their IN/OUT parameters; a ReturnValue parameter
 // gets 0 (MariaDB procedures return no value).
 using System;
@@ -43,6 +44,7 @@ namespace Microsoft.Data.SqlClient
         private static readonly Regex SysDatabases = new Regex(@"\bsys\s*\.\s*databases\b", RegexOptions.IgnoreCase);
         private static readonly Regex FullJoin = new Regex(@"\bFULL\s+OUTER\s+JOIN\b", RegexOptions.IgnoreCase);
         private static readonly Regex If = new Regex(@"(?:^|;)\s*IF\s+(?:NOT\s+)?EXISTS\s*\(", RegexOptions.IgnoreCase);
+        private static readonly Regex ThreePart = new Regex(@"(?<![\w\u0004]\s*\.\s*)(\u0003\d+\u0004|\b[A-Za-z_]\w*)\s*\.\s*(\u0003\d+\u0004|\b[A-Za-z_]\w*)\s*\.\s*(?=\u0003|\b[A-Za-z_])");
         private static readonly Regex Masked = new Regex(@"[\u0001\u0003](\d+)[\u0002\u0004]");
         private SqlConnection connection;
         private DbTransaction transaction;
@@ -172,6 +174,7 @@ namespace Microsoft.Data.SqlClient
                     m = m.Substring(0, t.Index) + "SELECT " + m.Substring(t.Index + t.Length);
                 }
                 m = Precision.Replace(m, "`Precision`");
+                m = ThreePart.Replace(m, p => new[] { p.Groups[1].Value, p.Groups[2].Value }.Any(n => Masked.Replace(n, k => kept[int.Parse(k.Groups[1].Value)]).Trim('`').Equals("dbo", StringComparison.OrdinalIgnoreCase)) ? p.Value : string.Empty);
                 m = Plus.Replace(m, " || ");
                 m = SysDatabases.Replace(ServerName.Replace(m, "@@hostname"), "(SELECT SCHEMA_NAME AS name FROM information_schema.SCHEMATA)");
                 if (FullJoin.IsMatch(m))

@@ -183,6 +183,33 @@ namespace Tests
         }
 
         [Fact]
+        public void DatabaseSelect_CopiesStandard()
+        {
+            Ui.Exec("DELETE FROM FEStandard WHERE FEID LIKE 'RaldaRa-%'");
+            Ui.Exec("INSERT INTO FEStandard (FEID, Description, Family) VALUES ('RaldaRa-Tap', 'Tap a thread', 'RaldaRa')");
+            Ui.Run(() =>
+            {
+                using (var select = new RaldaRa.DatabaseSelect { DatabaseCode = 6 })
+                {
+                    select.InitializeControl();
+                    Ui.Show(select);
+                    var panel = Ui.Field<RaldaRa.DatabaseSelectPanel>(select, "databaseSelectPanel1");
+                    Ui.Click(panel, "checkGroupAlphabetic_Click");
+                    var tree = Ui.Field<RaldaRa.DatabaseSelectTree>(panel, "databaseSelectTree1");
+                    Ui.Field<DevComponents.AdvTree.AdvTree>(tree, "advTree1").SelectedNode = tree.Nodes.Cast<DevComponents.AdvTree.Node>().Single(n => n.Text == "RaldaRa-Tap");
+                    Ui.OnDialog<RaldaRa.Copy>(copy =>
+                    {
+                        Ui.Field<TextBox>(copy, "textTo").Text = "RaldaRa-Tap2";
+                        Ui.Click(copy, "buttonOK_Click");
+                    });
+                    Ui.Click(panel, "buttonCopy_Click");
+                    Assert.Contains("RaldaRa-Tap2", tree.Nodes.Cast<DevComponents.AdvTree.Node>().Select(n => n.Text));
+                }
+            });
+            Assert.Equal("Tap a thread", Ui.Scalar("SELECT Description FROM FEStandard WHERE FEID = 'RaldaRa-Tap2'"));
+        }
+
+        [Fact]
         public void DatabaseConnect_EndsAtTheLicenceRefusal()
         {
             bool connected = true;
@@ -236,10 +263,13 @@ namespace Tests
         }
 
         [Fact]
-        public void CostModeler_OpensModel()
+        public void CostModeler_OpensAndSavesModel()
         {
             Ui.Exec("DELETE FROM CostModel WHERE ItemName LIKE 'RaldaRa-%'");
+            Ui.Exec("DELETE FROM CostModelDetail WHERE ItemName LIKE 'RaldaRa-%'");
             Ui.Exec("INSERT INTO CostModel (ItemName, Description, Family, DateChanged, InLibraryFlag) VALUES ('RaldaRa-Saw', 'Saw cut', 'Cutting', NOW(), 0)");
+            Ui.Exec("INSERT INTO CostModelDetail (ItemName, VariableName, DisplayName, LineNumber, LineType, ControlType, Formula) " +
+                    "VALUES ('RaldaRa-Saw', '_LABOR_TOTAL', 'Labor', 0, 1, 10, 'Cuts'), ('RaldaRa-Saw', 'Cuts', 'Cuts', 1, 0, 2, '2')");
             Ui.Run(() =>
             {
                 using (var designer = new RaldaRa.Database.CostModeler.ModelDesigner { ItemName = "RaldaRa-Saw" })
@@ -248,8 +278,12 @@ namespace Tests
                     Assert.True(designer.Visible);
                     Assert.Equal("Saw cut", designer.Description);
                     Assert.EndsWith("[RaldaRa-Saw]", designer.Text);
+                    Ui.Click(designer, "buttonOK_Click");
+                    Assert.Equal(DialogResult.OK, designer.DialogResult);
                 }
             });
+            // The saved lines replace the stored ones.
+            Assert.Equal("_LABOR_TOTAL;Cuts", Api.ApiHost.Rows("SELECT VariableName FROM CostModelDetail WHERE ItemName = 'RaldaRa-Saw' ORDER BY LineNumber"));
         }
 
         [Fact]
@@ -282,11 +316,11 @@ namespace Tests
         {
             Ui.Exec("DELETE FROM tblPart WHERE PartNumber = 'RaldaRa-M1'");
             Ui.Exec("DELETE FROM PartDetail WHERE PartNumber = 'RaldaRa-M1'");
-            Ui.Exec("DELETE FROM PartModel WHERE ModelName = 'RaldaRa-Saw'");
+            Ui.Exec("DELETE FROM CostModelDetail WHERE ItemName = 'RaldaRa-Saw'");
             Ui.Exec("DELETE FROM CostModel WHERE ItemName = 'RaldaRa-Saw'");
             Ui.Exec("INSERT INTO tblPart (PartNumber, AlternateKey, PartName, State, Version) VALUES ('RaldaRa-M1', '#', 'Bar', 1, 0)");
             Ui.Exec("INSERT INTO PartDetail (PartNumber, AlternateKey, Version, State, Route, Operation, OperationNumber, DetailNumber, DetailText, DateChanged) VALUES ('RaldaRa-M1', '#', 0, 1, 'Standard', 10, 10, 1, 'RaldaRa-Saw', NOW())");
-            Ui.Exec("INSERT INTO PartModel (ModelName) VALUES ('RaldaRa-Saw')");
+            Ui.Exec("INSERT INTO CostModelDetail (ItemName, VariableName, LineNumber, Formula) VALUES ('RaldaRa-Saw', 'Cuts', 1, '2')");
             Ui.Exec("INSERT INTO CostModel (ItemName, Description, Family, DateChanged, InLibraryFlag) VALUES ('RaldaRa-Saw', 'Saw cut', 'Cutting', NOW(), 0)");
             bool changed = false;
             Ui.Run(() =>

@@ -5,7 +5,7 @@ namespace JalviNor
     {
         public const string GetPartTypeSql = "SELECT * FROM {0} WHERE TemplateName = {1} AND PartType = {2}";
         public const string GetDistinctPartTypeSql = "SELECT DISTINCT PartType FROM {0} WHERE TemplateName = {1} ORDER BY PartType";
-        public const string GetPartTypeCountSql = "SELECT COUNT(*) FROM {0} WHERE TemplateName = {1}";
+        public const string GetPartTypeCountSql = "SELECT COUNT(*) FROM " + ProductDatabaseConstants.CommonNameSet.ReferenceType + " WHERE TemplateName = {0} AND PartType = {1}";
         public const string InsertTemplateSql = "INSERT INTO " + ProductDatabaseConstants.CommonNameSet.ReferenceType +
             " (TemplateName, PartType, Face1, Face2, Face3, Face4, Face5, Face6) VALUES ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7})";
         public const string UpdateTemplateSql = "UPDATE " + ProductDatabaseConstants.CommonNameSet.ReferenceType +

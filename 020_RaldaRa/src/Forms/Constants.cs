@@ -27,10 +27,10 @@ namespace RaldaRa
         public const string DataNoteColumn = "DataNote";
     }
 
-    /// <summary>The table the part detail cost model panel looks a model name up in.</summary>
+    /// <summary>The table the part detail cost model panel looks a model name up in: the model's lines, whose ModelName is the model's name.</summary>
     public static class Tables
     {
-        public const string PartModel = "PartModel";
+        public const string PartModel = JalviNor.Table.CostModelDetailTableName;
     }
 
     /// <summary>Cost model table editor: title, table and field names, cost format.</summary>
@@ -84,8 +84,8 @@ namespace JalviNor
     /// <summary>Speed/feed table names that MaterialControl looks an entry up in.</summary>
     public static class ConstantFileName
     {
-        public const string DATABASE_TYPE = "SpeedFeed";
-        public const string PATH_SPEEDFEED = "LibrarySpeedFeed";
+        public const string DATABASE_TYPE = myConstants.DATABASE_TABLE_CUTTERS;
+        public const string PATH_SPEEDFEED = myConstants.DATABASE_TABLE_POWER_DRILL;
     }
 
     public static class ConstantDirectory
