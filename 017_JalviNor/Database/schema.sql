@@ -223,11 +223,6 @@ CREATE TABLE `Cutters` (
   `ItemName` VARCHAR(255) DEFAULT ''
 );
 
-CREATE TABLE `Database` (
-  `tblWorkCenter` VARCHAR(255) DEFAULT '',
-  `InLibraryFlag` TINYINT(1) DEFAULT 0
-);
-
 CREATE TABLE `DatabaseCode` (
   `Description` TEXT NULL,
   `DatabaseCode` VARCHAR(255) DEFAULT ''
@@ -459,15 +454,6 @@ CREATE TABLE `FixedFeature` (
   `PreProcessStep` SMALLINT DEFAULT 0
 );
 
-CREATE TABLE `Fixture` (
-  `ItemNumber` VARCHAR(255) DEFAULT '',
-  `ItemName` VARCHAR(255) DEFAULT '',
-  `Description` TEXT NULL,
-  `Family` VARCHAR(255) DEFAULT '',
-  `Notes` TEXT NULL,
-  `InLibraryFlag` TINYINT(1) DEFAULT 0
-);
-
 CREATE TABLE `FunctionList` (
   `Category` VARCHAR(255) DEFAULT ''
 );
@@ -550,12 +536,6 @@ CREATE TABLE `hsmWorks - Work Center` (
   `Valid` TINYINT(1) DEFAULT 0
 );
 
-CREATE TABLE `Item` (
-  `PartNumber` VARCHAR(255) DEFAULT '',
-  `AlternateKey` VARCHAR(255) DEFAULT '',
-  `VersionNumber` VARCHAR(255) DEFAULT ''
-);
-
 CREATE TABLE `ItemMaster` (
   `InLibraryFlag` TINYINT(1) DEFAULT 0,
   `ItemCode2` VARCHAR(255) DEFAULT ''
@@ -564,12 +544,6 @@ CREATE TABLE `ItemMaster` (
 CREATE TABLE `itemnumber` (
   `materialvendordatabase` VARCHAR(255) DEFAULT '',
   `InLibraryFlag` TINYINT(1) DEFAULT 0
-);
-
-CREATE TABLE `ItemProp` (
-  `PartNumber` VARCHAR(255) DEFAULT '',
-  `AlternateKey` VARCHAR(255) DEFAULT '',
-  `VersionNumber` VARCHAR(255) DEFAULT ''
 );
 
 CREATE TABLE `library` (
@@ -1868,6 +1842,10 @@ CREATE TABLE `tblPart` (
   `part_unit` SMALLINT DEFAULT 0
 );
 
+-- PartOpen's delete names the part's record Item (by version) and ItemProp (all versions).
+CREATE VIEW `Item` AS SELECT `PartNumber`, `AlternateKey`, `Version` AS `VersionNumber` FROM `tblPart`;
+CREATE VIEW `ItemProp` AS SELECT `PartNumber`, `AlternateKey` FROM `tblPart`;
+
 CREATE TABLE `tblPartItem` (
   `ItemNumber` VARCHAR(255) DEFAULT '',
   `ItemNumberExt` VARCHAR(255) DEFAULT '',
@@ -1906,6 +1884,10 @@ CREATE TABLE `tblWorkCenter` (
   `DetailName` VARCHAR(255) DEFAULT ''
 );
 
+-- The models of a work center (the detail list 46): the work center is looked up by `tblWorkCenter`.
+CREATE VIEW `Database` AS SELECT w.`Item Number` AS `tblWorkCenter`, w.`InLibraryFlag`, p.*
+  FROM `hsmWorks - Work Center` w JOIN `tblWorkCenter` p ON p.`WorkCenterNumber` = w.`Item Number`;
+
 CREATE TABLE `tblWorkCenterRates` (
   `ItemNumber` VARCHAR(255) DEFAULT ''
 );
@@ -1918,6 +1900,9 @@ CREATE TABLE `Template` (
   `BODY_TEMPLATE` TEXT NULL,
   `PART_TYPE` INT DEFAULT 0
 );
+
+-- The template editor's add-as-copy looks the source template up in TPLT.
+CREATE VIEW `TPLT` AS SELECT * FROM `Template`;
 
 CREATE TABLE `TemplateFeature` (
   `InLibraryFlag` TINYINT(1) DEFAULT 0,
@@ -2062,14 +2047,9 @@ CREATE TABLE `Vendor` (
   `InLibraryFlag` TINYINT(1) DEFAULT 0
 );
 
-CREATE TABLE `WorkCenter` (
-  `WorkCenterNumber` VARCHAR(255) DEFAULT '',
-  `Description` TEXT NULL,
-  `Family` VARCHAR(255) DEFAULT '',
-  `Notes` TEXT NULL,
-  `InLibraryFlag` TINYINT(1) DEFAULT 0,
-  `Name` VARCHAR(255) DEFAULT ''
-);
+-- The work centers by number and name (the operation's work center name).
+CREATE VIEW `WorkCenter` AS SELECT `Item Number` AS `WorkCenterNumber`, `Item Name` AS `Name`, `Description`, `Family`,
+  `Note` AS `Notes`, `InLibraryFlag` FROM `hsmWorks - Work Center`;
 
 CREATE TABLE `WorkCenterAutoAttach` (
   `RecordCode` INT DEFAULT 0,

@@ -490,7 +490,7 @@ namespace JalviNor
         /// </summary>
         private void Setup_Fixture()
         {
-            TableName = "Fixture";
+            TableName = MyTables.Fixture;
             TableNameLibrary = "LibraryGageFixture";
             StoredProcedure_Copy = "MTSE.Gage_Save_CopyOfCode";
             TableKey1 = MyColumn.NumberCode;

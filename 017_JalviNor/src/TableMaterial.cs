@@ -240,7 +240,7 @@ namespace JalviNor
 
         public void FillTreeFamily(AdvTree advTree, string setSearch, int setSource = 1)
         {
-            string searchTable = "MTCalc_Tools";
+            string searchTable = "Material_Library";
             if (setSource == 1)
             {
                 searchTable = "Material_Library";
@@ -300,7 +300,7 @@ namespace JalviNor
 
         public void FillTreeFamilySub(AdvTree advTree, string setSearch, Node setParentNode, int setSource = 1)
         {
-            string searchTable = "MTCalc_Tools";
+            string searchTable = "Material_Library";
             if (setSource == 1)
             {
                 searchTable = "Material_Library";

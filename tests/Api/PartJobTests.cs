@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -8,16 +9,19 @@ namespace Tests.Api
 {
     /// <summary>
     /// The jobs on an opened part, run from the CAD host's start on a part each test stores: one
-    /// quantity row for plant Main, work centers WC-1 and WC-2, cost model CM-1 (CUTS = 2*3,
-    /// COSTPIECE = CUTS + 4). The engine's dialogs are answered as a user answers them.
+    /// quantity row for plant Main, work centers WC-1 (with CM-1 among its models) and WC-2, cost
+    /// model CM-1 (CUTS = 2*3, COSTPIECE = CUTS + 4). The engine's dialogs are answered as a user
+    /// answers them.
     /// </summary>
     [Collection("RaldaRa dialogs")]
     public class PartJobTests
     {
         static PartJobTests()
         {
-            ApiHost.Sql("DELETE FROM WorkCenter WHERE WorkCenterNumber IN ('WC-1', 'WC-2')");
-            ApiHost.Sql("INSERT INTO WorkCenter (WorkCenterNumber, Name) VALUES ('WC-1', 'Saw'), ('WC-2', 'Mill')");
+            ApiHost.Sql("DELETE FROM [hsmWorks - Work Center] WHERE [Item Number] IN ('WC-1', 'WC-2')");
+            ApiHost.Sql("INSERT INTO [hsmWorks - Work Center] ([Item Number], [Item Name]) VALUES ('WC-1', 'Saw'), ('WC-2', 'Mill')");
+            ApiHost.Sql("DELETE FROM tblWorkCenter WHERE WorkCenterNumber = 'WC-1'");
+            ApiHost.Sql("INSERT INTO tblWorkCenter (WorkCenterNumber, ProcessCode, DetailCode, ProcessName, DetailName) VALUES ('WC-1', 209, 1, 'Cost Model', 'CM-1')");
             ApiHost.Sql("DELETE FROM CostModel WHERE ItemName = 'CM-1'");
             ApiHost.Sql("DELETE FROM CostModelDetail WHERE ItemName = 'CM-1'");
             ApiHost.Insert("CostModel", "ItemName", "CM-1", "Description", "Saw cut", "DateChanged", DateTime.Now);
@@ -43,13 +47,16 @@ namespace Tests.Api
             return host;
         }
 
-        /// <summary>Answers the selection dialog with an item, as its Select button does.</summary>
+        /// <summary>Picks an item from the selection dialog's A-Z list and clicks Select.</summary>
         private static Action<Form> Select(string item) => form =>
         {
             if (form is RaldaRa.DatabaseSelect select)
             {
-                select.SelectedItem = item;
-                select.DialogResult = DialogResult.OK;
+                object panel = Member(select, "databaseSelectPanel1");
+                Member(panel, "checkGroupAlphabetic_Click", null, EventArgs.Empty);
+                var tree = (RaldaRa.DatabaseSelectTree)Member(panel, "databaseSelectTree1");
+                ((DevComponents.AdvTree.AdvTree)Member(tree, "advTree1")).SelectedNode = tree.Nodes.Cast<DevComponents.AdvTree.Node>().Single(n => n.Text == item);
+                Member(panel, "buttonSelect_Click", null, EventArgs.Empty);
             }
         };
 
@@ -93,19 +100,21 @@ namespace Tests.Api
         {
             // The host adds a cost model detail through the model's dialog, which opens on the route Main.
             var host = Open("API-P3", withOperation: true, route: "Main");
-            string added = host.Call(form =>
+            Action<Form> modelOk = form =>
             {
                 if (form is RaldaRa.PartDetailModel model)
                     Member(Member(model, "partDetailModelControl1"), "buttonOK_Click", null, EventArgs.Empty);
-            }, "Costimator.PartDetailCostModel", "True", "API-P3", "Default", "10", "1", "CM-1");
-            Assert.Contains("PartDetailCostModel = True", added);
+            };
+            Assert.Contains("PartDetailCostModel = True", host.Call(modelOk, "Costimator.PartDetailCostModel", "True", "API-P3", "Default", "10", "1", "CM-1"));
             Assert.Equal("CUTS,6", ApiHost.Rows("SELECT VariableName, OutputValue FROM PartDetailCostModelDetail WHERE PartNumber = @p0 AND DetailNumber = 1", "API-P3"));
+            // Another, picked from the models of the operation's work center.
+            Assert.Contains("PartDetailAdd = 1", host.Call(form => { Select("CM-1")(form); modelOk(form); }, "Costimator.PartDetailAdd", "10", "1"));
 
-            Assert.Contains("PartDetailCopy = True", host.Call("Costimator.PartDetailCopy", "10", "1", "10", "2"));
-            Assert.Contains("PartDetailMove = True", host.Call("Costimator.PartDetailMove", "10", "10", "2", "3"));
-            Assert.Equal("1,CM-1;3,CM-1", ApiHost.Rows("SELECT DetailNumber, DetailText FROM PartDetail WHERE PartNumber = @p0 ORDER BY DetailNumber", "API-P3"));
-            Assert.Contains("PartDetailDelete = True", host.Call("Costimator.PartDetailDelete", "10", "3"));
-            Assert.Equal("1", ApiHost.Rows("SELECT DetailNumber FROM PartDetail WHERE PartNumber = @p0", "API-P3"));
+            Assert.Contains("PartDetailCopy = True", host.Call("Costimator.PartDetailCopy", "10", "1", "10", "3"));
+            Assert.Contains("PartDetailMove = True", host.Call("Costimator.PartDetailMove", "10", "10", "3", "4"));
+            Assert.Equal("1,CM-1;2,CM-1;4,CM-1", ApiHost.Rows("SELECT DetailNumber, DetailText FROM PartDetail WHERE PartNumber = @p0 ORDER BY DetailNumber", "API-P3"));
+            Assert.Contains("PartDetailDelete = True", host.Call("Costimator.PartDetailDelete", "10", "4"));
+            Assert.Equal("1;2", ApiHost.Rows("SELECT DetailNumber FROM PartDetail WHERE PartNumber = @p0 ORDER BY DetailNumber", "API-P3"));
             Assert.Empty(host.Messages);
         }
 
@@ -124,6 +133,7 @@ namespace Tests.Api
             var host = Open("API-P5", withOperation: true);
             Assert.Contains("PartWorkCenterChange = True", host.Call(Select("WC-2"), "Costimator.PartWorkCenterChange", "10"));
             Assert.Equal("WC-2,Mill", ApiHost.Rows("SELECT WorkCenterNumber, WorkCenterName FROM PartOperation WHERE PartNumber = @p0", "API-P5"));
+            Assert.Empty(host.Messages);
         }
 
         [Fact]

@@ -9,21 +9,31 @@ namespace Tests
     public class RaldaRaJobTests
     {
         [Fact]
-        public void PartOpen_ListsAndFindsParts()
+        public void PartOpen_ListsFindsAndDeletesParts()
         {
             Ui.Exec("DELETE FROM tblPart WHERE PartNumber LIKE 'RaldaRa-%'");
             Ui.Exec("INSERT INTO tblPart (PartNumber, AlternateKey, PartName, State, Version) VALUES ('RaldaRa-100', '#', 'Bracket', 0, 0), ('RaldaRa-200', '#', 'Flange', 0, 0)");
+            Ui.Exec("DELETE FROM Security WHERE UserName = 'raldara-clerk'");
+            Ui.Exec("DELETE FROM TableUserRoles WHERE Role = 'RaldaRa-Clerk'");
+            Ui.Exec("INSERT INTO Security (UserName, UserRole, IsCustom, SecurityPart) VALUES ('raldara-clerk', 'RaldaRa-Clerk', 0, 0)");
+            Ui.Exec("INSERT INTO TableUserRoles (Role, UserType, SecurityPart) VALUES ('RaldaRa-Clerk', 1, 20)"); // reads (4) and deletes (16) parts
             Ui.Run(() =>
             {
-                using (var partOpen = new RaldaRa.Part.PartOpen { UserName = "tester", DataType = RaldaRa.Part.PartOpen.DataType_Part })
+                using (var partOpen = new RaldaRa.Part.PartOpen { UserName = "raldara-clerk", DataType = RaldaRa.Part.PartOpen.DataType_Part })
                 {
                     Ui.Show(partOpen);
                     Ui.Field<Control>(partOpen, "textSearchBasic").Text = "RaldaRa-2";
                     Ui.Call(partOpen, "Search");
                     var tree = Ui.Field<DevExpress.XtraTreeList.TreeList>(partOpen, "treePart");
                     Assert.Equal(new[] { "RaldaRa-200" }, tree.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => n.GetValue(tree.Columns[0]).ToString()));
+                    tree.SelectNode(tree.Nodes[0]);
+                    Ui.OnDialog<Form>(box => box.DialogResult = DialogResult.Yes); // "Are you sure you want to delete the part …?"
+                    Ui.Click(partOpen, "buttonDelete_Click");
+                    Ui.Call(partOpen, "Search");
+                    Assert.Empty(tree.Nodes);
                 }
             });
+            Assert.Equal(0L, Convert.ToInt64(Ui.Scalar("SELECT COUNT(*) FROM tblPart WHERE PartNumber = 'RaldaRa-200'")));
         }
     
         [Fact]
@@ -97,7 +107,7 @@ namespace Tests
         }
     
         [Fact]
-        public void MaterialEditor_SavesNewMaterial()
+        public void MaterialEditor_SavesNewMaterialShownInTheFamilyView()
         {
             Ui.Exec("DELETE FROM Material_Library WHERE ItemNumber LIKE 'RaldaRa-%'");
             // Test mode opens the material editor in-process instead of the external database program.
@@ -115,9 +125,13 @@ namespace Tests
                             var control = Ui.Field<RaldaRa.Database.Material.MaterialControl>(material, "materialControl1");
                             Ui.Field<Control>(control, "textNumber").Text = "RaldaRa-AL6061";
                             Ui.Field<Control>(control, "textName").Text = "Aluminium 6061";
+                            Ui.Field<Control>(control, "comboFamily").Text = "RaldaRa-Aluminium";
                             Ui.Click(control, "buttonOK_Click");
                         });
-                        Ui.Click(Ui.Field<RaldaRa.DatabaseSelectPanel>(select, "databaseSelectPanel1"), "buttonNew_Click");
+                        var panel = Ui.Field<RaldaRa.DatabaseSelectPanel>(select, "databaseSelectPanel1");
+                        Ui.Click(panel, "buttonNew_Click");
+                        Ui.Click(panel, "checkGroupFamily_Click");
+                        Assert.Contains("RaldaRa-Aluminium", Ui.Field<RaldaRa.DatabaseSelectTree>(panel, "databaseSelectTree1").Nodes.Cast<DevComponents.AdvTree.Node>().Select(n => n.Text));
                     }
                 });
             }
@@ -180,6 +194,35 @@ namespace Tests
                 }
             });
             Assert.Equal(0L, Convert.ToInt64(Ui.Scalar("SELECT COUNT(*) FROM FEStandard WHERE FEID = 'RaldaRa-Drill'")));
+        }
+
+        [Fact]
+        public void FixtureEditor_AddsFixtureListedAndDeleted()
+        {
+            Ui.Exec("DELETE FROM TableFixtures WHERE ItemNumber LIKE 'RaldaRa-%'");
+            Ui.Run(() =>
+            {
+                using (var select = new RaldaRa.DatabaseSelect { DatabaseCode = 15 })
+                {
+                    select.InitializeControl();
+                    Ui.Show(select);
+                    Ui.OnDialog<RaldaRa.Database.Standard.EditStandard>(editor =>
+                    {
+                        var control = Ui.Field<RaldaRa.Database.Standard.EditStandardControl>(editor, "editStandardControl1");
+                        Ui.Field<Control>(control, "textItemNumber").Text = "RaldaRa-F1";
+                        Ui.Field<Control>(control, "textItemName").Text = "Vise";
+                        Ui.Click(control, "buttonOK_Click");
+                    });
+                    var panel = Ui.Field<RaldaRa.DatabaseSelectPanel>(select, "databaseSelectPanel1");
+                    Ui.Click(panel, "buttonNew_Click");
+                    Ui.Click(panel, "checkGroupAlphabetic_Click");
+                    var tree = Ui.Field<RaldaRa.DatabaseSelectTree>(panel, "databaseSelectTree1");
+                    Ui.Field<DevComponents.AdvTree.AdvTree>(tree, "advTree1").SelectedNode = tree.Nodes.Cast<DevComponents.AdvTree.Node>().Single(n => n.Text == "RaldaRa-F1");
+                    Ui.OnDialog<Form>(box => box.DialogResult = DialogResult.Yes); // "Delete 'RaldaRa-F1'?"
+                    Ui.Click(panel, "buttonDelete_Click");
+                }
+            });
+            Assert.Equal(0L, Convert.ToInt64(Ui.Scalar("SELECT COUNT(*) FROM TableFixtures WHERE ItemNumber = 'RaldaRa-F1'")));
         }
 
         [Fact]

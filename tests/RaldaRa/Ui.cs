@@ -39,8 +39,9 @@ namespace Tests
 
         /// <summary>
         /// Runs the action on the UI thread; a dialog of type T opened meanwhile is handed to its
-        /// handler. Exceptions and dialogs left open fail the test (allowedFaults name known
-        /// dead ends, such as a hidden-string accessor); the engine's own error boxes are recorded.
+        /// handler. Exceptions, message boxes (the engine's error boxes among them) and dialogs left
+        /// open fail the test, unless allowedFaults names them (known dead ends, such as a
+        /// hidden-string accessor).
         /// </summary>
         public static void Run(Action action, params string[] allowedFaults)
         {
@@ -59,7 +60,7 @@ namespace Tests
             Handlers.Clear();
             if (error != null)
                 throw new Exception(error.Message + "\n" + string.Join("\n", Messages), error);
-            var faults = Messages.Where(m => !m.StartsWith("Error Alert") && !m.StartsWith("錯誤") && !allowedFaults.Any(m.Contains)).ToList();
+            var faults = Messages.Where(m => !allowedFaults.Any(m.Contains)).ToList();
             if (faults.Count > 0)
                 throw new Exception(string.Join("\n", Messages));
         }

@@ -9,6 +9,7 @@ namespace JalviNor
         public const string CostModelTable = "CostModelTable";
         public const string ExportScript = "ExportScript";
         public const string Standard = "FEStandard";
+        public const string Fixture = CCommon.TableFixtures;
         public const string Gage = CCommon.TableGages;
         public const string GageFrequency = FenriRa.TableName.TableGageFrequency;
         public const string Material = "Material_Library";
