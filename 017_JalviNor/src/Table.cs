@@ -475,9 +475,8 @@ namespace JalviNor
             else if (@where.TrimStart().StartsWith("select", StringComparison.OrdinalIgnoreCase))
             {
                 // A SELECT handed in as the condition: its WHERE names the rows to delete from this table.
-                var condition = System.Text.RegularExpressions.Regex.Match(@where, @"\swhere\s(.*)$",
-                    System.Text.RegularExpressions.RegexOptions.IgnoreCase | System.Text.RegularExpressions.RegexOptions.Singleline);
-                sqlSelect = @"DELETE FROM " + tableName + (condition.Success ? " WHERE " + condition.Groups[1].Value.Trim().TrimEnd(';') : string.Empty);
+                var condition = WhereCondition(@where);
+                sqlSelect = @"DELETE FROM " + tableName + (condition != null ? " WHERE " + condition : string.Empty);
             }
             else if (@where.TrimStart().StartsWith("where ", StringComparison.OrdinalIgnoreCase))
             {
@@ -488,6 +487,14 @@ namespace JalviNor
                 sqlSelect = @"DELETE FROM " + tableName + " WHERE " + @where;
             }
             return MyExecuteNonQuery(sqlSelect);
+        }
+
+        /// <summary>The condition of a WHERE handed in with its WHERE or inside a whole SELECT; null when there is no WHERE to take it from.</summary>
+        private static string WhereCondition(string where)
+        {
+            var condition = System.Text.RegularExpressions.Regex.Match(where, @"^\s*(?:select\s.*?\s)?where\s(.*)$",
+                System.Text.RegularExpressions.RegexOptions.IgnoreCase | System.Text.RegularExpressions.RegexOptions.Singleline);
+            return condition.Success ? condition.Groups[1].Value.Trim().TrimEnd(';') : null;
         }
 
         public bool DatabaseCopy(string setDatabaseTable, string setLibraryTable, string setCopyScript, string setTableKey1, string setItemFrom, string setItemTo, int setCopyType)
@@ -919,8 +926,7 @@ namespace JalviNor
             if (string.IsNullOrEmpty(setWhere)) return false;
 
             // As in DeleteFromDatabase, a condition handed in with its WHERE or inside a whole SELECT is taken from after the WHERE.
-            var condition = System.Text.RegularExpressions.Regex.Match(setWhere, @"^\s*(?:select\s.*?\s)?where\s(.*)$", System.Text.RegularExpressions.RegexOptions.IgnoreCase | System.Text.RegularExpressions.RegexOptions.Singleline);
-            var sqlSelect = @"SELECT InLibraryFlag FROM " + setTableName + @" WHERE " + (condition.Success ? condition.Groups[1].Value.Trim().TrimEnd(';') : setWhere);
+            var sqlSelect = @"SELECT InLibraryFlag FROM " + setTableName + @" WHERE " + (WhereCondition(setWhere) ?? setWhere);
             try
             {
                 using (var sqlconnection = new SqlConnection(SqlConnectString))
