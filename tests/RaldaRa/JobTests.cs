@@ -185,9 +185,7 @@ namespace Tests
                     select.InitializeControl();
                     Ui.Show(select);
                     var panel = Ui.Field<RaldaRa.DatabaseSelectPanel>(select, "databaseSelectPanel1");
-                    Ui.Click(panel, "checkGroupAlphabetic_Click");
-                    var tree = Ui.Field<RaldaRa.DatabaseSelectTree>(panel, "databaseSelectTree1");
-                    Ui.Field<DevComponents.AdvTree.AdvTree>(tree, "advTree1").SelectedNode = tree.Nodes.Cast<DevComponents.AdvTree.Node>().Single(n => n.Text == "RaldaRa-Drill");
+                    var tree = Ui.PickAlphabetic(panel, "RaldaRa-Drill");
                     Ui.OnDialog<Form>(box => box.DialogResult = DialogResult.Yes); // "Delete 'RaldaRa-Drill'?"
                     Ui.Click(panel, "buttonDelete_Click");
                     Assert.DoesNotContain("RaldaRa-Drill", tree.Nodes.Cast<DevComponents.AdvTree.Node>().Select(n => n.Text));
@@ -208,9 +206,7 @@ namespace Tests
                     select.InitializeControl();
                     Ui.Show(select);
                     var panel = Ui.Field<RaldaRa.DatabaseSelectPanel>(select, "databaseSelectPanel1");
-                    Ui.Click(panel, "checkGroupAlphabetic_Click");
-                    var tree = Ui.Field<RaldaRa.DatabaseSelectTree>(panel, "databaseSelectTree1");
-                    Ui.Field<DevComponents.AdvTree.AdvTree>(tree, "advTree1").SelectedNode = tree.Nodes.Cast<DevComponents.AdvTree.Node>().Single(n => n.Text == "RaldaRa-Tap");
+                    var tree = Ui.PickAlphabetic(panel, "RaldaRa-Tap");
                     Ui.OnDialog<RaldaRa.Copy>(copy =>
                     {
                         Ui.Field<TextBox>(copy, "textTo").Text = "RaldaRa-Tap2";
@@ -242,9 +238,7 @@ namespace Tests
                     });
                     var panel = Ui.Field<RaldaRa.DatabaseSelectPanel>(select, "databaseSelectPanel1");
                     Ui.Click(panel, "buttonNew_Click");
-                    Ui.Click(panel, "checkGroupAlphabetic_Click");
-                    var tree = Ui.Field<RaldaRa.DatabaseSelectTree>(panel, "databaseSelectTree1");
-                    Ui.Field<DevComponents.AdvTree.AdvTree>(tree, "advTree1").SelectedNode = tree.Nodes.Cast<DevComponents.AdvTree.Node>().Single(n => n.Text == "RaldaRa-F1");
+                    Ui.PickAlphabetic(panel, "RaldaRa-F1");
                     Ui.OnDialog<Form>(box => box.DialogResult = DialogResult.Yes); // "Delete 'RaldaRa-F1'?"
                     Ui.Click(panel, "buttonDelete_Click");
                 }

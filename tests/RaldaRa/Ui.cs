@@ -139,6 +139,15 @@ namespace Tests
             Call(owner, handler, owner, EventArgs.Empty);
         }
 
+        /// <summary>Shows the browser panel's A-Z list and selects the named item in it.</summary>
+        public static RaldaRa.DatabaseSelectTree PickAlphabetic(RaldaRa.DatabaseSelectPanel panel, string item)
+        {
+            Click(panel, "checkGroupAlphabetic_Click");
+            var tree = Field<RaldaRa.DatabaseSelectTree>(panel, "databaseSelectTree1");
+            Field<DevComponents.AdvTree.AdvTree>(tree, "advTree1").SelectedNode = tree.Nodes.Cast<DevComponents.AdvTree.Node>().Single(n => n.Text == item);
+            return tree;
+        }
+
         // The database helpers of the API tests: the same connection, with @p0, @p1, ... parameters.
         public static void Exec(string sql, params object[] values) => Api.ApiHost.Sql(sql, values);
 
