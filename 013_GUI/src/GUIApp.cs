@@ -1064,10 +1064,10 @@ namespace GUI
             GuiFramework.WidgetManager widgetMgr = ActiveDocument.GetWidgetManager();
             
            
-                // The update runs on the calling thread, not through the dispatcher, and it
-                // targets the active document.
-                widgetMgr.OnUpdate(new GUI.Interface.Hint(GuiFramework.RefDefinitions.HintType.PopulateDFMInput),
-                    new object[] { listMaterials, listMatGrades, listRuleFile, listProcesses });
+                // The update is queued on the UI thread, like the cost input after it (the host
+                // calls this from the licence thread), and it targets the active document.
+                m_uiThreadDispatcher?.BeginInvoke((Action)(() => widgetMgr.OnUpdate(new GUI.Interface.Hint(GuiFramework.RefDefinitions.HintType.PopulateDFMInput),
+                    new object[] { listMaterials, listMatGrades, listRuleFile, listProcesses })), DispatcherPriority.Send);
         }
 
         

@@ -40,10 +40,15 @@ namespace Tests.GUI
             // Cost licence checked; closing a running workflow cancels it.
             Assert.Equal(HintType.LICENSE_CHECK_COMPLETE, HintType.ConfigureCostControls);
             Assert.Equal(HintType.CancelWorkflow, HintType.EVENT_CLOSE_APP);
-            // Host's entity selections and extracted features reach the selection widgets.
+            // Host's entity and component selections and extracted features reach the selection widgets.
             Assert.Equal(HintType.MultipleEntitySelectionFeedback, HintType.UpdateInputWdgtOnAutoSelection);
             Assert.Equal(HintType.UPDATE_PL_ENTITIES, HintType.UpdateInputWdgtOnAutoSelection);
             Assert.Equal(HintType.DATAMODEL_IMPORTING_COMPLETED, HintType.EntitySelectionComplete);
+            Assert.Equal(HintType.SELECTION_ENTITIES_ADDED, HintType.SelectedComponents);
+            // Profile run: the profile's input, its active rules and the part's processes.
+            Assert.Equal(HintType.HINT_PERFORM_PROFILE_RUN, HintType.ExecuteProfile);
+            Assert.Equal(HintType.CheckRuleFilesHaveSameProcess, HintType.HINT_GET_ACTIVE_RULES_FOR_PROFILE_RUN);
+            Assert.Equal(HintType.QueryProcessList, HintType.GetSupportedProcessesList);
             // Input widget: rule file, process and material requests reach the host's answers;
             // the default entities reach the selection widget.
             Assert.Equal(HintType.RuleFileChanged, HintType.HINT_CLEAR_VIEW_ON_RULE_CHANGED);
@@ -55,6 +60,7 @@ namespace Tests.GUI
             Assert.Equal(HintType.FilterRules, HintType.HINTTYPE_DB_LOAD_DONE);
             Assert.Equal(HintType.HINT_POPULATE_ASSEMBLY_INSTANCES, HintType.HINTTYPE_FILTERBY_GROUPBY_CHANGE);
             Assert.Equal(HintType.HINT_POPULATE_ASSEMBLY_INSTANCES, HintType.DFX_RULE_SELECTION_CHANGED);
+            Assert.Equal(HintType.HINT_POPULATE_ASSEMBLY_INSTANCES, HintType.NOTE_DOCKABLE_WINDOW_STATUS_UPDATE);
             Assert.Equal(HintType.DISPLAY_ZONE_TOOLTIP, HintType.UPDATE_RULE_DESC);
             Assert.Equal(HintType.DISPLAY_ZONE_TOOLTIP, HintType.HINTTYPE_INSTANCE_DESC_UPDATE);
             foreach (HintType cost in new[] { HintType.HINT_RESULTS_AVAILABLE, HintType.ProcessCompleted, HintType.ModelLoaded, HintType.INSTANCE_COST_ANALYSIS })
