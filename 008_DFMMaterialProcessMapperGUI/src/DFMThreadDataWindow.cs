@@ -902,6 +902,8 @@ namespace DFMMaterialProcessMapperGUI
                     if (!recordedThreadTypes.Contains(row[0].ToString())) recordedThreadTypes.Add(row[0].ToString());
                     info.Add(modeldata);
                 }
+                // The Thread Type column lists the default types and, once each, the stored ones.
+                model.SupportedType = recordedThreadTypes.Except(model.SupportedType).ToList();
                 // for sorting 
                 var sortableList = new ObservableCollection<ThreadInfo>(info.OrderBy(n => n.ThreadType).ThenBy(n => n.DrillDiameterInch).ToList());
                 model.ThreadInfoList = sortableList;

@@ -86,8 +86,34 @@ namespace JalvaTro.SettingViewModel
         }
     }
 
-    class SMSettingsVM : SettingsBaseVM
+    /// <summary>
+    /// Sheet metal page: the attribute that identifies sheet metal parts, read and written in the
+    /// data model as the general page does.
+    /// </summary>
+    class SMSettingsVM : SettingsBaseVM, INotifyPropertyChanged
     {
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        private SMSettings Settings
+        {
+            get { return JalvaTroApp.GetSettingGUIApp().GetDataModel().GetSMSettings(); }
+        }
+
+        public bool SMIdtAttribute { get { return Settings.SMIdtAttribute; } set { Settings.SMIdtAttribute = value; NotifyPropertyChanged("SMIdtAttribute"); } }
+        public string SMIdtAttrParamName { get { return Settings.SMIdtAttrParamName; } set { Settings.SMIdtAttrParamName = value; NotifyPropertyChanged("SMIdtAttrParamName"); } }
+        public string SMIdtAttrParamVal { get { return Settings.SMIdtAttrParamVal; } set { Settings.SMIdtAttrParamVal = value; NotifyPropertyChanged("SMIdtAttrParamVal"); } }
+
+        public override bool OnUpdate(IHint hint, params object[] hintData)
+        {
+            NotifyPropertyChanged(string.Empty);
+            return true;
+        }
+
+        private void NotifyPropertyChanged(string propertyName)
+        {
+            if (PropertyChanged != null)
+                PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+        }
     }
 
     class RuleManagerVM : SettingsBaseVM
