@@ -212,9 +212,10 @@ namespace DevComponents.AdvTree
 
     public class AdvTree : Control, ISupportInitialize
     {
-        readonly TreeView view = new TreeView { Dock = DockStyle.Fill, HideSelection = false, DrawMode = TreeViewDrawMode.OwnerDrawText };
+        readonly TreeView view = new TreeView { Dock = DockStyle.Fill, HideSelection = false, DrawMode = TreeViewDrawMode.OwnerDrawText, AllowDrop = true };
         readonly Panel header = new Panel { Dock = DockStyle.Top, Height = 20, Visible = false };
-        bool dragDropEnabled, columnsVisible = true;
+        readonly List<Node> selection = new List<Node>();
+        bool dragDropEnabled = true, columnsVisible = true;
 
         public AdvTree()
         {
@@ -230,7 +231,19 @@ namespace DevComponents.AdvTree
             view.KeyDown += (s, e) => OnKeyDown(e);
             view.KeyUp += (s, e) => OnKeyUp(e);
             view.DrawNode += DrawNode;
-            view.AfterSelect += (s, e) => { SelectedIndexChanged?.Invoke(this, e); SelectionChanged?.Invoke(this, e); };
+            view.AfterSelect += (s, e) =>
+            {
+                if (!CtrlClick) { selection.Clear(); if (e.Node is Node n) selection.Add(n); }
+                view.Invalidate();
+                SelectedIndexChanged?.Invoke(this, e); SelectionChanged?.Invoke(this, e);
+            };
+            // With MultiSelect a Ctrl+click adds the node to the selection or takes it out (before the tree's own select on the same click).
+            view.NodeMouseClick += (s, e) =>
+            {
+                if (!CtrlClick || !(e.Node is Node n)) return;
+                if (!selection.Remove(n)) selection.Add(n);
+                else if (n == view.SelectedNode) view.SelectedNode = selection.LastOrDefault();
+            };
             view.BeforeExpand += (s, e) =>
             {
                 if (!(e.Node is Node node)) return;
@@ -271,8 +284,9 @@ namespace DevComponents.AdvTree
         public NodeCollection Nodes { get; }
         public ColumnHeaderCollection Columns { get; }
         public Node SelectedNode { get => view.SelectedNode as Node; set => view.SelectedNode = value; }
-        /// <summary>The selected node alone (the inner TreeView selects one node at a time).</summary>
-        public NodeCollection SelectedNodes => new NodeCollection(SelectedNode == null ? new List<Node>() : new List<Node> { SelectedNode });
+        /// <summary>The selected node alone, or with MultiSelect the nodes selected by click and Ctrl+click that are still in the tree.</summary>
+        public NodeCollection SelectedNodes => new NodeCollection(MultiSelect ? selection.Where(n => n.TreeView == view).ToList() : SelectedNode == null ? new List<Node>() : new List<Node> { SelectedNode });
+        bool CtrlClick => MultiSelect && (ModifierKeys & Keys.Control) != 0;
         public int SelectedIndex
         {
             get => SelectedNode?.Index ?? -1;
@@ -365,7 +379,7 @@ namespace DevComponents.AdvTree
         void DrawNode(object sender, DrawTreeNodeEventArgs e)
         {
             if (!(e.Node is Node n) || Columns.Count < 2) { e.DrawDefault = true; return; }
-            bool selected = (e.State & TreeNodeStates.Selected) != 0;
+            bool selected = MultiSelect ? selection.Contains(n) : (e.State & TreeNodeStates.Selected) != 0;
             int x = 0, right = Columns.Where(c => c.Visible).Sum(WidthOf);
             if (selected) e.Graphics.FillRectangle(SystemBrushes.Highlight, new Rectangle(e.Bounds.X, e.Bounds.Y, Math.Max(e.Bounds.Width, right - e.Bounds.X), e.Bounds.Height));
             for (int i = 0; i < Columns.Count && i < n.Cells.Count; i++)

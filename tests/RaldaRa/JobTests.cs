@@ -220,6 +220,31 @@ namespace Tests
         }
 
         [Fact]
+        public void DatabaseSelect_CopiesTwoLibraryStandards()
+        {
+            Ui.Exec("DELETE FROM FEStandard WHERE FEID LIKE 'RaldaRa-%'");
+            // The library view lists the setup's library table and copies from the table class's.
+            foreach (var table in new[] { "LibraryStandard", "LibraryFEStandard" })
+            {
+                Ui.Exec($"DELETE FROM {table} WHERE FEID LIKE 'RaldaRa-%'");
+                Ui.Exec($"INSERT INTO {table} (FEID, Description, Family) VALUES ('RaldaRa-Hone', 'Hone', 'RaldaRa'), ('RaldaRa-Ream', 'Ream', 'RaldaRa')");
+            }
+            Ui.Run(() =>
+            {
+                using (var select = new RaldaRa.DatabaseSelect { DatabaseCode = 6 })
+                {
+                    select.InitializeControl();
+                    Ui.Show(select);
+                    var panel = Ui.Field<RaldaRa.DatabaseSelectPanel>(select, "databaseSelectPanel1");
+                    Ui.Click(panel, "checkDisplayLibrary_Click");
+                    Ui.CtrlClick(Ui.PickAlphabetic(panel, "RaldaRa-Hone"), "RaldaRa-Ream");
+                    Ui.Click(panel, "buttonCopy_Click");
+                }
+            }, "The selected items were copied from the library.");
+            Assert.Equal("Hone;Ream", Api.ApiHost.Rows("SELECT Description FROM FEStandard WHERE FEID LIKE 'RaldaRa-%' ORDER BY FEID"));
+        }
+
+        [Fact]
         public void FixtureEditor_AddsFixtureListedAndDeleted()
         {
             Ui.Exec("DELETE FROM TableFixtures WHERE ItemNumber LIKE 'RaldaRa-%'");

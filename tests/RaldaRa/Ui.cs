@@ -148,6 +148,20 @@ namespace Tests
             return tree;
         }
 
+        /// <summary>Ctrl+clicks the named item of the browser's list: Ctrl held in Mono's keyboard state, a left click on the node in the inner tree view.</summary>
+        public static void CtrlClick(RaldaRa.DatabaseSelectTree tree, string item)
+        {
+            var advTree = Field<DevComponents.AdvTree.AdvTree>(tree, "advTree1");
+            var bounds = advTree.Nodes.Single(n => n.Text == item).Bounds;
+            var keyboard = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("Keyboard", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            var keys = Field<byte[]>(keyboard, "key_state_table");
+            keys[(int)Keys.ControlKey] = 0x80;
+            var click = new MouseEventArgs(MouseButtons.Left, 1, bounds.X + 2, bounds.Y + 2, 0);
+            Call(Field<TreeView>(advTree, "view"), "OnMouseDown", click);
+            Call(Field<TreeView>(advTree, "view"), "OnMouseUp", click);
+            keys[(int)Keys.ControlKey] = 0;
+        }
+
         // The database helpers of the API tests: the same connection, with @p0, @p1, ... parameters.
         public static void Exec(string sql, params object[] values) => Api.ApiHost.Sql(sql, values);
 
