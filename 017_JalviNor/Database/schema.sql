@@ -1045,7 +1045,7 @@ CREATE TABLE `PartDetail` (
   `DateChanged` DATETIME NULL,
   `OverrideDatabase` TINYINT(1) DEFAULT 0,
   `Note` TEXT NULL,
-  `DatabaseCode` SMALLINT DEFAULT 0
+  `DatabaseCode` SMALLINT DEFAULT (`ProcessCode`) -- the code stored as ProcessCode, under the name the detail editor reads
 );
 
 CREATE TABLE `PartDetailCostModelDetail` (

@@ -115,6 +115,10 @@ namespace Tests.Api
             Assert.Equal("CUTS,6", ApiHost.Rows("SELECT VariableName, OutputValue FROM PartDetailCostModelDetail WHERE PartNumber = @p0 AND DetailNumber = 1", "API-P3"));
             // Another, picked from the models of the operation's work center.
             Assert.Contains("PartDetailAdd = 1", host.Call(form => { Select("CM-1")(form); modelOk(form); }, "Costimator.PartDetailAdd", "10", "1"));
+            // Editing it opens the model's dialog on the part's own lines; OK stores them recalculated.
+            ApiHost.Sql("UPDATE PartDetailCostModelDetail SET Formula = '2*5' WHERE PartNumber = @p0 AND DetailNumber = 2", "API-P3");
+            Assert.Contains("PartDetailEdit = True", host.Call(modelOk, "Costimator.PartDetailEdit", "10", "2"));
+            Assert.Equal("CUTS,10", ApiHost.Rows("SELECT VariableName, OutputValue FROM PartDetailCostModelDetail WHERE PartNumber = @p0 AND DetailNumber = 2", "API-P3"));
 
             Assert.Contains("PartDetailCopy = True", host.Call("Costimator.PartDetailCopy", "10", "1", "10", "3"));
             Assert.Contains("PartDetailMove = True", host.Call("Costimator.PartDetailMove", "10", "10", "3", "4"));
