@@ -254,6 +254,8 @@ namespace DevComponents.DotNetBar.SuperGrid
                 return;
             }
             if (!showInsertRow && InsertRow != null && Rows.Contains(InsertRow)) { var r = InsertRow; InsertRow = null; Rows.Remove(r); return; }
+            // The entry row has a cell per column, also for columns added later (each Add comes back here).
+            if (InsertRow != null && InsertRow.Cells.Count < Columns.Count) { InsertRow.Cells.Add(new GridCell()); return; }
             Grid?.Invalidate(true);
             Grid?.MarkDirty();
         }
@@ -418,12 +420,27 @@ namespace DevComponents.DotNetBar.SuperGrid
                 editing = !args.Cancel;
             };
             view.CellEndEdit += (s, e) => editing = false;
-            view.RowValidating += (s, e) =>
+            int pressed = -1;
+            view.MouseDown += (s, e) =>
             {
-                if (building || !(view.Rows[e.RowIndex].Tag is GridRow row) || !view.Focused) return;
-                var args = new GridRowActivatingEventArgs(PrimaryGrid, row);
-                RowActivating?.Invoke(this, args);
-                e.Cancel = args.Cancel;
+                // Mono moves the current cell before the pressed grid takes focus: focus it first, so the move counts as the user's.
+                if (!view.ContainsFocus) view.Focus();
+                pressed = view.HitTest(e.X, e.Y).RowIndex;
+            };
+            view.MouseUp += (s, e) =>
+            {
+                // RowDragBehavior.Move: the row pressed (and made current) and released on another row moves to that row's place.
+                int to = view.HitTest(e.X, e.Y).RowIndex;
+                if (building || PrimaryGrid.RowDragBehavior != RowDragBehavior.Move || pressed < 0 || to < 0 || to == pressed || view.CurrentCellAddress.Y != pressed
+                    || !(view.Rows[pressed].Tag is GridRow row) || !(view.Rows[to].Tag is GridRow target)) return;
+                var args = new GridRowMovingEventArgs(PrimaryGrid, row, target.Index);
+                RowMoving?.Invoke(this, args);
+                if (args.Cancel) return;
+                PrimaryGrid.Rows.Remove(row);
+                PrimaryGrid.Rows.Insert(args.DestIndex, row);
+                // The selected row now stands elsewhere: shown there, and told as a selection change.
+                Sync();
+                SelectionChanged?.Invoke(this, new GridEventArgs(PrimaryGrid));
             };
             view.CurrentCellChanged += (s, e) =>
             {
@@ -439,6 +456,13 @@ namespace DevComponents.DotNetBar.SuperGrid
                     return;
                 }
                 var old = active;
+                if (old != null && cell?.Row != old.Row)
+                {
+                    var rowArgs = new GridRowActivatingEventArgs(PrimaryGrid, old.Row);
+                    RowActivating?.Invoke(this, rowArgs);
+                    // Refused: the press or key goes on selecting the new row, so the old row is put back after it.
+                    if (rowArgs.Cancel) { building = true; BeginInvoke((Action)(() => { building = false; Activate(old); })); return; }
+                }
                 CellActivating?.Invoke(this, new GridCellActivatingEventArgs(PrimaryGrid, old, cell));
                 active = cell;
                 CellActivated?.Invoke(this, new GridCellActivatedEventArgs(PrimaryGrid, old, cell));
@@ -484,6 +508,8 @@ namespace DevComponents.DotNetBar.SuperGrid
             if (IsHandleCreated) BeginInvoke((Action)Sync);
         }
         protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); Sync(); }
+        /// <summary>Focus goes on to the inner grid, so typing reaches the active cell.</summary>
+        protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); view.Focus(); }
 
         /// <summary>Shows the panel's columns and rows in the inner grid.</summary>
         void Sync()

@@ -300,13 +300,14 @@ namespace Tests
         }
 
         [Fact]
-        public void CostModeler_OpensAndSavesModel()
+        public void CostModeler_AsksBeforeLeavingAnEditMovesRowsAndSavesModel()
         {
             Ui.Exec("DELETE FROM CostModel WHERE ItemName LIKE 'RaldaRa-%'");
             Ui.Exec("DELETE FROM CostModelDetail WHERE ItemName LIKE 'RaldaRa-%'");
             Ui.Exec("INSERT INTO CostModel (ItemName, Description, Family, DateChanged, InLibraryFlag) VALUES ('RaldaRa-Saw', 'Saw cut', 'Cutting', NOW(), 0)");
             Ui.Exec("INSERT INTO CostModelDetail (ItemName, VariableName, DisplayName, LineNumber, LineType, ControlType, Formula) " +
-                    "VALUES ('RaldaRa-Saw', '_LABOR_TOTAL', 'Labor', 0, 1, 10, 'Cuts'), ('RaldaRa-Saw', 'Cuts', 'Cuts', 1, 0, 2, '2')");
+                    "VALUES ('RaldaRa-Saw', '_LABOR_TOTAL', 'Labor', 0, 1, 10, 'Cuts*Holes'), ('RaldaRa-Saw', 'Cuts', 'Cuts', 1, 0, 2, '2'), ('RaldaRa-Saw', 'Holes', 'Holes', 2, 0, 2, '3')");
+            bool asked = false;
             Ui.Run(() =>
             {
                 using (var designer = new RaldaRa.Database.CostModeler.ModelDesigner { ItemName = "RaldaRa-Saw" })
@@ -315,12 +316,47 @@ namespace Tests
                     Assert.True(designer.Visible);
                     Assert.Equal("Saw cut", designer.Description);
                     Assert.EndsWith("[RaldaRa-Saw]", designer.Text);
+                    // Grid rows: labor total, separator, Cuts, Holes.
+                    var grid = Ui.Field<DevComponents.DotNetBar.SuperGrid.SuperGridControl>(designer, "superGridControl1");
+                    Ui.Drag(grid, 2, 2);
+                    var displayName = Ui.Field<Control>(designer, "textDisplayName");
+                    displayName.Text = "Cuts made";
+                    Ui.OnDialog<Form>(box => { asked = true; box.DialogResult = DialogResult.Cancel; }); // "Do you want to save the changes to the current parameter?"
+                    Ui.Drag(grid, 3, 3);
+                    Assert.True(asked);
+                    Assert.Equal(2, grid.PrimaryGrid.ActiveRow.Index);
+                    Assert.Equal("Cuts made", displayName.Text);
+                    Ui.Click(designer, "buttonSave_Click");
+                    Ui.Drag(grid, 3, 2); // Holes dragged onto Cuts, then edited in its new place
+                    displayName.Text = "Holes drilled";
+                    Ui.Click(designer, "buttonSave_Click");
                     Ui.Click(designer, "buttonOK_Click");
                     Assert.Equal(DialogResult.OK, designer.DialogResult);
                 }
             });
-            // The saved lines replace the stored ones.
-            Assert.Equal("_LABOR_TOTAL;Cuts", Api.ApiHost.Rows("SELECT VariableName FROM CostModelDetail WHERE ItemName = 'RaldaRa-Saw' ORDER BY LineNumber"));
+            // The saved lines replace the stored ones, in the grid's order.
+            Assert.Equal("_LABOR_TOTAL LABOR COST TOTAL;Holes Holes drilled;Cuts Cuts made", Api.ApiHost.Rows("SELECT CONCAT(VariableName, ' ', DisplayName) FROM CostModelDetail WHERE ItemName = 'RaldaRa-Saw' ORDER BY LineNumber"));
+        }
+
+        [Fact]
+        public void ModelTable_AddRowActivatesTheEntryRow()
+        {
+            Ui.Run(() =>
+            {
+                using (var table = new RaldaRa.Database.CostModeler.DatabaseModelTable())
+                {
+                    Ui.Show(table);
+                    Ui.Field<Control>(table, "textTableName").Text = "RaldaRa-Drill";
+                    foreach (var column in new[] { "10", "20" })
+                    {
+                        Ui.Field<Control>(table, "textNewColumn").Text = column;
+                        Ui.Click(table, "buttonAddColumn_Click");
+                    }
+                    Ui.Click(table, "buttonAddRow_Click");
+                    var grid = Ui.Field<DevComponents.DotNetBar.SuperGrid.SuperGridControl>(table, "superGridControl1");
+                    Assert.Same(((DevComponents.DotNetBar.SuperGrid.GridRow)grid.PrimaryGrid.Rows.Last()).Cells[0], grid.ActiveCell);
+                }
+            });
         }
 
         [Fact]

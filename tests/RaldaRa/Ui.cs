@@ -139,6 +139,18 @@ namespace Tests
             Call(owner, handler, owner, EventArgs.Empty);
         }
 
+        /// <summary>Presses the mouse on a grid row and lets go on a row (the same: a click; another: a drag), as a user does.</summary>
+        public static void Drag(DevComponents.DotNetBar.SuperGrid.SuperGridControl grid, int fromRow, int toRow)
+        {
+            var view = Field<DataGridView>(grid, "view");
+            foreach (var (press, row) in new[] { ("OnMouseDown", fromRow), ("OnMouseUp", toRow) })
+            {
+                var bounds = view.GetRowDisplayRectangle(row, false);
+                Call(view, press, new MouseEventArgs(MouseButtons.Left, 1, view.RowHeadersWidth + 5, bounds.Y + bounds.Height / 2, 0));
+                Pump();
+            }
+        }
+
         /// <summary>Shows the browser panel's A-Z list and selects the named item in it.</summary>
         public static RaldaRa.DatabaseSelectTree PickAlphabetic(RaldaRa.DatabaseSelectPanel panel, string item)
         {
