@@ -16,6 +16,14 @@ namespace DevComponents.DotNetBar.Controls
     public class ComboBoxEx : ComboBox
     {
         public eDotNetBarStyle Style { get; set; }
+        /// <summary>Draws an owner-drawn item as the suite's box does (Mono draws them only here); a DrawItem handler draws over it.</summary>
+        protected override void OnDrawItem(DrawItemEventArgs e)
+        {
+            e.DrawBackground();
+            if (e.Index >= 0) TextRenderer.DrawText(e.Graphics, GetItemText(Items[e.Index]), e.Font, e.Bounds, e.ForeColor, TextFormatFlags.Left | TextFormatFlags.VerticalCenter);
+            e.DrawFocusRectangle();
+            base.OnDrawItem(e);
+        }
     }
 
     public class CheckBoxX : CheckBox
@@ -54,13 +62,18 @@ namespace DevComponents.DotNetBar.Controls
         protected override void OnCheckedChanged(System.EventArgs e) { Text = Checked ? onText : offText; base.OnCheckedChanged(e); }
     }
 
-    /// <summary>A bordered host of an inner RichTextBox, whose text and selection it exposes.</summary>
+    /// <summary>A bordered host of an inner RichTextBox, whose text and selection it exposes and whose keys and
+    /// mouse presses it raises as its own, same args (a key a handler marks handled is not typed); mouse clicks,
+    /// moves and drops stay the inner box's, where its caller hooks them.</summary>
     public class RichTextBoxEx : Control
     {
         public RichTextBoxEx()
         {
             RichTextBox = new RichTextBox { Dock = DockStyle.Fill };
             RichTextBox.TextChanged += (s, e) => OnTextChanged(e);
+            RichTextBox.KeyDown += (s, e) => OnKeyDown(e);
+            RichTextBox.KeyPress += (s, e) => OnKeyPress(e);
+            RichTextBox.MouseDown += (s, e) => OnMouseDown(e);
             Controls.Add(RichTextBox);
         }
         public RichTextBox RichTextBox { get; }

@@ -27,7 +27,9 @@ namespace DevComponents.Editors
     public class DoubleInput : NumericUpDown
     {
         string displayFormat;
-        public DoubleInput() { Minimum = -7.9e27m; Maximum = 7.9e27m; DecimalPlaces = 2; }
+        bool showCheckBox;
+        readonly CheckBox lockCheck = new CheckBox { Dock = DockStyle.Left, Width = 16, Visible = false };
+        public DoubleInput() { Minimum = -7.9e27m; Maximum = 7.9e27m; DecimalPlaces = 2; Controls.Add(lockCheck); }
         static decimal D(double v) => double.IsNaN(v) ? 0m : (decimal)Math.Max(-7.9e27, Math.Min(7.9e27, v));
         public new double Value { get => (double)base.Value; set => base.Value = Math.Max(Minimum, Math.Min(Maximum, D(value))); }
         public new double Increment { get => (double)base.Increment; set => base.Increment = D(value); }
@@ -48,8 +50,9 @@ namespace DevComponents.Editors
                 ThousandsSeparator = value.Contains(",") || value.StartsWith("N", StringComparison.OrdinalIgnoreCase);
             }
         }
-        public bool LockUpdateChecked { get; set; }
-        public bool ShowCheckBox { get; set; }
+        /// <summary>The check box at the left, shown when ShowCheckBox is set.</summary>
+        public bool LockUpdateChecked { get => lockCheck.Checked; set => lockCheck.Checked = value; }
+        public bool ShowCheckBox { get => showCheckBox; set => lockCheck.Visible = showCheckBox = value; }
         public bool FreeTextEntryMode { get; set; }
         public bool IsInputReadOnly { get => ReadOnly; set => ReadOnly = value; }
         public bool ShowUpDown { get; set; } = true;

@@ -315,12 +315,22 @@ namespace Tests
                     Assert.True(designer.Visible);
                     Assert.Equal("Saw cut", designer.Description);
                     Assert.EndsWith("[RaldaRa-Saw]", designer.Text);
+                    // The Cuts line's formula typed over in the formula box (Backspace, 5 at its end) and saved to the line.
+                    var lines = Ui.Field<DevComponents.DotNetBar.SuperGrid.SuperGridControl>(designer, "superGridControl1").PrimaryGrid;
+                    lines.SetActiveCell(((DevComponents.DotNetBar.SuperGrid.GridRow)lines.Rows[2]).Cells[1]);
+                    lines.ClearSelectedRows();
+                    lines.SetSelectedRows(2, 1, true);
+                    var box = Ui.Field<DevComponents.DotNetBar.Controls.RichTextBoxEx>(Ui.Field<RaldaRa.FormulaEditorControl>(designer, "editFormula"), "richTextBoxEx1").RichTextBox;
+                    box.SelectionStart = box.TextLength;
+                    Ui.Type(box, "\b5");
+                    Ui.Click(designer, "buttonSave_Click");
                     Ui.Click(designer, "buttonOK_Click");
                     Assert.Equal(DialogResult.OK, designer.DialogResult);
                 }
             });
             // The saved lines replace the stored ones.
             Assert.Equal("_LABOR_TOTAL;Cuts", Api.ApiHost.Rows("SELECT VariableName FROM CostModelDetail WHERE ItemName = 'RaldaRa-Saw' ORDER BY LineNumber"));
+            Assert.Equal("5", Ui.Scalar("SELECT Formula FROM CostModelDetail WHERE ItemName = 'RaldaRa-Saw' AND VariableName = 'Cuts'"));
         }
 
         [Fact]

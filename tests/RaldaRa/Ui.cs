@@ -139,6 +139,15 @@ namespace Tests
             Call(owner, handler, owner, EventArgs.Empty);
         }
 
+        /// <summary>Types the text into the control as the keyboard does: each character's key down, the character, key up.</summary>
+        public static void Type(Control control, string text)
+        {
+            var wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic);
+            foreach (char c in text)
+                foreach (int msg in new[] { 0x100, 0x102, 0x101 }) // WM_KEYDOWN, WM_CHAR, WM_KEYUP
+                    wndProc.Invoke(control, new object[] { Message.Create(control.Handle, msg, (IntPtr)(msg == 0x102 ? c : char.ToUpper(c)), IntPtr.Zero) });
+        }
+
         /// <summary>Shows the browser panel's A-Z list and selects the named item in it.</summary>
         public static RaldaRa.DatabaseSelectTree PickAlphabetic(RaldaRa.DatabaseSelectPanel panel, string item)
         {
