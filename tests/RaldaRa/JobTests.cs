@@ -325,7 +325,7 @@ namespace Tests
         }
 
         [Fact]
-        public void CostModeler_AsksBeforeLeavingAnEditMovesRowsAndSavesModel()
+        public void CostModeler_SavesTypedFormulaAsksBeforeLeavingAnEditAndMovesRows()
         {
             Ui.Exec("DELETE FROM CostModel WHERE ItemName LIKE 'RaldaRa-%'");
             Ui.Exec("DELETE FROM CostModelDetail WHERE ItemName LIKE 'RaldaRa-%'");
@@ -341,9 +341,12 @@ namespace Tests
                     Assert.True(designer.Visible);
                     Assert.Equal("Saw cut", designer.Description);
                     Assert.EndsWith("[RaldaRa-Saw]", designer.Text);
-                    // Grid rows: labor total, separator, Cuts, Holes.
+                    // Grid rows: labor total, separator, Cuts, Holes. Cuts' formula is typed over (Backspace, 5 at its end).
                     var grid = Ui.Field<DevComponents.DotNetBar.SuperGrid.SuperGridControl>(designer, "superGridControl1");
                     Ui.Drag(grid, 2, 2);
+                    var formula = Ui.Field<DevComponents.DotNetBar.Controls.RichTextBoxEx>(Ui.Field<RaldaRa.FormulaEditorControl>(designer, "editFormula"), "richTextBoxEx1").RichTextBox;
+                    formula.SelectionStart = formula.TextLength;
+                    Ui.Type(formula, "\b5");
                     var displayName = Ui.Field<Control>(designer, "textDisplayName");
                     displayName.Text = "Cuts made";
                     Ui.OnDialog<Form>(box => { asked = true; box.DialogResult = DialogResult.Cancel; }); // "Do you want to save the changes to the current parameter?"
@@ -361,6 +364,7 @@ namespace Tests
             });
             // The saved lines replace the stored ones, in the grid's order.
             Assert.Equal("_LABOR_TOTAL LABOR COST TOTAL;Holes Holes drilled;Cuts Cuts made", Api.ApiHost.Rows("SELECT CONCAT(VariableName, ' ', DisplayName) FROM CostModelDetail WHERE ItemName = 'RaldaRa-Saw' ORDER BY LineNumber"));
+            Assert.Equal("5", Ui.Scalar("SELECT Formula FROM CostModelDetail WHERE ItemName = 'RaldaRa-Saw' AND VariableName = 'Cuts'"));
         }
 
         [Fact]
