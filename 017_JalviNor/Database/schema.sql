@@ -2315,13 +2315,27 @@ BEGIN
 END //
 
 -- Parts.
+-- Copies the rows of one part table, named by its part number, alternate key and state columns.
+CREATE PROCEDURE copy_part_rows(IN tbl VARCHAR(64), IN pn VARCHAR(64), IN ak VARCHAR(64), IN st VARCHAR(64), IN fPartNumber VARCHAR(255),
+  IN tPartNumber VARCHAR(255), IN fAlternateKey VARCHAR(255), IN tAlternateKey VARCHAR(255), IN fState INT, IN tState INT)
+BEGIN
+  CALL copy_rows(tbl, tbl,
+    CONCAT('`', pn, '` = ', QUOTE(fPartNumber), ' AND `', ak, '` = ', QUOTE(fAlternateKey), ' AND `', st, '` = ', fState),
+    CONCAT('`', pn, '` = ', QUOTE(tPartNumber), ', `', ak, '` = ', QUOTE(tAlternateKey), ', `', st, '` = ', tState),
+    CONCAT('`', pn, '` = ', QUOTE(tPartNumber), ' AND `', ak, '` = ', QUOTE(tAlternateKey), ' AND `', st, '` = ', tState));
+END //
+
+-- Copies a part to another number, alternate key or state (open: saved state 0 to working state 1;
+-- save: back; part copy): tblPart with its operations, details, their cost models and quantities.
 CREATE PROCEDURE Copy_tblPart(IN fPartNumber VARCHAR(255), IN tPartNumber VARCHAR(255), IN fAlternateKey VARCHAR(255),
   IN tAlternateKey VARCHAR(255), IN fState INT, IN tState INT)
 BEGIN
-  CALL copy_rows('tblPart', 'tblPart',
-    CONCAT('`PartNumber` = ', QUOTE(fPartNumber), ' AND `AlternateKey` = ', QUOTE(fAlternateKey), ' AND `State` = ', fState),
-    CONCAT('`PartNumber` = ', QUOTE(tPartNumber), ', `AlternateKey` = ', QUOTE(tAlternateKey), ', `State` = ', tState),
-    CONCAT('`PartNumber` = ', QUOTE(tPartNumber), ' AND `AlternateKey` = ', QUOTE(tAlternateKey), ' AND `State` = ', tState));
+  CALL copy_part_rows('tblPart', 'PartNumber', 'AlternateKey', 'State', fPartNumber, tPartNumber, fAlternateKey, tAlternateKey, fState, tState);
+  CALL copy_part_rows('PartOperation', 'PartNumber', 'AlternateKey', 'State', fPartNumber, tPartNumber, fAlternateKey, tAlternateKey, fState, tState);
+  CALL copy_part_rows('PartDetail', 'PartNumber', 'AlternateKey', 'State', fPartNumber, tPartNumber, fAlternateKey, tAlternateKey, fState, tState);
+  CALL copy_part_rows('PartDetailCostModelDetail', 'PartNumber', 'AlternateKey', 'State', fPartNumber, tPartNumber, fAlternateKey, tAlternateKey, fState, tState);
+  CALL copy_part_rows('part_detail_cost_model', 'part_number', 'alternate_key', 'state', fPartNumber, tPartNumber, fAlternateKey, tAlternateKey, fState, tState);
+  CALL copy_part_rows('tblPartQuantity', 'partnumber', 'alternatekey', 'partstate', fPartNumber, tPartNumber, fAlternateKey, tAlternateKey, fState, tState);
 END //
 
 CREATE PROCEDURE USP_PartOperationCopy(IN PartNumber VARCHAR(255), IN AlternateKey VARCHAR(255), IN State INT, IN FromOperation INT,

@@ -39,10 +39,10 @@ namespace Tests.Api
             ApiHost.Sql("DELETE FROM tblPartQuantity WHERE partnumber = @p0", part);
             ApiHost.Insert("tblPart", "PartNumber", part, "AlternateKey", "Default", "Version", 0, "State", 0,
                 "View_Plant", "Main", "View_Quantity", 100, "DefaultPlant", "Main");
-            ApiHost.Insert("tblPartQuantity", "partnumber", part, "alternatekey", "Default", "partversion", 0, "partstate", 1,
+            ApiHost.Insert("tblPartQuantity", "partnumber", part, "alternatekey", "Default", "partversion", 0, "partstate", 0,
                 "plant", "Main", "runquantity", 100, "quantity", 100, "route", route);
             if (withOperation)
-                ApiHost.Insert("PartOperation", "PartNumber", part, "AlternateKey", "Default", "Version", 0, "State", 1,
+                ApiHost.Insert("PartOperation", "PartNumber", part, "AlternateKey", "Default", "Version", 0, "State", 0,
                     "Route", route, "Operation", 10, "WorkCenterNumber", "WC-1", "WorkCenterName", "Saw");
             var host = new ApiHost();
             Assert.Contains("PartOpen = True", host.Call("Costimator.PartOpen", part, "Default", "0"));
@@ -125,6 +125,11 @@ namespace Tests.Api
             Assert.Equal("1,CM-1;2,CM-1;4,CM-1", ApiHost.Rows("SELECT DetailNumber, DetailText FROM PartDetail WHERE PartNumber = @p0 ORDER BY DetailNumber", "API-P3"));
             Assert.Contains("PartDetailDelete = True", host.Call("Costimator.PartDetailDelete", "10", "4"));
             Assert.Equal("1;2", ApiHost.Rows("SELECT DetailNumber FROM PartDetail WHERE PartNumber = @p0 ORDER BY DetailNumber", "API-P3"));
+            // Saving stores the details and their model lines as the part's saved record (state 0).
+            Assert.Contains("PartSave = True", host.Call("Costimator.PartSave"));
+            Assert.Contains("PartClose = True", host.Call("Costimator.PartClose"));
+            Assert.Equal("1;2", ApiHost.Rows("SELECT DetailNumber FROM PartDetail WHERE PartNumber = @p0 AND State = 0 ORDER BY DetailNumber", "API-P3"));
+            Assert.Equal("1,6;2,10", ApiHost.Rows("SELECT DetailNumber, OutputValue FROM PartDetailCostModelDetail WHERE PartNumber = @p0 AND State = 0 ORDER BY DetailNumber", "API-P3"));
             Assert.Empty(host.Messages);
         }
 
@@ -134,7 +139,7 @@ namespace Tests.Api
             var host = Open("API-P4");
             Assert.Contains("PartQuantityChange = True", host.Call("Costimator.PartQuantityChange", "Main", "250"));
             Assert.Equal("Main,250", ApiHost.Rows("SELECT View_Plant, View_Quantity FROM tblPart WHERE PartNumber = @p0 AND State = 1", "API-P4"));
-            Assert.Equal("100;250", ApiHost.Rows("SELECT quantity FROM tblPartQuantity WHERE partnumber = @p0 ORDER BY quantity", "API-P4"));
+            Assert.Equal("100;250", ApiHost.Rows("SELECT quantity FROM tblPartQuantity WHERE partnumber = @p0 AND partstate = 1 ORDER BY quantity", "API-P4"));
         }
 
         [Fact]
@@ -142,7 +147,7 @@ namespace Tests.Api
         {
             var host = Open("API-P5", withOperation: true);
             Assert.Contains("PartWorkCenterChange = True", host.Call(Select("WC-2"), "Costimator.PartWorkCenterChange", "10"));
-            Assert.Equal("WC-2,Mill", ApiHost.Rows("SELECT WorkCenterNumber, WorkCenterName FROM PartOperation WHERE PartNumber = @p0", "API-P5"));
+            Assert.Equal("WC-2,Mill", ApiHost.Rows("SELECT WorkCenterNumber, WorkCenterName FROM PartOperation WHERE PartNumber = @p0 AND State = 1", "API-P5"));
             Assert.Empty(host.Messages);
         }
 
