@@ -399,9 +399,11 @@ namespace JalviNor
             {
                 var store = true;
 
+                // A labour time model's cost is worked out again from TIMEPIECE on load; a cost
+                // model's COSTPIECE is its only total and is stored.
                 if (string.Compare(mta.VariableName, "COSTPIECE") == 0)
                 {
-                    if (tablePartDetailCostModel.LaborType == 0)
+                    if (tablePartDetailCostModel.LaborType == 0 && IsTimeModel)
                         store = false;
                 }
 

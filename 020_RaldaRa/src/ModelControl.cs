@@ -600,7 +600,7 @@ public partial class ModelControl : DevExpress.XtraEditors.XtraUserControl
             var modelTotalRecord = modelCalculate.MyModelTotalArray[x];
             // Total names are matched without regard to case. A total name with no case here has
             // no field.
-            if (string.Compare(modelTotalRecord.VariableName, "LaborTime", StringComparison.OrdinalIgnoreCase) == 0)
+            if (string.Compare(modelTotalRecord.VariableName, "TIMEPIECE", StringComparison.OrdinalIgnoreCase) == 0)
             {
                 labelLaborTime.Visible = true;
                 textLaborTime.Visible = true;
@@ -608,13 +608,13 @@ public partial class ModelControl : DevExpress.XtraEditors.XtraUserControl
                 labelLaborTimeUnit.Text = MyConstants.GetTimeUnit(MyRegistry.PartTimePieceUnit);
             }
 
-            if (string.Compare(modelTotalRecord.VariableName, "LaborCost", StringComparison.OrdinalIgnoreCase) == 0)
+            if (string.Compare(modelTotalRecord.VariableName, "COSTPIECE", StringComparison.OrdinalIgnoreCase) == 0)
             {
                 labelLaborCost.Visible = true;
                 textLaborCost.Visible = true;
             }
 
-            if (string.Compare(modelTotalRecord.VariableName, "NumberOfTools", StringComparison.OrdinalIgnoreCase) == 0)
+            if (string.Compare(modelTotalRecord.VariableName, "_NUMBER_TOOLS", StringComparison.OrdinalIgnoreCase) == 0)
             {
                 labelNumberTools.Visible = true;
                 textNumberTools.Visible = true;
@@ -622,7 +622,7 @@ public partial class ModelControl : DevExpress.XtraEditors.XtraUserControl
                 if (modelTotalRecord.AllowOverride) checkNumberTools.Visible = true;
             }
 
-            if (string.Compare(modelTotalRecord.VariableName, "TimeSetUp", StringComparison.OrdinalIgnoreCase) == 0)
+            if (string.Compare(modelTotalRecord.VariableName, "_SETUP_TIME", StringComparison.OrdinalIgnoreCase) == 0)
             {
                 labelSetupTime.Visible = true;
                 textSetupTime.Visible = true;
@@ -991,7 +991,7 @@ public partial class ModelControl : DevExpress.XtraEditors.XtraUserControl
         for (var x = 0; x < modelCalculate.MyModelTotalArray.Count; x++)
         {
             var modelTotalRecord = modelCalculate.MyModelTotalArray[x];
-            if (string.Compare(modelTotalRecord.VariableName, "LaborTime", StringComparison.OrdinalIgnoreCase) == 0)
+            if (string.Compare(modelTotalRecord.VariableName, "TIMEPIECE", StringComparison.OrdinalIgnoreCase) == 0)
                 if (modelTotalRecord.OutputValue > 0)
                 {
                     // The stored labor time is converted from time unit code 2, the same code
@@ -1006,7 +1006,7 @@ public partial class ModelControl : DevExpress.XtraEditors.XtraUserControl
                     textLaborTime.Text = string.Format(formatTime, modelTotalRecord.OutputValue * timeUnitConvertFactor);
                 }
 
-            if (string.Compare(modelTotalRecord.VariableName, "LaborCost", StringComparison.OrdinalIgnoreCase) == 0)
+            if (string.Compare(modelTotalRecord.VariableName, "COSTPIECE", StringComparison.OrdinalIgnoreCase) == 0)
                 if (modelTotalRecord.OutputValue > 0)
                 {
                     EnableOkButton = true;
@@ -1015,7 +1015,7 @@ public partial class ModelControl : DevExpress.XtraEditors.XtraUserControl
                     textLaborCost.Text = string.Format(formatCost, modelTotalRecord.OutputValue);
                 }
 
-            if (string.Compare(modelTotalRecord.VariableName, "TimeSetUp", StringComparison.OrdinalIgnoreCase) == 0)
+            if (string.Compare(modelTotalRecord.VariableName, "_SETUP_TIME", StringComparison.OrdinalIgnoreCase) == 0)
             {
                 // The check box shows whether the user has overridden the value. Setting it here
                 // raises checkSetupTime_CheckedChanged.
@@ -1028,7 +1028,7 @@ public partial class ModelControl : DevExpress.XtraEditors.XtraUserControl
                 }
             }
 
-            if (string.Compare(modelTotalRecord.VariableName, "NumberOfTools", StringComparison.OrdinalIgnoreCase) == 0)
+            if (string.Compare(modelTotalRecord.VariableName, "_NUMBER_TOOLS", StringComparison.OrdinalIgnoreCase) == 0)
             {
                 checkNumberTools.Checked = modelTotalRecord.IsOverwritten;
                 if (modelTotalRecord.OutputValue > 0)
@@ -1083,7 +1083,7 @@ public partial class ModelControl : DevExpress.XtraEditors.XtraUserControl
         for (var x = 0; x < modelCalculate.MyModelTotalArray.Count; x++)
         {
             var modelTotalRecord = modelCalculate.MyModelTotalArray[x];
-            if (string.Compare(modelTotalRecord.VariableName, "NumberOfTools", StringComparison.OrdinalIgnoreCase) ==
+            if (string.Compare(modelTotalRecord.VariableName, "_NUMBER_TOOLS", StringComparison.OrdinalIgnoreCase) ==
                 0)
             {
                 modelTotalRecord.IsOverwritten = checkBoxState;
@@ -1109,7 +1109,7 @@ public partial class ModelControl : DevExpress.XtraEditors.XtraUserControl
         for (var x = 0; x < modelCalculate.MyModelTotalArray.Count; x++)
         {
             var modelTotalRecord = modelCalculate.MyModelTotalArray[x];
-            if (string.Compare(modelTotalRecord.VariableName, "TimeSetUp", StringComparison.OrdinalIgnoreCase) == 0)
+            if (string.Compare(modelTotalRecord.VariableName, "_SETUP_TIME", StringComparison.OrdinalIgnoreCase) == 0)
             {
                 modelTotalRecord.IsOverwritten = checkBoxState;
                 modelCalculate.MyModelTotalArray[x] = modelTotalRecord;
@@ -1129,7 +1129,7 @@ public partial class ModelControl : DevExpress.XtraEditors.XtraUserControl
         for (var x = 0; x < modelCalculate.MyModelTotalArray.Count; x++)
         {
             var modelTotalRecord = modelCalculate.MyModelTotalArray[x];
-            if (string.Compare(modelTotalRecord.VariableName, "NumberOfTools", StringComparison.OrdinalIgnoreCase) ==
+            if (string.Compare(modelTotalRecord.VariableName, "_NUMBER_TOOLS", StringComparison.OrdinalIgnoreCase) ==
                 0)
             {
                 modelTotalRecord.OutputValue = numberTools;
@@ -1146,7 +1146,7 @@ public partial class ModelControl : DevExpress.XtraEditors.XtraUserControl
         for (var x = 0; x < modelCalculate.MyModelTotalArray.Count; x++)
         {
             var modelTotalRecord = modelCalculate.MyModelTotalArray[x];
-            if (string.Compare(modelTotalRecord.VariableName, "TimeSetUp", StringComparison.OrdinalIgnoreCase) == 0)
+            if (string.Compare(modelTotalRecord.VariableName, "_SETUP_TIME", StringComparison.OrdinalIgnoreCase) == 0)
             {
                 modelTotalRecord.OutputValue = setupTime;
                 modelCalculate.MyModelTotalArray[x] = modelTotalRecord;

@@ -10,8 +10,8 @@ namespace Tests.Api
     /// <summary>
     /// The jobs on an opened part, run from the CAD host's start on a part each test stores: one
     /// quantity row for plant Main, work centers WC-1 (with CM-1 among its models) and WC-2, cost
-    /// model CM-1 (CUTS = 2*3, COSTPIECE = CUTS + 4) and time model CM-T (MINUTES = 3,
-    /// TIMEPIECE = MINUTES*2). The engine's dialogs are answered as a user answers them.
+    /// model CM-1 (CUTS = 2*3, labour total CUTS + 4, stored as the cost modeler saves it) and time
+    /// model CM-T (MINUTES = 3, TIMEPIECE = MINUTES*2). The engine's dialogs are answered as a user answers them.
     /// </summary>
     [Collection("RaldaRa dialogs")]
     public class PartJobTests
@@ -27,7 +27,7 @@ namespace Tests.Api
             ApiHost.Insert("CostModel", "ItemName", "CM-1", "Description", "Saw cut", "DateChanged", DateTime.Now);
             ApiHost.Insert("CostModel", "ItemName", "CM-T", "Description", "Saw time", "DateChanged", DateTime.Now);
             ApiHost.Sql("INSERT INTO CostModelDetail (ItemName, LineType, LineNumber, VariableName, Formula, ControlType) " +
-                "VALUES ('CM-1', 0, 1, 'CUTS', '2*3', 10), ('CM-1', 1, 2, 'COSTPIECE', 'CUTS + 4', 10), " +
+                "VALUES ('CM-1', 0, 1, 'CUTS', '2*3', 10), ('CM-1', 1, 2, '_LABOR_TOTAL', 'CUTS + 4', 10), " +
                 "('CM-T', 0, 1, 'MINUTES', '3', 2), ('CM-T', 1, 2, 'TIMEPIECE', 'MINUTES*2', 10)");
         }
 
@@ -104,21 +104,22 @@ namespace Tests.Api
         [Fact]
         public void DetailsAreAddedCopiedMovedAndDeleted()
         {
-            // The host adds a cost model detail through the model's dialog, which opens on the route Main.
+            // The host adds a cost model detail through the model's dialog, which opens on the route Main;
+            // its OK is pressed as a user does, so only a dialog that shows a labour cost is OKed.
             var host = Open("API-P3", withOperation: true, route: "Main");
             Action<Form> modelOk = form =>
             {
                 if (form is RaldaRa.PartDetailModel model)
-                    Member(Member(model, "partDetailModelControl1"), "buttonOK_Click", null, EventArgs.Empty);
+                    ((Button)Member(Member(model, "partDetailModelControl1"), "buttonOK")).PerformClick();
             };
             Assert.Contains("PartDetailCostModel = True", host.Call(modelOk, "Costimator.PartDetailCostModel", "True", "API-P3", "Default", "10", "1", "CM-1"));
-            Assert.Equal("CUTS,6", ApiHost.Rows("SELECT VariableName, OutputValue FROM PartDetailCostModelDetail WHERE PartNumber = @p0 AND DetailNumber = 1", "API-P3"));
+            Assert.Equal("CUTS,6;COSTPIECE,10", ApiHost.Rows("SELECT VariableName, OutputValue FROM PartDetailCostModelDetail WHERE PartNumber = @p0 AND DetailNumber = 1 ORDER BY LineNumber", "API-P3"));
             // Another, picked from the models of the operation's work center.
             Assert.Contains("PartDetailAdd = 1", host.Call(form => { Select("CM-1")(form); modelOk(form); }, "Costimator.PartDetailAdd", "10", "1"));
             // Editing it opens the model's dialog on the part's own lines; OK stores them recalculated.
-            ApiHost.Sql("UPDATE PartDetailCostModelDetail SET Formula = '2*5' WHERE PartNumber = @p0 AND DetailNumber = 2", "API-P3");
+            ApiHost.Sql("UPDATE PartDetailCostModelDetail SET Formula = '2*5' WHERE PartNumber = @p0 AND DetailNumber = 2 AND VariableName = 'CUTS'", "API-P3");
             Assert.Contains("PartDetailEdit = True", host.Call(modelOk, "Costimator.PartDetailEdit", "10", "2"));
-            Assert.Equal("CUTS,10", ApiHost.Rows("SELECT VariableName, OutputValue FROM PartDetailCostModelDetail WHERE PartNumber = @p0 AND DetailNumber = 2", "API-P3"));
+            Assert.Equal("CUTS,10;COSTPIECE,14", ApiHost.Rows("SELECT VariableName, OutputValue FROM PartDetailCostModelDetail WHERE PartNumber = @p0 AND DetailNumber = 2 ORDER BY LineNumber", "API-P3"));
 
             Assert.Contains("PartDetailCopy = True", host.Call("Costimator.PartDetailCopy", "10", "1", "10", "3"));
             Assert.Contains("PartDetailMove = True", host.Call("Costimator.PartDetailMove", "10", "10", "3", "4"));
@@ -129,7 +130,7 @@ namespace Tests.Api
             Assert.Contains("PartSave = True", host.Call("Costimator.PartSave"));
             Assert.Contains("PartClose = True", host.Call("Costimator.PartClose"));
             Assert.Equal("1;2", ApiHost.Rows("SELECT DetailNumber FROM PartDetail WHERE PartNumber = @p0 AND State = 0 ORDER BY DetailNumber", "API-P3"));
-            Assert.Equal("1,6;2,10", ApiHost.Rows("SELECT DetailNumber, OutputValue FROM PartDetailCostModelDetail WHERE PartNumber = @p0 AND State = 0 ORDER BY DetailNumber", "API-P3"));
+            Assert.Equal("1,6;1,10;2,10;2,14", ApiHost.Rows("SELECT DetailNumber, OutputValue FROM PartDetailCostModelDetail WHERE PartNumber = @p0 AND State = 0 ORDER BY DetailNumber, LineNumber", "API-P3"));
             Assert.Empty(host.Messages);
         }
 

@@ -418,6 +418,10 @@ namespace Tests
         {
             Ui.Exec("DELETE FROM tblPart WHERE PartNumber = 'RaldaRa-M1'");
             Ui.Exec("DELETE FROM PartDetail WHERE PartNumber = 'RaldaRa-M1'");
+            Ui.Exec("DELETE FROM PartDetailCostModelDetail WHERE PartNumber = 'RaldaRa-M1'");
+            // The detail's own lines, as a cost model's are stored: its input and its labour cost total.
+            Ui.Exec("INSERT INTO PartDetailCostModelDetail (PartNumber, AlternateKey, Version, State, Route, Operation, DetailNumber, LineType, LineNumber, VariableName, Formula, ControlType) " +
+                    "VALUES ('RaldaRa-M1', '#', 0, 1, 'Standard', 10, 1, 0, 1, 'Cuts', '2', 2), ('RaldaRa-M1', '#', 0, 1, 'Standard', 10, 1, 1, 2, 'COSTPIECE', 'Cuts*3', 10)");
             Ui.Exec("DELETE FROM CostModelDetail WHERE ItemName = 'RaldaRa-Saw'");
             Ui.Exec("DELETE FROM CostModel WHERE ItemName = 'RaldaRa-Saw'");
             Ui.Exec("INSERT INTO tblPart (PartNumber, AlternateKey, PartName, State, Version) VALUES ('RaldaRa-M1', '#', 'Bar', 1, 0)");
@@ -428,7 +432,7 @@ namespace Tests
             Ui.Run(() =>
             {
                 Ui.OnDialog<RaldaRa.PartDetailModel>(dialog =>
-                    Ui.Click(Ui.Field<RaldaRa.PartDetailModelControl>(dialog, "partDetailModelControl1"), "buttonOK_Click"));
+                    Ui.Field<Button>(Ui.Field<RaldaRa.PartDetailModelControl>(dialog, "partDetailModelControl1"), "buttonOK").PerformClick());
                 var detail = new RaldaRa.PartDetail { PartNumber = "RaldaRa-M1", AlternateKey = "#", Version = 0, State = 1, Route = "Standard", Operation = 10, DetailNumber = 1, ProcessCode = 209 };
                 changed = detail.LaunchPartDetailEditor(false);
             });
