@@ -146,6 +146,7 @@ namespace JalviNor
 
             MyModelDetailArray.Clear();
             MyModelTotalArray.Clear();
+            IsTimeModel = false;
 
             var bo = tableCostModelDetail.FillCostModelDetailArray(ModelName);
 
@@ -220,6 +221,7 @@ namespace JalviNor
 
             MyModelDetailArray.Clear();
             MyModelTotalArray.Clear();
+            IsTimeModel = false;
 
             if (!tablePartDetailCostModel.GetData(setPartNumber, setAlternateKey, setVersion, setState,
                         setRoute, setOperationNumber, setDetailNumber))
