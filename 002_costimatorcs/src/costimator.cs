@@ -14,7 +14,7 @@ namespace costimator_cs
         private EldaFen.Interop.ICostimator m_Costimator;
         private Thread m_costthread;
         /// <summary>
-        /// This is set only by calculatecost and read by PartNew after Join. Join guarantees that
+        /// This is cleared by PartNew before each run, set by calculatecost and read by PartNew after Join. Join guarantees that
         /// the worker's write is visible when PartNew reads it.
         /// </summary>
         private bool m_costexecutionsuccess;
@@ -28,6 +28,7 @@ namespace costimator_cs
             // The engine call runs on its own thread so that it can be aborted from outside. The
             // thread reports its result only through m_costexecutionsuccess.
             m_costthread = new Thread(() => calculatecost(iRequestXml));
+            m_costexecutionsuccess = false;
             m_costthread.Start();
             // Join blocks the calling thread until the estimate finishes or is aborted, so
             // AbortCostThread has to be called from another thread while this call is waiting.
