@@ -20,6 +20,7 @@ namespace QuaraNex
             foreach (DataRow row in dataTable.Rows)
             {
                 var eachAggregatedRow = new StringBuilder();
+                string keySeparator = string.Empty;
                 if (row.RowState != DataRowState.Deleted)
                 {
                     foreach (var mandatoryColumns in mandatoryColumnsList)
@@ -28,6 +29,8 @@ namespace QuaraNex
                         {
                             foreach (var eachColumn in mandatoryColumns)
                             {
+                                eachAggregatedRow.Append(keySeparator);
+                                keySeparator = "\u0001";
                                 // With the || test this branch is entered for DBNull as well, and
                                 // DBNull appends an empty string.
                                 if (row[eachColumn] != DBNull.Value || !string.IsNullOrEmpty(row[eachColumn].ToString()))
@@ -41,6 +44,8 @@ namespace QuaraNex
                             bool isNullOrEmptyExists = false;
                             foreach (var eachColumn in mandatoryColumns)
                             {
+                                eachAggregatedRow.Append(keySeparator);
+                                keySeparator = "\u0001";
                                 if (string.IsNullOrEmpty(row[eachColumn].ToString()))
                                 {
                                     isNullOrEmptyExists = true;
@@ -52,10 +57,11 @@ namespace QuaraNex
                             }
                             // In a multi-column group, one empty cell clears the whole key built
                             // so far, so that row is left out of duplicate matching.
-                            if (isNullOrEmptyExists) eachAggregatedRow.Clear();
+                            if (isNullOrEmptyExists) { eachAggregatedRow.Clear(); break; }
                         }
                     }
                 }
+                if (eachAggregatedRow.ToString().Replace("\u0001", string.Empty).Length == 0) eachAggregatedRow.Clear();
                 // A key is added for every row, deleted or not, so list positions stay equal to
                 // row indexes in dataTable.Rows.
                 aggregatedRows.Add(eachAggregatedRow.ToString());
@@ -81,14 +87,19 @@ namespace QuaraNex
 
         public void RemoveDuplicateData(ref DataTable dataTable, List<List<int>> duplicateRows)
         {
+            var rowsToDelete = new List<DataRow>();
             foreach (var eachDuplicateRows in duplicateRows)
             {
-                // Starting at 1 keeps the first row of each group. Delete only marks rows that
-                // were already added, so indexes stay valid until AcceptChanges.
+                // Starting at 1 keeps the first row of each group. Rows are collected before any
+                // Delete, because Added rows are removed at once and would shift indexes.
                 for (int i = 1; i < eachDuplicateRows.Count; i++)
                 {
-                    dataTable.Rows[eachDuplicateRows[i]].Delete();
+                    rowsToDelete.Add(dataTable.Rows[eachDuplicateRows[i]]);
                 }
+            }
+            foreach (var rowToDelete in rowsToDelete)
+            {
+                rowToDelete.Delete();
             }
         }
 
