@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Text;
 
 namespace PelreDor
 {
@@ -31,6 +32,8 @@ namespace PelreDor
         {
             try
             {
+                _excelPackage = null;
+                _worksheet = null;
                 if (File.Exists(excelFilePath))
                 {
                     string fileExt = Path.GetExtension(excelFilePath).ToLower();
@@ -49,7 +52,7 @@ namespace PelreDor
                             while (!csvData.EndOfStream)
                             {
                                 string line = csvData.ReadLine();
-                                string[] row = line.Split(',');
+                                string[] row = SplitCsvLine(line);
                                 if (isHeader)
                                 {
                                     foreach (string rowItem in row)
@@ -62,9 +65,8 @@ namespace PelreDor
                                 {
                                     // Extra fields beyond the header width are dropped so Rows.Add
                                     // gets no more values than there are columns; a line with
-                                    // fewer fields leaves the trailing columns null. Fields are
-                                    // split on every comma, so a quoted value containing a comma
-                                    // shifts the rest of the row.
+                                    // fewer fields leaves the trailing columns null. Commas inside
+                                    // double-quoted fields stay part of the value.
                                     if (row.Count() > oDT.Columns.Count) row = row.Take(oDT.Columns.Count).ToArray();
                                     oDT.Rows.Add(row);
                                 }
@@ -84,6 +86,31 @@ namespace PelreDor
             {
                 string excMsg = ex.Message;
             }
+        }
+
+        private static string[] SplitCsvLine(string line)
+        {
+            List<string> fields = new List<string>();
+            StringBuilder field = new StringBuilder();
+            bool inQuotes = false;
+            for (int i = 0; i < line.Length; i++)
+            {
+                char c = line[i];
+                if (inQuotes)
+                {
+                    if (c == '"')
+                    {
+                        if (i + 1 < line.Length && line[i + 1] == '"') { field.Append('"'); i++; }
+                        else inQuotes = false;
+                    }
+                    else field.Append(c);
+                }
+                else if (c == '"' && field.Length == 0) inQuotes = true;
+                else if (c == ',') { fields.Add(field.ToString()); field.Clear(); }
+                else field.Append(c);
+            }
+            fields.Add(field.ToString());
+            return fields.ToArray();
         }
 
         private bool AreMandatoryColumnsPresent()
@@ -337,7 +364,7 @@ namespace PelreDor
                     using (_excelPackage = new ExcelPackage(fi))
                     {
                         // Adding "Sheet1" to an existing workbook that already has that sheet name
-                        // throws, and the error is swallowed, so nothing is saved.
+                        // throws, so nothing is saved.
                         _worksheet = _excelPackage.Workbook.Worksheets.Add("Sheet1");
                         CreateExcelPackageFromDataTable(dataTable);
                         _excelPackage.Save();
@@ -376,6 +403,7 @@ namespace PelreDor
             catch (Exception ex)
             {
                 string excMsg = ex.Message;
+                throw;
             }
         }
 
@@ -409,7 +437,7 @@ namespace PelreDor
             catch (Exception ex)
             {
                 string excMsg = ex.Message;
-
+                throw;
             }
         }
         public void Close()
