@@ -410,7 +410,7 @@ namespace VelnoRia
         private void btnUpdate_Click(object sender, RoutedEventArgs e)
         {
             // The write check uses the folder named by the database directory environment
-            // variable. If that variable is unset, the path passed is null.
+            // variable. If that variable is unset or empty, the update is reported as failed.
             if (!PreUpdateCheck()) { return; }
             bool succRem = true, succEdit = true, succAdd = true;
             VelnoRiaVM dataContext = this.DataContext as VelnoRiaVM;
@@ -418,8 +418,8 @@ namespace VelnoRia
             {
                 // get HardwareDB.db path from the Environment var
                 string envVar = Properties.Resources.EnvVarDFMProDatabaseDir;
-                bool write = HasWriteAccessToFolder(
-                    System.Environment.GetEnvironmentVariable(envVar));
+                string dbDir = System.Environment.GetEnvironmentVariable(envVar);
+                bool write = !String.IsNullOrEmpty(dbDir) && HasWriteAccessToFolder(dbDir);
                 if (!write)
                 {
                     DisplayStatusBarMessage(Properties.Resources.MsgFailUpdateDB);
@@ -546,6 +546,7 @@ namespace VelnoRia
             try
             {
                 worker = new BackgroundWorker();
+                beforeImportDT = null;
                 worker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(runWorkerCompletedEventHandler);
                 worker.WorkerReportsProgress = true;
                 worker.WorkerSupportsCancellation = true;
@@ -798,7 +799,7 @@ namespace VelnoRia
         /// <summary>
         /// On cancel or error, the helper is closed and the grid is restored from the snapshot
         /// taken before import. If cancel happens before that snapshot is taken, beforeImportDT
-        /// still holds the one from an earlier import.
+        /// is null and the grid is left as it is.
         /// </summary>
         private void runWorkerCompletedEventHandler(object sender, RunWorkerCompletedEventArgs e)
         {
@@ -858,13 +859,27 @@ namespace VelnoRia
         {
             VelnoRiaVM dataContext = this.DataContext as VelnoRiaVM;
             List<int> dupRowsList = GetDuplicateRowsList(duplicateRows);
+            List<int> filledRowIndexes = new List<int>();
+            if (dataContext != null)
+            {
+                for (int index = 0; index < dataContext.HardwareDBDataList.Count; index++)
+                    if (IsRowFilled(dataContext.HardwareDBDataList[index])) filledRowIndexes.Add(index);
+            }
             // Indexes are sorted ascending, so removing from the highest one down keeps the lower
-            // indexes valid. The indexes come from a table of filled rows only, so they match list
-            // positions only while no empty row comes before a filled one.
+            // indexes valid. The indexes come from a table of filled rows only, so each one is
+            // mapped to the list position of that filled row.
             for (int i = dupRowsList.Count - 1; i >= 0; i--) // remove in reverse order to be safe
             {
-                if (dataContext != null) dataContext.HardwareDBDataList.RemoveAt(dupRowsList[i]);
+                if (dataContext != null) dataContext.HardwareDBDataList.RemoveAt(filledRowIndexes[dupRowsList[i]]);
             }
+        }
+
+        private bool IsRowFilled(HardwareDBData hardwareData)
+        {
+            return !string.IsNullOrEmpty(hardwareData.HardwareName) || !string.IsNullOrEmpty(hardwareData.HardwareType) || !string.IsNullOrEmpty(hardwareData.HeadType) ||
+                !string.IsNullOrEmpty(hardwareData.ThreadType) || !string.IsNullOrEmpty(hardwareData.HThread) || !string.IsNullOrEmpty(hardwareData.Diameter) ||
+                !string.IsNullOrEmpty(hardwareData.HWLength) || !string.IsNullOrEmpty(hardwareData.HWMaterial) || !string.IsNullOrEmpty(hardwareData.PreferredStatus) ||
+                !string.IsNullOrEmpty(hardwareData.PreferredHardware) || !string.IsNullOrEmpty(hardwareData.Remark);
         }
 
         /// <summary>
@@ -912,8 +927,14 @@ namespace VelnoRia
             if (dataContext == null) return;
 
             List<int> dupRowsList = GetDuplicateRowsList(duplicateRows, true);
-            foreach (var rowIndex in dupRowsList)
+            // The indexes come from a table of filled rows only, so each one is mapped to the
+            // list position of that filled row.
+            List<int> filledRowIndexes = new List<int>();
+            for (int index = 0; index < dataContext.HardwareDBDataList.Count; index++)
+                if (IsRowFilled(dataContext.HardwareDBDataList[index])) filledRowIndexes.Add(index);
+            foreach (var filledIndex in dupRowsList)
             {
+                int rowIndex = filledRowIndexes[filledIndex];
                 // The flag is set even when the cell is not realised, so LoadingRow can colour the
                 // cell later when it scrolls into view.
                 dataContext.HardwareDBDataList[rowIndex].HardwareNameEntryType = EntryType.Duplicate;
@@ -1310,7 +1331,9 @@ namespace VelnoRia
             }
             catch
             {
-
+                CloseExcel();
+                DisplayStatusBarMessage(Properties.Resources.MsgExportFailed);
+                throw;
             }
         }
 
