@@ -130,11 +130,9 @@ namespace ManagedHelper
             // workbook or sheet name starts with "cad_", in any case.
             if (excelSheetsCadTags.Count() != 0 && excelSheetsCadTags.Count() != 0)
             {
-                // The loop runs over every workbook and sheet name, but excelSheetsCadTags and
-                // wbCellIDs hold only the "cad_" names. When some names lack the prefix, ElementAt
-                // goes past the end and throws, and the method exits here, since nothing in it
-                // catches.
-                for (int ij = 0; ij < listOfWbCellIDs.Count(); ij++)
+                // The loop runs over the "cad_" names only, which excelSheetsCadTags and wbCellIDs
+                // both hold in the same order.
+                for (int ij = 0; ij < excelSheetsCadTags.Count(); ij++)
                 {
                     // excelSheetsCadTags is the lowercased copy, used for the model-attribute
                     // match; wbCellIDs keeps the original case and is used to look up the defined
@@ -175,7 +173,7 @@ namespace ManagedHelper
                     }
                 }
 
-                for (int i=0; i<listOfWbCellIDs.Count(); i++)
+                for (int i=0; i<excelSheetsCadTags.Count(); i++)
                 {
                     string cadTagNameWithPrefix = excelSheetsCadTags.ElementAt(i);
                     string cadName = cadTagNameWithPrefix.Substring(4);
@@ -486,7 +484,7 @@ namespace ManagedHelper
                     while (strCellValue != Resources.IDS_REMARKS)
                     {
                         strCellValue = ws.Cells[resultsMarker.End.Row, iColCount].GetValue<String>();
-                        if (strCellValue == "")
+                        if (string.IsNullOrEmpty(strCellValue))
                         {
                             break;
                         }
@@ -566,7 +564,7 @@ namespace ManagedHelper
                     while (strCellValue != Resources.IDS_REMARKS)
                     {
                         strCellValue = ws.Cells[resultsMarker.End.Row, iColCount].GetValue<String>();
-                        if (strCellValue == "")
+                        if (string.IsNullOrEmpty(strCellValue))
                         {
                             break;
                         }
