@@ -2,6 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Data;
+using System.Windows.Data;
 
 namespace DFMMaterialProcessMapperGUI
 {
@@ -49,6 +50,17 @@ namespace DFMMaterialProcessMapperGUI
                     break;
                 }
             }
+            dataGrid.AutoGeneratingColumn += (s, e) =>
+            {
+                if (e.PropertyName == "Density(kg/m3)")
+                {
+                    e.Column = new DataGridTextColumn
+                    {
+                        Header = e.PropertyName,
+                        Binding = new Binding { Path = new PropertyPath("(0)", e.PropertyDescriptor) }
+                    };
+                }
+            };
             dataGrid.ItemsSource = material_Properties_results.DefaultView;
         }
         
