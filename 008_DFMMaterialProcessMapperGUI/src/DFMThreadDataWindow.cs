@@ -185,7 +185,7 @@ namespace DFMMaterialProcessMapperGUI
                 if (cBox != null && cBox.IsChecked == true)
                 {
                     //Adding row number to rowsToDelete to track what rows to delete
-                    rowsToDelete.Add(index);
+                    rowsToDelete.Add(row.GetIndex());
                     // Marked rows turn pink, and their data cells are disabled so they cannot be
                     // edited before the save. Column 0 stays enabled so the box can be unticked.
                     row.Background = new SolidColorBrush(Color.FromRgb(255, 170, 170));
@@ -411,11 +411,13 @@ namespace DFMMaterialProcessMapperGUI
                         }
                         else
                         {
-                            double.TryParse(tbDrillInch.Text, out sizeInch);
-                            double.TryParse(tbDrillMM.Text, out sizeMM);
-                            if(sizeInch > 0 && sizeMM == 0)
+                            if (tbDrillInch != null)
+                                double.TryParse(tbDrillInch.Text, out sizeInch);
+                            if (tbDrillMM != null)
+                                double.TryParse(tbDrillMM.Text, out sizeMM);
+                            if(sizeInch > 0 && sizeMM == 0 && tbDrillMM != null)
                                 tbDrillMM.Text = Math.Round(sizeInch * 25.4, 4, MidpointRounding.ToEven).ToString();
-                            else if (sizeInch == 0 && sizeMM > 0)
+                            else if (sizeInch == 0 && sizeMM > 0 && tbDrillInch != null)
                                 tbDrillInch.Text = Math.Round(sizeMM * 0.0393701, 3, MidpointRounding.ToEven).ToString();
 
                         }
@@ -491,9 +493,10 @@ namespace DFMMaterialProcessMapperGUI
                     string query = "SELECT * FROM ThreadData where 1=2";
                     DataTable dt = SQLiteHelper.ExecuteQuery(query);
                     IEnumerable<DataGridRow> rows = GetDataGridRows(dataGrid);
-                    foreach (DataGridRow row in rows)
+                    while (index < globalinfo.Count)
                     {
-                        CheckBox cBox = FindVisualChild<CheckBox>(dataGrid.Columns[0].GetCellContent(row) as ContentPresenter);
+                        DataGridRow row = dataGrid.ItemContainerGenerator.ContainerFromIndex(index) as DataGridRow;
+                        CheckBox cBox = row == null ? null : FindVisualChild<CheckBox>(dataGrid.Columns[0].GetCellContent(row) as ContentPresenter);
                         // A row is dropped only if its box is still ticked and it was marked by
                         // the Delete button. A box ticked after the last Delete click is saved
                         // like any other row.
@@ -992,6 +995,7 @@ namespace DFMMaterialProcessMapperGUI
         /// <returns>true if Access is there else false</returns>
         private bool HasWriteAccessToFolder(string folderPath)
         {
+            if (string.IsNullOrEmpty(folderPath)) return false; // an unset database folder variable
             try
             {
                 // Attempt to get a list of security permissions from the folder. 
