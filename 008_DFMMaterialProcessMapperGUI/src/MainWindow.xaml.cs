@@ -80,14 +80,13 @@ namespace DFMMaterialProcessMapperGUI
             foreach (System.Reflection.AssemblyName assembly in referencedAssemblies)
             {
                 // Compares the simple name from a referenced assembly's full name (text before the
-                // first comma) with the requested name cut at its first dot. A requested name with
-                // no dot makes IndexOf return -1 and Substring throw, so only dotted names can be
-                // resolved here.
-                if (assembly.FullName.Substring(0, assembly.FullName.IndexOf(",")) == args.Name.Substring(0, args.Name.IndexOf(".")))
+                // first comma) with the simple name of the requested assembly.
+                string requestedName = new AssemblyName(args.Name).Name;
+                if (assembly.FullName.Substring(0, assembly.FullName.IndexOf(",")) == requestedName)
                 {
-                    // The probe path is the executing assembly's folder plus the cut name and
+                    // The probe path is the executing assembly's folder plus the simple name and
                     // ".dll", so the resolved file must sit beside this assembly.
-                    resolvePath = assemblyFolder + "\\" + args.Name.Substring(0, args.Name.IndexOf(".")) + ".dll";
+                    resolvePath = assemblyFolder + "\\" + requestedName + ".dll";
                     break;
                 }
             }
@@ -278,9 +277,15 @@ namespace DFMMaterialProcessMapperGUI
             var sqlConnectionStringBuilder = BuildConnectionString(iServerName);
             sqlConnectionStringBuilder.InitialCatalog = iDBName;
 
-            // The connection is created only once. Later calls with a different server or database
-            // still reuse the first connection string.
-            if (m_sqlConn == null) m_sqlConn = new SqlConnection(sqlConnectionStringBuilder.ToString());
+            // The connection is recreated when the server or database differs from the previous
+            // test.
+            string connectionString = sqlConnectionStringBuilder.ToString();
+            if (m_sqlConn != null && m_sqlConn.ConnectionString != connectionString)
+            {
+                m_sqlConn.Dispose();
+                m_sqlConn = null;
+            }
+            if (m_sqlConn == null) m_sqlConn = new SqlConnection(connectionString);
             try
             {
                 // A connection that is already open counts as a success and is not re-tested. Only
@@ -749,6 +754,7 @@ namespace DFMMaterialProcessMapperGUI
 
         private bool HasWriteAccessToFolder(string folderPath)
         {
+            if (string.IsNullOrEmpty(folderPath)) return false; // an unset database folder variable
             try
             {
                 // Reading the folder's ACL is used as the access probe. Only
@@ -1064,7 +1070,7 @@ namespace DFMMaterialProcessMapperGUI
                                 iterator++;
                                 string value = cell.Text;
                                 // density column
-                                if (iterator == 4)
+                                if (cell.Start.Column - 1 == propTable.Columns["Density"].Ordinal)
                                 {
                                     //we are setting density as whole number to match with costing
                                     try
@@ -1228,15 +1234,15 @@ namespace DFMMaterialProcessMapperGUI
                 string LORRIRIARootEnvVariableName = DFMMaterialProcessMapperGUI.Resources.EnvVarDFMProDatabaseDir;
             bool hasRight = HasWriteAccessToFolder(System.Environment.GetEnvironmentVariable(LORRIRIARootEnvVariableName));
             
-            // With no edits, this returns true even though no access was found. Callers such as
-            // ExportData then proceed.
+            // With no edits, this returns the delete result even though no access was found.
+            // Callers such as ExportData then proceed.
             if (!dataUpdated)
                 {
-                if(hasRight)
+                if(hasRight && success)
                     DisplayStatusMessage(messagePrefix + DFMMaterialProcessMapperGUI.Resources.MsgNoRecordUpdated + messageSuffix, MessageType.Information);
                 else
                     DisplayStatusMessage(messagePrefix + DFMMaterialProcessMapperGUI.Resources.MsgFailUpdateDB + messageSuffix, MessageType.Error);
-                return true;
+                return success;
             }
 
                 if (ValidateMapping())
