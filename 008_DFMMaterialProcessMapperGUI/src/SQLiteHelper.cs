@@ -81,10 +81,18 @@ namespace DFMMaterialProcessMapperGUI
                             // select; without it Update throws for added rows.
                             SQLiteCommandBuilder aSQLiteCommandBuilder = new SQLiteCommandBuilder(aSQLiteDataAdapter);
 
-                            // Update sends an insert only for rows in Added state, so rows loaded
-                            // from a query and not re-added are not written, leaving the table
-                            // empty after the delete.
-                            aSQLiteDataAdapter.Update(iDataTable);
+                            // Update sends an insert only for rows in Added state, so every current
+                            // row of a copy is marked added and all rows are written after the delete.
+                            DataTable aInsertTable = iDataTable.Copy();
+
+                            aInsertTable.AcceptChanges();
+
+                            foreach (DataRow aDataRow in aInsertTable.Rows)
+                            {
+                                aDataRow.SetAdded();
+                            }
+
+                            aSQLiteDataAdapter.Update(aInsertTable);
 
                             aTransaction.Commit();
                         }
