@@ -29,6 +29,7 @@ namespace ElteNex
                     foreach (DFXParameterExpression paramVM in rcfVM.Parameters)
                     {
                         string excelBinOperatorString = string.Empty;
+                        string sCellPrefix = string.Empty;
 
                         // A cell under 11 characters gets an 11-character prefix: a space plus the
                         // operator padded to 10. Cells of 11 or more characters are taken to
@@ -50,6 +51,7 @@ namespace ElteNex
                             // grid cell keeps the Yes/No wording.
                             paramVM.RecommendedValue = sTempVal.Equals("Yes", StringComparison.OrdinalIgnoreCase) ? "True" : (sTempVal.Equals("No", StringComparison.OrdinalIgnoreCase) ? "False" : sTempVal);
                             excelBinOperatorString = (row[paramVM.ParamName].ToString().Substring(0, 11)).Trim();
+                            sCellPrefix = row[paramVM.ParamName].ToString().Substring(0, 11);
                         }
                         else
                         {
@@ -76,18 +78,17 @@ namespace ElteNex
                         GUIApp.GetExpressionValueAndParamType(paramVM.ParamExpression.Trim(), ref paramExpType, ref paramValueType, ref isAllowableValUpdated);
                         constraintDetails = rcfVM.GetSingleParamExpressionDetails(paramVM.ParamExpression.Trim(), null);
 
-                        // Boolean cells are reduced to "Yes" or "No" in that exact casing; any
-                        // other text, including text still carrying an operator prefix, is
-                        // cleared.
+                        // Boolean cells are reduced to "Yes" or "No" in that exact casing, after
+                        // any operator prefix, which is kept; any other text is cleared.
                         if ((paramExpType) == (long)eParamExpress.ParamTypeBool)
                         {
-                            if (!(row[paramVM.ParamName].ToString().Equals("Yes", StringComparison.OrdinalIgnoreCase)))
+                            if (!(row[paramVM.ParamName].ToString().Substring(sCellPrefix.Length).Equals("Yes", StringComparison.OrdinalIgnoreCase)))
                             {
-                                if (!(row[paramVM.ParamName].ToString().Equals("No", StringComparison.OrdinalIgnoreCase)))
+                                if (!(row[paramVM.ParamName].ToString().Substring(sCellPrefix.Length).Equals("No", StringComparison.OrdinalIgnoreCase)))
                                     row[paramVM.ParamName] = string.Empty;
-                                else row[paramVM.ParamName] = "No";
+                                else row[paramVM.ParamName] = sCellPrefix + "No";
                             }
-                            else row[paramVM.ParamName] = "Yes";
+                            else row[paramVM.ParamName] = sCellPrefix + "Yes";
                         }
                         else
                         {
@@ -123,13 +124,13 @@ namespace ElteNex
                                     paramVM.RecommendedValue = string.Empty;
                                 }
                                 else if(lstRes.Count == 1) {
-                                    row[paramVM.ParamName] = lstRes[0];
+                                    row[paramVM.ParamName] = sCellPrefix + lstRes[0];
                                     paramVM.RecommendedValue = lstRes[0];
                                 }
                                 else if (lstRes.Count > 1)
                                 {
                                     string sTemVals = string.Join(",", lstRes);
-                                    row[paramVM.ParamName] = sTemVals;
+                                    row[paramVM.ParamName] = sCellPrefix + sTemVals;
                                     paramVM.RecommendedValue = sTemVals;
                                 }
                             }
@@ -164,13 +165,13 @@ namespace ElteNex
                             }
                             else if (lstRes.Count == 1)
                             {
-                                row[paramVM.ParamName] = lstRes[0];
+                                row[paramVM.ParamName] = sCellPrefix + lstRes[0];
                                 paramVM.RecommendedValue = lstRes[0];
                             }
                             else if (lstRes.Count > 1)
                             {
                                 string sTemVals = string.Join(",", lstRes);
-                                row[paramVM.ParamName] = sTemVals;
+                                row[paramVM.ParamName] = sCellPrefix + sTemVals;
                                 paramVM.RecommendedValue = sTemVals;
                             }
                         }
@@ -200,6 +201,7 @@ namespace ElteNex
                     foreach (DFXConstraintData constVM in rcfVM.SelectedConstraints)
                     {
                         string tempSelVal = string.Empty;
+                        string sCellPrefix = string.Empty;
                         // Both branches below assign selectedOperator; DataUtilities.GetOperator
                         // turns the operator text into its numeric code.
                         int selectedOperator;
@@ -218,6 +220,7 @@ namespace ElteNex
                             string sTempVal = row[constVM.ConstraintName].ToString().Substring(11, (row[constVM.ConstraintName].ToString().Length - 11));
                             tempSelVal = sTempVal.Equals("Yes", StringComparison.OrdinalIgnoreCase) ? "True" : (sTempVal.Equals("No", StringComparison.OrdinalIgnoreCase) ? "False" : sTempVal);
                             selectedOperator = DataUtilities.GetOperator((row[constVM.ConstraintName].ToString().Substring(0, 11).Trim()));
+                            sCellPrefix = row[constVM.ConstraintName].ToString().Substring(0, 11);
                         }
                         else
                         {
@@ -234,13 +237,13 @@ namespace ElteNex
                         {
                             if (constVM.Values != null && constVM.Values.Count > 0)
                             {
-                                if (!(string.Equals("Yes", row[constVM.ConstraintName].ToString(), StringComparison.OrdinalIgnoreCase)))
+                                if (!(string.Equals("Yes", row[constVM.ConstraintName].ToString().Substring(sCellPrefix.Length), StringComparison.OrdinalIgnoreCase)))
                                 {
-                                    if (!(string.Equals("No", row[constVM.ConstraintName].ToString(), StringComparison.OrdinalIgnoreCase)))
+                                    if (!(string.Equals("No", row[constVM.ConstraintName].ToString().Substring(sCellPrefix.Length), StringComparison.OrdinalIgnoreCase)))
                                         row[constVM.ConstraintName] = string.Empty;
-                                    else row[constVM.ConstraintName] = "No";
+                                    else row[constVM.ConstraintName] = sCellPrefix + "No";
                                 }
-                                else row[constVM.ConstraintName] = "Yes";
+                                else row[constVM.ConstraintName] = sCellPrefix + "Yes";
                             }
                         }
                         else
@@ -279,12 +282,12 @@ namespace ElteNex
                                 else if (lstRes.Count == 1)
                                 {
                                     tempSelVal = lstRes[0];
-                                    row[constVM.ConstraintName] = lstRes[0];
+                                    row[constVM.ConstraintName] = sCellPrefix + lstRes[0];
                                 }
                                 else if (lstRes.Count > 1)
                                 {
                                     string sTemVals = string.Join(",", lstRes);
-                                    row[constVM.ConstraintName] = sTemVals;
+                                    row[constVM.ConstraintName] = sCellPrefix + sTemVals;
                                     tempSelVal = sTemVals;
                                 }
                                 // #IR-422807
@@ -321,12 +324,12 @@ namespace ElteNex
                             else if (lstRes.Count == 1)
                             {
                                 tempSelVal = lstRes[0];
-                                row[constVM.ConstraintName] = lstRes[0];
+                                row[constVM.ConstraintName] = sCellPrefix + lstRes[0];
                             }
                             else if (lstRes.Count > 1)
                             {
                                 string sTemVals = string.Join(",", lstRes);
-                                row[constVM.ConstraintName] = sTemVals;
+                                row[constVM.ConstraintName] = sCellPrefix + sTemVals;
                                 tempSelVal = sTemVals;
                             }
                         }
