@@ -83,10 +83,10 @@ namespace ElteNex
 
             // Shifts the window back by exactly the overflow. For example, a right edge at 1100
             // against a width of 1000 moves Left 100 to the left.
-            if (rightSide > System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Width)
-                this.Left = this.Left - (rightSide - System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Width);
-            if (bottomSide > System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Height)
-                this.Top = this.Top - (bottomSide - System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Height);
+            if (rightSide > System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Width / scalingFactor)
+                this.Left = this.Left - (rightSide - System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Width / scalingFactor);
+            if (bottomSide > System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Height / scalingFactor)
+                this.Top = this.Top - (bottomSide - System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Height / scalingFactor);
         }
     }
 }
