@@ -9,6 +9,7 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using System.Windows.Interop;
+using System.Runtime.InteropServices;
 
 using System.IO;
 using System.Drawing;
@@ -583,6 +584,9 @@ namespace ElteNex
             }
         }
 
+        [DllImport("gdi32.dll")]
+        private static extern bool DeleteObject(IntPtr hObject);
+
         private InteropBitmap Bitmap2BitmapImage(System.Drawing.Bitmap bitmap)
         {
             InteropBitmap bitmapSource = null;
@@ -597,6 +601,7 @@ namespace ElteNex
             }
             finally
             {
+                DeleteObject(hBitmap);
             }
             return bitmapSource;
         }
