@@ -145,7 +145,11 @@ namespace ElteNex
                     // The "any" operator is compared case-insensitively. With "any", the value is
                     // either picked per cell with an operator combo (when operators are not shared
                     // and more than one is allowed) or edited through the expression dialog.
-                    if (currentConstraint.ConstraintSelectedOpearator.ToLower() == "any")
+                    if (currentConstraint.ConstraintSelectedOpearator.ToLower() == "any" &&
+                        !(!currentConstraint.UseCommonOperator && currentConstraint.AllowedOperators.Count > 1 && dgc.Content is TextBlock &&
+                          ((TextBlock)dgc.Content).Text.Length >= 11 &&
+                          currentConstraint.ConstraintSupportedOperators.Contains(((TextBlock)dgc.Content).Text.Substring(0, 11).Trim()) &&
+                          ((TextBlock)dgc.Content).Text.Substring(0, 11).Trim().ToLower() != "any"))
                     {
                         // The per-cell operator combo appears only when the constraint does not
                         // use the common operator and offers a choice. A single allowed operator
@@ -278,7 +282,7 @@ namespace ElteNex
                         if (validParamExpressionDetails != null)
                             currentConstraint.Values = validParamExpressionDetails.Values;
 
-                        switch ((DFXParamStatus)validParamExpressionDetails.ParamStatus)
+                        switch (validParamExpressionDetails == null ? DFXParamStatus.DFX_PARAM_OK : (DFXParamStatus)validParamExpressionDetails.ParamStatus)
                         {
                             case DFXParamStatus.DFX_PARAM_OK:
                                 // When values are known, the editor is a value picker, optionally
@@ -685,7 +689,11 @@ namespace ElteNex
                     // operator combo with a read-only value box, or the expression dialog.
                     // Operator prefixes are checked against AllowedOperators here, not against a
                     // supported-operators list.
-                    if (currentParameter.ParamOperator.ToLower() == "any")
+                    if (currentParameter.ParamOperator.ToLower() == "any" &&
+                        !(!currentParameter.UseCommonOperator && currentParameter.AllowedOperators.Count > 1 && dgc.Content is TextBlock &&
+                          ((TextBlock)dgc.Content).Text.Length >= 11 &&
+                          currentParameter.AllowedOperators.Contains(((TextBlock)dgc.Content).Text.Substring(0, 11).Trim()) &&
+                          ((TextBlock)dgc.Content).Text.Substring(0, 11).Trim().ToLower() != "any"))
                     {
                         if (!currentParameter.UseCommonOperator && currentParameter.AllowedOperators.Count > 1)
                         {
