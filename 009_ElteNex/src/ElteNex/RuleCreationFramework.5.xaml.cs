@@ -131,7 +131,7 @@ namespace ElteNex
                         // carried over so the selection is not lost.
                         StackPanel stkPnl = imposedControls.Where(c => (c as FrameworkElement).Name.StartsWith("imposedsp")).FirstOrDefault() as StackPanel;
                         string existingValue = string.Empty;
-                        if (stkPnl.Children[1] is TextBox) existingValue = (stkPnl.Children[1] as TextBox).Text.Trim(); else if (stkPnl.Children[1] is FilteredComboBox) existingValue = (stkPnl.Children[1] as FilteredComboBox).SelectedItem.ToString(); else if (stkPnl.Children[1] is ComboBox) existingValue = (stkPnl.Children[1] as ComboBox).SelectedItem.ToString();
+                        if (stkPnl.Children[1] is TextBox) existingValue = (stkPnl.Children[1] as TextBox).Text.Trim(); else if (stkPnl.Children[1] is FilteredComboBox) existingValue = Convert.ToString((stkPnl.Children[1] as FilteredComboBox).SelectedItem); else if (stkPnl.Children[1] is ComboBox) existingValue = Convert.ToString((stkPnl.Children[1] as ComboBox).SelectedItem);
                         stkPnl.Children.RemoveAt(1);
                         TextBox tb = new TextBox();
                         tb.PreviewKeyDown += ValuesCell_OnKeyDown;
@@ -160,9 +160,9 @@ namespace ElteNex
                         // Rebuilds the cell as one space, the operator padded to 10 characters,
                         // then the value, so the value starts at index 11. Only the first
                         // comma-separated entry is kept, because other operators hold a single
-                        // value. This assumes the shown text is at least 11 characters long; a
-                        // shorter text throws and the catch below swallows it silently.
-                        rcfVM.ParameterAndConstraintsValues.Rows[currentRow][currentCell.Column.Header.ToString()] = " " + operatorComboBox.SelectedItem.ToString().PadRight(10,' ') + (currentCell.Content as TextBlock).Text.Substring(11, (currentCell.Content as TextBlock).Text.Length - 11).Split(',')[0].Trim();
+                        // value. A shown text shorter than 11 characters is taken whole as the
+                        // value.
+                        rcfVM.ParameterAndConstraintsValues.Rows[currentRow][currentCell.Column.Header.ToString()] = " " + operatorComboBox.SelectedItem.ToString().PadRight(10,' ') + ((currentCell.Content as TextBlock).Text.Length >= 11 ? (currentCell.Content as TextBlock).Text.Substring(11, (currentCell.Content as TextBlock).Text.Length - 11) : (currentCell.Content as TextBlock).Text).Split(',')[0].Trim();
                         if (DataUtilities.currentConstraint != null)
                             DataUtilities.currentConstraint.ConstraintSelectedOpearator = operatorComboBox.SelectedItem.ToString();
                         else if (DataUtilities.currentParameter != null)
