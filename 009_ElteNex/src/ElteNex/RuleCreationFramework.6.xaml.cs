@@ -181,9 +181,12 @@ namespace ElteNex
                         if (isImportValidation)
                         {
                             DataGridCell dc = Helper.GetCell(this.grdParametersAndConstraintsValues, (DataGridRow)this.grdParametersAndConstraintsValues.ItemContainerGenerator.ContainerFromIndex(p - 1), c);
-                            dc.Background = errorCellColor;
-                            dc.SetValue(ToolTipService.IsEnabledProperty, true);
-                            dc.ToolTip = ConstructValidationErrorMessage((ValueType)constraint.ConstraintValueType, (ParamType)constraint.ParamType, error, "", constraint.MinAllowedValue, constraint.MaxAllowedValue);
+                            if (dc != null)
+                            {
+                                dc.Background = errorCellColor;
+                                dc.SetValue(ToolTipService.IsEnabledProperty, true);
+                                dc.ToolTip = ConstructValidationErrorMessage((ValueType)constraint.ConstraintValueType, (ParamType)constraint.ParamType, error, "", constraint.MinAllowedValue, constraint.MaxAllowedValue);
+                            }
                         }
                         else
                         {
@@ -249,9 +252,12 @@ namespace ElteNex
                         if (isImportValidation)
                         {
                             DataGridCell dc = Helper.GetCell(this.grdParametersAndConstraintsValues, (DataGridRow)this.grdParametersAndConstraintsValues.ItemContainerGenerator.ContainerFromIndex(p - 1), c);
-                            dc.Background = errorCellColor;
-                            dc.SetValue(ToolTipService.IsEnabledProperty, true);
-                            dc.ToolTip = "Please select valid parameter from Expression Settings dialog by double clicking on the cell.";
+                            if (dc != null)
+                            {
+                                dc.Background = errorCellColor;
+                                dc.SetValue(ToolTipService.IsEnabledProperty, true);
+                                dc.ToolTip = "Please select valid parameter from Expression Settings dialog by double clicking on the cell.";
+                            }
                         }
                         else
                         {
@@ -331,10 +337,13 @@ namespace ElteNex
                         if (isImportValidation)
                         {
                             DataGridCell dc = Helper.GetCell(this.grdParametersAndConstraintsValues, (DataGridRow)this.grdParametersAndConstraintsValues.ItemContainerGenerator.ContainerFromIndex(p - 1), c);
-                            dc.Background = errorCellColor;
-                            dc.SetValue(ToolTipService.IsEnabledProperty, true);
-                            dc.ToolTip = ConstructValidationErrorMessage((ValueType)valType, (ParamType)paramType,
-                                error, "", exp.MinAllowedValue, exp.MaxAllowedValue);
+                            if (dc != null)
+                            {
+                                dc.Background = errorCellColor;
+                                dc.SetValue(ToolTipService.IsEnabledProperty, true);
+                                dc.ToolTip = ConstructValidationErrorMessage((ValueType)valType, (ParamType)paramType,
+                                    error, "", exp.MinAllowedValue, exp.MaxAllowedValue);
+                            }
                         }
                         else
                         {
@@ -365,10 +374,13 @@ namespace ElteNex
                         if (isImportValidation)
                         {
                             DataGridCell dc = Helper.GetCell(this.grdParametersAndConstraintsValues, (DataGridRow)this.grdParametersAndConstraintsValues.ItemContainerGenerator.ContainerFromIndex(p - 1), c);
-                            dc.Background = errorCellColor;
-                            dc.SetValue(ToolTipService.IsEnabledProperty, true);
-                            dc.ToolTip = ConstructValidationErrorMessage((ValueType)valType, (ParamType)paramType,
-                                error, "", exp.MinAllowedValue, exp.MaxAllowedValue);
+                            if (dc != null)
+                            {
+                                dc.Background = errorCellColor;
+                                dc.SetValue(ToolTipService.IsEnabledProperty, true);
+                                dc.ToolTip = ConstructValidationErrorMessage((ValueType)valType, (ParamType)paramType,
+                                    error, "", exp.MinAllowedValue, exp.MaxAllowedValue);
+                            }
                         }
                         else
                         {
