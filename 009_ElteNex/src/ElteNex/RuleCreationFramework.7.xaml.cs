@@ -372,9 +372,9 @@ namespace ElteNex
                     emptyFields.Add("\n" + (count.ToString() + ".  ").PadLeft(8) + "Parameter Name for Parameter in row " + dupParam.ToString());
                     count++;
                 }
-                // ParamName is used here even when the empty check above has just fired, so a null
-                // name would throw at this point instead of being reported.
-                if (param.ParamName.IndexOfAny(DataUtilities.GetInvalidCharsForDescription()) >= 0)
+                // A null name has already been reported by the empty check above, so it is skipped
+                // here.
+                if (param.ParamName != null && param.ParamName.IndexOfAny(DataUtilities.GetInvalidCharsForDescription()) >= 0)
                 {
                     emptyFields.Add("\n" + (count.ToString() + ".  ").PadLeft(8) + "Parameter Name (remove invalid characters) for Parameter in row " + dupParam.ToString());
                     count++;
@@ -449,7 +449,7 @@ namespace ElteNex
                     emptyFields.Add("\n" + (count.ToString() + ".  ").PadLeft(8) + "Condition Name for Condition in row " + dupParam.ToString()); count++;
                 }
 
-                if (param.ConstraintName.IndexOfAny(DataUtilities.GetInvalidCharsForDescription()) >= 0)
+                if (param.ConstraintName != null && param.ConstraintName.IndexOfAny(DataUtilities.GetInvalidCharsForDescription()) >= 0)
                 {
                     emptyFields.Add("\n" + (count.ToString() + ".  ").PadLeft(8) + "Name (remove invalid characters) for Condition in row " + dupParam.ToString()); count++;
                 }
@@ -486,22 +486,22 @@ namespace ElteNex
 
             // Names are compared after Trim, so " Width" and "Width" count as duplicates. Groups
             // whose key is blank are skipped because blank names are already reported row by row.
-            if (rcfVM.Parameters.GroupBy(p => p.ParamName.Trim()).Any(n => n.Count() > 1 && !string.IsNullOrWhiteSpace(n.Key)))
+            if (rcfVM.Parameters.GroupBy(p => (p.ParamName ?? string.Empty).Trim()).Any(n => n.Count() > 1 && !string.IsNullOrWhiteSpace(n.Key)))
             {
                 emptyFields.Add("\n" + (count.ToString() + ".  ").PadLeft(8) + "Remove duplicate parameter names"); count++;
             }
 
-            if (rcfVM.SelectedConstraints.GroupBy(p => p.ConstraintName.Trim()).Any(n => n.Count() > 1 && !string.IsNullOrWhiteSpace(n.Key)))
+            if (rcfVM.SelectedConstraints.GroupBy(p => (p.ConstraintName ?? string.Empty).Trim()).Any(n => n.Count() > 1 && !string.IsNullOrWhiteSpace(n.Key)))
             {
                 emptyFields.Add("\n" + (count.ToString() + ".  ").PadLeft(8) + "Remove duplicate constraint names"); count++;
             }
 
-            if (rcfVM.FilterParameters.GroupBy(p => p.ParamExpression.Trim()).Any(n => n.Count() > 1 && !string.IsNullOrWhiteSpace(n.Key)))
+            if (rcfVM.FilterParameters.GroupBy(p => (p.ParamExpression ?? string.Empty).Trim()).Any(n => n.Count() > 1 && !string.IsNullOrWhiteSpace(n.Key)))
             {
                 emptyFields.Add("\n" + (count.ToString() + ".  ").PadLeft(8) + "Remove duplicate filter parameters"); count++;
             }
 
-            if (rcfVM.AdditionalInfoParameters.GroupBy(p => p.ParamName.Trim()).Any(n => n.Count() > 1 && !string.IsNullOrWhiteSpace(n.Key)))
+            if (rcfVM.AdditionalInfoParameters.GroupBy(p => (p.ParamName ?? string.Empty).Trim()).Any(n => n.Count() > 1 && !string.IsNullOrWhiteSpace(n.Key)))
             {
                 emptyFields.Add("\n" + (count.ToString() + ".  ").PadLeft(8) + "Remove duplicate additional info parameters"); count++;
             }
