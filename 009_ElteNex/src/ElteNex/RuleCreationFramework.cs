@@ -494,6 +494,7 @@ namespace ElteNex
                                         // Reset so the first pick in the new box counts as a
                                         // change.
                                         previousCbValue = string.Empty;
+                                        prevBoolOption = string.Empty;
                                         cbParamValueGUI.Loaded += Cb_Loaded;
                                         cbParamValueGUI.Name = "imposed" + DateTime.Now.ToString("yyyyMMddHHmmssffff");
                                         cbParamValueGUI.Height = celCol.ActualHeight;
@@ -601,9 +602,8 @@ namespace ElteNex
 
         private void TbDefaultLabel_TextChanged(object sender, TextChangedEventArgs e)
         {
-            // Writes the label into the data row given by currentRow, which is 2 whenever this box
-            // exists.
-            rcfVM.SelectedParametersAndConstraintsData.Rows[currentRow][Properties.Resources.LabelColumnName] = (sender as TextBox).Text;
+            // Writes the label into data row 2, the only row for which this box is created.
+            rcfVM.SelectedParametersAndConstraintsData.Rows[2][Properties.Resources.LabelColumnName] = (sender as TextBox).Text;
         }
 
         private void CbConciseParamBool_SelectionChanged(object sender, SelectionChangedEventArgs e)
