@@ -508,7 +508,7 @@ namespace ElteNex
                     rcfVM.SelectedModuleCategory = defaultCategory;
 
                 //Assembly/cabling installations cannot be done at module level
-                if ((comboBox.SelectedItem.ToString() == "Assembly" || comboBox.SelectedItem.ToString() == "Cabling") && rcfVM.RuleTypes.Contains("Module"))
+                if (comboBox.SelectedItem.ToString() == "Assembly" || comboBox.SelectedItem.ToString() == "Cabling")
                 {
                     rcfVM.RuleTypes = rcfVM.RuleTypes.Where(rt => rt != "Module").ToList();       //Remove Module for Assembly
                     if (rcfVM.SelectedRuleType == null)
