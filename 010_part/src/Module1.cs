@@ -33,15 +33,16 @@ internal partial class Module1
         fullPath = System.Uri.UnescapeDataString(uri.Path);
         text = System.IO.Path.GetDirectoryName(fullPath);
         assemblies = referencingAssembly.GetReferencedAssemblies();
+        var requestedName = ((args.Name.IndexOf(",") < 0) ? args.Name : args.Name.Substring(0, args.Name.IndexOf(",")));
         for (var index = 0; index < assemblies.Length; index++)
         {
             assemblyName = assemblies[index];
-            if ((assemblyName.FullName.Substring(0, assemblyName.FullName.IndexOf(",")) == args.Name.Substring(0, args.Name.IndexOf(","))))
+            if ((assemblyName.FullName.Substring(0, assemblyName.FullName.IndexOf(",")) == requestedName))
             {
                 // With text "C:\Rules\Bin" and args.Name "Foo, Version=…", the path is
                 // "C:\Rules\Bin\Foo.dll". The file name comes from the requested name, not from
                 // the reference.
-                path2 = (text + ("\\" + (args.Name.Substring(0, args.Name.IndexOf(",")) + ".dll")));
+                path2 = (text + ("\\" + (requestedName + ".dll")));
                 break;
             }
         }
