@@ -208,7 +208,10 @@ namespace JalvaTro.View
                 //添加文本的情况下处理边界值
                 if (textChange.AddedLength != 0)
                 {
-                    if (!IsNumInRange(numericTextBox.Text))
+                    // Only the maximum is checked here, because a partial entry below the minimum
+                    // may still grow into range.
+                    double addedVal;
+                    if (!double.IsNaN(MaxValue) && double.TryParse(numericTextBox.Text, out addedVal) && addedVal >= MaxValue)
                     {
                         // Takes back one character at the change offset, which undoes a single
                         // typed key, and puts the caret where that key landed.
@@ -216,6 +219,8 @@ namespace JalvaTro.View
                         NumericText = this.numericTextBox.Text; 
                         this.numericTextBox.CaretIndex = textChange.Offset;
                     }
+                    else
+                        NumericText = this.numericTextBox.Text;
                 }//删除文本值时处理边界值
                 else if(textChange.RemovedLength != 0)
                 {
@@ -233,6 +238,8 @@ namespace JalvaTro.View
                         // empty.
                         NumericText = Convert.ToString(0);
                     }
+                    else
+                        NumericText = this.numericTextBox.Text;
                 }
             }
         }
