@@ -323,8 +323,8 @@ namespace GUI
         /// <summary>
         /// Runs on any property change of a child, not only selection. It writes the field
         /// directly, so the new value is not pushed back down to the children. The checks run in
-        /// order: if every included child is a partly selected sub-assembly, the result is null
-        /// (this also covers zero included children, since 0 == 0). Otherwise, if every included
+        /// order: with no included children the current value is kept. If every included child is
+        /// a partly selected sub-assembly, the result is null. Otherwise, if every included
         /// child is non-false, it is true; if none is, it is false; anything else is null. Example:
         /// 3 included children with 2 true and 1 false give null. A true part plus a null
         /// sub-assembly give true, because null counts as non-false.
@@ -339,6 +339,8 @@ namespace GUI
             var selectedInclComp = ChildComponents.Where((itrComp) => itrComp.ComponentState == ComponentState_e.Include
                                                                         && itrComp.IsComponentSelected != false
                                                                         ).ToList();
+            if (allInclChildComp.Count == 0)
+                return;
             if (allInclChildComp.Count == allInclChildSubAsms.Count)
                 isSelected = default(bool?);
             else if (allInclChildComp.Count == selectedInclComp.Count)
