@@ -109,6 +109,7 @@ namespace GUI
             private set
             {
                 totalCost = value;
+                OnPropertyChanged("TotalCost");
             }
         }
 
@@ -291,7 +292,7 @@ namespace GUI
             this.ProcessCost = processCost;
             this.RolledUpProcessCost = rolledUpProcessCost;
 			// Computed from the unrounded part cost. For example, quantity 4 and part cost 2.5
-			// give 10. TotalCost raises no change notification.
+			// give 10. Nothing is subscribed yet, so its change notification reaches no one.
 			this.TotalCost = quantity * Convert.ToDecimal(partCost);
             this.ComponentCategory = (RefDefinitions.ComponentCategory_e)componentCategory;
             // Only BOUGHTOUT maps to "BUY"; every other category is "MFG".
