@@ -147,8 +147,8 @@ namespace GUI.Converters
 
             if (values.Length >= 3 &&
                 values[0].GetType() == typeof(HelperClasses.DFMRuleStatus_e) &&
-                values[1].GetType() == typeof(string) &&
-                values[2].GetType() == typeof(string))
+                values[1] is string &&
+                values[2] is string)
             {
                 // Tested before the status, so these names always get the unanalysed icon whatever
                 // the status. All name comparisons ignore case.
