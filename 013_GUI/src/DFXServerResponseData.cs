@@ -49,8 +49,14 @@ namespace GUI {
             }
             set {
                 requestStatus = value;               
-                if (PropertyChanged != null)
+                if (PropertyChanged != null) {
                     PropertyChanged(this, new PropertyChangedEventArgs("RequestStatus"));
+                    PropertyChanged(this, new PropertyChangedEventArgs("RequestStatusUnderline"));
+                    PropertyChanged(this, new PropertyChangedEventArgs("RequestStatusForeground"));
+                    PropertyChanged(this, new PropertyChangedEventArgs("RequestStatusCursor"));
+                    PropertyChanged(this, new PropertyChangedEventArgs("ImportToolTip"));
+                    PropertyChanged(this, new PropertyChangedEventArgs("IsRunningRequest"));
+                }
             }
         }
         public string RequestStatusInfo { get; set; }       
