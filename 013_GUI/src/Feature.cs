@@ -317,9 +317,9 @@ namespace GUI
 
             double lenSq2 = Math.Sqrt(Math.Pow(other.X, 2) + Math.Pow(other.Y, 2) + Math.Pow(other.Z, 2));
 
-            double angle = Math.Acos(Math.Abs(dot) / (Math.Abs(lenSq1) * Math.Abs(lenSq2)));
+            double angle = Math.Acos(Math.Min(1.0, Math.Abs(dot) / (Math.Abs(lenSq1) * Math.Abs(lenSq2))));
 
-            if (angle <= 0)
+            if (angle <= 1e-6)
                 return true;
 
             return false;
