@@ -28,7 +28,7 @@ namespace GUI
             {
                 featureName = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, new PropertyChangedEventArgs("MainFeatureName"));
+                    PropertyChanged(this, new PropertyChangedEventArgs("FeatureName"));
             }
         }
         public string FeatureCount
