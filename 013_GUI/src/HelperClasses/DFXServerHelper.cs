@@ -88,6 +88,8 @@ namespace GUI.HelperClasses
                     {
                         var result = tc.BeginConnect(host, port, null, null);
                         var success = result.AsyncWaitHandle.WaitOne(times);
+                        if (!success)
+                            return false;
                         // A failed connect throws here, and the catch below turns an invalid port
                         // or host into false as well.
                         tc.EndConnect(result);
