@@ -1773,7 +1773,7 @@ namespace GUI.HelperClasses
                             if( hintData.Length >= 3)
                             {
                                 SelectedMoldEntities selectedMeasureEntity = hintData[0] as SelectedMoldEntities;
-                                bool? RefreshHighlight = (bool?)hintData[3];       
+                                bool? RefreshHighlight = hintData.Length > 3 ? (bool?)hintData[3] : null;       
                                 // A null refresh flag counts as true. The handler may replace the
                                 // selection through ref, and the replaced value is returned.
                                 Delgate(docID, !RefreshHighlight.HasValue || RefreshHighlight.Value, ref selectedMeasureEntity);
