@@ -68,7 +68,7 @@ namespace GUI.HelperClasses
 
             // Taken only when the second '%' is also the last one, that is, exactly two '%' signs.
             // A path with three or more is logged and the caller's default is returned.
-            if (lastOccurOfEnvSep == lstOccurOfEnvSep)
+            if (firstOccurOfEnvSep != -1 && lastOccurOfEnvSep == lstOccurOfEnvSep)
             {
                 // For "%APPDATA%\DFMPro" this takes the 7 characters after index 0, giving
                 // "APPDATA".
