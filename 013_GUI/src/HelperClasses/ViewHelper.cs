@@ -525,7 +525,7 @@ namespace GUI.HelperClasses
                     }
                     else
                     {
-                        if (oChild.ComponentState == ComponentState_e.COMP_DISABLED)
+                        if (oChild.ComponentState != ComponentState_e.COMP_DISABLED)
                         {
                             return false;
                         }
