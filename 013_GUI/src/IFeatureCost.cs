@@ -346,7 +346,7 @@ namespace GUI
         public void SetSetupTime(double time)
         {
             setuptime = time;
-            
+            Time = time;
         }
 
         public double GetSetupTime()
