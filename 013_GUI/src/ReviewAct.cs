@@ -155,45 +155,45 @@ namespace GUI
             int lParentCmntID = -1;
             foreach (var userComment in userComments)
             {
-                // Markers are matched with Contains anywhere in the line, so the branch order
-                // decides which marker wins when a line holds more than one.
-                if (userComment.Contains("Name: "))
+                // Markers are matched only at the start of the line, so text inside a comment
+                // is not taken for a marker.
+                if (userComment.StartsWith("Name: ", StringComparison.Ordinal))
                 {
-                    lCmntUsername = userComment.Replace("Name: ", "").Trim();
+                    lCmntUsername = userComment.Substring("Name: ".Length).Trim();
                 }
-                else if (userComment.Contains("Date: "))
+                else if (userComment.StartsWith("Date: ", StringComparison.Ordinal))
                 {
-                    lCmntTimeStamp = userComment.Replace("Date: ", "").Trim();
+                    lCmntTimeStamp = userComment.Substring("Date: ".Length).Trim();
                 }
-                else if (userComment.Contains("Comment: "))
+                else if (userComment.StartsWith("Comment: ", StringComparison.Ordinal))
                 {
-                    lCmntReviewComment = userComment.Replace("Comment: ", "").Trim();
+                    lCmntReviewComment = userComment.Substring("Comment: ".Length).Trim();
                     lIsReply = false;
                 }
-                else if (userComment.Contains("Reply: "))
+                else if (userComment.StartsWith("Reply: ", StringComparison.Ordinal))
                 {
-                    lCmntReviewComment = userComment.Replace("Reply: ", "").Trim();
+                    lCmntReviewComment = userComment.Substring("Reply: ".Length).Trim();
                     lIsReply = true;
                 }
-                else if (userComment.Contains("ID: "))
+                else if (userComment.StartsWith("ID: ", StringComparison.Ordinal) || userComment.StartsWith("Parent ID: ", StringComparison.Ordinal))
                 {
-                    // "Parent ID: " also contains "ID: ", so it has to be tested inside this
-                    // branch before the plain ID case.
-                    if (userComment.Contains("Parent ID: "))
+                    // Both ID markers share this branch; "Parent ID: " is tested before the
+                    // plain ID case.
+                    if (userComment.StartsWith("Parent ID: ", StringComparison.Ordinal))
                     {
-                        string lParentCID = userComment.Replace("Parent ID: ", "").Trim();
+                        string lParentCID = userComment.Substring("Parent ID: ".Length).Trim();
                         // int.Parse throws FormatException on a non-numeric ID and stops the whole
                         // parse.
                         lParentCmntID = int.Parse(lParentCID);
                     }
                     else
                     {
-                        lCmntID = int.Parse(userComment.Replace("ID: ", "").Trim());
+                        lCmntID = int.Parse(userComment.Substring("ID: ".Length).Trim());
                     }
                 }
-                else if (userComment.Contains("Edited Status: "))
+                else if (userComment.StartsWith("Edited Status: ", StringComparison.Ordinal))
                 {
-                    int lEdited = int.Parse(userComment.Replace("Edited Status: ", "").Trim());
+                    int lEdited = int.Parse(userComment.Substring("Edited Status: ".Length).Trim());
                     // Only the value 1 marks a record as edited; any other number leaves the flag
                     // false.
                     if (1 == lEdited)
@@ -201,7 +201,7 @@ namespace GUI
                         lIsEdited = true;
                     }
                 }
-                else if (userComment.Contains("----->"))
+                else if (userComment.StartsWith("----->", StringComparison.Ordinal))
                 {
                     // A record is kept only when name, date and text are all non-empty; otherwise
                     // the separator is ignored and the collected values run on into the next
