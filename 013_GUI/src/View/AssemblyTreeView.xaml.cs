@@ -155,7 +155,11 @@ namespace GUI.View
                 // Tag is bound to the row's component DetailId.
                 ulong nodeId = Convert.ToUInt32(txtBox.Tag);
                 double oriVal = oldValue;
-                double newVal = Convert.ToDouble(currentTextValue);
+                double newVal;
+                if (!double.TryParse(currentTextValue, out newVal))
+                {
+                    newVal = oriVal;
+                }
                 // The view model receives a delta, not the new total. For example, 5 edited to 8
                 // sends +3, and an unchanged cell sends nothing.
                 double diffVal = newVal - oriVal;
@@ -195,7 +199,11 @@ namespace GUI.View
 
                 ulong nodeId = Convert.ToUInt32(txtBox.Tag);
                 double oriVal = oldValue;
-                double newVal = Convert.ToDouble(currentTextValue);
+                double newVal;
+                if (!double.TryParse(currentTextValue, out newVal))
+                {
+                    newVal = oriVal;
+                }
                 double diffVal = newVal - oriVal;
 
                 if (diffVal != 0)
