@@ -93,6 +93,8 @@ namespace GUI.View
             }
 
             labelName.Font = new System.Drawing.Font(labelName.Font.Name, 14);
+            if (seriesOfChart == null)
+                seriesOfChart = CostContributionPieChart.Series.Add(CostContributionPieChart.Series.NextUniqueName());
             seriesOfChart.ChartType = SeriesChartType.Pie;
             seriesOfChart.Color = System.Drawing.Color.Red;
 
