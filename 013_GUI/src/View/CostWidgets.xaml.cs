@@ -159,8 +159,8 @@ namespace GUI.View
         }
 
         /// <summary>
-        /// Chooses the first chart from the last analysed process: Assembly shows component cost,
-        /// anything else shows feature cost.
+        /// Chooses the first chart from the last analysed process: Assembly and Welding show
+        /// component cost, anything else shows feature cost.
         /// </summary>
         private void OnCostWidgetLoaded(object sender, RoutedEventArgs e)
         {
@@ -169,7 +169,7 @@ namespace GUI.View
             // analysis data exists.
             if (dataModel == null || dataModel.LastAnalyzedInputParams == null) return;
 
-            if (dataModel.LastAnalyzedInputParams.Process == GUI.Properties.Resources.Assembly)
+            if (dataModel.LastAnalyzedInputParams.Process == GUI.Properties.Resources.Assembly || dataModel.LastAnalyzedInputParams.Process == GUI.Properties.Resources.Welding)
             {
                 Title = Properties.Resources.TitleCostCharts+" (" + Properties.Resources.TitleComponentCost + ")";
                 ShowComponentCost();
