@@ -132,7 +132,7 @@ namespace GUI.View
                             // In a single range the first and last entries are the ends of the
                             // range. Only a range whose first date is earlier than its last is
                             // applied. A single day (Compare returns 0) shows the message instead.
-                            int compareStartAndEndDates = DateTime.Compare(selectedDateRange[0], selectedDateRange[selectedDateRange.Count - 1]);
+                            int compareStartAndEndDates = selectedDateRange.Count > 0 ? DateTime.Compare(selectedDateRange[0], selectedDateRange[selectedDateRange.Count - 1]) : 0;
                             if (compareStartAndEndDates < 0)
                             {
                                 GuiFramework.Log.WriteLog(GuiFramework.LogCategory.DEBUG, "Date filter initialized");
@@ -421,10 +421,13 @@ namespace GUI.View
             TextBlock statusTextBlock = sender as TextBlock;
                 if (statusTextBlock.Text.Equals("Running") || statusTextBlock.Text.Equals("Queued"))
                 {
-                    MenuItem cancelRequestItem = new MenuItem();
-                    cancelRequestItem.Header = ("Cancel Request");
-                    cancelRequestItem.Click += new RoutedEventHandler(OnCancelRequestMenuItemClick);
-                    (e.OriginalSource as TextBlock).ContextMenu.Items.Add(cancelRequestItem); 
+                    if (!(e.OriginalSource as TextBlock).ContextMenu.Items.OfType<MenuItem>().Any(m => "Cancel Request".Equals(m.Header)))
+                    {
+                        MenuItem cancelRequestItem = new MenuItem();
+                        cancelRequestItem.Header = ("Cancel Request");
+                        cancelRequestItem.Click += new RoutedEventHandler(OnCancelRequestMenuItemClick);
+                        (e.OriginalSource as TextBlock).ContextMenu.Items.Add(cancelRequestItem); 
+                    }
                     (e.OriginalSource as TextBlock).ContextMenu.IsOpen = true;
                     e.Handled = true; 
                 }
