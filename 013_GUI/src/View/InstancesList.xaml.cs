@@ -397,7 +397,10 @@ namespace GUI.View
                             if (optionsWindow != null)
                                 optionsWindow.Visibility = Visibility.Hidden;
 
-                            dc.IsSelected = true;
+                            // ClearSelection first marks the item removed, so the setter does
+                            // not refuse the deselect while Left Ctrl is held.
+                            dc.ClearSelection(true);
+                            dc.IsSelected = false;
 
                             dc.ClearSelection(true);
                             instanceVM.selectedInstance = null;
@@ -591,6 +594,7 @@ namespace GUI.View
             e.Handled = true;
             if (tree != null)
             {
+                tree.SelectedItemChanged -= new RoutedPropertyChangedEventHandler<object>(OnSelctionChangeEventHandler);
                 tree.SelectedItemChanged += new RoutedPropertyChangedEventHandler<object>(OnSelctionChangeEventHandler);
             }
 
