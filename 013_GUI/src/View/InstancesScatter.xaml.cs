@@ -864,9 +864,9 @@ namespace GUI.View
                 }
                 else if (ptPoint.X > iXMaxValue)
                 {
-                    // Past the right end, the point goes one pixel beyond the pixel of the axis
-                    // maximum. Example: with the maximum at pixel 450, X 500 becomes 451.
-                    ptPoint.X = iXMaxValue + 1;
+                    // Past the right end, the point goes to the pixel of the axis maximum.
+                    // Example: with the maximum at pixel 450, X 500 becomes 450.
+                    ptPoint.X = iXMaxValue;
                 }
                 // The Y pixel axis runs downward, so Maximum maps to the smaller pixel value and
                 // bounds the top.
