@@ -339,6 +339,8 @@ namespace GUI.View
             // detail-group node under one of the three processes.
             if (contmenu.Items.Count == 0)
                 contmenu.Visibility = Visibility.Hidden;
+            else
+                contmenu.Visibility = Visibility.Visible;
         }
         private bool IsDeleteOperationMenuVisible(OperationData iOperationData)
         {
