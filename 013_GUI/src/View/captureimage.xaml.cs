@@ -601,34 +601,18 @@ namespace GUI.View
                 allword = selectedText.Split(' ');
                 if (allword.Length < 1)
                     return;
-                // If the caret is inside the first word, the first occurrence of that word is
-                // removed.
-                if (caretIndex <= allword[0].Length)
-                {
-                    selectedText = selectedText.Remove(selectedText.IndexOf(allword[0]), allword[0].Length);
-                }
-                else
-                {
-                    // Otherwise, as many characters as the last word has letters are cut from the
-                    // end of the text. Typing "check wa" and picking "wall " gives "check wall ".
-                    int startIndex = editingTB.Text.Length;
-                    var s = allword[allword.Length - 1].ToString();
-                    int removeLength = new string((from c in s where char.IsLetter(c) select c).ToArray()).Length;
-                    int lastIndex = selectedText.Length - removeLength;
-                    if (caretIndex <= startIndex)
-                    {
-                        selectedText = selectedText.Remove(lastIndex, removeLength);
-                    }
-                }
-                editingTB.SelectionStart = caretIndex;
-                // The suggestion is always appended at the end of the text. Because suggestions
-                // carry a trailing space, the next text-changed pass sees a line ending in a space
-                // and hides the list.
-                selectedText += selectedSuggestion;
+                // The letters just before the caret, the word typed so far, are replaced by the
+                // chosen suggestion. Typing "check wa" and picking "wall " gives "check wall ".
+                int wordStart = caretIndex;
+                while (wordStart > 0 && char.IsLetter(selectedText[wordStart - 1]))
+                    wordStart--;
+                // The suggestion is inserted where the typed word began; suggestions carry a
+                // trailing space.
+                selectedText = selectedText.Remove(wordStart, caretIndex - wordStart).Insert(wordStart, selectedSuggestion);
                 editingTB.Clear();
                 editingTB.Text = selectedText;
                 this.lbSuggestionBorder.Visibility = System.Windows.Visibility.Hidden;
-                editingTB.CaretIndex = selectedText.Length;
+                editingTB.CaretIndex = wordStart + selectedSuggestion.Length;
                 editingTB.Focus();
             }
             lbSuggestion.SelectedIndex = -1;
@@ -766,7 +750,7 @@ namespace GUI.View
         {
             // The new tab's number is the button count plus one. The new button is appended
             // checked and, being last, leaves Next disabled and Previous enabled. The comment ID
-            // counter restarts at 0 because the new record has no comments.
+            // counter carries on, so IDs stay distinct when earlier tabs get more comments.
             int tabNumber = ButtonPanel.Children.Count;
             DeactivateToolBarButtons();
             AddButtonsToToolBar(tabNumber + 1);
@@ -777,7 +761,6 @@ namespace GUI.View
             viewModel.IsPrevButtonEnabled = true;
             lvCommentSection.ItemsSource = viewModel.CurrentInstanceReviewDetails[viewModel.SelectedReviewDetailsIndex].capturedImageCommentsList;
             lvCommentSection.Visibility = System.Windows.Visibility.Visible;
-            lCommentIndex = 0;
             SetCommentBoxVisibility(viewModel.SelectedReviewDetailsIndex);
             DisplayCommentsLabel();
         }
