@@ -86,10 +86,12 @@ namespace GUI.ViewModels
                 // text chunk falls back to culture-sensitive string comparison.
                 if (char.IsDigit(space1[0]) && char.IsDigit(space2[0]))
                 {
-                    // A digit run beyond the Int32 range makes int.Parse throw OverflowException.
-                    int thisNumericChunk = int.Parse(str1);
-                    int thatNumericChunk = int.Parse(str2);
-                    result = thisNumericChunk.CompareTo(thatNumericChunk);
+                    // Digit runs compare by length after leading zeros, then digit by digit, so any length works.
+                    string thisNumericChunk = new string(space1, 0, loc1).TrimStart('0');
+                    string thatNumericChunk = new string(space2, 0, loc2).TrimStart('0');
+                    result = thisNumericChunk.Length != thatNumericChunk.Length
+                        ? thisNumericChunk.Length.CompareTo(thatNumericChunk.Length)
+                        : string.CompareOrdinal(thisNumericChunk, thatNumericChunk);
                 }
                 else
                 {
