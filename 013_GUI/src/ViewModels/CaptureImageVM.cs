@@ -190,6 +190,9 @@ namespace GUI.ViewModels
                     if (!(CurrentInstanceReviewDetails.Count > 0))
                         CurrentInstanceReviewDetails.Add(new ReviewDetails());
                 }
+                SelectedReviewDetailsIndex = 0;
+                ImageSource = CurrentInstanceReviewDetails[0].capturedImageFilePath;
+                TempImageComments = CurrentInstanceReviewDetails[0].m_capturedImageDispComments;
             }
             else if (currentInstances != null && currentInstances.Count == 1)
             {
@@ -231,7 +234,8 @@ namespace GUI.ViewModels
         {
             // Throws ArgumentOutOfRangeException when index is outside the list.
             CurrentInstanceReviewDetails.RemoveAt(index);
-            SelectedReviewDetailsIndex = index + 1;
+            ToolBarButtonCount--;
+            SelectedReviewDetailsIndex = Math.Min(index, CurrentInstanceReviewDetails.Count - 1);
         }
 
         public void SelectedDetails(int selectedIndex)
