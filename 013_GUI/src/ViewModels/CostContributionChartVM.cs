@@ -53,7 +53,7 @@ namespace GUI.ViewModels
             {
                 // A first hint value of false suppresses the redraw; a non-bool first value lets
                 // it through.
-                if (hintData != null && hintData[0] is bool)
+                if (hintData != null && hintData.Length > 0 && hintData[0] is bool)
                 {
                     if ((bool)hintData[0] == false)
                         return;
