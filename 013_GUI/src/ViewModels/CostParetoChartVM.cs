@@ -148,7 +148,7 @@ namespace GUI.ViewModels
                 HintType.HINT_NEW_ADDIN_DOCUMENT_CREATION == (HintType)hint.GetHint())||
                 HintType.HINT_COST_RELOAD_WIDGET_DATA == (HintType)hint.GetHint())
             {
-                if (hintData != null && hintData[0] is bool)
+                if (hintData != null && hintData.Length > 0 && hintData[0] is bool)
                 {
                     if ((bool)hintData[0] == false)
                         return;
