@@ -103,7 +103,7 @@ namespace GUI.ViewModels
                 // The icon is reset to the warning image on every update, so an error icon from an
                 // earlier update does not carry over.
                 ImagePath = "../Images/warning.png";
-                if (hintData != null && hintData.Count() >= 2)
+                if (hintData != null && hintData.Count() >= 2 && info != null && info.Count() >= 1)
                 {
                     bool bfileloaded = true;
                     bool blicensevalid = true;
