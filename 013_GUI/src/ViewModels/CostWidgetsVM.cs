@@ -353,8 +353,9 @@ namespace GUI.ViewModels
                         //Update only when parent cost is not set explicitly by user(IsValueUpdated is used for this check) or parent is single instance(Qty = 1) 
                         if (!componentList.FirstOrDefault().IsValueUpdated || componentList.FirstOrDefault().Quantity == 1)
                         {
-                            // Only these two exact strings change a cost. Any other CostType still
-                            // marks the parent as updated.
+                            var wasValueUpdated = componentList.FirstOrDefault().IsValueUpdated;
+                            // Only these two exact strings change a cost. Any other CostType
+                            // changes no cost.
                             if (CostType == "PARTCOST")
                                 componentList.FirstOrDefault().UpdatePartCost(UpdatedChangeInCost);
 
@@ -370,7 +371,7 @@ namespace GUI.ViewModels
                                     widgetManager.OnUpdate(new Hint(HintType.UpdateFeaturesCost),
                                                        componentList.FirstOrDefault().Id, UpdatedChangeInCost, CostType);
                             }
-                            componentList.FirstOrDefault().IsValueUpdated = true;
+                            componentList.FirstOrDefault().IsValueUpdated = wasValueUpdated;
                         }
                         parent.NotifyCostChanges();
                     }
