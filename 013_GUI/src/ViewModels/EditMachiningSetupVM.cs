@@ -590,7 +590,8 @@ namespace GUI.ViewModels
                                     if (SetupCollectionDataList.Any(x => x.SetupDirection.Equals(initDir)))
                                     {
                                         int index = SetupCollectionDataList.FindIndex(x => x.SetupDirection.Equals(initDir));
-                                        MoveFeatureToSetup(index, tempFeature, fromSetupCount, true);
+                                        if (index != fromSetupCount)
+                                            MoveFeatureToSetup(index, tempFeature, fromSetupCount, true);
                                     }
                                     else
                                     {
@@ -829,6 +830,8 @@ namespace GUI.ViewModels
                 }
                 tempSetupList.Insert(insertIndex, val);                
                 SetupButtonList.Insert(insertIndex, newSetupButton);
+                if (fromCount >= insertIndex)
+                    fromCount++;
             }
             else
             {
@@ -974,10 +977,13 @@ namespace GUI.ViewModels
 
             // A replay passes the source setup explicitly. An interactive move uses the
             // SelectedSetupIndex captured on entry, because it is reassigned below.
+            int setupCountBeforeRemove = SetupCollectionDataList.Count;
             if(IsReRunCall)
                 RemoveFeatureFromList(fromCount, selectedFeature);         
             else                   
                 RemoveFeatureFromList(currentCount, selectedFeature);
+            if (SetupCollectionDataList.Count < setupCountBeforeRemove && (IsReRunCall ? fromCount : currentCount) < moveToIndex)
+                moveToIndex--;
 
             SelectedSetupIndex = moveToIndex;
             RefreshSetupNamesAndButtonPanel();
