@@ -2232,7 +2232,7 @@ namespace GUI.ViewModels
                     var groupName = MoldClassificationDataList[index].MoldClassificationGroupList[itrGrp].GroupName;
                     // Mirror groups start with side-action index 0; TransferEntities sets it when
                     // it records a face.
-                    MoldClassificationGroup moldGroup = new MoldClassificationGroup(groupName, 0, enitites);
+                    MoldClassificationGroup moldGroup = new MoldClassificationGroup(groupName, 0, new List<Entity>());
                     moldGroup.GroupIndex = itrGrp;
                     tempGrp.Add(moldGroup);
                 }
@@ -2246,7 +2246,7 @@ namespace GUI.ViewModels
                 for (int itrGrp = 0; itrGrp < MoldClassificationDataList[index].MoldClassificationGroupList.Count; itrGrp++)
                 {
                     var groupName = MoldClassificationDataList[index].MoldClassificationGroupList[itrGrp].GroupName;
-                    MoldClassificationGroup moldGroup = new MoldClassificationGroup(groupName, 0, enitites);
+                    MoldClassificationGroup moldGroup = new MoldClassificationGroup(groupName, 0, new List<Entity>());
                     moldGroup.GroupIndex = itrGrp;
                     tempGrp.Add(moldGroup);
                 }
