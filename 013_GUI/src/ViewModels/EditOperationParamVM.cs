@@ -48,7 +48,7 @@ namespace GUI.ViewModels
             set
             {
                 sortBy = value;
-                NotifyPropertyChanged("ParameterName");
+                NotifyPropertyChanged("OperationParameters");
             }
         }
         private List<CostOperationParameter> listCostParam;
