@@ -181,7 +181,7 @@ namespace GUI.ViewModels
             {
                 // For these hints, a bool false as the first datum skips the refresh. Any other
                 // first datum refreshes.
-                if (hintData != null && hintData[0] is bool)
+                if (hintData != null && hintData.Length > 0 && hintData[0] is bool)
                 {
                     if (!(bool)hintData[0])
                         return;
