@@ -1635,9 +1635,9 @@ namespace GUI.ViewModels
             // The region is set before the list because the ListSelectedFeature setter branches on
             // the selected region.
             SelectedMachineRegion = inputParams.MachiningRegionType;
-            // Taken by reference, so Cleanup's in-place Clear also empties the entity list of
-            // these parameters.
-            ListSelectedFeature = inputParams.MachineRegionAnalysisEntities;
+            // A non-null list is taken by reference, so Cleanup's in-place Clear also empties the
+            // entity list of these parameters.
+            ListSelectedFeature = inputParams.MachineRegionAnalysisEntities ?? new List<Entity>();
             List<Entity> pullDir = new List<Entity>();
             // Only the first imported pull direction is kept.
             if (inputParams.PullDirectionEntities != null && inputParams.PullDirectionEntities.Count() > 0)
