@@ -1784,7 +1784,7 @@ namespace GUI.ViewModels
               {
                 object[] tempEntities   =   hintData[1] as object[];
 
-                if (tempEntities.Length >= 1)
+                if (tempEntities != null && tempEntities.Length >= 1)
                   strEntity             =   tempEntities[0] as Entity;
               }
               if (null != strEntity)
@@ -2722,17 +2722,17 @@ namespace GUI.ViewModels
       }
       if (varEntity == EntitySelectionFrom.GATE_AREA)
       {
-        if (this.ListEntities.Count > 0 && index >= 0)
+        if (this.ListGateAreaEntities.Count > 0 && index >= 0)
         {
           var widgetMgr = GUIApp.GetGuiAppInstance().GetWidgetManager(DocID);
           if (null != widgetMgr)
           {
             widgetMgr.OnUpdate(new GUI.Interface.Hint(GuiFramework.RefDefinitions.HintType.REMOVE_ENTITY),
-              this.ListEntities[index], varEntity.ToString());
+              this.ListGateAreaEntities[index], varEntity.ToString());
           }
-          List<GUI.Entity> entities = this.ListEntities.GetRange(0, index);
-          entities.AddRange(this.ListEntities.GetRange((index + 1), (this.ListEntities.Count - 1) - index));
-          this.ListEntities = entities;
+          List<GUI.Entity> entities = this.ListGateAreaEntities.GetRange(0, index);
+          entities.AddRange(this.ListGateAreaEntities.GetRange((index + 1), (this.ListGateAreaEntities.Count - 1) - index));
+          this.ListGateAreaEntities = entities;
           ClearHighlightedData();
           GateAreaEntityIndex = -1;
           IsIMDeleteEnabled = false;
@@ -2740,7 +2740,7 @@ namespace GUI.ViewModels
           GUIApp.GetGuiAppInstance().ClearStatusBarMessage(DocID);
         }
       }
-      if (varEntity == EntitySelectionFrom.SHEET_METAL || varEntity == EntitySelectionFrom.SHEET_METAL)
+      if (varEntity == EntitySelectionFrom.SHEET_METAL || varEntity == EntitySelectionFrom.TURN)
       {
         if (this.ListSheetMetalEntities.Count > 0 && index >= 0)
         {
