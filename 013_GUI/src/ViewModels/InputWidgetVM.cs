@@ -1950,6 +1950,7 @@ namespace GUI.ViewModels
                                 // material input, no server choice and no preselection. Otherwise
                                 // the input widget is expanded for the user to finish.
                                 if (ListRuleConfig.Count == 2 &&
+                                    SelectedProcess != null &&
                                     !String.IsNullOrEmpty(SelectedProcess.ProcessName) &&
                                     !DoesSelectedProcessRequireMaterialInput() &&
                                     !IsDFXServerAnalysisTypeVisible &&
