@@ -130,10 +130,16 @@ namespace GUI.ViewModels
             get
             {
                 List<Instance> FilteredInstance = new List<Instance>();
-                if (instList.Count > 0)
+                if (instList != null && instList.Count > 0)
                 {                    
-                        FilteredInstance.AddRange(instList.Where(item => (item.Filter == RuleFilters.Recommended) && (!item.IsIgnored) && item.IsFilteredByRF && ViewHelper.HideShowInstance(item)));
-                        FilteredInstance.AddRange(instList.Where(item => (item.Filter == RuleFilters.Alert) && !item.IsIgnored && item.IsFilteredByRF && ViewHelper.HideShowInstance(item)));
+                        if (RecommendationVisibility)
+                        {
+                            FilteredInstance.AddRange(instList.Where(item => (item.Filter == RuleFilters.Recommended) && (!item.IsIgnored) && item.IsFilteredByRF && ViewHelper.HideShowInstance(item)));
+                        }
+                        if (AlertVisibility)
+                        {
+                            FilteredInstance.AddRange(instList.Where(item => (item.Filter == RuleFilters.Alert) && !item.IsIgnored && item.IsFilteredByRF && ViewHelper.HideShowInstance(item)));
+                        }
                         if (IgnoreVisibility)
                         {
                             FilteredInstance.AddRange(instList.Where(item => (item.IsIgnored) && item.IsFilteredByRF && ViewHelper.HideShowInstance(item)));
