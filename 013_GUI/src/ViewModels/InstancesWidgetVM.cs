@@ -445,7 +445,8 @@ namespace GUI.ViewModels
         public void ResetInstanceFilter()
         {
             // Reset the show instance flag for all instances in the collection
-            this.listInstances.ForEach(itrInst => itrInst.ShowInstance = true);
+            if (this.listInstances != null)
+                this.listInstances.ForEach(itrInst => itrInst.ShowInstance = true);
 
             // obtain a pointer to the instance list view model
             InstancesListVM viewModel = this.GetInstanceVM();
