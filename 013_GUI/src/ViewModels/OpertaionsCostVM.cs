@@ -144,7 +144,7 @@ namespace GUI.ViewModels
             {
                 // A bool first argument of false leaves the current tree in place. With no bool
                 // there, the tree is always rebuilt.
-                if (hintData != null && (hintData[0] is bool))
+                if (hintData != null && hintData.Length > 0 && (hintData[0] is bool))
                 {
                     bool bValueFromSaveXML = (bool)(hintData[0]);
                     if (!bValueFromSaveXML)
