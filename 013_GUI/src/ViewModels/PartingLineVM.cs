@@ -270,7 +270,7 @@ namespace GUI.ViewModels
                         wm.AppMainWindow.ReduceHeightOnGraphicalSelection();
                     // True only when no import is running and adding mode is on. Only the first
                     // reference entity's ID is sent.
-                    bool fromDesignSense = !model.IsImportInProgress && partingLineEntityAdding;
+                    bool fromDesignSense = (model == null || !model.IsImportInProgress) && partingLineEntityAdding;
                     wm.OnUpdate(new Hint(HintType.HT_PARTINGLINESSELECTED), new object[] { VarEntitySelectionFrom, fromDesignSense, ReferenceEntity[0].EntityID });
                 }
                 // Blocks the calling thread for one second before SelectEntities is read. It runs
