@@ -427,7 +427,12 @@ namespace GuiFramework
                 BaseWidgetControlVM newWidgetViewModel = null;
                 trueNxtWidget = this.AddWidget(widgetViewModel.Title, widgetViewModel.Workflow, widgetViewModel.Category, nxtWidgetType, out newWidgetViewModel);
 
-                // AddWidget returns null when the factory fails, and this line would then throw.
+                // AddWidget returns null when the factory fails; the current panel is then shown again.
+                if (trueNxtWidget == null)
+                {
+                    crtWidget.IsHidden = false;
+                    return;
+                }
                 trueNxtWidget.PositionIndex = crtWidget.PositionIndex;
             }
 
