@@ -83,8 +83,7 @@ namespace GUI.View
             this.Focus();
             this.Activate();
 
-            // MaxHeight is not mapped in GetDependencyProperty, so that binding is skipped without
-            // notice.
+            // Each of these names is mapped to a window property in GetDependencyProperty.
             BindViewProperty("Title", BindingMode.OneWay);
             BindViewProperty("Height", BindingMode.TwoWay);
             BindViewProperty("MinHeight", BindingMode.TwoWay);
@@ -197,6 +196,8 @@ namespace GUI.View
                 bindProperty = Window.HeightProperty;
             else if (string.Compare(propertyName, "MinHeight", true) == 0)
                 bindProperty = Window.MinHeightProperty;
+            else if (string.Compare(propertyName, "MaxHeight", true) == 0)
+                bindProperty = Window.MaxHeightProperty;
             else if (string.Compare(propertyName, "Width", true) == 0)
                 bindProperty = Window.WidthProperty;
             else if (string.Compare(propertyName, "MinWidth", true) == 0)
