@@ -18,10 +18,9 @@ namespace GUI.View
     public class EditableTextBlock : TextBlock
     {
         /// <summary>
-        /// Static, so every instance shares this one value. It holds the text captured when edit
-        /// mode last ended.
+        /// Held per instance. It holds the text captured when edit mode last ended.
         /// </summary>
-        private static string textBlockText = string.Empty;
+        private string textBlockText = string.Empty;
         public static readonly DependencyProperty IsInEditModeProperty =
             DependencyProperty.Register("IsInEditMode", typeof(bool), typeof(EditableTextBlock),
                                         new UIPropertyMetadata(false, IsInEditModeUpdate));
@@ -75,7 +74,7 @@ namespace GUI.View
                     }
                     // Captured before the binding refresh below, so it holds the text as it was
                     // when editing ended.
-                    textBlockText = editableTextBlock.Text;
+                    editableTextBlock.textBlockText = editableTextBlock.Text;
 
                     var expression = editableTextBlock.GetBindingExpression(TextBlock.TextProperty);
                     if (expression != null)
