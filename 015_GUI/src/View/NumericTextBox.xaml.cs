@@ -144,13 +144,17 @@ namespace GUI.View
                     // stays.
                     if (cng.AddedLength > 0)
                     {
-                        //Delete the added character if it does not comply the numeric range.
-                        if (!IsNumInRange(numericTextBox.Text))
+                        //Delete the added character if it takes the value to or over the maximum.
+                        //The minimum is not checked here, because a partial entry may still grow into range.
+                        double addedVal;
+                        if (!double.IsNaN(MaxValue) && double.TryParse(numericTextBox.Text, out addedVal) && addedVal >= MaxValue)
                         {
                             numericTextBox.Text = numericTextBox.Text.Remove(cng.Offset, 1);
                             NumericText = numericTextBox.Text;
                             numericTextBox.CaretIndex = cng.Offset; //Put carat indes at added point.
                         }
+                        else
+                            NumericText = numericTextBox.Text;
                     }
                     else if (cng.RemovedLength > 0)
                     {
@@ -161,6 +165,8 @@ namespace GUI.View
                             numericTextBox.Text = NumericText;
                             numericTextBox.CaretIndex = cng.Offset + 1; //Put carat at next point of deleted position.
                         }
+                        else
+                            NumericText = numericTextBox.Text;
                     }
                 }
             }
