@@ -188,6 +188,8 @@ public class DataImage
 
   public bool Display2File(PictureBox setPictureBox, string setFileName)
   {
+    if (setPictureBox.Image == null)
+      return false;
     if (!this.ValidateFileName(setFileName, true, out string _))
       return false;
     Image image = setPictureBox.Image;
@@ -218,8 +220,8 @@ public class DataImage
   {
     if (!this.ValidateFileName(setFileName, true, out string outFileName))
       return false;
-    if (File.Exists(setFileName))
-      File.Delete(setFileName);
+    if (File.Exists(outFileName))
+      File.Delete(outFileName);
     string extension = Path.GetExtension(outFileName);
     if (string.Compare(".jpg", extension, StringComparison.OrdinalIgnoreCase) == 0)
       setImage.Save(outFileName, ImageFormat.Jpeg);
