@@ -297,9 +297,9 @@ namespace JalviNor
             }
 
             // The Rights* values come from the most recent SetDatabaseRights call on tableUser.
-            // Kinds whose setup makes no such call, such as PlantSelect and TemplateDetail, copy
-            // whatever tableUser already holds.
-            if (!string.IsNullOrEmpty(UserName))
+            // Kinds whose setup makes no such call, such as PlantSelect, TemplateDetail and the
+            // kinds with an empty TableName, keep the false defaults.
+            if (!string.IsNullOrEmpty(UserName) && !string.IsNullOrEmpty(TableName) && setDatabaseCode != 49)
             {
                 RightsCreate = tableUser.RightsDatabaseCreate;
                 RightsRead = tableUser.RightsDatabaseRead;
