@@ -133,7 +133,7 @@ namespace JalviNor
             var x = myFormulaArray[CurrentArrayIndex];
             int parent = x.Parent;
             retVal = string.Empty;
-            for (int index = parent; index < myFormulaArray.Count - 1; index++)
+            for (int index = Math.Max(parent, 0); index < myFormulaArray.Count - 1; index++)
             {
                 if (string.Compare(parameterName, myFormulaArray[index].ParameterName, StringComparison.OrdinalIgnoreCase) == 0)
                 {
@@ -394,7 +394,8 @@ namespace JalviNor
                 int x = currentArrayIndex;
                 while (x < myFormulaArray.Count)
                 {
-                    if (string.CompareOrdinal(fn, myFormulaArray[x].TokenName) == 0)
+                    if (string.CompareOrdinal(fn, myFormulaArray[x].TokenName) == 0 &&
+                        (x == currentArrayIndex || myFormulaArray[x].Parent == currentArrayIndex))
                     {
                         setEnd = myFormulaArray[x].ParameterStart + myFormulaArray[x].ParameterLength;
                     }
@@ -428,9 +429,13 @@ namespace JalviNor
             int currentArrayIndex = FindArrayIndex_This(setPosition);
             if (currentArrayIndex < 0)
             {
-                // If this also returns -1, the index used below is -1 and the element access
-                // throws.
+                // If this also returns -1, there is no segment to measure and both bounds stay
+                // at -1.
                 currentArrayIndex = FindArrayIndex_Next(setPosition);
+            }
+            if (currentArrayIndex < 0)
+            {
+                return;
             }
             int sizeAdjust = 0;
             for (int i = 0; i < currentArrayIndex; i++)
@@ -823,7 +828,7 @@ namespace JalviNor
                                                                     parameterLength, parameterName, 0, wholeFunction, tokenName, altParameter, parent));
                     // A comma straight after a function name advances the parameter. Inside any
                     // function the comma advances it again below.
-                    if (myFormulaArray[myFormulaArrayCount - 1].ParameterType == 1)
+                    if (myFormulaArrayCount > 0 && myFormulaArray[myFormulaArrayCount - 1].ParameterType == 1)
                     {
                         currentPosition++;
                         parameterName = tableFixedCostModelParameter.FindParameter(tokenName, currentPosition);
@@ -1089,8 +1094,8 @@ namespace JalviNor
 
             if (string.Compare(setTokenName, "SetToolMaterialIndex", StringComparison.OrdinalIgnoreCase) == 0)
             {
-                var b = Convert.ToInt16(setValue);
-                if (StringFunctions.IsNumeric(setValue))
+                short b;
+                if (StringFunctions.IsNumeric(setValue) && short.TryParse(setValue, out b))
                 {
                     var m = new TableSpeedFeedToolMaterial();
                     return "\"" + m.GetToolMaterialName(b) + "\"";
@@ -1098,7 +1103,11 @@ namespace JalviNor
             }
             else if (string.Compare(setTokenName, "SetToolStyle", StringComparison.OrdinalIgnoreCase) == 0)
             {
-                var b = Convert.ToInt16(setValue);
+                short b;
+                if (!short.TryParse(setValue, out b))
+                {
+                    return string.Empty;
+                }
                 string toolStyle = string.Empty;
                 // Values other than 1 to 3 return a pair of empty quotes, length 2.
                 if (b == 1)
@@ -1117,7 +1126,11 @@ namespace JalviNor
             }
             else if (string.Compare(setTokenName, "SetToolHandedness", StringComparison.OrdinalIgnoreCase) == 0)
             {
-                short b = Convert.ToInt16(setValue);
+                short b;
+                if (!short.TryParse(setValue, out b))
+                {
+                    return string.Empty;
+                }
                 string toolHanded = string.Empty;
                 // Only 0 is right-handed; any other value reads as left-handed.
                 if (b == 0)
