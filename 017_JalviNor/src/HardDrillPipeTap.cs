@@ -316,7 +316,7 @@ namespace JalviNor
 			// inverse, for example 20 threads give 0.05.
 			if (UnitDimension == 0)
 			{
-				feedRate = 1 / feedRate;
+				feedRate = conversionDimension / Pitch;
 			}
 
 			FeedRateRev = feedRate;
