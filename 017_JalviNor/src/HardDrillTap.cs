@@ -307,7 +307,7 @@ namespace JalviNor
 			// Unit zero pitch is threads per unit, so it is inverted to get feed per revolution.
 			if (UnitDimension == 0)
 			{
-				feedRate = 1 / feedRate;
+				feedRate = conversionDimension / Pitch;
 			}
 
 			FeedRateRev = feedRate;
