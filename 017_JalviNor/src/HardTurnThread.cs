@@ -183,6 +183,10 @@ namespace JalviNor
             {
                 ipr = 1 / ipr * inchMetricConvert;
             }
+            else
+            {
+                ipr = ipr * inchMetricConvert;
+            }
 
             FeedRateRev = ipr;
 
