@@ -374,6 +374,7 @@ namespace JalviNor
             PartCrossSectionalArea = 0;
             PartVolume = 0;
             PartWeightGross = 0;
+            PartWeightNet = 0;
             PartPerStock = 0;
             PartStockRemaining = 0;
             PartUtilization = 0;
@@ -784,9 +785,9 @@ namespace JalviNor
             // The leftover allowance is subtracted before dividing. For example, (144 - 4) / 14 =
             // 10 pieces.
             double piecesPerStock = (fixCalc - StockLeftover) / PartLength;
-            // A zero part length with zero usable stock gives NaN, which is counted as zero
+            // A zero part length gives NaN or infinity, which is counted as zero
             // pieces. Floor keeps only whole pieces: 9.8 becomes 9.
-            PartPerStock = double.IsNaN(piecesPerStock) ? 0 : Math.Floor(piecesPerStock);
+            PartPerStock = double.IsNaN(piecesPerStock) || double.IsInfinity(piecesPerStock) ? 0 : Math.Floor(piecesPerStock);
         }
         private void CalculatePart_StockRemaining()
         {
@@ -800,7 +801,7 @@ namespace JalviNor
         private void CalculatePart_Utilization()
         {
             // An unset (zero) net weight falls back to gross, which makes utilization use gross
-            // weight. Nothing in CalculatePart resets it, so a value set earlier persists.
+            // weight. CalculatePart resets it to zero, so it follows the current gross weight.
             if (PartWeightNet.Equals(0))
                 PartWeightNet = PartWeightGross;
 
