@@ -528,7 +528,7 @@ namespace JalviNor
                     "AND ( [AlternateKey]=" + akd + ") " + 
                     "AND ( [Version]=" + 0 + ") " + 
                     "AND ( [State]=" + State + ") " + 
-                    "AND ( [Route]=" + "MAIN" + ") " +
+                    "AND ( [Route]=" + StringFunctions.ConvertToDoubleQuotes("MAIN") + ") " +
                     "AND ( [Operation]=" + OperationNumber + ")";
 
                 if (!table.GetSqlString(sqlState, out var workCenter, true))
@@ -750,7 +750,7 @@ namespace JalviNor
                 listModelDetailArray[p] = modelDetailArray;
             }
 
-            for (var p = i; p < listModelTotalArray.Count; p++)
+            for (var p = 0; p < listModelTotalArray.Count; p++)
             {
                
                 var modelTotalArray = listModelTotalArray[p];
@@ -828,7 +828,7 @@ namespace JalviNor
                     if (!StringFunctions.IsNumeric(modelDetailArray.OutputValue_Part))
                     {
                         if (!string.IsNullOrEmpty(modelDetailArray.OutputValue_Part))
-                            return;
+                            continue;
                     }
 
                     if (unitE2MConvert > 0 && controlType == 2)
@@ -837,9 +837,9 @@ namespace JalviNor
                         {
                             var value = Convert.ToDouble(modelDetailArray.OutputValue_Part, System.Globalization.CultureInfo.InvariantCulture);
                             if (newUnitEM == 0)
-                                value *= unitE2MConvert;
-                            else
                                 value /= unitE2MConvert;
+                            else
+                                value *= unitE2MConvert;
                             modelDetailArray.OutputValue_Part = Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture);
                             listModelDetailArray[i] = modelDetailArray;
                         }
