@@ -501,7 +501,7 @@ public static class MyConstants
 		string text = string.Empty;
 		for (int i = 0; i < precision; i++)
 		{
-			text = text + "0" + ".";
+			text = (i == 0 ? "0." : text) + "0";
 		}
 		// The empty text after the loop is the signal that no precision was asked for. The colon
 		// and format part are added only when the loop ran at least once.
