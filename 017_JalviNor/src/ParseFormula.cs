@@ -383,6 +383,8 @@ namespace JalviNor
                     // is recorded in formulaSegmentStart.
                     functionIndex += 1;
                     formulaSegmentStart[functionIndex] = count;
+                    parameterArrayIndex[functionIndex] = count;
+                    parameterArray[functionIndex] = 0;
                     currentFunctionName = segment;
                     currentFunctionWhole = tableFixedCostModelToken.GetTokenFull();
                     currentParameterCount = tableFixedCostModelToken.GetNumberParameters();
@@ -419,6 +421,8 @@ namespace JalviNor
                         // Parentesi di chiusura
                         case 9:
                             {
+                                if (parentheses > 0 && maxParameterNumber[parentheses] == 0 && functionIndex > 0)
+                                    functionIndex -= 1;
                                 parentheses -= 1;
                                 break;
                             }
