@@ -367,9 +367,9 @@ namespace JalviNor
             "burdenTimePiece", "burdenCost", "burdenCostPiece", "manuTime", "manuTimePiece", "manuCost", "manuCostPiece", "standardTime", "standardTimePiece", "standardCost",
             "standardCostPiece", "allowanceTime", "allowanceTimePiece", "allowanceCost", "allowanceCostPiece", "fixtureCost", "fixtureCostPiece", "gageCost", "gageCostPiece", "matHandleTime",
             "matHandleTimePiece", "matHandleCost", "matHandleCostPiece", "gageFrequencyTime", "gageFrequencyTimePiece", "gageFrequencyCost", "gageFrequencyCostPiece", "purchasedCost", "purchasedCostPiece", "materialCost",
-            "materialCostPiece", "totalTime", "totalTimePiece", "totalCost", "totalCostPiece", "toolCount", "cutToolCost", "cutToolCostPiece", "toolChangeTime", "toolChangeTimePiece",
-            "toolChangeCost", "toolChangeCostPiece", "otherCost", "otherCostPiece", "salesCommission", "salesCommissionPiece", "partMarkupCost", "partMarkupCostPiece", "serviceCost", "serviceCostPiece",
-            "SGA", "profit", "manuTime_L", "standardTime_L", "matHandleTime_L", "gageFrequencyTime_L", "toolChangeTime_L", "SGAPiece", "profitPiece" };
+            "materialCostPiece", "toolCount", "cutToolCost", "cutToolCostPiece", "toolChangeTime", "toolChangeTimePiece", "toolChangeCost", "toolChangeCostPiece", "otherCost", "otherCostPiece",
+            "salesCommission", "salesCommissionPiece", "partMarkupCost", "partMarkupCostPiece", "totalTime", "totalTimePiece", "totalCost", "totalCostPiece", "SGA", "profit",
+            "serviceCost", "serviceCostPiece", "SGAPiece", "profitPiece", "manuTime_L", "standardTime_L", "matHandleTime_L", "gageFrequencyTime_L", "toolChangeTime_L" };
 
         /// <summary>
         /// get variable name.
