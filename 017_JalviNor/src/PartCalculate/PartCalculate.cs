@@ -71,13 +71,6 @@ namespace JalviNor.PartCalculate
             RunQuantity = setRunQuantity;
             QuantityNeeded = setRunQuantity;
 
-            // Computed only while still unset. ScrapPercent here is whatever an earlier
-            // GetDefaults left, because the defaults for this call are read below.
-            if (QuantityNeededWithScrap <= 0)
-            {
-                QuantityNeededWithScrap = CalculateQuantityNeededWithScrap(this.QuantityNeeded, this.ScrapPercent);
-            }
-
 
             if (string.IsNullOrEmpty(AlternateKey))
             {
@@ -89,6 +82,9 @@ namespace JalviNor.PartCalculate
             {
                 return false;
             }
+
+            // Computed on every call, from the ScrapPercent that GetDefaults read for this call.
+            QuantityNeededWithScrap = CalculateQuantityNeededWithScrap(this.QuantityNeeded, this.ScrapPercent);
 
 
 
@@ -322,7 +318,7 @@ namespace JalviNor.PartCalculate
                         // RecordCode is reset before each detail.
                         partCalculateOperationDetail.RecordCode = 0;
                         // The result of each detail is not checked, so a failing detail does not
-                        // stop the run. A failing operation does stop it, at line 304.
+                        // stop the run. A failing operation does stop it, below.
                         bool exe = CalculateOperationDetail(PartNumber, AlternateKey, Version, State, Plant, RunQuantity, thisOperation, detailNumber);
 
                     }
@@ -369,7 +365,7 @@ namespace JalviNor.PartCalculate
 
             totalList.Clear();
             // Creates 101 zeroed slots, indexes 0 to 100, so every column number can be used as an
-            // index. A stored Type outside 0..100 throws ArgumentOutOfRangeException at line 363.
+            // index. A stored Type outside 0..100 throws ArgumentOutOfRangeException in the summing loop below.
             for (int counter = 0; counter <= 100; counter++)
             {
                 totalList.Add(0);
@@ -454,9 +450,9 @@ namespace JalviNor.PartCalculate
                 if (tableSystemPolicy.GetValueYesNo(TablesCommon.CompanyPolicy.Forecast, TablesCommon.CompanyPolicy.InclusiveMaterialsSGA))
                 {
                     // Materials enter the SGA and profit bases only when company policy says so.
-                    // They are pre-multiplied by the percent, so the formula applies that percent
-                    // a second time.
-                    totalInclusiveMargin = totalList[39] * (SGAPercent / 100);
+                    // They enter at full value, and the formula applies the percent to them
+                    // once.
+                    totalInclusiveMargin = totalList[39];
                 }
 
                 // SGA overwrites slot 58, while markup and commission add to their slots.
@@ -474,7 +470,7 @@ namespace JalviNor.PartCalculate
                 double totalInclusiveMargin = 0;
                 if (tableSystemPolicy.GetValueYesNo(TablesCommon.CompanyPolicy.Forecast, TablesCommon.CompanyPolicy.InclusiveMaterialsProfit))
                 {
-                    totalInclusiveMargin = totalList[39] * (ProfitPercent / 100);
+                    totalInclusiveMargin = totalList[39];
                 }
 
 
