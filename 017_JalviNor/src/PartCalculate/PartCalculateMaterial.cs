@@ -215,7 +215,7 @@ namespace JalviNor.PartCalculate {
 			Table myTable = new Table();
 			double myCost;
 			if (!myTable.GetSqlDouble(sqlString, out myCost)) {
-
+				return double.NaN;
 			}
 			if (myCost.Equals(0.0)) {
 				return 0.0;
