@@ -306,6 +306,7 @@ namespace JalviNor.PartCalculate
 			
 			TablePartDetail myPartDetail = new TablePartDetail();
 			if (!myPartDetail.FillDetailArray(this.PartNumber, this.AlternateKey, this.Version, this.State, setOperationNumber)) {
+				return false;
 			}
 			PartCalculateOperationDetail myPartCalculateDetail = new PartCalculateOperationDetail();
 			myPartCalculateDetail.PartNumber = this.PartNumber;
@@ -316,6 +317,7 @@ namespace JalviNor.PartCalculate
 			for (int index = 0; index < myPartDetail.MyOperationDetailArray.Count; index++) {
 				myPartCalculateDetail.DetailNumber = myPartDetail.MyOperationDetailArray[index].DetailNumber;
 				if (!myPartCalculateDetail.CalculateSF()) {
+					return false;
 				}
 			}
 			return true;
