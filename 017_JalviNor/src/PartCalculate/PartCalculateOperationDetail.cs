@@ -742,7 +742,7 @@ namespace JalviNor.PartCalculate
                             {
                                 // Cost divided by total quantity
                                 toolChangeTimeTotal = costModelTime * quantity;
-                                toolChangeTimeSecond = costModelTime / TotalQuantity;
+                                toolChangeTimeSecond = toolChangeTimeTotal / TotalQuantity;
                             }
 
                             // Used as a 0 or 1 multiplier on ToolChangeTime below.
