@@ -122,7 +122,7 @@ namespace JalviNor
                 }
                 if (value.Equals(0) && LOG2s >= POW2s && LOG2s >= EXP2s && LOG2s >= LIN2s)
                 {
-                    value = (LOG2p + LOG2n) * Math.Log(InputValue);
+                    value = LOG2p + LOG2n * Math.Log(InputValue);
                 }
 
                 if (value < 0)
@@ -137,8 +137,8 @@ namespace JalviNor
                     double d2Y2Sum = d2Y2 + d2Y2Y2;
                     double d2X2dSuare = d2X2 * d2X2 + d2X2X2 * d2X2X2;
                     LIN2n = (d2X2Y2Sum - (d2X2Sum * d2Y2Sum / 2)) / (d2X2dSuare - (d2X2Sum * d2X2Sum / 2));
-                    LIN2p = (d2Y2Sum - LIN2n) * d2X2Sum / 2;
-                    value = (LIN2p + LIN2n) * InputValue;
+                    LIN2p = (d2Y2Sum - LIN2n * d2X2Sum) / 2;
+                    value = LIN2p + LIN2n * InputValue;
                 }
             }
 
@@ -211,7 +211,14 @@ namespace JalviNor
                 }
             }
 
-            if (x[1].Equals(0.0))
+            if (x[1].Equals(0.0) && iOKCount == 1)
+            {
+                x[0] = 0.000001;
+                y[0] = 0.000001;
+                x[1] = list2[0].Row;
+                y[1] = list2[0].RowValue;
+            }
+            else if (x[1].Equals(0.0))
             {
                 x[0] = list2[iOKCount - 2].Row;
                 y[0] = list2[iOKCount - 2].RowValue;
