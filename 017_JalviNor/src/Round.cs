@@ -61,12 +61,12 @@ namespace JalviNor
         public static double RoundUpToNearest(double setValue, double setNearest)
         {
             double val = setValue;
-            double i = Math.Floor(val);
-            while(i > val)
+            double i = Math.Floor(val / setNearest) * setNearest;
+            while(i < val)
             {
                 i = i + setNearest;
             }
-            return val;
+            return i;
         }
     }
 }
