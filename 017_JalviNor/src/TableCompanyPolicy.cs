@@ -141,8 +141,8 @@ namespace JalviNor
             var returningValue = true;
 
             const string sqlCommand =
-                DatabaseCommon.SelectSql + DatabaseColumn.PolicyColumnList + DatabaseTable.PolicyTable + DatabaseCommon.WhereSql + DatabaseColumn.PolicyColumnFamily +
-                DatabaseCommon.ColumnSortAsc + DatabaseColumn.PolicyColumnSortIndex;
+                DatabaseCommon.SelectSql + DatabaseColumn.PolicyColumnList + DatabaseTable.PolicyTable + DatabaseCommon.ColumnSortAsc + DatabaseColumn.PolicyColumnFamily +
+                DatabaseCommon.Comma + DatabaseColumn.PolicyColumnSortIndex;
 
             try
             {
@@ -183,7 +183,7 @@ namespace JalviNor
                                 lastText = family;
                             }
 
-                            using var childNode = new DevComponents.AdvTree.Node
+                            var childNode = new DevComponents.AdvTree.Node
                             {
                                 Text = valueName
                             };
@@ -298,7 +298,7 @@ namespace JalviNor
             {
                 if (string.Compare(savedValue, measureList[i], System.StringComparison.OrdinalIgnoreCase) == 0)
                 {
-                    return DatabaseCommon.SingleQuotes + i + DatabaseCommon.SingleQuotes;
+                    return i.ToString();
                 }
 
                 if (measureList[i].IndexOf(savedValue, System.StringComparison.Ordinal) < 0)
@@ -306,7 +306,7 @@ namespace JalviNor
                     continue;
                 }
 
-                break;
+                continue;
             }
 
             return DatabaseCommon.No;
@@ -314,17 +314,17 @@ namespace JalviNor
 
         private string GetValueForYesNo(string savedValue)
         {
-            return string.Compare(savedValue, "Yes", System.StringComparison.OrdinalIgnoreCase) == 0 ? DatabaseCommon.SingleQuotes + DatabaseCommon.Yes + DatabaseCommon.SingleQuotes : DatabaseCommon.No;
+            return string.Compare(savedValue, "Yes", System.StringComparison.OrdinalIgnoreCase) == 0 ? DatabaseCommon.Yes : DatabaseCommon.No;
         }
 
         private string GetValueForMarkup(string savedValue)
         {
-            return string.Compare(savedValue, "Custom", System.StringComparison.OrdinalIgnoreCase) == 0 ? DatabaseCommon.No : DatabaseCommon.SingleQuotes + DatabaseCommon.Yes + DatabaseCommon.SingleQuotes;
+            return string.Compare(savedValue, "Custom", System.StringComparison.OrdinalIgnoreCase) == 0 ? DatabaseCommon.No : DatabaseCommon.Yes;
         }
 
         private string GetValueForEMUnit(string savedValue)
         {
-            return string.Compare(savedValue, "Metric", System.StringComparison.OrdinalIgnoreCase) == 0 ? DatabaseCommon.SingleQuotes + DatabaseCommon.Yes + DatabaseCommon.SingleQuotes : DatabaseCommon.No;
+            return string.Compare(savedValue, "Metric", System.StringComparison.OrdinalIgnoreCase) == 0 ? DatabaseCommon.Yes : DatabaseCommon.No;
         }
 
         public struct CompanyPolicyStruct
