@@ -70,7 +70,7 @@ namespace JalviNor
             var localToolName = StringFunctions.ConvertToDoubleQuotes(toolName);
 
             var sqlCommand =
-                DatabaseCommon.InsertSql + DatabaseTable.PolicyToolMaterial + DatabaseCommon.Parentheses + DatabaseColumn.ToolListParametersId + DatabaseCommon.Comma + DatabaseColumn.ToolListItemName + DatabaseCommon.Comma + DatabaseColumn.ToolListItemNumber +
+                DatabaseCommon.InsertSql + DatabaseTable.PolicyToolMaterial + DatabaseCommon.Parentheses + DatabaseColumn.ToolListParametersId + DatabaseCommon.Comma + DatabaseColumn.ToolListItemNumber + DatabaseCommon.Comma + DatabaseColumn.ToolListItemName +
                 DatabaseCommon.Comma + DatabaseColumn.ToolListIsActive + DatabaseCommon.WordValues + DatabaseCommon.ParenthesesLeft + toolNumber + DatabaseCommon.Comma + toolNumber + DatabaseCommon.Comma +
                 DatabaseCommon.SingleQuotes + localToolName + DatabaseCommon.SingleQuotes + DatabaseCommon.Comma + DatabaseCommon.SingleQuotes + DatabaseCommon.Yes + DatabaseCommon.SingleQuotes + DatabaseCommon.ParenthesesRight;
 
