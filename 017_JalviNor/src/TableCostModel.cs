@@ -99,7 +99,6 @@ namespace JalviNor
                 return false;
             }
 
-            SplitModel = false;
             return true;
         }
 
@@ -338,7 +337,7 @@ namespace JalviNor
                 var tempSql = string.Empty;
                 if (setHideInLibrary)
                 {
-                    tempSql = "INLibraryFlag <> 1";
+                    tempSql = "AND INLibraryFlag <> 1";
                 }
                 hideSql = "WHERE ItemName LIKE CONCAT('%', " + convertedSearchText + ", '%') " + tempSql;
             }
@@ -471,7 +470,7 @@ namespace JalviNor
                             {
                                 var item = reader[0].ToString();
                                 var desc = reader[1].ToString();
-                                using (var node = new Node())
+                                var node = new Node();
                                 {
                                     node.Name = item;
                                     node.Text = item;
