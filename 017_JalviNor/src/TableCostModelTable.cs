@@ -374,13 +374,14 @@ namespace JalviNor
         public bool GetLockValues(string setTableName, out bool setLockValues)
         {
             var table = new Table();
-            if (string.IsNullOrEmpty(table.InDatabaseOrLibrary(Constants.TableTables, Constants.TableTablesLibrary, Constants.FieldTableName, setTableName, true)))
+            var useTableName = table.InDatabaseOrLibrary(Constants.TableTables, Constants.TableTablesLibrary, Constants.FieldTableName, setTableName, true);
+            if (string.IsNullOrEmpty(useTableName))
             {
                 setLockValues = false;
                 return false;
             }
 
-            string searchCommand = "SELECT [" + Constants.TableTablesLock + "] FROM [" + Constants.TableTables +
+            string searchCommand = "SELECT [" + Constants.TableTablesLock + "] FROM [" + useTableName +
                 "] WHERE [" + Constants.FieldTableName + "] LIKE @TableName;";
             // Set before the try so the out value is assigned even if the query throws.
             setLockValues = false;
