@@ -3,6 +3,7 @@ using DevComponents.DotNetBar.Controls;
 using Microsoft.Data.SqlClient;
 using System;
 using System.Data;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace JalviNor {
@@ -104,12 +105,12 @@ namespace JalviNor {
 
             string sql;
             if (IsNew) {
-                sql = string.Format(string.Format(@"INSERT INTO {0} (ItemNumber, ItemName, Description, Family, Cost, CostType, SetupTime, Note, InLibraryFlag
+                sql = string.Format(CultureInfo.InvariantCulture, @"INSERT INTO {0} (ItemNumber, ItemName, Description, Family, Cost, CostType, SetupTime, Note, InLibraryFlag
 ) VALUES ({1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9});"
                     , TableNameDatabase, cleanItemNumber, cleanItemName, cleanDescription, cleanFamily
-                    , Cost, CostType, SetupTime, cleanNote, inLibraryFlag));
+                    , Cost, CostType, SetupTime, cleanNote, inLibraryFlag);
             } else {
-                sql = string.Format(string.Format(@"UPDATE {0} SET
+                sql = string.Format(CultureInfo.InvariantCulture, @"UPDATE {0} SET
 ItemName = {1},
 Description = {2},
 Family = {3},
@@ -120,7 +121,7 @@ Note = {7},
 InLibraryFlag = {8}
 WHERE ItemNumber = {9}"
                     , TableNameDatabase, cleanItemName, cleanDescription, cleanFamily
-                    , Cost, CostType, SetupTime, cleanNote, inLibraryFlag, cleanItemNumber));
+                    , Cost, CostType, SetupTime, cleanNote, inLibraryFlag, cleanItemNumber);
             }
             try {
 
@@ -311,16 +312,15 @@ WHERE ItemNumber = {9}"
                                 string itemName = rdr[1].ToString();
                                 string description = rdr[2].ToString();
 
-                                using (Node newNode = new()) {
-                                    newNode.Name = itemNumber;
-                                    newNode.Text = itemNumber;
+                                Node newNode = new();
+                                newNode.Name = itemNumber;
+                                newNode.Text = itemNumber;
 
-                                    _ = newNode.Cells.Add(new Cell(itemName));
-                                    _ = newNode.Cells.Add(new Cell(description));
+                                _ = newNode.Cells.Add(new Cell(itemName));
+                                _ = newNode.Cells.Add(new Cell(description));
 
 
-                                    _ = parentNode.Nodes.Add(newNode);
-                                }
+                                _ = parentNode.Nodes.Add(newNode);
                             }
                         }
                     }
