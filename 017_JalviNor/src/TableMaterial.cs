@@ -188,7 +188,7 @@ namespace JalviNor
             }
 
             var oTable = new Table();
-            if (oTable.GetSqlCount("MTCalc_Tools", sqlSearch) == 0)
+            if (oTable.GetSqlCount("MTCalc_Tools", $"SELECT ItemNumber FROM Material_Library {sqlSearch}") == 0)
             {
                 return true;
             }
@@ -345,7 +345,7 @@ namespace JalviNor
                     string itemNumber = reader["ItemNumber"].ToString();
                     string itemName = reader["ItemName"].ToString();
                     string description = reader["Description"].ToString();
-                    using var node = new Node
+                    var node = new Node
                     {
                         Name = itemNumber,
                         Text = itemNumber
