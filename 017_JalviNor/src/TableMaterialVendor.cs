@@ -86,7 +86,7 @@ namespace JalviNor
                                 LeadTimeDays = Convert.ToInt16(sqlDataReader["leadtimedays"]);
                                 ShippingCharge = 0.0;
                                 MinimumOrderQuantity = Convert.ToDouble(sqlDataReader["minimumorderquantity"]);
-                                MinimumLotCharge = 0.0;
+                                MinimumLotCharge = Convert.ToDouble(sqlDataReader["minimumlotcharge"]);
                                 MeasureBuy = Convert.ToInt16(sqlDataReader["measurebuy"]);
                                 PriceValidUntilDate = Convert.ToDateTime(sqlDataReader["pricevaliduntildate"]);
                                 Note = Convert.ToString(sqlDataReader["note"]);
@@ -158,6 +158,7 @@ namespace JalviNor
             catch (Exception exception)
             {
                 ErrorCatch.ShowErrorMessage("GetDataList", "MySQL-Get", exception.Message);
+                return false;
             }
 
             return true;
