@@ -278,7 +278,7 @@ namespace JalviNor
             {
                 TableName = myTable.InDatabaseOrLibrary("ItemMaster", "PartTable", "ItemCode2", setItemNumber, true);
                 if (string.IsNullOrEmpty(TableName)) return 0;
-                TableName = $"{TableName}MaterialVendorPriceList";
+                TableName = $"MaterialVendorPriceList{TableName}";
             }
 
             string setItemNumberSql = StringFunctions.ConvertToDoubleQuotes(setItemNumber);
