@@ -126,7 +126,8 @@ namespace JalviNor
                 State = this.State,
                 Route = this.Route,
                 Operation = this.Operation,
-                DetailNumber = 0,
+                DetailNumber = this.DetailNumber,
+                IsNew = false,
                 RecordCode = 420,
                 ProcessCode = 420,
                 DetailCode = 0,
@@ -135,8 +136,8 @@ namespace JalviNor
                 DetailTextOverride = string.Empty,
                 DetailDescriptionOverride = string.Empty
             };
-            // The base detail record is always stored with DetailNumber 0, so each save goes
-            // through the base table's numbering path, and the number it sets is used as the key
+            // The base detail record is stored in place under this line's DetailNumber; a zero goes through
+            // the base table's numbering path, and the number it sets is used as the key
             // below.
             if (!myTablePartDetail.StoreData())
             {
