@@ -166,8 +166,7 @@ namespace JalviNor
 
             Table table = new();
 
-            string sqlQuery = $"PartNumber = {keyPartNumber} AND AlternateKey = {keyAlternateKey} AND Version = {Version} AND State = {State} AND DetailNumber = {DetailNumber} AND" +
-                $" Plant = {keyPlant} AND Quantity = {Quantity}";
+            string sqlQuery = FormattableString.Invariant($"PartNumber = {keyPartNumber} AND AlternateKey = {keyAlternateKey} AND Version = {Version} AND State = {State} AND DetailNumber = {DetailNumber} AND Plant = {keyPlant} AND Quantity = {Quantity}");
 
             long count = table.GetSqlCount("PELPartMaterialPrice", sqlQuery);
 
@@ -176,34 +175,29 @@ namespace JalviNor
                 isNew = false;
             }
 
-            if (isNew)
+            string sqlCommand = isNew
+                ? FormattableString.Invariant($"INSERT INTO PELPartMaterialPrice (PartNumber, AlternateKey, Version, State, DetailNumber, Plant, RunQuantity, Quantity, ScrapRate, PlantAlt, PriceBreak_Min, PriceBreak_Max, VendorNumber, VendorPartNumber, LeadDays, MinimumOrder, BuyPrice, BuyUnitMeasure, SellPriceMeasure, MarkupPercent, MarkupAmount, SellPriceMeasureMarkup, CostPiece, PriceDate, OverrideFlag, TotalWeight, TotalStock) VALUES ({keyPartNumber}, {keyAlternateKey}, {Version}, {State}, {DetailNumber}, {keyPlant}, {RunQuantity}, {Quantity}, {ScrapRate}, {keyPlantAlt}, {PriceBreak_Min}, {PriceBreak_Max}, {keyVendorNumber}, {keyVendorPartNumber}, {LeadDays}, {MinimumOrder}, {BuyPrice}, {BuyUnitMeasure}, {SellPriceMeasure}, {MarkupPercent}, {MarkupAmount}, {SellPriceMeasureMarkup}, {CostPiece}, @1, {OverrideFlag}, {TotalWeight}, {TotalStock})")
+                : FormattableString.Invariant($"UPDATE PELPartMaterialPrice SET RunQuantity = {RunQuantity}, ScrapRate = {ScrapRate}, PlantAlt = {keyPlantAlt}, PriceBreak_Min = {PriceBreak_Min}, PriceBreak_Max = {PriceBreak_Max}, VendorNumber = {keyVendorNumber}, VendorPartNumber = {keyVendorPartNumber}, LeadDays = {LeadDays}, MinimumOrder = {MinimumOrder}, BuyPrice = {BuyPrice}, BuyUnitMeasure = {BuyUnitMeasure}, SellPriceMeasure = {SellPriceMeasure}, MarkupPercent = {MarkupPercent}, MarkupAmount = {MarkupAmount}, SellPriceMeasureMarkup = {SellPriceMeasureMarkup}, CostPiece = {CostPiece}, PriceDate = @1, OverrideFlag = {OverrideFlag}, TotalWeight = {TotalWeight}, TotalStock = {TotalStock} WHERE {sqlQuery}");
+
+            try
             {
-                string sqlCommand = $"INSERT INTO PELPartMaterialPrice (PartNumber, AlternateKey, Version, State, DetailNumber, Plant, RunQuantity, Quantity, ScrapRate, PlantAlt, PriceBreak_Min, PriceBreak_Max," +
-                    $" VendorNumber, VendorPartNumber, LeadDays, MinimumOrder, BuyPrice, BuyUnitMeasure, SellPriceMeasure, MarkupPercent, MarkupAmount, SellPriceMeasureMarkup, CostPiece, PriceDate, OverrideFlag" +
-                    $", TotalWeight, TotalStock) VALUES ({keyPartNumber}, {keyAlternateKey}, {Version}, {State}, {DetailNumber}, {keyPlant}, {RunQuantity}, {Quantity}, {ScrapRate}, {keyPlantAlt}, {PriceBreak_Min}, {PriceBreak_Max}," +
-                    $" {keyVendorNumber}, {keyVendorPartNumber}, {LeadDays}, {MinimumOrder}, {BuyPrice}, {BuyUnitMeasure}, {SellPriceMeasure}, {MarkupPercent}, {MarkupAmount}, {SellPriceMeasureMarkup}, {CostPiece}, " +
-                    $"@1, {OverrideFlag}, {TotalWeight}, {TotalStock})";
+                using SqlConnection connection = new(sqlConnectString);
 
-                try
-                {
-                    using SqlConnection connection = new(sqlConnectString);
+                using SqlCommand command = new(sqlCommand, connection);
+                SqlParameter parmChangeTime = new("@1", PriceDate);
+                command.Parameters.Add(parmChangeTime);
 
-                    using SqlCommand command = new(sqlCommand, connection);
-                    SqlParameter parmChangeTime = new("@1", PriceDate);
-                    command.Parameters.Add(parmChangeTime);
+                connection.Open();
 
-                    connection.Open();
+                int rowsAffected = command.ExecuteNonQuery();
+            }
+            catch (Exception ex)
+            {
+                string errorMessage = ex.Message + " SQL Commmand: " + sqlCommand + " ";
 
-                    int rowsAffected = command.ExecuteNonQuery();
-                }
-                catch (Exception ex)
-                {
-                    string errorMessage = ex.Message + " SQL Commmand: " + sqlCommand + " ";
+                ErrorCatch.ShowErrorMessage(GetType().Name, System.Reflection.MethodBase.GetCurrentMethod().Name, errorMessage);
 
-                    ErrorCatch.ShowErrorMessage(GetType().Name, System.Reflection.MethodBase.GetCurrentMethod().Name, errorMessage);
-
-                    return false;
-                }
+                return false;
             }
 
             return true;
