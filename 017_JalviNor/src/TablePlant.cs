@@ -70,7 +70,8 @@ namespace JalviNor
                        "BillCity = @BillCity, BillState = @BillState, BillCountry = @BillCountry, BillZip = @BillZip, " +
                        "BillPhone = @BillPhone, BillFax = @BillFax, IsDefault = @IsDefault, Currency = @Currency, " +
                        "ProductionHoursPerShift = @ProductionHoursPerShift, ProductionDaysPerWeek = @ProductionDaysPerWeek, ProductionShiftsPerDay = @ProductionShiftsPerDay, " +
-                       "SGA = @SGA, Profit = @Profit, Note = @Note, DateChanged = @DateChanged, AlternatePlant = @AlternatePlant";
+                       "SGA = @SGA, Profit = @Profit, Note = @Note, DateChanged = @DateChanged, AlternatePlant = @AlternatePlant " +
+                       "WHERE PlantName = @PlantName";
 
             try
             {
