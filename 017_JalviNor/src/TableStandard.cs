@@ -98,13 +98,13 @@ namespace JalviNor
             // not exist, no row is changed and the method still returns true.
             if (IsNew)
             {
-                sqlString = @"INSERT INTO FEStandard(FEID,Description,Family,TimeStandard,TimeUnit,DefaultValue,TimeOrDistance,Notes,InLibraryFlag) " +
-                    "VALUES(@FEID,@Description,@Family,@TimeStandard,@TimeUnit,@DefaultValue,@TimeOrDistance,@Notes,@InLibraryFlag)";
+                sqlString = @"INSERT INTO FEStandard(FEID,Description,Family,TimeStandard,TimeUnit,DefaultValue,TimeOrDistance,Notes,InLibraryFlag,DateChanged) " +
+                    "VALUES(@FEID,@Description,@Family,@TimeStandard,@TimeUnit,@DefaultValue,@TimeOrDistance,@Notes,@InLibraryFlag,@DateChanged)";
             }
             else
             {
                 sqlString = @"UPDATE FEStandard SET Description=@Description,Family=@Family,TimeStandard=@TimeStandard,TimeUnit=@TimeUnit,DefaultValue=@DefaultValue," +
-                    "TimeOrDistance=@TimeOrDistance,Notes=@Notes,InLibraryFlag=@InLibraryFlag WHERE FEID=@FEID";
+                    "TimeOrDistance=@TimeOrDistance,Notes=@Notes,InLibraryFlag=@InLibraryFlag,DateChanged=@DateChanged WHERE FEID=@FEID";
             }
             try
             {
@@ -336,7 +336,7 @@ namespace JalviNor
                         {
                             string itemName = reader["FEID"].ToString();
                             string description = reader["Description"].ToString();
-                            using Node treeNode = new();
+                            Node treeNode = new();
                             treeNode.Name = itemName;
                             treeNode.Text = itemName;
                             _ = treeNode.Cells.Add(new Cell(description));
