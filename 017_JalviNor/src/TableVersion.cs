@@ -61,7 +61,7 @@ namespace JalviNor
                 minimumValue = "1.0.7.1";
             }
 
-            if (string.Compare(libraryValue, minimumValue, true, CultureInfo.CurrentCulture) < 0)
+            if (Version.TryParse(libraryValue, out var libraryVersion) ? libraryVersion < Version.Parse(minimumValue) : string.Compare(libraryValue, minimumValue, true, CultureInfo.CurrentCulture) < 0)
             {
                 if (showMessage)
                 {
