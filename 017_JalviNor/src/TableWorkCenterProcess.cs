@@ -89,7 +89,7 @@ namespace JalviNor
 					string name = process.DetailName;
 					string description = process.Description;
 
-					using (Node newNode = new Node())
+					Node newNode = new Node();
 					{
 						newNode.Name = name;
 						newNode.Text = name;
@@ -120,7 +120,7 @@ namespace JalviNor
 				string name = process.DetailName;
 				string description = process.Description;
 
-				using (Node newNode = new Node())
+				Node newNode = new Node();
 				{
 					newNode.Name = name;
 					newNode.Text = name;
