@@ -1770,21 +1770,6 @@ CREATE TABLE `TabToolEvaluationDetail` (
   `ItemName` VARCHAR(255) DEFAULT ''
 );
 
-CREATE TABLE `tblFlattenedBOM` (
-  `ShopRate1` DOUBLE DEFAULT 0,
-  `ShopRate2` DOUBLE DEFAULT 0,
-  `ShopRate3` DOUBLE DEFAULT 0,
-  `ShopRate4` DOUBLE DEFAULT 0,
-  `ShopRate5` DOUBLE DEFAULT 0,
-  `OverrideDefault` TINYINT(1) DEFAULT 0,
-  `SetupBase` DOUBLE DEFAULT 0,
-  `SetupTool` DOUBLE DEFAULT 0,
-  `Allowance` DOUBLE DEFAULT 0,
-  `NumberOperators` DOUBLE DEFAULT 0,
-  `ItemNumber` VARCHAR(255) DEFAULT '',
-  `Plant` VARCHAR(255) DEFAULT ''
-);
-
 CREATE TABLE `tblPart` (
   `partnumber` VARCHAR(255) DEFAULT '',
   `alternatekey` VARCHAR(255) DEFAULT '',
@@ -1886,7 +1871,18 @@ CREATE VIEW `Database` AS SELECT w.`Item Number` AS `tblWorkCenter`, w.`InLibrar
   FROM `hsmWorks - Work Center` w JOIN `tblWorkCenter` p ON p.`WorkCenterNumber` = w.`Item Number`;
 
 CREATE TABLE `tblWorkCenterRates` (
-  `ItemNumber` VARCHAR(255) DEFAULT ''
+  `ItemNumber` VARCHAR(255) DEFAULT '',
+  `Plant` VARCHAR(255) DEFAULT '',
+  `ShopRate1` DOUBLE DEFAULT 0,
+  `ShopRate2` DOUBLE DEFAULT 0,
+  `ShopRate3` DOUBLE DEFAULT 0,
+  `ShopRate4` DOUBLE DEFAULT 0,
+  `ShopRate5` DOUBLE DEFAULT 0,
+  `OverrideDefault` TINYINT(1) DEFAULT 0,
+  `SetupBase` DOUBLE DEFAULT 0,
+  `SetupTool` DOUBLE DEFAULT 0,
+  `Allowance` DOUBLE DEFAULT 0,
+  `NumberOperators` DOUBLE DEFAULT 0
 );
 
 CREATE TABLE `Template` (

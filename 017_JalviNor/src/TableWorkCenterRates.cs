@@ -17,6 +17,7 @@
 */
 using System;
 using System.Data.Common;
+using System.Globalization;
 using Microsoft.Data.SqlClient;
 using DevComponents.AdvTree;
 
@@ -61,7 +62,7 @@ namespace JalviNor
 			string searchPlant = StringFunctions.ConvertToDoubleQuotes(setPlant);
 
 			Table tempTable = new Table();
-			TableName = "tblFlattenedBOM";
+			TableName = "tblWorkCenterRates";
 
 			string sqlSearch = @"(ItemNumber = " + searchItemNumber + ") AND (Plant = " + searchPlant + ")";
 
@@ -115,14 +116,14 @@ namespace JalviNor
 
 			int override01 = OverrideDefault ? 1 : 0;
 
-			string sqlValues = string.Format(
+			string sqlValues = string.Format(CultureInfo.InvariantCulture,
 @"({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11} )",
 searchItemNumber, searchPlant, ShopRate1, ShopRate2, ShopRate3, ShopRate4, ShopRate5, override01,
 SetupBase, SetupTool, Allowance, NumberOperators);
 
 			//Save record to table
 			Table table = new Table();
-			if (!table.StoreData("tblFlattenedBOM", string.Empty, sqlValues))
+			if (!table.StoreData("tblWorkCenterRates", string.Empty, "INSERT INTO tblWorkCenterRates (ItemNumber, Plant, ShopRate1, ShopRate2, ShopRate3, ShopRate4, ShopRate5, OverrideDefault, SetupBase, SetupTool, Allowance, NumberOperators) VALUES " + sqlValues))
 				return false;
 
 			return true;
@@ -145,7 +146,7 @@ SetupBase, SetupTool, Allowance, NumberOperators);
 			}
 
 			//See if any in table - not empty yet.
-			if (table.GetSqlCount("ItemNumber", sqlSearch) == 0)
+			if (table.GetSqlCount("tblWorkCenterRates", sqlSearch) == 0)
 			{
 				return true;
 			}
@@ -194,7 +195,7 @@ SetupBase, SetupTool, Allowance, NumberOperators);
 			double result = 0.0;
 
 			Table table = new Table();
-			TableName = "tblFlattenedBOM";
+			TableName = "tblWorkCenterRates";
 
 			string sqlString = @"SELECT ShopRate2 FROM " + TableName + @"  WHERE (ItemNumber = " + searchItemNumber + ") AND (Plant = " + searchPlant + ")";
 
