@@ -287,9 +287,7 @@ namespace JalviNor
                             {
                                 var itemNumber = readerA1["ItemNumber"].ToString();
                                 var description = readerA1["Description"].ToString();
-                                // The using disposes each node right after it is added to the
-                                // tree, so the tree keeps a node that has already been disposed.
-                                using (var node = new Node())
+                                var node = new Node();
                                 {
                                     node.Name = itemNumber;
                                     node.Text = itemNumber;
@@ -367,7 +365,7 @@ namespace JalviNor
                             {
                                 var itemNumber = readerA1["ItemNumber"].ToString();
                                 var description = readerA1["Description"].ToString();
-                                using (var node = new Node())
+                                var node = new Node();
                                 {
                                     node.Name = itemNumber;
                                     node.Text = itemNumber;
