@@ -447,17 +447,17 @@ namespace JalviNor.Tables.Part
                     {
                         sqlcon.Open();
                         sqlcmd.Parameters.AddWithValue("@DateCreated", DateCreated);
-                        if (!insertRecord && DateChanged != null)
+                        if (DateChanged != null)
                             sqlcmd.Parameters.AddWithValue("@DateChanged", DateChanged);
                         else
                             sqlcmd.Parameters.AddWithValue("@DateChanged", SqlDateTime.Null);
 
-                        if (!insertRecord && DateDue != null)
+                        if (DateDue != null)
                             sqlcmd.Parameters.AddWithValue("@DateDue", DateDue);
                         else
                             sqlcmd.Parameters.AddWithValue("@DateDue", SqlDateTime.Null);
 
-                        if (!insertRecord && DateApproved != null)
+                        if (DateApproved != null)
                             sqlcmd.Parameters.AddWithValue("@DateApproved", DateApproved);
                         else
                             sqlcmd.Parameters.AddWithValue("@DateApproved", SqlDateTime.Null);
@@ -1460,9 +1460,10 @@ namespace JalviNor.Tables.Part
                                 bool success = GetPartState(vItemNumber, vItemNumberExt, vItemVersion, out bool normalState, out bool workingState, out bool isMasterPart, out string lockedUser);
                                 if (!normalState && !workingState)
                                 {
-                                    vGetNextPartItem = true;
+                                    continue;
                                 }
-                                else if (workingState)
+                                vGetNextPartItem = true;
+                                if (workingState)
                                 {
                                     vItemState = 1;
                                 }
