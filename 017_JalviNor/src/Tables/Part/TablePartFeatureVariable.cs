@@ -90,10 +90,9 @@ namespace JalviNor.Tables.Part
                     // false. A DBNull PMI becomes false.
                     int myUnit= Convert.ToInt16(reader[@"Unit"]);
                     bool myIsPmi = Convert.ToBoolean(reader[@"PMI"]);
-                    // Each row takes its part key from this object's properties, not from the
-                    // columns read. Set PartNumber, AlternateKey, Version and State before the
-                    // call if the list will be stored again.
-                    MyPartFeatureVariable.Add(new PartFeatureVariable(PartNumber, AlternateKey, Version, State, myFeatureName,
+                    // Each row takes its part key from the arguments of this call, not from the
+                    // columns read.
+                    MyPartFeatureVariable.Add(new PartFeatureVariable(setPartNumber, setAlternateKey, setVersion, setState, myFeatureName,
                       myVariableName, myVariableValue, myVariableType, myUnit, myIsPmi));
                 }
             }
