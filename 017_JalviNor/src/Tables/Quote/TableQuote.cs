@@ -62,11 +62,11 @@ public class TableQuote
 
             searchClause = @"Where (QuoteNumber = '" + searchValue + @"' Or QuoteNumber like '%" + searchValue + @"%'";
 
-            if (setSearchExact) { searchClause = @"Where (QuoteNumber = '" + searchValue + @"') And CustomerNumber = '" + searchValue + @"'"; }
+            if (setSearchExact) { searchClause = @"Where (QuoteNumber = '" + searchValue + @"'"; }
         }
         else { searchClause = setSearch; }
 
-        var empty = "";
+        var empty = @"CustomerNumber, CustomerName, QuoteNumber, DateDue";
         if (!String.IsNullOrEmpty(setSearchCustom))
         {
             empty = @"CustomerNumber, CustomerName, QuoteNumber, DateDue";
@@ -251,7 +251,7 @@ public class TableQuote
             return false;
         }
 
-        if (!String.IsNullOrEmpty(setLockedUser))
+        if (setLockFlag || !String.IsNullOrEmpty(setLockedUser))
         {
             ErrorMessage = "Can not Delete Quote " + setQuoteNumber + " because it is locked by user " + setLockedUser + ".";
             return false;
