@@ -10,6 +10,7 @@ namespace JalviNor.Tables
         private readonly string sqlConnectString;
         private readonly DatabaseInit databaseInit = new DatabaseInit();
         private readonly List<FixedFeatureVariable> myFixedFeatureVariable = [];
+        private int userStartIndex;
 
         public TableFixedFeatureVariable()
         {
@@ -53,9 +54,11 @@ namespace JalviNor.Tables
                         }
                     }
 
-                    // Both branches build the same query, so user rows are filtered by part type
-                    // only, whatever setFeatureType is.
-                    mySql = $"SELECT * FROM Fixed_FeatureVariable_User WHERE PartType = {setPartType} ORDER BY Code";
+                    userStartIndex = myFixedFeatureVariable.Count;
+
+                    // User rows are filtered by feature type and part type, or by part type only
+                    // when setFeatureType is negative.
+                    mySql = $"SELECT * FROM Fixed_FeatureVariable_User WHERE FeatureType = {setFeatureType} AND PartType = {setPartType} ORDER BY Code";
 
                     if (setFeatureType < 0)
                         mySql = $"SELECT * FROM Fixed_FeatureVariable_User WHERE PartType = {setPartType} ORDER BY Code";
@@ -98,18 +101,15 @@ namespace JalviNor.Tables
 
             if (FillFixedFeatureVariableList(setPartType, setFeatureType))
             {
-                foreach (FixedFeatureVariable li in MyFixedFeatureVariable)
+                for (int i = 0; i < userStartIndex; i++)
                 {
-                    vList.Add(li.VariableName);
+                    vList.Add(MyFixedFeatureVariable[i].VariableName);
                 }
-            }
 
-            // get user variables
-            if (FillFixedFeatureVariableList(setPartType, 0))
-            {
-                foreach (FixedFeatureVariable li in MyFixedFeatureVariable)
+                // get user variables
+                for (int i = userStartIndex; i < MyFixedFeatureVariable.Count; i++)
                 {
-                    vListUser.Add(li.VariableName);
+                    vListUser.Add(MyFixedFeatureVariable[i].VariableName);
                 }
             }
 
