@@ -172,10 +172,10 @@ public void FillTreeFamilySub(AdvTree advTree, int displayType, string search, N
 {
   var parentFamily = parentNode.Text;
   string mySqlFamily;
-  // The FamilyNone node is matched by a NULL family, not by its text.
+  // The FamilyNone node is matched by a NULL or empty family, not by its text.
   if (string.CompareOrdinal(parentFamily, ControlText.FamilyNone) == 0)
   {
-    mySqlFamily = " Family IS NULL ";
+    mySqlFamily = " (Family IS NULL OR Family = '') ";
   }
   else
   {
@@ -212,14 +212,12 @@ public void FillTreeFamilySub(AdvTree advTree, int displayType, string search, N
             var itemNumber = sqlReader["Part_number"].ToString();
             var itemName = sqlReader["Name"].ToString();
             var itemDescription = sqlReader["Description"].ToString();
-            using (var advNode = new Node())
-            {
-              advNode.Name = itemNumber;
-              advNode.Text = itemNumber;
-              _ = advNode.Cells.Add(new Cell(itemName));
-              _ = advNode.Cells.Add(new Cell(itemDescription));
-              _ = parentNode.Nodes.Add(advNode);
-            }
+            var advNode = new Node();
+            advNode.Name = itemNumber;
+            advNode.Text = itemNumber;
+            _ = advNode.Cells.Add(new Cell(itemName));
+            _ = advNode.Cells.Add(new Cell(itemDescription));
+            _ = parentNode.Nodes.Add(advNode);
           }
         }
       }
