@@ -209,7 +209,7 @@ namespace JalviNor.Tables
         {
             advTree.Nodes.Clear();
 
-            string selectClause = TableName;
+            string selectClause = "TemplateName";
             if (setDisplayType == 1)
                 selectClause = "Distinct TemplateName";
 
@@ -266,9 +266,7 @@ namespace JalviNor.Tables
         {
             Table table = new Table();
 
-            string whereClause = string.Empty;
-            if (setIncludeLibrary)
-                whereClause = " WHERE InLibraryFlag=0 ";
+            string whereClause = " WHERE InLibraryFlag=0 ";
 
             string sql = "Select TemplateName FROM Template " + whereClause;
 
