@@ -18,7 +18,7 @@ namespace JalviNor.Tables
 
         public void FillCustomVariables(int setPartType)
         {
-            string sql = "SELECT * FROM TemplateVariable";
+            string sql = "SELECT * FROM TemplateVariable WHERE PartType = @PartType";
 
             customVariables.Clear();
 
@@ -28,6 +28,7 @@ namespace JalviNor.Tables
                 {
                     using (SqlCommand sqlCommand = new SqlCommand(sql, sqlConnection))
                     {
+                        sqlCommand.Parameters.AddWithValue("@PartType", setPartType);
                         sqlConnection.Open();
                         using (SqlDataReader readerVariables = sqlCommand.ExecuteReader())
                         {
