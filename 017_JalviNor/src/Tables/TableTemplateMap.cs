@@ -506,7 +506,7 @@ namespace JalviNor.Tables
 				{
 					string myDetailName = myTemp.DetailName;
 
-					using (var myNode = new Node())
+					var myNode = new Node();
 					{
 						myNode.Name = myDetailName;
 						myNode.Text = myDetailName;
@@ -536,7 +536,7 @@ namespace JalviNor.Tables
 			{
 				var myDetailName = myTemp.DetailName;
 
-				using (var myNode = new Node())
+				var myNode = new Node();
 				{
 					myNode.Name = myDetailName;
 					myNode.Text = myDetailName;
