@@ -341,11 +341,10 @@ namespace JalviNor.Tables
             string sqlCommand = "delete from [" + TableName + "] " +
                                 "where ([TemplateName] = @TemplateName) and ([PartType] = @PartType) " +
                                 "and ([FeatureType] = @FeatureType) and ([RuleIndex] = @RuleIndex)";
-            // This overload uses the TemplateName and PartType properties, not setTemplateName and
-            // setPartType, so the properties must already be set to the same values.
+            // This overload uses setTemplateName and setPartType for the template and part type.
             if (ExecuteCommand(sqlCommand,
-                               new SqlParameter("@TemplateName", (object)TemplateName ?? DBNull.Value),
-                               new SqlParameter("@PartType", PartType),
+                               new SqlParameter("@TemplateName", (object)setTemplateName ?? DBNull.Value),
+                               new SqlParameter("@PartType", setPartType),
                                new SqlParameter("@FeatureType", setFeatureType),
                                new SqlParameter("@RuleIndex", setRuleIndex)) == false) return false;
 
@@ -498,10 +497,16 @@ namespace JalviNor.Tables
                                 MyRuleOperationList[index] = p;
                                 MovePostProcess = setFlagState;
                                 // SaveData(false) takes its key columns from the instance
-                                // properties. FeatureType, RuleIndex, Method, OperationIndex,
-                                // TemplateName and PartType must already describe this operation,
-                                // or the UPDATE changes a different row or none at all. It also
-                                // writes the stored WorkCenterNumber and OperationLevel back.
+                                // properties, so they are set from this entry. TemplateName and
+                                // PartType must already describe this operation, or the UPDATE
+                                // changes a different row or none at all. It also writes the
+                                // entry's WorkCenterNumber and OperationLevel back.
+                                FeatureType = p.FeatureType;
+                                RuleIndex = p.RuleIndex;
+                                Method = p.Method;
+                                OperationIndex = p.OperationIndex;
+                                WorkCenterNumber = p.WorkCenterNumber;
+                                OperationLevel = p.OperationLevel;
                                 if (SaveData(false) == false) return false;
                             }
                         }
