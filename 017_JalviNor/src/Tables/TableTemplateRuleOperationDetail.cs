@@ -774,10 +774,14 @@ namespace JalviNor.Tables
                 "[" + TableName + "].FeatureType = " + setFeatureType.ToString() + " AND " +
                 "[" + TableName + "].RuleIndex = " + setRuleIndex.ToString() + " AND " +
                 "[" + TableName + "_Detail].TemplateName = [" + TableName + "].TemplateName AND " +
+                "[" + TableName + "_Detail].PartType = [" + TableName + "].PartType AND " +
                 "[" + TableName + "_Detail].FeatureType = [" + TableName + "].FeatureType AND " +
-                "[" + TableName + "_Detail].RuleIndex = [" + TableName + "].RuleIndex " +
+                "[" + TableName + "_Detail].RuleIndex = [" + TableName + "].RuleIndex AND " +
+                "[" + TableName + "_Detail].Method = [" + TableName + "].Method AND " +
+                "[" + TableName + "_Detail].OperationIndex = [" + TableName + "].OperationIndex " +
                 "WHERE " +
-                "[" + TableName + "_Detail].DetailIndex = [" + TableName + "].DetailIndex";
+                "[" + TableName + "_Detail].DetailIndex = [" + TableName + "].DetailIndex AND " +
+                "[" + TableName + "_Detail].Method = " + setMethodType.ToString();
             try
             {
                 using SqlConnection connection = new(sqlConnectString);
