@@ -79,6 +79,7 @@ namespace JalviNor.Tables
             {
                 ErrorCatch.ShowErrorMessage
                        (GetType().Name, MethodBase.GetCurrentMethod().Name, ex.Message);
+                return false;
             }
             return true;
 
