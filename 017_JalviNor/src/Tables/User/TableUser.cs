@@ -650,7 +650,7 @@ namespace JalviNor.Tables.User
 
             RightsDatabaseRead = (testValue1 == 1 || testValue4 == 4);
             RightsDatabaseModify = (UserType == 0 && (testValue1 == 1 || testValue8 == 8));
-            RightsDatabaseDelete = (testValue1 == 1 && (testValue1 == 1 || testValue16 == 16));
+            RightsDatabaseDelete = (testValue1 == 1 || testValue16 == 16);
             RightsDatabasePrint = (testValue1 == 1 || testValue32 == 32);
             RightsDatabaseLibrary = (testValue1 == 1 || testValue64 == 64);
         }
