@@ -313,7 +313,7 @@ namespace JalviNor.Tables.User
             {
                 // remove working part
 
-                if (!deleteOrphanParts)
+                if (!deleteOrphanParts && foundPartInWorking)
                 {
                     if (foundPartInWorking && foundPartInNormal)
                     {
