@@ -59,6 +59,12 @@ namespace Microsoft.Data.SqlClient
             this.connection = connection;
         }
 
+        public SqlCommand(string cmdText, SqlConnection connection, DbTransaction transaction)
+            : this(cmdText, connection)
+        {
+            this.transaction = transaction;
+        }
+
         public override string CommandText { get; set; } = string.Empty;
         public override int CommandTimeout { get; set; } = 30;
         public override CommandType CommandType { get; set; } = CommandType.Text;

@@ -174,10 +174,7 @@ public class TableUserRoles
         var whereClause = Utils.ValueSql + newRole + Utils.ValueSqlEnd;
 
         // if it already exists then delete it first
-        if (table.GetSqlCount("TableUserRoles", whereClause) > 0)
-        {
-            var _ = table.DeleteFromDatabase("TableUserRoles", whereClause);
-        }
+        var roleExists = table.GetSqlCount("TableUserRoles", whereClause) > 0;
 
         var sqlStatement = string.Format(@"Insert Into TableUserRoles (Role, UserType, HidePartsFlag, SecurityPart, SecurityQuote, SecurityWorkCenter, SecurityIqBuilder, SecurityStandard, " +
                                          @"SecurityCustomer, SecurityVendor, SecurityFixture, SecurityGage, SecurityGageFrequency, SecurityMaterialHandling, SecurityMaterialStock, SecurityMaterialSpeedFeed, " +
@@ -189,7 +186,30 @@ public class TableUserRoles
             SecurityMaterialStock, SecurityMaterialSpeedFeed, SecurityPurchased, SecurityService, SecurityNotes, SecurityEngineering,
             SecurityUtility, SecurityCostModeler, SecurityFeature, SecurityFeatureEstimate, ProgramAccess, Note?.Replace("'", "''"));
 
-        if (!table.StoreData("TableUserRoles", string.Empty, sqlStatement)) { return false; }
+        try
+        {
+            using var connection = new SqlConnection(sqlConnectString);
+
+            connection.Open();
+
+            using var transaction = connection.BeginTransaction();
+
+            if (roleExists)
+            {
+                using var deleteCommand = new SqlCommand(@"Delete From TableUserRoles Where " + whereClause, connection, transaction);
+                deleteCommand.ExecuteNonQuery();
+            }
+
+            using var insertCommand = new SqlCommand(sqlStatement, connection, transaction);
+            insertCommand.ExecuteNonQuery();
+
+            transaction.Commit();
+        }
+        catch (Exception ex)
+        {
+            ErrorCatch.ShowErrorMessage("TableUserRoles", Utils.IdErrorMsg, ex.Message);
+            return false;
+        }
 
         return true;
     }
