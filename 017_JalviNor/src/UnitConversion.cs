@@ -393,7 +393,7 @@ namespace JalviNor
 
                 new UnitConversionTable(Measure_lbcuin_gcucm, 3, MTGlobals.LabelList[Label_lbcuin], MTGlobals.LabelList[Label_lbcuin], MTGlobals.LabelList[Label_gcucm], 27.68, .0361300),
                 new UnitConversionTable(Measure_gallon_liter, 6,  MTGlobals.LabelList[Label_gallon], MTGlobals.LabelList[Label_gallon], MTGlobals.LabelList[Label_liter], 3.7854120000, .2641720),
-                new UnitConversionTable(Measure_sqftgallon_sqmliter, 6, MTGlobals.LabelList[Label_sqftgallon], MTGlobals.LabelList[Label_sqftgallon], MTGlobals.LabelList[Label_sqmliter], .025452, 40.745833)
+                new UnitConversionTable(Measure_sqftgallon_sqmliter, 6, MTGlobals.LabelList[Label_sqftgallon], MTGlobals.LabelList[Label_sqftgallon], MTGlobals.LabelList[Label_sqmliter], .024542, 40.745833)
         };
 
 
