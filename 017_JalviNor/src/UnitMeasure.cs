@@ -82,8 +82,8 @@ public void FillCombo(ComboBoxEx comboBox, int setShape, bool setShowPiece)
 
   for (var i = 0; i < measureList.Count(); i++)
   {
-    // Reset for every unit, so each unit is judged only by the shape rules below.
-    forceBreak = false;
+    // Reset for every unit: Piece is offered when setShowPiece is set, the rest by the shape rules below.
+    forceBreak = setShowPiece && i == UnitMeasure.StockUnit_Piece;
     switch (setShape)
     {
       // These shapes offer weight units only: Lb, Kg, Oz and G.
