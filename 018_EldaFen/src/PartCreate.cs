@@ -452,7 +452,7 @@ namespace EldaFen
                 State = PartState
             };
 
-            tablePartQuantity.AddQuantityArray(xmlData.Quantity, xmlData.Plant, xmlData.Quantity, "No Machining", 0, 1, 0, 0, false, xmlData.LearningCurve, 0, 0, 0, true);
+            tablePartQuantity.AddQuantityArray(xmlData.Quantity, xmlData.Plant, xmlData.Quantity, PartRoute, 0, 1, 0, 0, false, xmlData.LearningCurve, 0, 0, 0, true);
 
             if (!tablePartQuantity.StoreArray())
             {
@@ -726,14 +726,13 @@ namespace EldaFen
                 myTablePartOperation.MaterialIndex = MaterialIndex;
                 myTablePartOperation.SpeedFeed = SpeedFeed;
                 myTablePartOperation.UserAdded = false;
+                myTablePartOperation.Plant = xmlData.Plant;
 
                 if (!myTablePartOperation.StoreData())
                 {
                     var result1 = MessageBox.Show(@"Database PartOperation table store error.");
                     return false;
                 }
-
-                myTablePartOperation.Plant = xmlData.Plant;
             }
 
             if (MyRegistry.SystemTest)
@@ -779,7 +778,7 @@ namespace EldaFen
             modelCalculate.MaterialIndex = MaterialIndex;
             modelCalculate.SpeedFeed = SpeedFeed;
 
-            if (!modelCalculate.LoadModel_PartNew(xmlData.PartNumber, xmlData.AlternateKey, 0, PartState, @"No Machining", OperationNumber, OperationDetailNumber, setDetailName, true)) return false;
+            if (!modelCalculate.LoadModel_PartNew(xmlData.PartNumber, xmlData.AlternateKey, PartVersion, PartState, PartRoute, OperationNumber, OperationDetailNumber, setDetailName, true)) return false;
 
             if (MyRegistry.SystemTest)
             {
@@ -1233,7 +1232,7 @@ namespace EldaFen
                         myTablePartDetailFeature.AlternateKey = xmlData.AlternateKey;
                         myTablePartDetailFeature.Version = PartVersion;
                         myTablePartDetailFeature.State = PartState;
-                        myTablePartDetailFeature.Route = "No Machining";
+                        myTablePartDetailFeature.Route = PartRoute;
                         myTablePartDetailFeature.Operation = myOperation;
                         myTablePartDetailFeature.DetailNumber = myDetailNumber;
                         myTablePartDetailFeature.FeatureName = feature.FeatureName;
