@@ -233,9 +233,9 @@ namespace EldaFen
                 if (item.DetailCode != DetailCode) { continue; }
                 if (string.Compare(item.DetailName, DetailName, StringComparison.OrdinalIgnoreCase) != 0) { continue; }
 
-                // The rule is wrapped as IF(rule,0,1) and the converted result treated as the
+                // The rule is wrapped as IF(rule,1,0) and the converted result treated as the
                 // match flag; the first matching rule in table order wins.
-                var rule = "IF(" + item.Rule + ",0,1)";
+                var rule = "IF(" + item.Rule + ",1,0)";
                 var ruleIndex = item.RuleIndex;
 
                 bool evaluateRule = Convert.ToBoolean(mathParserCalcEngine.Evaluate(rule));
