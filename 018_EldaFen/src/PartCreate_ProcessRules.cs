@@ -143,7 +143,7 @@ namespace EldaFen
                 var rule1 = tableTemplateRule.MyRuleList[rcindex].Rules;
                 if (string.IsNullOrEmpty(rule1)) { continue; }
 
-                var rule2 = "IF(" + rule1 + ",0,1)";
+                var rule2 = "IF(" + rule1 + ",1,0)";
                 bool evaluateRule2 = Convert.ToBoolean(mathParserCalcEngine.Evaluate(rule2));
 
                 if (!evaluateRule2) { continue; }
