@@ -9,8 +9,8 @@ using System.Xml;
 namespace EldaFen.Xml
 {
     /// <summary>
-    /// Builds the response as one XmlDocument held in a field, so each Create call adds to the same
-    /// document. Sections are written in a fixed order: Request, then Parts/Part with part data,
+    /// Builds the response as one XmlDocument held in a field, which each Create call clears and
+    /// builds again. Sections are written in a fixed order: Request, then Parts/Part with part data,
     /// Materials, and Operations with their Details and Features.
     /// </summary>
     public class ResponseFile
@@ -123,6 +123,7 @@ namespace EldaFen.Xml
                 return false;
             }
 
+            this.doc.RemoveAll();
             XmlNode xmlNode = this.doc.CreateXmlDeclaration("1.0", "UTF-8", null);
             this.doc.AppendChild(xmlNode);
 
@@ -221,11 +222,21 @@ namespace EldaFen.Xml
             // part
             JalviNor.Tables.Part.TablePart tablePart = new JalviNor.Tables.Part.TablePart();
             bool setCreate = tablePart.GetData(this.PartNumber, this.AlternateKey, this.Version, this.State);
+            if (!setCreate)
+            {
+                MessageBox.Show("Error getting part data");
+                return false;
+            }
 
             // Quantity
             TablePartQuantity tablePartQuantity = new TablePartQuantity();
             bool setCreateQuantity = tablePartQuantity.GetData(this.PartNumber, this.AlternateKey, this.Version,
                 this.State, tablePart.DefaultPlant, tablePart.View_Quantity);
+            if (!setCreateQuantity)
+            {
+                MessageBox.Show("Error getting part quantity data");
+                return false;
+            }
 
             // file name
             XmlNode xmlFileName = this.doc.CreateElement("FileName");
