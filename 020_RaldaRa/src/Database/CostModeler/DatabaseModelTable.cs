@@ -365,16 +365,14 @@ namespace RaldaRa.Database.CostModeler {
       if (this.IsRegression) {
         for (int c = 1; c < this.ColumnCount; c++) {
           GridColumn checkcolumn = this.superGridControl1.PrimaryGrid.Columns[c];
-          foreach (GridRow r in this.superGridControl1.PrimaryGrid.FlatRows) {
-            string val = Convert.ToString(r.GetCell(checkcolumn.ColumnIndex).Value);
-            foreach (GridRow r2 in this.superGridControl1.PrimaryGrid.FlatRows) {
-              string val2 = Convert.ToString(r2.GetCell(checkcolumn.ColumnIndex).Value);
-              if (r.Index != r2.Index) {
-                if (string.Compare(val, val2, StringComparison.OrdinalIgnoreCase) == 0) {
-                  string columnName = checkcolumn.Name;
-                  ErrorCatch.ShowMessageBox("You must enter a different column heading for each column after the first. The column '" + columnName + "' has a duplicate label.", MTModel.TableTitle, MessageBoxIcon.Asterisk);
-                  return false;
-                }
+          string val = checkcolumn.Name;
+          for (int c2 = 1; c2 < this.ColumnCount; c2++) {
+            string val2 = this.superGridControl1.PrimaryGrid.Columns[c2].Name;
+            if (c != c2) {
+              if (string.Compare(val, val2, StringComparison.OrdinalIgnoreCase) == 0) {
+                string columnName = checkcolumn.Name;
+                ErrorCatch.ShowMessageBox("You must enter a different column heading for each column after the first. The column '" + columnName + "' has a duplicate label.", MTModel.TableTitle, MessageBoxIcon.Asterisk);
+                return false;
               }
             }
           }
@@ -560,7 +558,7 @@ namespace RaldaRa.Database.CostModeler {
       this.superGridControl1.PrimaryGrid.SetSort(this.superGridControl1.PrimaryGrid.Columns[0], SortDirection.Ascending);
       this.superGridControl1.PrimaryGrid.PurgeDeletedRows();
 
-      if (this.superGridControl1.PrimaryGrid.Rows.Count > 1) {
+      if (this.superGridControl1.PrimaryGrid.Rows.Count > 2) {
         bool fff = ((GridRow)this.superGridControl1.PrimaryGrid.Rows[2]).Cells[0].SetActive(true);
       }
     }
@@ -572,6 +570,11 @@ namespace RaldaRa.Database.CostModeler {
     private bool DoesColumnExist(string newColumnName, int currentColumn) {
       foreach (GridColumn grid in this.superGridControl1.PrimaryGrid.Columns) {
         string columnName = grid.Name;
+        int suffixIndex = columnName.IndexOf("::", StringComparison.Ordinal);
+        if (suffixIndex > 0) {
+          columnName = columnName.Substring(0, suffixIndex);
+        }
+
         int num = grid.ColumnIndex;
         if (currentColumn != num) {
           if (string.Compare(newColumnName, columnName, StringComparison.OrdinalIgnoreCase) == 0) {
