@@ -219,6 +219,7 @@ namespace RaldaRa.Database.CostModeler
             superGridControl1.PrimaryGrid.PurgeDeletedRows();
 
             FillVariableList();
+            ResetVariable(false);
         }
 
         private void buttonSave_Click(object sender, EventArgs e)
@@ -589,9 +590,7 @@ namespace RaldaRa.Database.CostModeler
 
             for (var i = 0; i < sl.Count; i++)
             {
-                // The node is already added to the tree inside the using block, and the tree keeps
-                // it after the block ends.
-                using (var newNode = new Node())
+                var newNode = new Node();
                 {
                     newNode.Text = sl[i];
                     newNode.Cells.Add(new Cell(string.Empty));
@@ -642,7 +641,7 @@ namespace RaldaRa.Database.CostModeler
                     {
                         addSubCategory = true;
 
-                        using (var newSubNode = new Node())
+                        var newSubNode = new Node();
                         {
                             newSubNode.Text = fixedCostModelToken.SubCategory;
                             newSubNode.Tooltip = fixedCostModelToken.SubCategory;
@@ -691,7 +690,7 @@ namespace RaldaRa.Database.CostModeler
 
                 var variable = Convert.ToString(row[columnVariableName].Value);
 
-                using (var mainNode = new Node())
+                var mainNode = new Node();
                 {
                     mainNode.Text = variable;
                     mainNode.Tooltip = variable;
