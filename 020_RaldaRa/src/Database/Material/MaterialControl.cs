@@ -228,7 +228,7 @@ namespace RaldaRa.Database.Material
             tableMaterial.Family = comboFamily.Text;
             tableMaterial.SpeedFeed = textSpeedFeed.Text;
             tableMaterial.MeasureSell = saveMeasure;
-            tableMaterial.Markup = 0.0;
+            tableMaterial.Markup = doubleMarkup.Value;
             tableMaterial.UnitType = comboUnit.SelectedIndex;
             tableMaterial.Shape = saveShape;
             tableMaterial.Dimension1 = doubleStock1.Value;
@@ -1339,6 +1339,7 @@ namespace RaldaRa.Database.Material
             tableMaterialVendor.MaterialVendor_Get(vendorNumber);
 
             textVendorName.Text = tableMaterialVendor.VendorName;
+            doubleShipCharge.Value = tableMaterialVendor.ShippingCharge;
             textVendorPartNumber.Text = tableMaterialVendor.VendorPartNumber;
             integerDeliveryDays.Value = tableMaterialVendor.LeadTimeDays;
             doubleMinimumOrder.Value = tableMaterialVendor.MinimumOrderQuantity;
