@@ -202,6 +202,10 @@ namespace RaldaRa.Database.Material
             {
                 currentPlant = "Default";
             }
+            else
+            {
+                currentPlant = defaultPlant;
+            }
 
             currentMaterial = materialText;
             currentValue = 0.0;
@@ -230,6 +234,7 @@ namespace RaldaRa.Database.Material
             EventArgs e)
         {
             tableMaterialScrap.DeleteMaterial(currentMaterial);
+            currentMaterial = string.Empty;
             advTreeMaterial.SelectedNode.Remove();
             SetControls();
         }
