@@ -208,9 +208,11 @@ namespace RaldaRa.Database.TemplateEditor {
             EditRule(true);
         }
         private void treeRules_NodeDoubleClick(object sender, TreeNodeMouseEventArgs e) {
+            if (!buttonRuleEdit.Enabled) return;
             EditRule(false);
         }
         private void buttonRuleDelete_Click(object sender, EventArgs e) {
+            if (treeRules.SelectedIndex < 0) return;
             bool response = ErrorCatch.ShowMessageBoxYesNo("Are you sure you want to delete selected rule?", "Delete Rule", MessageBoxDefaultButton.Button1);
             if (response) {
                 _ = tableTemplateMap.DeleteRule(PartType, FeatureType, ProcessCode, DetailCode, ModelName, RuleIndex);
@@ -247,7 +249,10 @@ namespace RaldaRa.Database.TemplateEditor {
         }
         void EditRule(bool isNew) {
             // Pending grid edits are saved before the dialog changes the rule set.
+            bool gridLoaded = saveMap;
             SaveMap();
+            // The grid stays displayed, so later edits must still be saved.
+            saveMap = gridLoaded;
             string varBefore = string.Empty;
             Node selectedNode = treeRules.SelectedNode;
             if (!isNew) {
@@ -351,8 +356,8 @@ namespace RaldaRa.Database.TemplateEditor {
         }
         /// <summary>
         /// Replaces every detail row of the current rule with the grid rows: delete first, then
-        /// insert each row. The saveMap flag is set only by FillGrid and is cleared here, so one
-        /// grid fill is saved at most once.
+        /// insert each row. The saveMap flag is set by FillGrid, restored by EditRule while the
+        /// grid stays displayed, and cleared here.
         /// </summary>
         void SaveMap() {
             if (!saveMap) return;
@@ -402,6 +407,7 @@ namespace RaldaRa.Database.TemplateEditor {
             int indx = 1001;
             foreach (Node node in treeRules.Nodes) {
                 int index = Convert.ToInt16(node.Cells[1].Text);
+                if (index == RuleIndex) RuleIndex = indx;
                 tableTemplateMap.ChangeRuleIndex(PartType, FeatureType, index, indx);
                 node.Cells[1].Text = Convert.ToString(indx);
                 indx += 1;
@@ -409,6 +415,7 @@ namespace RaldaRa.Database.TemplateEditor {
             indx = 0;
             foreach (Node node in treeRules.Nodes) {
                 int index = Convert.ToInt16(node.Cells[1].Text);
+                if (index == RuleIndex) RuleIndex = indx;
                 tableTemplateMap.ChangeRuleIndex(PartType, FeatureType, index, indx);
                 node.Cells[1].Text = Convert.ToString(indx);
                 indx += 1;
@@ -462,10 +469,10 @@ namespace RaldaRa.Database.TemplateEditor {
                     throw;
                 }
             }
-            // Selecting 1 while events are suspended and then 0 makes SelectionChanged fire for
-            // the first feature. Selecting an already selected node would not raise the event, so
-            // the model tree would not refill.
-            treeFeatures.SelectedIndex = 1;
+            // Clearing the selection while events are suspended and then selecting 0 makes
+            // SelectionChanged fire for the first feature. Selecting an already selected node would
+            // not raise the event, so the model tree would not refill.
+            treeFeatures.SelectedNode = null;
             suspendSelChange = false;
             treeFeatures.SelectedIndex = 0;
         }
