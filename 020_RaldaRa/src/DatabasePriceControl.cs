@@ -153,7 +153,7 @@ namespace RaldaRa
                 var row = gridPanel.Rows[j] as GridRow;
                 if (row != null)
                 {
-                    var min = (double)row.GetCell(0).Value;
+                    var min = row.GetCell(0).Value == null ? 0.00 : (double)row.GetCell(0).Value;
                     var price = 0.00;
                     if (row.GetCell(2).Value != null)
                     {
@@ -253,7 +253,7 @@ namespace RaldaRa
         {
             var row = (GridRow)gridPanel.ActiveRow;
             // Keeps the delete button in step with the rule in buttonDelete_Click.
-            if ((row.Index == 0) || (row.Index == gridPanel.Rows.Count - 1))
+            if ((row == null) || (row.Index == 0) || (row.Index == gridPanel.Rows.Count - 1))
             {
                 buttonDelete.Enabled = false;
                 return;
@@ -267,6 +267,7 @@ namespace RaldaRa
         /// </summary>
         private void superGridControl1_CellValidating(object sender, GridCellValidatingEventArgs e)
         {
+            if (e.Value == null) return;
             var price = (double)e.Value;
             var row = e.GridCell.RowIndex;
             if (e.GridCell.ColumnIndex == 0)
