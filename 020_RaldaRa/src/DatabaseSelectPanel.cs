@@ -874,7 +874,12 @@ namespace RaldaRa
                         }
                         if (inLibrary)
                         {
-                            this.Copy(SelectedItem, newItem);
+                            if (!this.Copy(SelectedItem, newItem))
+                            {
+                                string message = string.Format("Unable to rename '{0}' to '{1}'.", copyForm.From, copyForm.To);
+                                ErrorCatch.ShowMessageBox(this, message, "Rename", MessageBoxIcon.Asterisk);
+                                return;
+                            }
                             Delete(SelectedItem);
                         }
                     }
@@ -943,7 +948,12 @@ namespace RaldaRa
                         }
                         if (inLibrary)
                         {
-                            this.Copy(SelectedItem, newPartNumber);
+                            if (!this.Copy(SelectedItem, newPartNumber))
+                            {
+                                string message = string.Format("Unable to rename '{0}' to '{1}'.", copyPart.FromPartNumber, copyPart.ToPartNumber);
+                                ErrorCatch.ShowMessageBox(this, message, "Rename", MessageBoxIcon.Asterisk);
+                                return;
+                            }
                             Delete(SelectedItem);
                         }
                     }
