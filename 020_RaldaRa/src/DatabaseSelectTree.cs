@@ -207,7 +207,7 @@ namespace RaldaRa
 
                 if (node == null)
                 {
-                    using (node = new Node())
+                    node = new Node();
                     {
                         node.Name = setFamily;
                         node.Text = setFamily;
@@ -231,7 +231,7 @@ namespace RaldaRa
             #region Add Code
             if (addItem)
             {
-                using (Node nodex = new Node())
+                Node nodex = new Node();
                 {
                     nodex.Name = setItem;
                     nodex.Text = setItem;
