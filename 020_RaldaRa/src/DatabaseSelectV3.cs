@@ -411,7 +411,7 @@ namespace RaldaRa
 
             // The search text is passed as it stands. An empty box goes through as an empty
             // string.
-            table.FillSearchResults(TableName, UseFamily, FieldColumn1, FieldColumn2, FieldColumn3, textSearchBasic.Text);
+            table.FillSearchResults(ViewLibrary && !string.IsNullOrEmpty(TableNameLibrary) ? TableNameLibrary : TableName, UseFamily, FieldColumn1, FieldColumn2, FieldColumn3, textSearchBasic.Text);
 
             // BeginUnboundLoad and EndUnboundLoad batch the appends so the tree is not redrawn for
             // each row. The pair must stay balanced.
@@ -468,7 +468,7 @@ namespace RaldaRa
             Cursor.Current = Cursors.WaitCursor;
             treeItems.Nodes.Clear();
 
-            bool find = table.FillSearchResults(TableName, UseFamily, FieldColumn1, FieldColumn2, FieldColumn3, textSearchBasic.Text);
+            bool find = table.FillSearchResults(ViewLibrary && !string.IsNullOrEmpty(TableNameLibrary) ? TableNameLibrary : TableName, UseFamily, FieldColumn1, FieldColumn2, FieldColumn3, textSearchBasic.Text);
 
             treeItems.BeginUnboundLoad();
 
