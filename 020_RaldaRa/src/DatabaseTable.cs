@@ -191,7 +191,7 @@ namespace RaldaRa
 		{
 			if (GroupType != 0)
 			{
-				using (Node node = new Node())
+				Node node = new Node();
 				{
 					node.Name = setItem;
 					node.Text = setItem;
