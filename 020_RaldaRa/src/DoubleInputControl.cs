@@ -3,6 +3,7 @@ namespace RaldaRa
     using System;
     using System.ComponentModel;
     using System.Drawing;
+    using System.Globalization;
     using System.Windows.Forms;
 
     public partial class DoubleInputControl : UserControl
@@ -230,7 +231,11 @@ namespace RaldaRa
 
             // The value is clamped to the limits. For example, with MinValue 0, a typed -5 becomes
             // 0.00 under "N2", even when AllowNegative is true.
-            var valueToParse = Convert.ToDouble(val);
+            double valueToParse;
+            if (!double.TryParse(val, out valueToParse))
+            {
+                valueToParse = 0;
+            }
             if (valueToParse < this.MinValue)
             {
                 valueToParse = this.MinValue;
@@ -302,9 +307,10 @@ namespace RaldaRa
             // typed.
             if (!this.EnableFormula)
             {
+                var decimalSeparator = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator[0];
                 if (!char.IsControl(e.KeyChar)
                     && !char.IsDigit(e.KeyChar)
-                    && (e.KeyChar != '.') && e.KeyChar != '-')
+                    && (e.KeyChar != decimalSeparator) && e.KeyChar != '-')
                 {
                     e.Handled = true;
                 }
@@ -314,9 +320,9 @@ namespace RaldaRa
                     var textBox = sender as TextBox;
                     if (textBox != null)
                     {
-                        // A second '.' is refused even when the existing one is inside the current
-                        // selection.
-                        if ((e.KeyChar == '.') && (textBox.Text.IndexOf('.') > -1))
+                        // A second decimal separator is refused even when the existing one is inside
+                        // the current selection.
+                        if ((e.KeyChar == decimalSeparator) && (textBox.Text.IndexOf(decimalSeparator) > -1))
                         {
                             e.Handled = true;
                         }
