@@ -190,7 +190,7 @@ namespace RaldaRa
             char[] charArray = "$:!+=-/*,^%&@".ToCharArray();
             foreach (FunctionParse.FormulaArray formulaArray in formulaParse.MyFormulaArray)
             {
-                if (formulaArray.Parameter.IndexOfAny(charArray) >= 0)
+                if (formulaArray.ParameterType != 3 && formulaArray.ParameterType != 5 && formulaArray.Parameter.IndexOfAny(charArray) >= 0)
                 {
                     string str = "The specified characters cannot be used in a parameter name.";
                     ErrorCatch.ShowMessageBox((IWin32Window)this, str, "Formula Error");
@@ -551,7 +551,8 @@ namespace RaldaRa
             // value was picked.
             if (e.KeyData != (Keys.Control | Keys.C))
                 return;
-            Clipboard.SetText(richTextBoxEx1.SelectedText, TextDataFormat.UnicodeText);
+            if (!string.IsNullOrEmpty(richTextBoxEx1.SelectedText))
+                Clipboard.SetText(richTextBoxEx1.SelectedText, TextDataFormat.UnicodeText);
             e.Handled = true;
         }
 
@@ -944,7 +945,7 @@ namespace RaldaRa
                 // A parameter token (4) is removed as one segment.
                 if (myParameterType == 4)
                 {
-                    formulaParse.DeleteSegment(thisArray);
+                    formulaParse.DeleteSegment(myArray);
                     formula = formulaParse.BuildFormula();
                     setStart = myParameterStart;
                 }
