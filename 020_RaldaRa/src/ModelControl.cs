@@ -165,6 +165,13 @@ public partial class ModelControl : DevExpress.XtraEditors.XtraUserControl
 
         // CheckForMaterial reports a missing lookup only by exception message text. Exceptions
         // with any other message are swallowed, and loading continues.
+        PartNumber = setPartNumber;
+        AlternateKey = setAlternateKey;
+        Version = setVersion;
+        State = setState;
+        Route = setRoute;
+        Operation = setOperationNumber;
+        DetailNumber = setDetailNumber;
         try
         {
             var ok = CheckForMaterial();
@@ -190,13 +197,6 @@ public partial class ModelControl : DevExpress.XtraEditors.XtraUserControl
         modelCalculate.MaterialNumber = MaterialNumber;
         modelCalculate.SpeedFeed = SpeedFeed;
 
-        PartNumber = setPartNumber;
-        AlternateKey = setAlternateKey;
-        Version = setVersion;
-        State = setState;
-        Route = setRoute;
-        Operation = setOperationNumber;
-        DetailNumber = setDetailNumber;
         ModelName = modelCalculate.ModelName;
         CountTool = modelCalculate.CountTool;
         PartUnit = modelCalculate.PartUnit;
@@ -957,13 +957,15 @@ public partial class ModelControl : DevExpress.XtraEditors.XtraUserControl
             {
                 case 2: // input double
                 case 10:
-                    var outputValue = Convert.ToDouble(modelDetailRecord.OutputValue_Part);
+                    var outputValue = string.IsNullOrEmpty(modelDetailRecord.OutputValue_Part)
+                        ? 0.0
+                        : Convert.ToDouble(modelDetailRecord.OutputValue_Part);
                     // A row whose control was not found is skipped. This happens when its name was
                     // never stored.
                     if (myControl == null) continue;
                     // Zero is shown as an empty box rather than "0".
                     if (!outputValue.Equals(0.0))
-                        ((DoubleInputControl)myControl).Value = Convert.ToDouble(modelDetailRecord.OutputValue_Part);
+                        ((DoubleInputControl)myControl).Value = outputValue;
                     else
                         ((DoubleInputControl)myControl).Text = "";
                     break;
@@ -1125,7 +1127,7 @@ public partial class ModelControl : DevExpress.XtraEditors.XtraUserControl
 
     void textNumberTools_Leave(object sender, EventArgs e)
     {
-        var numberTools = Convert.ToDouble(textNumberTools.Text);
+        if (!double.TryParse(textNumberTools.Text, out var numberTools)) return;
         for (var x = 0; x < modelCalculate.MyModelTotalArray.Count; x++)
         {
             var modelTotalRecord = modelCalculate.MyModelTotalArray[x];
@@ -1142,7 +1144,7 @@ public partial class ModelControl : DevExpress.XtraEditors.XtraUserControl
     {
         // Same conversion rule as the tool count. The typed setup time is stored as the total's
         // output.
-        var setupTime = Convert.ToDouble(textSetupTime.Text);
+        if (!double.TryParse(textSetupTime.Text, out var setupTime)) return;
         for (var x = 0; x < modelCalculate.MyModelTotalArray.Count; x++)
         {
             var modelTotalRecord = modelCalculate.MyModelTotalArray[x];
@@ -1171,11 +1173,9 @@ public partial class ModelControl : DevExpress.XtraEditors.XtraUserControl
         if (string.IsNullOrEmpty(MaterialNumber))
         {
             //check if material is in the formula
-            if (IsMaterialRequired())
+            // An index already set counts as supplied, and the speed/feed check still runs.
+            if (IsMaterialRequired() && MaterialIndex <= 0)
             {
-                // An index already set counts as supplied. The method returns before the
-                // speed/feed check is reached.
-                if (MaterialIndex > 0) return true;
                 try
                 {
                     string speedFeed;
