@@ -87,9 +87,10 @@ namespace RaldaRa
             {
                 ErrorMessage = partDetailModelControl1.ErrorMessage;
                 Dispose();
+                return;
             }
 
-            // Runs even after Dispose above, so it must not rely on the form still being usable.
+            // Runs only when Run succeeded, so the form is still usable here.
             Text = "Model for " + partDetailModelControl1.ItemName + "";
             WindowsStateLoad();
         }
