@@ -105,9 +105,14 @@ namespace RaldaRa
 
         private void buttonOK_Click(object sender, EventArgs e)
         {
-            // The editor's MinValue is 0, so OperationTo can be 0 here. Only OperationFrom is
+            // The editor's MinValue is 0, so OperationTo can be 0 here. Like OperationFrom, it is
             // required to be positive.
             OperationTo = this.integerOperation.Value; 
+            if (OperationTo <= 0)
+            {
+                ErrorCatch.ShowErrorMessage(string.Empty, string.Empty, "Target operation is invalid");
+                return;
+            }
 
 			TablePartOperation table = new TablePartOperation();
 			// The target number is checked before anything is written. On a clash, returning
@@ -122,9 +127,10 @@ namespace RaldaRa
 
             OperationTo = this.integerOperation.Value; 
             
+            bool ret;
             if (!IsMove)
             {
-                bool ret = table.Copy(PartNumber, 
+                ret = table.Copy(PartNumber, 
                     AlternateKey, 
                     PartVersion, 
                     State, 
@@ -135,7 +141,7 @@ namespace RaldaRa
             }
             else
             {
-                bool ret = table.Move(
+                ret = table.Move(
                     PartNumber,
                     AlternateKey,
                     PartVersion,
@@ -145,8 +151,13 @@ namespace RaldaRa
                     OperationTo);
             }
 
-			// Reached after either Copy or Move, whatever they return. Callers read OperationTo
+			// Reached after either Copy or Move succeeds. Callers read OperationTo
 			// once the dialog reports OK.
+			if (!ret)
+			{
+				ErrorCatch.ShowErrorMessage(string.Empty, string.Empty, "Operation could not be completed");
+				return;
+			}
 			DialogResult = DialogResult.OK;
         }
 	}
