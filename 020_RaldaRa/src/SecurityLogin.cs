@@ -212,6 +212,8 @@ namespace RaldaRa
                                     // Replaces the caller's name with the name held by tableUser
                                     // after verification.
                                     this.UserName = this.tableUser.UserName;
+                                    this.IsValidLogin = true;
+                                    this.IsValidPassword = true;
                                     this.DialogResult = DialogResult.OK;
                                 }
                                 else
@@ -237,6 +239,8 @@ namespace RaldaRa
                                 if (this.tableUser.RightsImportUtility)
                                 {
                                     this.UserName = this.tableUser.UserName;
+                                    this.IsValidLogin = true;
+                                    this.IsValidPassword = true;
                                     this.DialogResult = DialogResult.OK;
                                 }
                                 else
@@ -259,6 +263,8 @@ namespace RaldaRa
                                 if (this.tableUser.RightsExportDesigner)
                                 {
                                     this.UserName = this.tableUser.UserName;
+                                    this.IsValidLogin = true;
+                                    this.IsValidPassword = true;
                                     this.DialogResult = DialogResult.OK;
                                 }
                                 else
@@ -288,6 +294,10 @@ namespace RaldaRa
                         }
                     }
                 }
+                else
+                {
+                    this.Opacity = 100.00f;
+                }
             }
             else if (!string.IsNullOrEmpty(this.UserName))
             {
@@ -299,6 +309,8 @@ namespace RaldaRa
                         if (this.tableUser.RightsAdminTools)
                         {
                             this.UserName = this.tableUser.UserName;
+                            this.IsValidLogin = true;
+                            this.IsValidPassword = true;
                             this.DialogResult = DialogResult.OK;
                         }
                         else
@@ -319,6 +331,8 @@ namespace RaldaRa
                         if (this.tableUser.RightsImportUtility)
                         {
                             this.UserName = this.tableUser.UserName;
+                            this.IsValidLogin = true;
+                            this.IsValidPassword = true;
                             this.DialogResult = DialogResult.OK;
                         }
                         else
@@ -339,6 +353,8 @@ namespace RaldaRa
                         if (this.tableUser.RightsExportDesigner)
                         {
                             this.UserName = this.tableUser.UserName;
+                            this.IsValidLogin = true;
+                            this.IsValidPassword = true;
                             this.DialogResult = DialogResult.OK;
                         }
                         else
