@@ -131,8 +131,8 @@ public partial class SelectListControl2 : UserControl
         // clear tree
         advTree1.Nodes.Clear();
         var tableName = TableName;
-        // Only 2 selects the library table. Every other value, including the 0 and 1 the menu
-        // sets, uses TableName.
+        // Only 2 selects the library table. Every other value, including the 0 the menu sets,
+        // uses TableName.
         if (DataSource == 2)
             tableName = TableNameLibrary;
         // fill tree
@@ -164,7 +164,7 @@ public partial class SelectListControl2 : UserControl
 
     private void checkDataSourceLibrary_Click(object sender, EventArgs e)
     {
-        DataSource = 1;
+        DataSource = 2;
         FillTree();
     }
 
