@@ -106,9 +106,11 @@ namespace RaldaRa
 
         private void Select_Click (object sender, EventArgs e)
         {
-            // Throws when nothing is selected, since selected[0] is read with no count check.
+            // Does nothing when no row is selected.
             DevExpress.XtraTreeList.TreeListSelection selected;
             selected = treeList1.Selection;
+            if (selected.Count == 0)
+                return;
 
             // GetValue is called with ToString, so a null cell in a read column throws here.
             ColumnValue_1 = selected[0].GetValue(treeList1.Columns[0]).ToString();
