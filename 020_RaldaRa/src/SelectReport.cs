@@ -34,6 +34,7 @@ public partial class SelectReport : Form
         selectListControl1.ColumnCount = 2;
         selectListControl1.Column1Name = @"Report Name";
         selectListControl1.Column2Name = @"Description";
+        FillArray(reportCode);
         FillListbox();
     }
 
