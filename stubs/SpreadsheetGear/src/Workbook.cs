@@ -107,8 +107,10 @@ namespace SpreadsheetGear
 
         public IName Add(string name, string refersTo)
         {
+            // A reference is a formula such as ='My Sheet'!$C$5: a quoted sheet name doubles its quotes.
+            refersTo = refersTo.TrimStart('=');
             int split = refersTo.LastIndexOf('!');
-            string sheetName = refersTo.Substring(0, split).Trim('\'');
+            string sheetName = refersTo.Substring(0, split).Trim('\'').Replace("''", "'");
             var sheet = sheets.First(s => string.Equals(s.Sheet.Name, sheetName, StringComparison.OrdinalIgnoreCase));
             return new Name(Package.Workbook.Names.Add(name, sheet.Sheet.Cells[refersTo.Substring(split + 1).Replace("$", "")]));
         }

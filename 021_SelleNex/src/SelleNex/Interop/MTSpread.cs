@@ -138,8 +138,12 @@ namespace SelleNex.Interop
         /// <returns>행 번호를 선택에 성공한 경우 true, 실패한 경우 false</returns>
         public bool SetCurrentRow(int setRowNumber)
         {
-            // MakeCell returns an empty string for a row below 1, so SetCurrentCell returns early
-            // and the selection stays as it was.
+            // A row below 1 is refused, so the selection stays as it was.
+            if(setRowNumber < 1)
+            {
+                return false;
+            }
+
             CurrentRowIndex = setRowNumber;
             CurrentCell = MakeCell();
             SetCurrentCell(CurrentCell);
@@ -353,9 +357,9 @@ namespace SelleNex.Interop
                 return;
             }
 
-            // Builds an absolute reference such as Sheet1!$C$5 so the name stays on this cell when
+            // Builds an absolute reference such as ='Sheet1'!$C$5 so the name stays on this cell when
             // it is used elsewhere.
-            string currentCellString = string.Format("{0}!${1}${2}", CurrentSheetName, CurrentColumn, CurrentRowIndex);
+            string currentCellString = string.Format("='{0}'!${1}${2}", CurrentSheetName.Replace("'", "''"), CurrentColumn, CurrentRowIndex);
             IName name = workbook.Names.Add(setCellName, currentCellString);
 
             SetCurrentValues();
@@ -459,7 +463,7 @@ namespace SelleNex.Interop
 
             try
             { 
-                using(WorkbookPrintDocument printDocument = new WorkbookPrintDocument(workbook.ActiveWorksheet, PrintWhat.Sheet))
+                using(WorkbookPrintDocument printDocument = new WorkbookPrintDocument(workSheet, PrintWhat.Sheet))
                 {
                     PrinterSettings printerSettings = printDocument.PrinterSettings;
                     printerSettings.PrinterName = "Microsoft XPS Document Writer";
