@@ -32,6 +32,16 @@ namespace Tests.QuaraNex
         }
 
         [Fact]
+        public void NewRowsOfSeveralDuplicateGroupsAreRemovedKeepingTheFirstOfEach()
+        {
+            var t = Hardware(new[] { "bolt", "M6" }, new[] { "nut", "M6" }, new[] { "bolt", "M8" }, new[] { "nut", "M8" }, new[] { "washer", "M6" });
+            var v = new Validation();
+            v.RemoveDuplicateData(ref t, v.DuplicateDataExists(t, new List<List<string>> { new List<string> { "Name" } }));
+            Assert.Equal(new[] { "bolt", "nut", "washer" }, new[] { t.Rows[0]["Name"], t.Rows[1]["Name"], t.Rows[2]["Name"] });
+            Assert.Equal(3, t.Rows.Count);
+        }
+
+        [Fact]
         public void AMultiColumnKeyWithAnEmptyCellIsNeverADuplicate()
         {
             var t = Hardware(new[] { "bolt", "" }, new[] { "bolt", "" }, new[] { "nut", "M6" }, new[] { "nut", "m6" });
