@@ -38,6 +38,20 @@ namespace Tests.PelreDor
         }
 
         [Fact]
+        public void ACsvFieldInQuotesKeepsItsCommaAndALaterMissingFileIsRefused()
+        {
+            var path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".csv");
+            File.WriteAllText(path, "Name,Type,Size\n\"bolt, long\",hex,M6\n");
+            var reader = new ExcelHelper(new List<string> { "Name" }, All);
+            Assert.True(reader.PreImportValidationSuceeded(path));
+            var back = reader.Import();
+            Assert.Equal("bolt, long", back.Rows[0]["Name"]);
+            Assert.Equal("M6", back.Rows[0]["Size"]);
+            File.Delete(path);
+            Assert.False(reader.PreImportValidationSuceeded(path));
+        }
+
+        [Fact]
         public void AFileWithoutAMandatoryColumnIsRefusedAndTheColumnNamed()
         {
             var path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xlsx");
