@@ -10,7 +10,7 @@ namespace Tests.ManagedHelper
     {
         // The report template is the host's; this one holds the rule sheet and the defined names
         // that the writer looks up.
-        static string MakeTemplate()
+        static string MakeTemplate(string remarks = "IDS_REMARKS")
         {
             var path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xlsx");
             using (var p = new ExcelPackage(new FileInfo(path)))
@@ -18,7 +18,7 @@ namespace Tests.ManagedHelper
                 var rule = p.Workbook.Worksheets.Add("IDS_RULE_SHEET_NAME");
                 rule.Cells["A5"].Value = "No.";
                 rule.Cells["B5"].Value = "Message";
-                rule.Cells["C5"].Value = "IDS_REMARKS";
+                rule.Cells["C5"].Value = remarks;
                 p.Workbook.Names.Add("RESULTS_MARK", rule.Cells["A5"]);
                 p.Workbook.Names.Add("COMMENT_MARK", rule.Cells["C5"]);
                 p.Workbook.Names.Add("MSG_MARK", rule.Cells["B5"]);
@@ -49,6 +49,16 @@ namespace Tests.ManagedHelper
                 Assert.Equal("too deep", ws.Cells["B6"].Text);
                 Assert.Equal("2", ws.Cells["A7"].Text);
             }
+        }
+
+        [Fact]
+        public void InstanceRowsAreWrittenUnderAHeaderRowWithoutARemarksCell()
+        {
+            var helper = new ExcelHelper();
+            Assert.True(helper.CreateEmptyReportFileUsingTemplate(MakeTemplate(null), Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xlsx")));
+            Assert.True(helper.AddSheet("Hole depth", 0, false));
+            helper.WriteInstancesData(new List<List<string>> { new List<string> { "1", "too deep" } }, "Hole depth", false, false);
+            Assert.Equal("too deep", helper.m_package.Workbook.Worksheets["Hole depth"].Cells["B6"].Text);
         }
 
         [Fact]
