@@ -34,6 +34,10 @@ namespace Tests.DFMMaterialProcessMapperGUI
             Assert.Equal(2, back.Rows.Count);
             Assert.Equal("Aluminium", back.Rows[0][0]);
             Assert.Equal(1L, back.Rows[1]["Milling"]);
+
+            // rows read back from the database are unchanged, not added, and are stored again
+            Assert.True(SQLiteHelper.BulkCopy(back, "DFMMaterialVsProcess"));
+            Assert.Equal(2, SQLiteHelper.ExecuteQuery("SELECT * FROM DFMMaterialVsProcess").Rows.Count);
         }
     }
 }
