@@ -1,0 +1,35 @@
+using GUI;
+using GUI.ViewModels;
+using Xunit;
+
+namespace Tests.GUI
+{
+    /// <summary>
+    /// Review comments stored with an image, and the operation parameters' name sort. Neither
+    /// needs WPF.
+    /// </summary>
+    public class GuiReviewAndSortTests
+    {
+        [Fact]
+        public void ACommentMentioningADateSurvivesSavingAndLoading()
+        {
+            var details = new ReviewDetails();
+            details.capturedImageCommentsList.Add(new Comment { Username = "ana", MsgTimeStamp = "1/2/2024",
+                ReviewComment = "Due Date: Friday", replies = new System.Collections.ObjectModel.ObservableCollection<Comment>() });
+            details.GenerateCommentText();
+            details.GenerateCommentList(true);
+
+            Assert.Single(details.capturedImageCommentsList);
+            Assert.Equal("Due Date: Friday", details.capturedImageCommentsList[0].ReviewComment);
+            Assert.Equal("1/2/2024", details.capturedImageCommentsList[0].MsgTimeStamp);
+        }
+
+        [Fact]
+        public void NamesWithLongNumbersSortByValue()
+        {
+            var sorted = new System.Collections.Generic.List<object> { "Part 12345678901", "Part 9" };
+            sorted.Sort(new AlphanumComparatorFast());
+            Assert.Equal(new object[] { "Part 9", "Part 12345678901" }, sorted);
+        }
+    }
+}
