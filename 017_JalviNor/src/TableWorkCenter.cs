@@ -638,7 +638,7 @@ namespace JalviNor
                                 string itemNumber = reader["Item Number"].ToString();
                                 string itemName = reader["Item Name"].ToString();
                                 string description = reader["Description"].ToString();
-                                using (Node resultNode = new Node())
+                                Node resultNode = new Node();
                                 {
                                     resultNode.Name = itemNumber;
                                     resultNode.Text = itemNumber;
