@@ -295,11 +295,11 @@ namespace JalviNor
                         {
                             string myName = MyData["ScriptName"].ToString();
 
-                            using (Node node = new Node())
+                            Node node = new Node();
                             {
                                 node.Text = myName;
                                 int i1 = tree.Nodes.Add(node);
-                            } // using - node
+                            } // node
                         }  // while
                     }  // using - read record
                 }  // using - open sql
