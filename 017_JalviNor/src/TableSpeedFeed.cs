@@ -207,7 +207,7 @@ namespace JalviNor
                         {
                             var itemName = theseRecords[0].ToString();
                             var description = theseRecords[1].ToString();
-                            using (var newNode = new Node())
+                            var newNode = new Node();
                             {
                                 newNode.Name = itemName;
                                 newNode.Text = itemName;
