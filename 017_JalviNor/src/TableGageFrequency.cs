@@ -297,7 +297,7 @@ namespace JalviNor
                                 string name = reader[0].ToString();
                                 string description = reader[1].ToString();
 
-                                using (Node node = new Node())
+                                Node node = new Node();
                                 {
                                     node.Name = name;
                                     node.Text = name;
