@@ -76,19 +76,15 @@ namespace JalviNor
 
             if (IsNew)
             {
-                sql = string.Format(
-                    string.Format(Constants.SqlInsertMaterial,
+                sql = string.Format(Constants.SqlInsertMaterial,
                         quotedItemName, quotedDescription, quotedFamily, TimeValue,
-                        TimeUnit, UsesDefault, UsesType, quotedNote, inLibraryInt),
-                    Array.Empty<object>());
+                        TimeUnit, UsesDefault, UsesType, quotedNote, inLibraryInt);
             }
             else
             {
-                sql = string.Format(
-                    string.Format(Constants.SqlUpdateMaterial,
+                sql = string.Format(Constants.SqlUpdateMaterial,
                         quotedDescription, quotedFamily, TimeValue, TimeUnit,
-                        UsesDefault, UsesType, quotedNote, inLibraryInt, quotedItemName),
-                    Array.Empty<object>());
+                        UsesDefault, UsesType, quotedNote, inLibraryInt, quotedItemName);
             }
 
             try
