@@ -1,6 +1,7 @@
 using Microsoft.Data.SqlClient;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace JalviNor
   {
@@ -76,7 +77,7 @@ namespace JalviNor
         return false;
         }
 
-      string mySelectQuery1 = string.Format ( "SELECT * FROM tblPartQuantity WHERE partnumber={0} AND alternatekey={1} AND partversion={2} "
+      string mySelectQuery1 = string.Format ( CultureInfo.InvariantCulture, "SELECT * FROM tblPartQuantity WHERE partnumber={0} AND alternatekey={1} AND partversion={2} "
         + "AND partstate={3} AND plant={4} AND runquantity={5}", myPartNumber, myAlternateKey, setPartVersion,
         setPartState, myPlant, setRunQuantity );
 
@@ -123,7 +124,7 @@ namespace JalviNor
       var myAlternateKey = StringFunctions.ConvertToDoubleQuotes ( setAlternateKey );
       var myPlant = StringFunctions.ConvertToDoubleQuotes ( setPlant );
 
-      string mySelectQuery = string.Format ( "SELECT {0} FROM tblPartQuantity WHERE partnumber={1} AND alternatekey={2} AND " +
+      string mySelectQuery = string.Format ( CultureInfo.InvariantCulture, "SELECT {0} FROM tblPartQuantity WHERE partnumber={1} AND alternatekey={2} AND " +
         "partversion={3} AND partstate={4} AND plant={5} AND runquantity={6}", setField, myPartNumber, myAlternateKey,
         setVersion, setState, myPlant, setRunQuantity );
 
@@ -149,11 +150,11 @@ namespace JalviNor
       bool isNew = true;
       Table aTable = new ();
 
-      string myInsertQuery = string.Format ( "INSERT INTO tblPartQuantity ([partnumber],[alternatekey],[partversion], " +
+      string myInsertQuery = string.Format ( CultureInfo.InvariantCulture, "INSERT INTO tblPartQuantity ([partnumber],[alternatekey],[partversion], " +
         "[partstate],[plant],[runquantity],[quantity]) VALUES ({0},{1},{2},{3},{4},{5},{6})", myPartNumber, myAlternateKey, Version,
         State, myPlant, RunQuantity, Quantity );
 
-      if ( aTable.GetSqlCount ( "tblPartQuantity", string.Format ( "partnumber={0} AND alternatekey={1} AND partversion={2} " +
+      if ( aTable.GetSqlCount ( "tblPartQuantity", string.Format ( CultureInfo.InvariantCulture, "partnumber={0} AND alternatekey={1} AND partversion={2} " +
         "AND partstate={3} AND quantity={4} AND plant={5}", myPartNumber, myAlternateKey, Version, State, Quantity,
         myPlant ) ) > 0 )
         {
@@ -166,7 +167,7 @@ namespace JalviNor
         return false;
         }
 
-      string myUpdateQuery = string.Format ( "UPDATE tblPartQuantity SET [quantity]={0},[plant]={1},[runquantity]={2},[route]={3},[scraprate]={4},[setups]={5}," +
+      string myUpdateQuery = string.Format ( CultureInfo.InvariantCulture, "UPDATE tblPartQuantity SET [quantity]={0},[plant]={1},[runquantity]={2},[route]={3},[scraprate]={4},[setups]={5}," +
           "[partmarkup]={6},[salescommission]={7},[includeonetimecosts]={8},[learningcurvepercentage]={9},[targetprice]={10}," +
           "[isvisible]={11} " +
           "WHERE partnumber={12} AND alternatekey={13} AND partversion={14} AND partstate={15} AND quantity={16} AND plant={17}",
@@ -188,7 +189,7 @@ namespace JalviNor
       string myAlternateKey = StringFunctions.ConvertToDoubleQuotes ( AlternateKey );
       string myPlant = StringFunctions.ConvertToDoubleQuotes ( setPlant );
 
-      string deleteQuery = string.Format ( "DELETE FROM tblPartQuantity WHERE partnumber={0} AND alternatekey={1} AND partversion={2} " +
+      string deleteQuery = string.Format ( CultureInfo.InvariantCulture, "DELETE FROM tblPartQuantity WHERE partnumber={0} AND alternatekey={1} AND partversion={2} " +
         "AND partstate={3} AND plant={4} AND runquantity={5}", myPartNumber, myAlternateKey, Version, 1, myPlant, setRunQuantity );
 
       Table aTable = new ();
@@ -290,11 +291,11 @@ namespace JalviNor
 
         bool isNew = true;
 
-        string myInsertQuery = string.Format ( "INSERT INTO tblPartQuantity ([partnumber],[alternatekey],[partversion]," +
+        string myInsertQuery = string.Format ( CultureInfo.InvariantCulture, "INSERT INTO tblPartQuantity ([partnumber],[alternatekey],[partversion]," +
           "[partstate],[quantity],[plant],[route]) VALUES ({0},{1},{2},{3},{4},{5},{6})", myPartNumber, myAlternateKey,
           Version, State, myQuantityArray.Quantity, myPlant, myRoute );
 
-        if ( aTable.GetSqlCount ( "tblPartQuantity", string.Format ( "partnumber={0} AND alternatekey={1} AND partversion={2} " +
+        if ( aTable.GetSqlCount ( "tblPartQuantity", string.Format ( CultureInfo.InvariantCulture, "partnumber={0} AND alternatekey={1} AND partversion={2} " +
           "AND partstate={3} AND quantity={4} AND plant={5}", myPartNumber, myAlternateKey, Version, State,
           myQuantityArray.Quantity, myPlant ) ) > 0 )
           {
@@ -307,7 +308,7 @@ namespace JalviNor
           return false;
           }
 
-        string myUpdateQuery = string.Format ( "UPDATE tblPartQuantity SET [runquantity]={0},[scraprate]={1},[setups]={2}," +
+        string myUpdateQuery = string.Format ( CultureInfo.InvariantCulture, "UPDATE tblPartQuantity SET [runquantity]={0},[scraprate]={1},[setups]={2}," +
             "[partmarkup]={3},[salescommission]={4},[includeonetimecosts]={5},[learningcurvepercentage]={6},[sga]={7}," +
             "[profit]={8},[targetprice]={9},[isvisible]={10} " +
             "WHERE partnumber={11} AND alternatekey={12} AND partversion={13} AND partstate={14} AND quantity={15} AND plant={16}",
