@@ -84,13 +84,13 @@ namespace JalviNor
             String sqlstring = string.Empty;
             if (IsNew)
             {
-                sqlstring = string.Format("Insert Into " + FenriRa.TableName.TableGageFrequency + " (ItemName, Description, Family, TimeValue, TimeUnit, DefaultParts, Note, InLibraryFlag, DateChanged) Values "
+                sqlstring = string.Format(System.Globalization.CultureInfo.InvariantCulture, "Insert Into " + FenriRa.TableName.TableGageFrequency + " (ItemName, Description, Family, TimeValue, TimeUnit, DefaultParts, Note, InLibraryFlag, DateChanged) Values "
                     + "({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, @DateChanged)",
                     itemName, description, family, TimeValue, TimeUnit, DefaultParts, note, inLibraryFlag);
             }
             else
             {
-                sqlstring = string.Format("Update " + FenriRa.TableName.TableGageFrequency + " Set Description = {0}, Family = {1}, TimeValue = {2}, TimeUnit = {3}, DefaultParts = {4}, "
+                sqlstring = string.Format(System.Globalization.CultureInfo.InvariantCulture, "Update " + FenriRa.TableName.TableGageFrequency + " Set Description = {0}, Family = {1}, TimeValue = {2}, TimeUnit = {3}, DefaultParts = {4}, "
                     + "Note = {5}, InLibraryFlag = {6}, DateChanged = @DateChanged Where ItemName = {7}",
                     description, family, TimeValue, TimeUnit, DefaultParts, note, inLibraryFlag, itemName);
             }
