@@ -76,13 +76,13 @@ namespace JalviNor
 
             if (IsNew)
             {
-                sql = string.Format(Constants.SqlInsertMaterial,
+                sql = string.Format(System.Globalization.CultureInfo.InvariantCulture, Constants.SqlInsertMaterial,
                         quotedItemName, quotedDescription, quotedFamily, TimeValue,
                         TimeUnit, UsesDefault, UsesType, quotedNote, inLibraryInt);
             }
             else
             {
-                sql = string.Format(Constants.SqlUpdateMaterial,
+                sql = string.Format(System.Globalization.CultureInfo.InvariantCulture, Constants.SqlUpdateMaterial,
                         quotedDescription, quotedFamily, TimeValue, TimeUnit,
                         UsesDefault, UsesType, quotedNote, inLibraryInt, quotedItemName);
             }
