@@ -67,7 +67,7 @@ namespace JalviNor.Tables
             {
                 sqlCommand = "UPDATE [MFDDataBase].[ConnectBird].[MTMaterialScrap] SET ItemName = {0},Plant = {1},ScrapPrice = {2},UnitMeasure = {3} WHERE ItemName = {0} AND Plant = {1}";
             }
-            string sqlStore = string.Format(sqlCommand, itemName, plant, setScrapPrice, setUnitMeasure);
+            string sqlStore = string.Format(System.Globalization.CultureInfo.InvariantCulture, sqlCommand, itemName, plant, setScrapPrice, setUnitMeasure);
 
             if (!table.StoreData("[MFDDataBase].[ConnectBird].[MTMaterialScrap]", string.Empty, sqlStore))
             {
