@@ -27,6 +27,19 @@ namespace Tests
         }
 
         [Fact]
+        public void Plants_SavingAnEditedPlantLeavesTheOthers()
+        {
+            foreach (var name in new[] { "ListTests-PlantA", "ListTests-PlantB" })
+                Assert.True(new TablePlant { IsNew = true, PlantName = name, AlternatePlant = name + "-Alt", DateChanged = DateTime.Today }.SaveData());
+            Assert.True(new TablePlant { IsNew = false, PlantName = "ListTests-PlantA", AlternatePlant = "ListTests-Changed", DateChanged = DateTime.Today }.SaveData());
+
+            var plants = new TablePlant();
+            Assert.True(plants.FillArray());
+            Assert.Equal("ListTests-Changed", plants.GetArrayAlternate("ListTests-PlantA"));
+            Assert.Equal("ListTests-PlantB-Alt", plants.GetArrayAlternate("ListTests-PlantB"));
+        }
+
+        [Fact]
         public void Lists_TemplatesAndMaterialFamiliesComeBack()
         {
             var template = new TableTemplate { TemplateName = "ListTests-Template", Note = "test" };
