@@ -1,3 +1,4 @@
+using System;
 using JalviNor;
 using Xunit;
 
@@ -13,6 +14,16 @@ namespace Tests
             Assert.False(new LicenseKey14(string.Empty, true).IsKeyValid());
             // A key of the right length whose version field is not 14 is refused too.
             Assert.False(new LicenseKey14(new string('A', 44), false).IsKeyValid());
+        }
+
+        [Fact]
+        public void MaterialPrice_SavedAgainKeepsTheNewValues()
+        {
+            var price = new TablePartMaterialPrice { PartNumber = "PartTests-P1", AlternateKey = "Primary", Version = 1, State = 1, Plant = "Main", Quantity = 10, TotalWeight = 1.5, PriceDate = DateTime.Today };
+            Assert.True(price.StoreData());
+            price.TotalWeight = 2.5;
+            Assert.True(price.StoreData());
+            Assert.Equal(2.5, new TablePartMaterialPrice().GetMaterialPrice("PartTests-P1", "Primary", 1, 1));
         }
     }
 }
