@@ -176,7 +176,7 @@ namespace JalviNor
             string familyWhere;
             if (string.CompareOrdinal(text, "<FAMILY REQUIRED>") == 0)
             {
-                familyWhere = "((Family) IS NULL)";
+                familyWhere = "((Family) IS NULL OR (Family) = '')";
             }
             else
             {
