@@ -1,5 +1,6 @@
 using System;
 using JalviNor;
+using JalviNor.Tables.Part;
 using Xunit;
 
 namespace Tests
@@ -24,6 +25,16 @@ namespace Tests
             price.TotalWeight = 2.5;
             Assert.True(price.StoreData());
             Assert.Equal(2.5, new TablePartMaterialPrice().GetMaterialPrice("PartTests-P1", "Primary", 1, 1));
+        }
+
+        [Fact]
+        public void Part_NewPartKeepsItsDueDate()
+        {
+            new Table().MyExecuteNonQuery("DELETE FROM tblPart WHERE PartNumber = 'PartTests-Due'");
+            var due = new DateTime(2030, 5, 6);
+            Assert.True(new TablePart { PartNumber = "PartTests-Due", PartName = "Bracket", DateDue = due }.StoreData());
+            Assert.True(new TablePart().GetDate("PartTests-Due", "Default", 0, 1, "DateDue", out DateTime? stored));
+            Assert.Equal(due, stored);
         }
     }
 }
