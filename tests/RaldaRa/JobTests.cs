@@ -389,6 +389,25 @@ namespace Tests
         }
 
         [Fact]
+        public void MaterialRecovery_DeletedMaterialStaysDeleted()
+        {
+            Ui.Exec("DELETE FROM MTMaterialScrap WHERE ItemName LIKE 'RaldaRa-%'");
+            Ui.Exec("INSERT INTO MTMaterialScrap (ItemName, Plant, ScrapPrice, UnitMeasure) VALUES ('RaldaRa-Brass', 'Main', 1.5, 0)");
+            Ui.Run(() =>
+            {
+                using (var recovery = new RaldaRa.Database.Material.MaterialRecovery())
+                {
+                    Ui.Show(recovery);
+                    var tree = Ui.Field<DevComponents.AdvTree.AdvTree>(recovery, "advTreeMaterial");
+                    tree.SelectedNode = tree.Nodes.Cast<DevComponents.AdvTree.Node>().Single(n => n.Text == "RaldaRa-Brass");
+                    Ui.Click(recovery, "buttonMaterialDelete_Click");
+                    recovery.Close();
+                }
+            });
+            Assert.Equal(0L, Convert.ToInt64(Ui.Scalar("SELECT COUNT(*) FROM MTMaterialScrap WHERE ItemName = 'RaldaRa-Brass'")));
+        }
+
+        [Fact]
         public void PartDetailStandard_EditsDetail()
         {
             Ui.Exec("DELETE FROM tblPart WHERE PartNumber = 'RaldaRa-D1'");
