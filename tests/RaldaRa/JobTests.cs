@@ -408,6 +408,26 @@ namespace Tests
         }
 
         [Fact]
+        public void ModelTable_RefusesADuplicateColumnUnderALabel()
+        {
+            Ui.Run(() =>
+            {
+                using (var table = new RaldaRa.Database.CostModeler.DatabaseModelTable())
+                {
+                    Ui.Show(table);
+                    Ui.Field<Control>(table, "textTableName").Text = "RaldaRa-Drill";
+                    Ui.Field<ComboBox>(table, "comboColumnLabel").SelectedIndex = 0;
+                    foreach (var column in new[] { "Size", "10", "10" })
+                    {
+                        Ui.Field<Control>(table, "textNewColumn").Text = column;
+                        Ui.Click(table, "buttonAddColumn_Click");
+                    }
+                    Assert.Equal(2, Ui.Field<DevComponents.DotNetBar.SuperGrid.SuperGridControl>(table, "superGridControl1").PrimaryGrid.Columns.Count);
+                }
+            }, "You have already entered the column '10'");
+        }
+
+        [Fact]
         public void PartDetailStandard_EditsDetail()
         {
             Ui.Exec("DELETE FROM tblPart WHERE PartNumber = 'RaldaRa-D1'");
