@@ -368,6 +368,23 @@ namespace Tests
         }
 
         [Fact]
+        public void FormulaEditor_AcceptsAFunctionOfTwoArguments()
+        {
+            Ui.Run(() =>
+            {
+                using (var form = new Form())
+                {
+                    var editor = new RaldaRa.FormulaEditorControl();
+                    form.Controls.Add(editor);
+                    Ui.Show(form);
+                    editor.SetLocalVariableArray(new System.Collections.Generic.List<string> { "Cuts" });
+                    editor.Text = "MAX(Cuts, 2)";
+                    Assert.True(editor.ValidateFormula());
+                }
+            });
+        }
+
+        [Fact]
         public void ModelTable_AddRowActivatesTheEntryRow()
         {
             Ui.Run(() =>
