@@ -385,6 +385,23 @@ namespace Tests
         }
 
         [Fact]
+        public void DoubleInput_LeavingALoneMinusShowsZero()
+        {
+            Ui.Run(() =>
+            {
+                using (var form = new Form())
+                {
+                    var input = new RaldaRa.DoubleInputControl();
+                    form.Controls.Add(input);
+                    Ui.Show(form);
+                    Ui.Type(Ui.Field<TextBox>(input, "textBoxX1"), "-");
+                    Ui.Call(input, "DoubleInputControl_Leave", input, EventArgs.Empty);
+                    Assert.Equal("0.00", input.Text);
+                }
+            });
+        }
+
+        [Fact]
         public void ModelTable_AddRowActivatesTheEntryRow()
         {
             Ui.Run(() =>
