@@ -67,5 +67,14 @@ namespace Tests
             Assert.Contains(segments, s => s.Parameter == "2" && s.ParameterType == 6);   // number
             Assert.Contains(segments, s => s.Parameter == ")" && s.ParameterType == 9);   // close parenthesis
         }
+
+        [Fact]
+        public void FunctionParse_FormulaStartingWithComma()
+        {
+            EngineDb.Use();
+            var parse = new FunctionParse();
+            parse.ParseFormula(", 2");
+            Assert.Equal(", 2", parse.BuildFormula());
+        }
     }
 }
