@@ -76,5 +76,13 @@ namespace Tests
             parse.ParseFormula(", 2");
             Assert.Equal(", 2", parse.BuildFormula());
         }
+
+        [Fact]
+        public void PartCalcConstant_NameMatchesItsNumber()
+        {
+            Assert.Equal("toolCount", PartCalcConstant.GetName(PartCalcConstant.ToolCount));
+            Assert.Equal("totalCost", PartCalcConstant.GetName(PartCalcConstant.TotalCost));
+            Assert.Equal("SGA", PartCalcConstant.GetName(PartCalcConstant.SGA));
+        }
     }
 }
