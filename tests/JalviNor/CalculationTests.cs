@@ -84,5 +84,16 @@ namespace Tests
             Assert.Equal("totalCost", PartCalcConstant.GetName(PartCalcConstant.TotalCost));
             Assert.Equal("SGA", PartCalcConstant.GetName(PartCalcConstant.SGA));
         }
+
+        [Fact]
+        public void Regression_LogarithmicFit()
+        {
+            // Points on y = 1 + 2 ln x.
+            var regression = new Regression { InputValue = 16 };
+            foreach (double x in new double[] { 1, 2, 4, 8 })
+                regression.AddArrayEntry(x, 1 + 2 * System.Math.Log(x));
+            Assert.True(regression.Calculate(out double value));
+            Assert.Equal(1 + 2 * System.Math.Log(16), value, 6);
+        }
     }
 }
