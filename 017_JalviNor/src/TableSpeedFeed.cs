@@ -176,7 +176,7 @@ namespace JalviNor
             string familyWhere;
             if (string.CompareOrdinal(text, "<FAMILY REQUIRED>") == 0)
             {
-                familyWhere = "((Family) IS NULL)";
+                familyWhere = "((Family) IS NULL OR (Family) = '')";
             }
             else
             {
@@ -207,7 +207,7 @@ namespace JalviNor
                         {
                             var itemName = theseRecords[0].ToString();
                             var description = theseRecords[1].ToString();
-                            using (var newNode = new Node())
+                            var newNode = new Node();
                             {
                                 newNode.Name = itemName;
                                 newNode.Text = itemName;

@@ -67,5 +67,33 @@ namespace Tests
             Assert.Contains(segments, s => s.Parameter == "2" && s.ParameterType == 6);   // number
             Assert.Contains(segments, s => s.Parameter == ")" && s.ParameterType == 9);   // close parenthesis
         }
+
+        [Fact]
+        public void FunctionParse_FormulaStartingWithComma()
+        {
+            EngineDb.Use();
+            var parse = new FunctionParse();
+            parse.ParseFormula(", 2");
+            Assert.Equal(", 2", parse.BuildFormula());
+        }
+
+        [Fact]
+        public void PartCalcConstant_NameMatchesItsNumber()
+        {
+            Assert.Equal("toolCount", PartCalcConstant.GetName(PartCalcConstant.ToolCount));
+            Assert.Equal("totalCost", PartCalcConstant.GetName(PartCalcConstant.TotalCost));
+            Assert.Equal("SGA", PartCalcConstant.GetName(PartCalcConstant.SGA));
+        }
+
+        [Fact]
+        public void Regression_LogarithmicFit()
+        {
+            // Points on y = 1 + 2 ln x.
+            var regression = new Regression { InputValue = 16 };
+            foreach (double x in new double[] { 1, 2, 4, 8 })
+                regression.AddArrayEntry(x, 1 + 2 * System.Math.Log(x));
+            Assert.True(regression.Calculate(out double value));
+            Assert.Equal(1 + 2 * System.Math.Log(16), value, 6);
+        }
     }
 }

@@ -368,6 +368,40 @@ namespace Tests
         }
 
         [Fact]
+        public void FormulaEditor_AcceptsAFunctionOfTwoArguments()
+        {
+            Ui.Run(() =>
+            {
+                using (var form = new Form())
+                {
+                    var editor = new RaldaRa.FormulaEditorControl();
+                    form.Controls.Add(editor);
+                    Ui.Show(form);
+                    editor.SetLocalVariableArray(new System.Collections.Generic.List<string> { "Cuts" });
+                    editor.Text = "MAX(Cuts, 2)";
+                    Assert.True(editor.ValidateFormula());
+                }
+            });
+        }
+
+        [Fact]
+        public void DoubleInput_LeavingALoneMinusShowsZero()
+        {
+            Ui.Run(() =>
+            {
+                using (var form = new Form())
+                {
+                    var input = new RaldaRa.DoubleInputControl();
+                    form.Controls.Add(input);
+                    Ui.Show(form);
+                    Ui.Type(Ui.Field<TextBox>(input, "textBoxX1"), "-");
+                    Ui.Call(input, "DoubleInputControl_Leave", input, EventArgs.Empty);
+                    Assert.Equal("0.00", input.Text);
+                }
+            });
+        }
+
+        [Fact]
         public void ModelTable_AddRowActivatesTheEntryRow()
         {
             Ui.Run(() =>
@@ -386,6 +420,45 @@ namespace Tests
                     Assert.Same(((DevComponents.DotNetBar.SuperGrid.GridRow)grid.PrimaryGrid.Rows.Last()).Cells[0], grid.ActiveCell);
                 }
             });
+        }
+
+        [Fact]
+        public void MaterialRecovery_DeletedMaterialStaysDeleted()
+        {
+            Ui.Exec("DELETE FROM MTMaterialScrap WHERE ItemName LIKE 'RaldaRa-%'");
+            Ui.Exec("INSERT INTO MTMaterialScrap (ItemName, Plant, ScrapPrice, UnitMeasure) VALUES ('RaldaRa-Brass', 'Main', 1.5, 0)");
+            Ui.Run(() =>
+            {
+                using (var recovery = new RaldaRa.Database.Material.MaterialRecovery())
+                {
+                    Ui.Show(recovery);
+                    var tree = Ui.Field<DevComponents.AdvTree.AdvTree>(recovery, "advTreeMaterial");
+                    tree.SelectedNode = tree.Nodes.Cast<DevComponents.AdvTree.Node>().Single(n => n.Text == "RaldaRa-Brass");
+                    Ui.Click(recovery, "buttonMaterialDelete_Click");
+                    recovery.Close();
+                }
+            });
+            Assert.Equal(0L, Convert.ToInt64(Ui.Scalar("SELECT COUNT(*) FROM MTMaterialScrap WHERE ItemName = 'RaldaRa-Brass'")));
+        }
+
+        [Fact]
+        public void ModelTable_RefusesADuplicateColumnUnderALabel()
+        {
+            Ui.Run(() =>
+            {
+                using (var table = new RaldaRa.Database.CostModeler.DatabaseModelTable())
+                {
+                    Ui.Show(table);
+                    Ui.Field<Control>(table, "textTableName").Text = "RaldaRa-Drill";
+                    Ui.Field<ComboBox>(table, "comboColumnLabel").SelectedIndex = 0;
+                    foreach (var column in new[] { "Size", "10", "10" })
+                    {
+                        Ui.Field<Control>(table, "textNewColumn").Text = column;
+                        Ui.Click(table, "buttonAddColumn_Click");
+                    }
+                    Assert.Equal(2, Ui.Field<DevComponents.DotNetBar.SuperGrid.SuperGridControl>(table, "superGridControl1").PrimaryGrid.Columns.Count);
+                }
+            }, "You have already entered the column '10'");
         }
 
         [Fact]
