@@ -2,7 +2,7 @@
 // runtime containers, DFX rule records; their layout is the host's, read through raw offsets),
 // the native enums whose member names the label lookups use, and the helpers the decompiled
 // files call: sizes, capacities, element addresses and string reads written from the callers'
-// layout, the joins of Module1.2.cs's calls to the forms Module1.cs/.3.cs define, and, as
+// layout, the joins of Module1.RuleVectors.cs's calls to the forms Module1.cs and Module1.StdAllocation.cs define, and, as
 // externs, the host C++ runtime's own memory and container management.
 using System;
 using System.Runtime.CompilerServices;
@@ -198,13 +198,13 @@ internal struct ParamInfo { }
 
 internal partial class Module1
 {
-    // Module1.2.cs calls the byte allocator without the allocator argument and frees through a
-    // void pointer; both forms go to the ones Module1.3.cs defines, which ignore the allocator.
+    // Module1.RuleVectors.cs calls the byte allocator without the allocator argument and frees through a
+    // void pointer; both forms go to the ones Module1.StdAllocation.cs defines, which ignore the allocator.
     internal static unsafe sbyte* AllocateBytes(ulong _Count) => AllocateBytes(null, _Count);
 
     internal static unsafe void DeallocateBytes(void* _Ptr, ulong _Count) => DeallocateBytes(null, (sbyte*)_Ptr, _Count);
 
-    // Module1.2.cs reaches these allocators under As... names; Module1.2.cs defines them as Get...
+    // Module1.RuleVectors.cs reaches these allocators under As... names; Module1.RuleVectors.cs defines them as Get...
     internal static unsafe std.ExpressionDefAllocator* AsExpressionDefAllocator(NativeRecord24J* vector) => GetExpressionDefAllocator(vector);
     internal static unsafe std.FilterParamAllocator* AsFilterParamAllocator(NativeRecord24K* vector) => GetFilterParamAllocator(vector);
     internal static unsafe std.InfoParameterAllocator* AsInfoParameterAllocator(NativeRecord24L* vector) => GetInfoParameterAllocator(vector);

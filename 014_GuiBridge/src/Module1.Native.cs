@@ -1,4 +1,4 @@
-// Opaque shells of the native host's C++ types that Module1.cs, Module1.2.cs and Module1.4.cs only
+// Opaque shells of the native host's C++ types that Module1.cs, Module1.StdContainers.cs and Module1.BridgeAndLicense.cs only
 // point at (std, ATL and runtime containers, engine records; their layout is the host's, read
 // through raw offsets), and the helpers those files call: pointer reads, casts and forwards,
 // byte sizes and string reads written from the callers' layout, the Win32/CRT calls they make,

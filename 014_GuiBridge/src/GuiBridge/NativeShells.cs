@@ -1,5 +1,5 @@
 // Native types and functions of the CAD host's analysis engine and of the C++ runtime that the
-// GUI bridge (GuiConnector, Module1.3.cs) passes around. They belong to the host and are not
+// GUI bridge (GuiConnector, Module1.GuiCalls.cs) passes around. They belong to the host and are not
 // rebuilt: types are opaque shells used only through pointers, enums carry the names the bridge
 // uses, and the functions that read native containers or that the connector hands the GUI's
 // callbacks on to are declared as the host library's (extern): they exist only inside the CAD

@@ -10,7 +10,7 @@ using GUI.Interface;
 namespace GuiBridge
 {
     /// <summary>
-    /// The other half of the connector: its single instance, the host's entry points of Module1.3,
+    /// The other half of the connector: its single instance, the host's entry points of Module1.GuiCalls.cs,
     /// the GUI's callbacks and the helpers the first half calls. What the native analysis engine
     /// (IDFXManager, IDFXAddin, the usage tracker) does or holds is reached through Module1's
     /// externs of the host library (NativeShells.cs); this half hands the host's calls on to the
@@ -250,7 +250,7 @@ namespace GuiBridge
         }
         #endregion
 
-        #region Entry points of Module1.3
+        #region Entry points of Module1.GuiCalls.cs
         public bool ShowInputWindow(IntPtr hOwner, IntPtr hCADMainWindow, ulong docID, CostModuleInitialiseStatus iStatus,
             DFMModuleInitialiseStatus iDfmStatus, int iIsMultibodyPartFile)
         {
