@@ -1,7 +1,7 @@
 #!/bin/sh
 # Private MariaDB server for the cost engine's tests: data in <repo>/.db, 127.0.0.1:3307.
 # Usage: .ci/db.sh start|stop   (start returns at once when the server runs; otherwise it starts it
-# and loads 017_JalviNor/Database/schema.sql into a fresh database "costengine", then layer.sql
+# and loads JalviNor/Database/schema.sql into a fresh database "costengine", then layer.sql
 # beside it (the databases Layer and Library), login costengine/costengine).
 set -e
 ROOT=$(cd "$(dirname "$0")/.." && pwd)
@@ -31,8 +31,8 @@ start)
     GRANT ALL ON mtdata.* TO 'costengine'@'127.0.0.1'; GRANT ALL ON mtdata.* TO 'costengine'@'localhost';
     GRANT ALL ON layer.* TO 'costengine'@'127.0.0.1'; GRANT ALL ON layer.* TO 'costengine'@'localhost';
     GRANT ALL ON library.* TO 'costengine'@'127.0.0.1'; GRANT ALL ON library.* TO 'costengine'@'localhost';"
-  $CLI costengine < "$ROOT/017_JalviNor/Database/schema.sql"
-  $CLI costengine < "$ROOT/017_JalviNor/Database/layer.sql" ;;
+  $CLI costengine < "$ROOT/JalviNor/Database/schema.sql"
+  $CLI costengine < "$ROOT/JalviNor/Database/layer.sql" ;;
 stop)
   up || exit 0
   mariadb-admin --no-defaults --socket="$SOCK" -u"$ME" shutdown

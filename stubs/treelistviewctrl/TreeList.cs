@@ -1,5 +1,5 @@
 // Stand-in for the outside TreeListView control (assembly treelistviewctrl, namespace TreeListView.CTRL.Tree)
-// used by 013_GUI. Written from its callers: a ListView whose rows are the visible nodes of an ITreeModel;
+// used by GUI. Written from its callers: a ListView whose rows are the visible nodes of an ITreeModel;
 // expanding a node inserts its children below it, collapsing removes them. Each row's DataContext is the node's Tag.
 using System.Collections;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
--- Schema of the cost engine's database (017_JalviNor), MariaDB syntax, loaded by .ci/db.sh into a
+-- Schema of the cost engine's database (JalviNor), MariaDB syntax, loaded by .ci/db.sh into a
 -- server with lower_case_table_names=1. Every table and column the engine's SQL names, typed as
 -- the code reads them; its stored procedures; the fixed start rows. No test or example data.
 -- Columns allow NULL and default to ''/0 so a row stored with some columns reads back whole.
