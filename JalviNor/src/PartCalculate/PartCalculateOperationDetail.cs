@@ -812,10 +812,6 @@ namespace JalviNor.PartCalculate
         private bool CalculateStandard()
         {
             // Run the standard calculation for this step
-            string partNumber = PartNumber;
-            string alternateKey = AlternateKey;
-            string route = Route;
-            string plant = Plant;
             // The policy flag is passed to the stored procedure as a numeric parameter.
             bool calculateProductionSpeeds = tableCompanyPolicy.GetValueYesNo("TM_GLOBAL.TOOL_CHANGE_SPEED", "CALCULATE_PRODUCTION_SPEEDS");
 
@@ -825,14 +821,14 @@ namespace JalviNor.PartCalculate
                 using (var command = new SqlCommand("CMP_CALC_032", connection))
                 {
                     command.CommandType = CommandType.StoredProcedure;
-                    command.Parameters.Add("@PART_NUMBER", SqlDbType.NVarChar, 50).Value = partNumber;
-                    command.Parameters.Add("@ALT_KEY", SqlDbType.NVarChar, 50).Value = alternateKey;
+                    command.Parameters.Add("@PART_NUMBER", SqlDbType.NVarChar, 50).Value = PartNumber;
+                    command.Parameters.Add("@ALT_KEY", SqlDbType.NVarChar, 50).Value = AlternateKey;
                     command.Parameters.Add("@VERSION", SqlDbType.Int).Value = Version;
                     command.Parameters.Add("@STATE", SqlDbType.SmallInt).Value = State;
-                    command.Parameters.Add("@ROUTE", SqlDbType.NVarChar, 20).Value = route;
+                    command.Parameters.Add("@ROUTE", SqlDbType.NVarChar, 20).Value = Route;
                     command.Parameters.Add("@OPERATION", SqlDbType.Int).Value = Operation;
                     command.Parameters.Add("@DETAIL_NUMBER", SqlDbType.SmallInt).Value = DetailNumber;
-                    command.Parameters.Add("@PLANT", SqlDbType.NVarChar, 50).Value = plant;
+                    command.Parameters.Add("@PLANT", SqlDbType.NVarChar, 50).Value = Plant;
                     command.Parameters.Add("@RUN_QTY", SqlDbType.Float).Value = RunQuantity;
                     command.Parameters.Add("@SET_UP", SqlDbType.Float).Value = RunQuantity;
                     command.Parameters.Add("@TRAVERSE_RUN", SqlDbType.Float).Value = RunQuantity;
