@@ -105,13 +105,12 @@ public class DataImage
       ErrorCatch.ShowMessageBox("You must specify the Table", string.Empty, MessageBoxIcon.Asterisk);
       return false;
     }
-    string str1 = setItemName;
-    string str2 = string.Empty;
+    string tableName = string.Empty;
     string selectCommand = string.Empty;
     if (setTableCode == 0)
     {
-      str2 = "PartTemplate";
-      selectCommand = "SELECT * FROM MTData.dbo." + str2;
+      tableName = "PartTemplate";
+      selectCommand = "SELECT * FROM MTData.dbo." + tableName;
     }
     else if (setTableCode == 1)
     {
@@ -119,24 +118,24 @@ public class DataImage
       int inDatabase = table.InDatabaseOrLibraryInt("MTData", "MTDatabaseTables", "TabLibraryOperation", setItemName);
       if (inDatabase == 0)
         return true;
-      str2 = "TabLibraryOperation";
+      tableName = "TabLibraryOperation";
       if (inDatabase == 2)
-        str2 = "TabLibraryProcess";
-      selectCommand = "SELECT * FROM MTData.dbo." + str2 + " WHERE Name = @Name";
+        tableName = "TabLibraryProcess";
+      selectCommand = "SELECT * FROM MTData.dbo." + tableName + " WHERE Name = @Name";
     }
     else if (setTableCode == 2)
     {
-      str2 = "PartWC";
+      tableName = "PartWC";
       selectCommand = "SELECT * FROM MTData.dbo.PartWC WHERE Name = @Name AND State = @State";
     }
     else if (setTableCode == 4)
     {
-      str2 = "PartTemplates2";
+      tableName = "PartTemplates2";
       selectCommand = "SELECT * FROM MTData.dbo.PartTemplates2 WHERE Name = @Name";
     }
     else if (setTableCode == 3)
     {
-      str2 = "TabLibraryTemplates2";
+      tableName = "TabLibraryTemplates2";
       selectCommand = "SELECT * FROM MTData.dbo.TabLibraryTemplates2 WHERE Name = @Name";
     }
     try
@@ -146,16 +145,16 @@ public class DataImage
         selectConnection.Open();
         using (SqlCommand selectCommand1 = new SqlCommand(selectCommand, selectConnection))
         {
-          selectCommand1.Parameters.Add("@Name", SqlDbType.NVarChar).Value = (object) str1 ?? DBNull.Value;
+          selectCommand1.Parameters.Add("@Name", SqlDbType.NVarChar).Value = (object) setItemName ?? DBNull.Value;
           selectCommand1.Parameters.Add("@State", SqlDbType.Int).Value = setPartState;
           using (SqlDataAdapter sqlDataAdapter = new SqlDataAdapter(selectCommand1))
           {
             DataSet dataSet = new DataSet();
-            sqlDataAdapter.Fill(dataSet, str2);
-            int count = dataSet.Tables[str2].Rows.Count;
+            sqlDataAdapter.Fill(dataSet, tableName);
+            int count = dataSet.Tables[tableName].Rows.Count;
             if (count > 0)
             {
-              MemoryStream memoryStream = new MemoryStream((byte[]) dataSet.Tables[str2].Rows[count - 1]["Image"]);
+              MemoryStream memoryStream = new MemoryStream((byte[]) dataSet.Tables[tableName].Rows[count - 1]["Image"]);
               image = Image.FromStream((Stream) memoryStream);
             }
             else
