@@ -31,19 +31,19 @@ public class DataImage
       return false;
     }
     Image image = (Image) null;
-    string str;
+    string imageFile;
     if (string.IsNullOrEmpty(setFileName))
     {
-      str = this.GetImageFile();
+      imageFile = this.GetImageFile();
     }
     else
     {
-      str = setFileName;
-      if (!File.Exists(str))
+      imageFile = setFileName;
+      if (!File.Exists(imageFile))
         return false;
     }
-    if (!string.IsNullOrEmpty(str))
-      image = Image.FromFile(str);
+    if (!string.IsNullOrEmpty(imageFile))
+      image = Image.FromFile(imageFile);
     int num1 = this.Image2Database(setTableCode, setItemName, image, setState) ? 1 : 0;
     return num1 != 0;
   }
@@ -241,7 +241,7 @@ public class DataImage
     Image setImage,
     int setState)
   {
-    string str1 = StringFunctions.ConvertToDoubleQuotes(setItemName);
+    string quotedItemName = StringFunctions.ConvertToDoubleQuotes(setItemName);
     if (setImage == null)
       return true;
     byte[] buffer;
@@ -264,22 +264,22 @@ public class DataImage
     }
     else if (setTableCode == 1)
     {
-      string str2 = "TabLibraryOperation";
+      string tableName = "TabLibraryOperation";
       if (setState == 2)
-        str2 = "TabPartOperation";
-      selectCommand = this.CountNameRows(str2, str1, null) == 0 ? "INSERT INTO MTData.dbo." + str2 + " (Name, Image) VALUES (@Name, @Buffer)" : "UPDATE MTData.dbo." + str2 + " SET Image = @Buffer WHERE Name = @Name";
+        tableName = "TabPartOperation";
+      selectCommand = this.CountNameRows(tableName, quotedItemName, null) == 0 ? "INSERT INTO MTData.dbo." + tableName + " (Name, Image) VALUES (@Name, @Buffer)" : "UPDATE MTData.dbo." + tableName + " SET Image = @Buffer WHERE Name = @Name";
     }
     else if (setTableCode == 2)
     {
-      selectCommand = this.CountNameRows("PartWC", str1, setState) == 0 ? "INSERT INTO MTData.dbo.PartWC (Name, State, Image) VALUES (@Name, @State, @Buffer)" : "UPDATE MTData.dbo.PartWC SET Image = @Buffer WHERE Name = @Name AND State = @State";
+      selectCommand = this.CountNameRows("PartWC", quotedItemName, setState) == 0 ? "INSERT INTO MTData.dbo.PartWC (Name, State, Image) VALUES (@Name, @State, @Buffer)" : "UPDATE MTData.dbo.PartWC SET Image = @Buffer WHERE Name = @Name AND State = @State";
     }
     else if (setTableCode == 4)
     {
-      selectCommand = this.CountNameRows("PartTemplates2", str1, null) == 0 ? "INSERT INTO MTData.dbo.PartTemplates2 (Name, Image) VALUES (@Name, @Buffer)" : "UPDATE MTData.dbo.PartTemplates2 SET Image = @Buffer WHERE Name = @Name";
+      selectCommand = this.CountNameRows("PartTemplates2", quotedItemName, null) == 0 ? "INSERT INTO MTData.dbo.PartTemplates2 (Name, Image) VALUES (@Name, @Buffer)" : "UPDATE MTData.dbo.PartTemplates2 SET Image = @Buffer WHERE Name = @Name";
     }
     else if (setTableCode == 3)
     {
-      selectCommand = this.CountNameRows("TabLibraryTemplates2", str1, null) == 0 ? "INSERT INTO MTData.dbo.TabLibraryTemplates2 (Name, Image) VALUES (@Name, @Buffer)" : "UPDATE MTData.dbo.TabLibraryTemplates2 SET Image = @Buffer WHERE Name = @Name";
+      selectCommand = this.CountNameRows("TabLibraryTemplates2", quotedItemName, null) == 0 ? "INSERT INTO MTData.dbo.TabLibraryTemplates2 (Name, Image) VALUES (@Name, @Buffer)" : "UPDATE MTData.dbo.TabLibraryTemplates2 SET Image = @Buffer WHERE Name = @Name";
     }
     else
       return false;
@@ -291,7 +291,7 @@ public class DataImage
         {
           SqlParameter sqlParameter = new SqlParameter("@Buffer", SqlDbType.VarBinary, buffer.Length, ParameterDirection.Input, false, (byte) 0, (byte) 0, (string) null, DataRowVersion.Current, (object) buffer);
           updateCommand.Parameters.Add(sqlParameter);
-          updateCommand.Parameters.Add("@Name", SqlDbType.NVarChar).Value = (object) str1 ?? DBNull.Value;
+          updateCommand.Parameters.Add("@Name", SqlDbType.NVarChar).Value = (object) quotedItemName ?? DBNull.Value;
           updateCommand.Parameters.Add("@State", SqlDbType.Int).Value = setState;
           updateConnection.Open();
           updateCommand.ExecuteNonQuery();
