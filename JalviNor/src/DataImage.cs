@@ -44,8 +44,7 @@ public class DataImage
     }
     if (!string.IsNullOrEmpty(imageFile))
       image = Image.FromFile(imageFile);
-    int num1 = this.Image2Database(setTableCode, setItemName, image, setState) ? 1 : 0;
-    return num1 != 0;
+    return this.Image2Database(setTableCode, setItemName, image, setState);
   }
 
   public bool File2Display(PictureBox setPictureBox, string setFileName = "")
@@ -76,8 +75,7 @@ public class DataImage
     if (setPictureBox.Image == null)
       return true;
     Image image = setPictureBox.Image;
-    int num1 = this.Image2Database(setTableCode, setItemName, image, setPartState) ? 1 : 0;
-    return num1 != 0;
+    return this.Image2Database(setTableCode, setItemName, image, setPartState);
   }
 
   public bool Database2Display(int setTableCode, string setItemName, PictureBox setPictureBox, int setPartState)
@@ -192,8 +190,7 @@ public class DataImage
     if (!this.ValidateFileName(setFileName, true, out string _))
       return false;
     Image image = setPictureBox.Image;
-    int num = this.Image2File(image, setFileName) ? 1 : 0;
-    return num != 0;
+    return this.Image2File(image, setFileName);
   }
 
   public bool ValidateFileName(
