@@ -125,12 +125,12 @@ public class HardDrill1
       return false;
     }
     this.DetailNumber = tablePartDetail.DetailNumber;
-    string str1 = StringFunctions.ConvertToDoubleQuotes(this.PartNumber);
-    string str2 = StringFunctions.ConvertToDoubleQuotes(this.AlternateKey);
-    string str3 = StringFunctions.ConvertToDoubleQuotes(this.Note);
-    int num = this.IsTool ? 1 : 0;
+    string partNumber = StringFunctions.ConvertToDoubleQuotes(this.PartNumber);
+    string alternateKey = StringFunctions.ConvertToDoubleQuotes(this.AlternateKey);
+    string note = StringFunctions.ConvertToDoubleQuotes(this.Note);
+    int isTool = this.IsTool ? 1 : 0;
     Table table = new Table();
-    string setFieldValue = string.Format((IFormatProvider) CultureInfo.InvariantCulture, "({0}, {1}, {2}, {3}, '{4}', {5}, {6}, {7}, {8}, {9}," + "  {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18}, {19},  {20}, {21}, {22}, {23}, {24}, {25}, {26}, {27} )", (object) str1, (object) str2, (object) this.Version, (object) this.State, (object) this.Route, (object) this.Operation, (object) this.DetailNumber, (object) this.RecordCode, (object) this.DetailCode, (object) this.ToolMaterial, (object) this.ToolDiameter, (object) this.Depth, (object) this.NumberHoles, (object) this.Revolutions, (object) this.Speed, (object) this.FeedRate, (object) this.FeedRateRev, (object) this.Multiples, (object) this.TimePiece, (object) num, (object) this.UnitDimension, (object) this.UnitSpeedFeed, (object) this.OverrideRevMin, (object) this.OverrideRevMax, (object) this.ToolLife, (object) this.CostPerEdge, (object) this.Station,(object) str3);
+    string setFieldValue = string.Format((IFormatProvider) CultureInfo.InvariantCulture, "({0}, {1}, {2}, {3}, '{4}', {5}, {6}, {7}, {8}, {9}," + "  {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18}, {19},  {20}, {21}, {22}, {23}, {24}, {25}, {26}, {27} )", (object) partNumber, (object) alternateKey, (object) this.Version, (object) this.State, (object) this.Route, (object) this.Operation, (object) this.DetailNumber, (object) this.RecordCode, (object) this.DetailCode, (object) this.ToolMaterial, (object) this.ToolDiameter, (object) this.Depth, (object) this.NumberHoles, (object) this.Revolutions, (object) this.Speed, (object) this.FeedRate, (object) this.FeedRateRev, (object) this.Multiples, (object) this.TimePiece, (object) isTool, (object) this.UnitDimension, (object) this.UnitSpeedFeed, (object) this.OverrideRevMin, (object) this.OverrideRevMax, (object) this.ToolLife, (object) this.CostPerEdge, (object) this.Station,(object) note);
     if (!table.StoreData("TabToolEvaluationDetail", string.Empty, setFieldValue))
       return false;
     if (!string.IsNullOrEmpty(this.FeatureName))
@@ -203,7 +203,7 @@ public class HardDrill1
       this.MachineRevsMax = 99999.0;
     UnitConversion unitConversion = new UnitConversion();
     double unitConvert1 = unitConversion.GetUnitConvert(this.UnitDimension, this.UnitSpeedFeed, 7);
-    double num1 = unitConversion.Convert(this.UnitSpeedFeed, 13, 23);
+    double speedFeedConvert = unitConversion.Convert(this.UnitSpeedFeed, 13, 23);
     if (this.ToolDiameter.Equals(0.0))
       return false;
     double diameter = this.ToolDiameter;
@@ -224,12 +224,12 @@ public class HardDrill1
     this.Speed = sfm * (efficiency / 100.0);
     if (this.Speed.Equals(0.0))
       ErrorCatch.ShowMessageBox($"Speed is zero {this.FeedRateRev} {efficiency} {this.SpeedFeed} {diameter}", string.Empty, MessageBoxIcon.Asterisk);
-    this.Revolutions = num1 * this.Speed / (Math.PI * diameter);
+    this.Revolutions = speedFeedConvert * this.Speed / (Math.PI * diameter);
     if (this.Revolutions < this.MachineRevsMin)
       this.Revolutions = this.MachineRevsMin;
     if (this.Revolutions > this.MachineRevsMax)
       this.Revolutions = this.MachineRevsMax;
-    this.Speed = this.Revolutions * Math.PI * diameter / num1;
+    this.Speed = this.Revolutions * Math.PI * diameter / speedFeedConvert;
     this.FeedRate = this.Revolutions * this.FeedRateRev;
     return true;
   }
