@@ -507,7 +507,7 @@ namespace JalviNor
 
             if (setCopyType == 0)
             {
-                string sqlSelect = @"" + setTableKey1 + @" = " + setCopyFrom + @"";
+                string sqlSelect = setTableKey1 + @" = " + setCopyFrom;
                 if (!tableControl.GetInLibraryFlag(setDatabaseTable, sqlSelect, out var flag))
                     return false;
 
@@ -516,7 +516,7 @@ namespace JalviNor
 
             if (setCopyType == 0 || setCopyType == 2)
             {
-                string sqlSelect = @"" + setTableKey1 + @" = " + setCopyTo + @"";
+                string sqlSelect = setTableKey1 + @" = " + setCopyTo;
                 if (tableControl.GetSqlCount(setDatabaseTable, sqlSelect) > 0)
                 {
                     if (!ErrorCatch.ShowMessageBoxYesNo(@"This item (" + setCopyTo + @") will be overwritten if you continue?", string.Empty, MessageBoxDefaultButton.Button1))
@@ -560,7 +560,7 @@ namespace JalviNor
 
             if (setHasLibrary)
             {
-                string sqlSelect = @"" + setTableKey1 + @" = " + StringFunctions.ConvertToDoubleQuotes(setItemFrom);
+                string sqlSelect = setTableKey1 + @" = " + StringFunctions.ConvertToDoubleQuotes(setItemFrom);
                 if (!GetInLibraryFlag(setTable, sqlSelect, out var flag))
                     return false;
             }
@@ -569,7 +569,7 @@ namespace JalviNor
             string setTo = StringFunctions.ConvertToDoubleQuotes(setItemTo);
             DateTime currentDateTime = DateTime.Now;
 
-            var sqlSelect2 = "UPDATE " + setTable + " SET " + setTableKey1 + " = " + "" + setTo + " WHERE " + setTableKey1 + " = " + "" + setFrom + "";
+            var sqlSelect2 = "UPDATE " + setTable + " SET " + setTableKey1 + " = " + setTo + " WHERE " + setTableKey1 + " = " + setFrom;
 
             try
             {
@@ -905,7 +905,7 @@ namespace JalviNor
 
             string setCheckField = StringFunctions.ConvertToDoubleQuotes(setItem);
 
-            string sqlSelect = @"" + setTableField + @" = " + setCheckField;
+            string sqlSelect = setTableField + @" = " + setCheckField;
             if ((GetSqlCount(setTableDatabase, sqlSelect) > 0))
             {
                 if (GetInLibraryFlag(setTableDatabase, sqlSelect, out bool flag))

@@ -138,7 +138,7 @@ namespace JalviNor
             // Build query
             string strQuery = "Insert into " + Table.CostModelDetailTableName + "(ItemName,LineType,LineNumber,VariableName,DisplayName,ControlType,UnitTime,UnitMeasure,Formula,AllowNegative,AllowOverride,EnableRange,RangeMin,RangeMax,Precision,DisplayRule,Note)"
                 + " values(" + newItemName + "," + LineType + "," + LineNumber + "," + newVariableName + "," + newDisplayName + "," + ControlType + "," + UnitTime + "," + UnitMeasure + "," + newFormula + ","
-                + "" + setAllowNegative + "," + setAllowOverride + "," + setEnableRange + "," + RangeMin + "," + RangeMax + "," + Precision + "," + newDisplayRule + "," + "" + newNote + ")";
+                + setAllowNegative + "," + setAllowOverride + "," + setEnableRange + "," + RangeMin + "," + RangeMax + "," + Precision + "," + newDisplayRule + "," + newNote + ")";
             try
             {
                 using SqlConnection myConnection = new SqlConnection(sqlConnectString);

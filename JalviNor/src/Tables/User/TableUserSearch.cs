@@ -69,8 +69,7 @@ public class TableUserSearch
         int sorting = 1;
 
         string sDelete = "DELETE FROM UserSearch WHERE UserName = " + sUserName + " AND " +
-                         "DatabaseType = " + setDatabaseType + " AND SearchName = " + sSearchName +
-                         "";
+                         "DatabaseType = " + setDatabaseType + " AND SearchName = " + sSearchName;
 
         foreach (SearchList item in mySearchList)
         {
@@ -96,8 +95,7 @@ public class TableUserSearch
         string sSearchName = StringFunctions.ConvertToDoubleQuotes(setSearchName);
 
         string sDelete = "DELETE FROM UserSearch WHERE UserName = " + sUserName + " AND " +
-                         "DatabaseType = " + setDatabaseType + " AND SearchName = " + sSearchName +
-                         "";
+                         "DatabaseType = " + setDatabaseType + " AND SearchName = " + sSearchName;
 
         var bSuccess = SqlTable.DeleteFromDatabase("UserSearch", sDelete);
     }
