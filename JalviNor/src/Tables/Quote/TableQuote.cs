@@ -66,13 +66,13 @@ public class TableQuote
         }
         else { searchClause = setSearch; }
 
-        var empty = @"CustomerNumber, CustomerName, QuoteNumber, DateDue";
+        var selectColumns = @"CustomerNumber, CustomerName, QuoteNumber, DateDue";
         if (!String.IsNullOrEmpty(setSearchCustom))
         {
-            empty = @"CustomerNumber, CustomerName, QuoteNumber, DateDue";
+            selectColumns = @"CustomerNumber, CustomerName, QuoteNumber, DateDue";
         }
 
-        var sqlQuery = @"Select Distinct " + empty + @" From qViewQuoteSearch " + searchClause + @") " + setSearchCustom;
+        var sqlQuery = @"Select Distinct " + selectColumns + @" From qViewQuoteSearch " + searchClause + @") " + setSearchCustom;
 
         try
         {
