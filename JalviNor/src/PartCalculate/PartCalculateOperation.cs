@@ -160,11 +160,9 @@ namespace JalviNor.PartCalculate
 			}
 			foreach (TablePartTotalOperationDetail.PartTotalDetailArray explicitMyPKD in myPartTotalOperationDetail.MyPartTotalDetailArray) {
 				TablePartTotalOperationDetail.PartTotalDetailArray fMyPKD = explicitMyPKD;
-				int num = fMyPKD.Type;
+				int type = fMyPKD.Type;
 				double sourceValue = fMyPKD.Value;
-				List<double> list = this.totalList;
-				int index2 = num;
-				list[index2] += sourceValue;
+				this.totalList[type] += sourceValue;
 			}
 
 			double totalCost = this.totalList[1];
@@ -287,10 +285,9 @@ namespace JalviNor.PartCalculate
 			myPartTotalOperation.RunQuantity = this.RunQuantity;
 			myPartTotalOperation.Operation = this.Operation;
 			for (int index1 = 1; index1 < 100; index1++) {
-				int num1 = index1;
-				double num2 = this.totalList[index1];
-				if (!num2.Equals(0.0)) {
-					myPartTotalOperation.AddArray(this.Plant, this.RunQuantity, this.Operation, num1, num2);
+				double total = this.totalList[index1];
+				if (!total.Equals(0.0)) {
+					myPartTotalOperation.AddArray(this.Plant, this.RunQuantity, this.Operation, index1, total);
 				}
 			}
 			if (!myPartTotalOperation.StoreListBulk()) {
