@@ -207,7 +207,7 @@ namespace JalviNor
             TableCostModelTable tableCostModelTable = new TableCostModelTable();
             // This is read before the query so each returned column name can be compared against
             // it inside the loop.
-            var str1 = tableCostModelTable.GetColumn0Title(setTableName);
+            var column0Title = tableCostModelTable.GetColumn0Title(setTableName);
             string cmdText;
             if (string.IsNullOrEmpty(setSearch))
             {
@@ -228,13 +228,13 @@ namespace JalviNor
                         {
                             while (sqlDataReader.Read())
                             {
-                                var str2 = sqlDataReader[0].ToString();
+                                var columnName = sqlDataReader[0].ToString();
                                 // The column whose title matches GetColumn0Title, ignoring case,
                                 // is left out, so callers get only the value columns and not the
                                 // row-title column.
-                                if (string.Compare(str2, str1, StringComparison.OrdinalIgnoreCase) != 0)
+                                if (string.Compare(columnName, column0Title, StringComparison.OrdinalIgnoreCase) != 0)
                                 {
-                                    list.Add(str2);
+                                    list.Add(columnName);
                                 }
                             }
                         }
