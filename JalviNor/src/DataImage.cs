@@ -31,21 +31,20 @@ public class DataImage
       return false;
     }
     Image image = (Image) null;
-    string str;
+    string imageFile;
     if (string.IsNullOrEmpty(setFileName))
     {
-      str = this.GetImageFile();
+      imageFile = this.GetImageFile();
     }
     else
     {
-      str = setFileName;
-      if (!File.Exists(str))
+      imageFile = setFileName;
+      if (!File.Exists(imageFile))
         return false;
     }
-    if (!string.IsNullOrEmpty(str))
-      image = Image.FromFile(str);
-    int num1 = this.Image2Database(setTableCode, setItemName, image, setState) ? 1 : 0;
-    return num1 != 0;
+    if (!string.IsNullOrEmpty(imageFile))
+      image = Image.FromFile(imageFile);
+    return this.Image2Database(setTableCode, setItemName, image, setState);
   }
 
   public bool File2Display(PictureBox setPictureBox, string setFileName = "")
@@ -76,8 +75,7 @@ public class DataImage
     if (setPictureBox.Image == null)
       return true;
     Image image = setPictureBox.Image;
-    int num1 = this.Image2Database(setTableCode, setItemName, image, setPartState) ? 1 : 0;
-    return num1 != 0;
+    return this.Image2Database(setTableCode, setItemName, image, setPartState);
   }
 
   public bool Database2Display(int setTableCode, string setItemName, PictureBox setPictureBox, int setPartState)
@@ -105,13 +103,12 @@ public class DataImage
       ErrorCatch.ShowMessageBox("You must specify the Table", string.Empty, MessageBoxIcon.Asterisk);
       return false;
     }
-    string str1 = setItemName;
-    string str2 = string.Empty;
+    string tableName = string.Empty;
     string selectCommand = string.Empty;
     if (setTableCode == 0)
     {
-      str2 = "PartTemplate";
-      selectCommand = "SELECT * FROM MTData.dbo." + str2;
+      tableName = "PartTemplate";
+      selectCommand = "SELECT * FROM MTData.dbo." + tableName;
     }
     else if (setTableCode == 1)
     {
@@ -119,24 +116,24 @@ public class DataImage
       int inDatabase = table.InDatabaseOrLibraryInt("MTData", "MTDatabaseTables", "TabLibraryOperation", setItemName);
       if (inDatabase == 0)
         return true;
-      str2 = "TabLibraryOperation";
+      tableName = "TabLibraryOperation";
       if (inDatabase == 2)
-        str2 = "TabLibraryProcess";
-      selectCommand = "SELECT * FROM MTData.dbo." + str2 + " WHERE Name = @Name";
+        tableName = "TabLibraryProcess";
+      selectCommand = "SELECT * FROM MTData.dbo." + tableName + " WHERE Name = @Name";
     }
     else if (setTableCode == 2)
     {
-      str2 = "PartWC";
+      tableName = "PartWC";
       selectCommand = "SELECT * FROM MTData.dbo.PartWC WHERE Name = @Name AND State = @State";
     }
     else if (setTableCode == 4)
     {
-      str2 = "PartTemplates2";
+      tableName = "PartTemplates2";
       selectCommand = "SELECT * FROM MTData.dbo.PartTemplates2 WHERE Name = @Name";
     }
     else if (setTableCode == 3)
     {
-      str2 = "TabLibraryTemplates2";
+      tableName = "TabLibraryTemplates2";
       selectCommand = "SELECT * FROM MTData.dbo.TabLibraryTemplates2 WHERE Name = @Name";
     }
     try
@@ -146,16 +143,16 @@ public class DataImage
         selectConnection.Open();
         using (SqlCommand selectCommand1 = new SqlCommand(selectCommand, selectConnection))
         {
-          selectCommand1.Parameters.Add("@Name", SqlDbType.NVarChar).Value = (object) str1 ?? DBNull.Value;
+          selectCommand1.Parameters.Add("@Name", SqlDbType.NVarChar).Value = (object) setItemName ?? DBNull.Value;
           selectCommand1.Parameters.Add("@State", SqlDbType.Int).Value = setPartState;
           using (SqlDataAdapter sqlDataAdapter = new SqlDataAdapter(selectCommand1))
           {
             DataSet dataSet = new DataSet();
-            sqlDataAdapter.Fill(dataSet, str2);
-            int count = dataSet.Tables[str2].Rows.Count;
+            sqlDataAdapter.Fill(dataSet, tableName);
+            int count = dataSet.Tables[tableName].Rows.Count;
             if (count > 0)
             {
-              MemoryStream memoryStream = new MemoryStream((byte[]) dataSet.Tables[str2].Rows[count - 1]["Image"]);
+              MemoryStream memoryStream = new MemoryStream((byte[]) dataSet.Tables[tableName].Rows[count - 1]["Image"]);
               image = Image.FromStream((Stream) memoryStream);
             }
             else
@@ -193,8 +190,7 @@ public class DataImage
     if (!this.ValidateFileName(setFileName, true, out string _))
       return false;
     Image image = setPictureBox.Image;
-    int num = this.Image2File(image, setFileName) ? 1 : 0;
-    return num != 0;
+    return this.Image2File(image, setFileName);
   }
 
   public bool ValidateFileName(
@@ -242,7 +238,7 @@ public class DataImage
     Image setImage,
     int setState)
   {
-    string str1 = StringFunctions.ConvertToDoubleQuotes(setItemName);
+    string quotedItemName = StringFunctions.ConvertToDoubleQuotes(setItemName);
     if (setImage == null)
       return true;
     byte[] buffer;
@@ -265,22 +261,22 @@ public class DataImage
     }
     else if (setTableCode == 1)
     {
-      string str2 = "TabLibraryOperation";
+      string tableName = "TabLibraryOperation";
       if (setState == 2)
-        str2 = "TabPartOperation";
-      selectCommand = this.CountNameRows(str2, str1, null) == 0 ? "INSERT INTO MTData.dbo." + str2 + " (Name, Image) VALUES (@Name, @Buffer)" : "UPDATE MTData.dbo." + str2 + " SET Image = @Buffer WHERE Name = @Name";
+        tableName = "TabPartOperation";
+      selectCommand = this.CountNameRows(tableName, quotedItemName, null) == 0 ? "INSERT INTO MTData.dbo." + tableName + " (Name, Image) VALUES (@Name, @Buffer)" : "UPDATE MTData.dbo." + tableName + " SET Image = @Buffer WHERE Name = @Name";
     }
     else if (setTableCode == 2)
     {
-      selectCommand = this.CountNameRows("PartWC", str1, setState) == 0 ? "INSERT INTO MTData.dbo.PartWC (Name, State, Image) VALUES (@Name, @State, @Buffer)" : "UPDATE MTData.dbo.PartWC SET Image = @Buffer WHERE Name = @Name AND State = @State";
+      selectCommand = this.CountNameRows("PartWC", quotedItemName, setState) == 0 ? "INSERT INTO MTData.dbo.PartWC (Name, State, Image) VALUES (@Name, @State, @Buffer)" : "UPDATE MTData.dbo.PartWC SET Image = @Buffer WHERE Name = @Name AND State = @State";
     }
     else if (setTableCode == 4)
     {
-      selectCommand = this.CountNameRows("PartTemplates2", str1, null) == 0 ? "INSERT INTO MTData.dbo.PartTemplates2 (Name, Image) VALUES (@Name, @Buffer)" : "UPDATE MTData.dbo.PartTemplates2 SET Image = @Buffer WHERE Name = @Name";
+      selectCommand = this.CountNameRows("PartTemplates2", quotedItemName, null) == 0 ? "INSERT INTO MTData.dbo.PartTemplates2 (Name, Image) VALUES (@Name, @Buffer)" : "UPDATE MTData.dbo.PartTemplates2 SET Image = @Buffer WHERE Name = @Name";
     }
     else if (setTableCode == 3)
     {
-      selectCommand = this.CountNameRows("TabLibraryTemplates2", str1, null) == 0 ? "INSERT INTO MTData.dbo.TabLibraryTemplates2 (Name, Image) VALUES (@Name, @Buffer)" : "UPDATE MTData.dbo.TabLibraryTemplates2 SET Image = @Buffer WHERE Name = @Name";
+      selectCommand = this.CountNameRows("TabLibraryTemplates2", quotedItemName, null) == 0 ? "INSERT INTO MTData.dbo.TabLibraryTemplates2 (Name, Image) VALUES (@Name, @Buffer)" : "UPDATE MTData.dbo.TabLibraryTemplates2 SET Image = @Buffer WHERE Name = @Name";
     }
     else
       return false;
@@ -292,7 +288,7 @@ public class DataImage
         {
           SqlParameter sqlParameter = new SqlParameter("@Buffer", SqlDbType.VarBinary, buffer.Length, ParameterDirection.Input, false, (byte) 0, (byte) 0, (string) null, DataRowVersion.Current, (object) buffer);
           updateCommand.Parameters.Add(sqlParameter);
-          updateCommand.Parameters.Add("@Name", SqlDbType.NVarChar).Value = (object) str1 ?? DBNull.Value;
+          updateCommand.Parameters.Add("@Name", SqlDbType.NVarChar).Value = (object) quotedItemName ?? DBNull.Value;
           updateCommand.Parameters.Add("@State", SqlDbType.Int).Value = setState;
           updateConnection.Open();
           updateCommand.ExecuteNonQuery();
