@@ -170,15 +170,15 @@ namespace RaldaRa
             // Only the net count of opening minus closing parentheses is tested here, so "(()"
             // fails with a count of 1. Order within the formula is covered by the first-token,
             // last-token and adjacency rules.
-            int num1 = 0;
+            int parenthesisDepth = 0;
             foreach (FunctionParse.FormulaArray formulaArray in formulaParse.MyFormulaArray)
             {
                 if (formulaArray.ParameterType == 8)
-                    ++num1;
+                    ++parenthesisDepth;
                 if (formulaArray.ParameterType == 9)
-                    --num1;
+                    --parenthesisDepth;
             }
-            if (num1 != 0)
+            if (parenthesisDepth != 0)
             {
                 string str = "Opening and closing parentheses must match.";
                 ErrorCatch.ShowMessageBox((IWin32Window)this, str, "Formula Error");
@@ -613,7 +613,7 @@ namespace RaldaRa
                 return;
             string newParameter = string.Empty;
             int setIdColumn1 = -1;
-            string str1 = string.Empty;
+            string displayText = string.Empty;
             DatabaseSelect databaseSelect = new DatabaseSelect();
             // FillTree codes and DatabaseCode pick what each dialog lists; they are passed through
             // as they stand.
@@ -632,10 +632,10 @@ namespace RaldaRa
                 if (databaseSelectList.ShowDialog() == DialogResult.OK)
                 {
                     // For ID-style picks the numeric ID goes into the formula, and the quoted name
-                    // goes into the display text (str1).
+                    // goes into the display text (displayText).
                     newParameter = Convert.ToString(databaseSelectList.SelectedValue);
                     setIdColumn1 = databaseSelectList.SelectedValue;
-                    str1 = "'" + databaseSelectList.SelectedItem + "'";
+                    displayText = "'" + databaseSelectList.SelectedItem + "'";
                 }
             }
             else if (string.Compare(parameterName, "Channel", StringComparison.OrdinalIgnoreCase) == 0)
@@ -643,17 +643,17 @@ namespace RaldaRa
                 // FindPreviousParameter returning the bare name means that argument is still an
                 // unfilled placeholder. Channel needs both collection code and channel type filled
                 // first, because they narrow the list.
-                string str2 = formulaParse.FindPreviousParameter(selectionStart, "CollectionCode");
-                string str3 = formulaParse.FindPreviousParameter(selectionStart, "ChannelType");
-                if (string.Compare(str2, "CollectionCode", StringComparison.OrdinalIgnoreCase) == 0 || string.Compare(str3, "ChannelType", StringComparison.OrdinalIgnoreCase) == 0)
+                string collectionCode = formulaParse.FindPreviousParameter(selectionStart, "CollectionCode");
+                string channelType = formulaParse.FindPreviousParameter(selectionStart, "ChannelType");
+                if (string.Compare(collectionCode, "CollectionCode", StringComparison.OrdinalIgnoreCase) == 0 || string.Compare(channelType, "ChannelType", StringComparison.OrdinalIgnoreCase) == 0)
                     ErrorCatch.ShowMessageBox((IWin32Window)this, "Identify the collection code and channel type BEFORE identifying channel.", "Select Channel", MessageBoxIcon.Asterisk);
                 else {
                     // The earlier arguments are stored quoted, so the quotes are stripped before
                     // they are used as a filter.
-                    string setCollectionCode = StringFunctions.StripSurroundingQuotes(str2);
-                    string str4 = StringFunctions.StripSurroundingQuotes(str3);
+                    string setCollectionCode = StringFunctions.StripSurroundingQuotes(collectionCode);
+                    string setChannelType = StringFunctions.StripSurroundingQuotes(channelType);
                     DatabaseSelectList databaseSelectList = new DatabaseSelectList();
-                    databaseSelectList.FillTree(2, setCollectionCode, str4);
+                    databaseSelectList.FillTree(2, setCollectionCode, setChannelType);
                     if (databaseSelectList.ShowDialog() == DialogResult.OK)
                         newParameter = "'" + databaseSelectList.SelectedItem + "'";
                 }
@@ -661,14 +661,14 @@ namespace RaldaRa
             else if (string.Compare(parameterName, "ChannelType", StringComparison.OrdinalIgnoreCase) == 0)
             {
                 // Channel type needs the collection code filled first.
-                string str = formulaParse.FindPreviousParameter(selectionStart, "CollectionCode");
-                if (string.Compare(str, "CollectionCode", StringComparison.OrdinalIgnoreCase) == 0)
+                string collectionCode = formulaParse.FindPreviousParameter(selectionStart, "CollectionCode");
+                if (string.Compare(collectionCode, "CollectionCode", StringComparison.OrdinalIgnoreCase) == 0)
                 {
                     ErrorCatch.ShowMessageBox((IWin32Window)this, "Identify the collection code BEFORE identifying channel type.", "Select Collection", MessageBoxIcon.Asterisk);
                 }
                 else
                 {
-                    string setCollectionCode = StringFunctions.StripSurroundingQuotes(str);
+                    string setCollectionCode = StringFunctions.StripSurroundingQuotes(collectionCode);
                     DatabaseSelectList databaseSelectList = new DatabaseSelectList();
                     databaseSelectList.FillTree(1, setCollectionCode, "");
                     if (databaseSelectList.ShowDialog() == DialogResult.OK)
@@ -683,7 +683,7 @@ namespace RaldaRa
                 {
                     newParameter = Convert.ToString(databaseSelectList.SelectedValue);
                     setIdColumn1 = databaseSelectList.SelectedValue;
-                    str1 = "'" + databaseSelectList.SelectedItem + "'";
+                    displayText = "'" + databaseSelectList.SelectedItem + "'";
                 }
             }
             else if (string.Compare(parameterName, "DataQualityFlags", StringComparison.OrdinalIgnoreCase) == 0)
@@ -694,7 +694,7 @@ namespace RaldaRa
                 {
                     newParameter = Convert.ToString(databaseSelectList.SelectedValue);
                     setIdColumn1 = databaseSelectList.SelectedValue;
-                    str1 = "'" + databaseSelectList.SelectedItem + "'";
+                    displayText = "'" + databaseSelectList.SelectedItem + "'";
                 }
             }
             else if (string.Compare(parameterName, "FlagMask", StringComparison.OrdinalIgnoreCase) == 0)
@@ -712,14 +712,14 @@ namespace RaldaRa
             int parameterArray = formulaParse.FindArrayIndex_This(selectionStart);
             if (parameterArray < 0)
                 return;
-            formulaParse.UpdateSegment(parameterArray, newParameter, str1);
-            // Start is read before the rebuild. For picks that only set newParameter, str1 is
+            formulaParse.UpdateSegment(parameterArray, newParameter, displayText);
+            // Start is read before the rebuild. For picks that only set newParameter, displayText is
             // empty and the caret lands at the token start; for ID picks it lands after the
             // display name.
             int parameterStart = formulaParse.MyFormulaArray[parameterArray].ParameterStart;
             formula = formulaParse.BuildFormula();
             ShowFormula(true);
-            richTextBoxEx1.SelectionStart = parameterStart + str1.Length;
+            richTextBoxEx1.SelectionStart = parameterStart + displayText.Length;
             int num = richTextBoxEx1.Focus() ? 1 : 0;
         }
 
@@ -731,11 +731,11 @@ namespace RaldaRa
         {
             ((Control)richTextBoxEx1).Cursor = Cursors.IBeam;
             int index = ((RichTextBoxEx)richTextBoxEx1).RichTextBox.GetCharIndexFromPosition(new System.Drawing.Point(e.X, e.Y));
-            bool flag = false;
+            bool isSelectableParameter = false;
             string parameterName = formulaParse.GetParameterName(index);
             if (string.Compare(parameterName, "CalcChannel", StringComparison.OrdinalIgnoreCase) == 0 || (string.Compare(parameterName, "InputID", StringComparison.OrdinalIgnoreCase) == 0 || (string.Compare(parameterName, "CollectionCode", StringComparison.OrdinalIgnoreCase) == 0 || (string.Compare(parameterName, "ChannelType", StringComparison.OrdinalIgnoreCase) == 0 || (string.Compare(parameterName, "Channel", StringComparison.OrdinalIgnoreCase) == 0 || (string.Compare(parameterName, "FromTime", StringComparison.OrdinalIgnoreCase) == 0 || (string.Compare(parameterName, "ToTime", StringComparison.OrdinalIgnoreCase) == 0 || (string.Compare(parameterName, "StartDate", StringComparison.OrdinalIgnoreCase) == 0 || (string.Compare(parameterName, "EndDate", StringComparison.OrdinalIgnoreCase) == 0 || (string.Compare(parameterName, "FlagMask", StringComparison.OrdinalIgnoreCase) == 0 || string.Compare(parameterName, "DataQualityFlags", StringComparison.OrdinalIgnoreCase) == 0))))))))))
-                flag = true;
-            if (flag && this.Cursor != Cursors.Hand)
+                isSelectableParameter = true;
+            if (isSelectableParameter && this.Cursor != Cursors.Hand)
                 ((Control)richTextBoxEx1).Cursor = Cursors.Hand;
             int num = parameterName != toolTip1.GetToolTip((Control)richTextBoxEx1) ? 1 : 0;
         }
@@ -768,8 +768,8 @@ namespace RaldaRa
             if (formulaParse.MyFormulaArray.Count == 0)
                 formulaParse.ParseFormula(formula);
             GetArrayPointers(setPosition);
-            bool flag1 = false;
-            bool flag2 = false;
+            bool appendToPrevious = false;
+            bool prependToNext = false;
             // A string-type drop onto a selectable placeholder is swallowed, because those are
             // filled through the click dialogs.
             if ((thisParameterType == 2 || prevParameterType == 2 || nextParameterType == 2) & setIsDrop && (setNewParameterType == 1 && (thisParameterName == "CollectionCode" || thisParameterName == "InputID" || (thisParameterName == "Channel" || thisParameterName == "ChannelType") || (thisParameterName == "CalcChannel" || thisParameterName == "DataQualityFlags" || thisParameterName == "FlagMask"))))
@@ -778,25 +778,25 @@ namespace RaldaRa
             // the input is ignored but still reported as handled.
             if (thisParameterType == 2 || prevParameterType == 2 || nextParameterType == 2)
             {
-                bool flag3 = false;
+                bool placeholderMatched = false;
                 int parameterArray = -1;
                 // The prev and next tests come later, so when several match, the later one wins.
                 if (thisParameterType == 2 && thisParameterName == thisParameter)
                 {
-                    flag3 = true;
+                    placeholderMatched = true;
                     parameterArray = thisArray;
                 }
                 if (prevParameterType == 2 && prevParameterName == thisParameter)
                 {
-                    flag3 = true;
+                    placeholderMatched = true;
                     parameterArray = prevArray;
                 }
                 if (nextParameterType == 2 && nextParameterName == thisParameter)
                 {
-                    flag3 = true;
+                    placeholderMatched = true;
                     parameterArray = nextArray;
                 }
-                if (flag3)
+                if (placeholderMatched)
                 {
                     FunctionParse.FormulaArray formulaArray = formulaParse.MyFormulaArray[parameterArray];
                     formulaArray.Parameter = setText;
@@ -815,9 +815,9 @@ namespace RaldaRa
                 int sliced1;
                 int sliced2;
                 formulaParse.FindFormula_StartEnd(setPosition, out sliced1, out sliced2);
-                string str1 = StringFunctions.Left(formula, sliced1);
-                string str2 = StringFunctions.Right(formula, formula.Length - sliced2);
-                formula = str1 + setText + str2;
+                string textBefore = StringFunctions.Left(formula, sliced1);
+                string textAfter = StringFunctions.Right(formula, formula.Length - sliced2);
+                formula = textBefore + setText + textAfter;
                 formulaParse.ParseFormula(formula);
                 ShowFormula(true);
                 richTextBoxEx1.SelectionStart = thisParameterStart + setText.Length;
@@ -831,9 +831,9 @@ namespace RaldaRa
                 if (thisArray > -1 && (thisParameterType == 6 || thisParameterType == 0))
                 {
                     FunctionParse.FormulaArray formulaArray = formulaParse.MyFormulaArray[thisArray];
-                    string str3 = StringFunctions.Left(formulaArray.Parameter, thisMid);
-                    string str4 = StringFunctions.Right(formulaArray.Parameter, formulaArray.Parameter.Length - thisMid);
-                    formulaArray.Parameter = str3 + setText + str4;
+                    string parameterBefore = StringFunctions.Left(formulaArray.Parameter, thisMid);
+                    string parameterAfter = StringFunctions.Right(formulaArray.Parameter, formulaArray.Parameter.Length - thisMid);
+                    formulaArray.Parameter = parameterBefore + setText + parameterAfter;
                     formulaParse.MyFormulaArray[thisArray] = formulaArray;
                     formula = formulaParse.BuildFormula();
                     ShowFormula(true);
@@ -844,9 +844,9 @@ namespace RaldaRa
                 // Otherwise a digit just before a number joins that number, and anything else
                 // joins the previous token.
                 if (nextParameterType == 6)
-                    flag2 = true;
+                    prependToNext = true;
                 else
-                    flag1 = true;
+                    appendToPrevious = true;
             }
             // Between an empty "(" and ")" with no parameters expected, only the caret moves.
             if (thisParameterType == 0 && prevParameterType == 8 && (nextParameterType == 9 && nextNumberParameters == 0))
@@ -859,15 +859,15 @@ namespace RaldaRa
             // no current token but a previous one (end of text), append to the previous token.
             if (thisArray == -1 && prevArray == -1)
             {
-                flag1 = false;
-                flag2 = true;
+                appendToPrevious = false;
+                prependToNext = true;
             }
             else if (thisArray == -1 && prevArray != -1)
             {
-                flag1 = true;
-                flag2 = false;
+                appendToPrevious = true;
+                prependToNext = false;
             }
-            if (flag1)
+            if (appendToPrevious)
             {
                 // This needs prevArray to be a valid index.
                 FunctionParse.FormulaArray formulaArray = formulaParse.MyFormulaArray[prevArray];
@@ -879,7 +879,7 @@ namespace RaldaRa
                 int num = richTextBoxEx1.Focus() ? 1 : 0;
                 return true;
             }
-            if (flag2)
+            if (prependToNext)
             {
                 FunctionParse.FormulaArray formulaArray = formulaParse.MyFormulaArray[nextArray];
                 formulaArray.Parameter = setText + formulaArray.Parameter;
@@ -908,14 +908,14 @@ namespace RaldaRa
             // When any token shows an AltParameter, screen positions differ from formula
             // positions. The offset is then recomputed as the sum of Parameter lengths up to
             // myArray. For example, Parameter lengths 3 and 5 with myArray 1 give 8.
-            int num = setStart;
+            int formulaOffset = setStart;
             foreach (FunctionParse.FormulaArray formulaArray in formulaParse.MyFormulaArray)
             {
                 if (!string.IsNullOrEmpty(formulaArray.AltParameter))
                 {
-                    num = 0;
+                    formulaOffset = 0;
                     for (int index = 0; index <= myArray; ++index)
-                        num += formulaParse.MyFormulaArray[index].Parameter.Length;
+                        formulaOffset += formulaParse.MyFormulaArray[index].Parameter.Length;
                     break;
                 }
             }
@@ -926,9 +926,9 @@ namespace RaldaRa
                 int sliced1;
                 int sliced2;
                 formulaParse.FindFunction_StartEnd(setStart, out sliced1, out sliced2);
-                string str1 = StringFunctions.Left(formula, sliced1);
-                string str2 = StringFunctions.Right(formula, formula.Length - sliced2);
-                formula = str1 + str2;
+                string textBefore = StringFunctions.Left(formula, sliced1);
+                string textAfter = StringFunctions.Right(formula, formula.Length - sliced2);
+                formula = textBefore + textAfter;
                 setStart = myParameterStart;
                 // After the removal the remembered argument data moves up to the parent.
                 // DeleteText_FixParameter then uses it to refill a required argument.
@@ -965,18 +965,18 @@ namespace RaldaRa
                     }
                     else
                     {
-                        // Removes exactly one character at offset num. For example, "1234" with
-                        // num 1 becomes "134".
-                        string str1 = StringFunctions.Left(formula, num);
-                        string str2 = StringFunctions.Right(formula, formula.Length - num - 1);
-                        formula = str1 + str2;
+                        // Removes exactly one character at offset formulaOffset. For example, "1234" with
+                        // formulaOffset 1 becomes "134".
+                        string textBefore = StringFunctions.Left(formula, formulaOffset);
+                        string textAfter = StringFunctions.Right(formula, formula.Length - formulaOffset - 1);
+                        formula = textBefore + textAfter;
                     }
                 }
                 else
                 {
-                    string str1 = StringFunctions.Left(formula, num);
-                    string str2 = StringFunctions.Right(formula, formula.Length - num - 1);
-                    formula = str1 + str2;
+                    string textBefore = StringFunctions.Left(formula, formulaOffset);
+                    string textAfter = StringFunctions.Right(formula, formula.Length - formulaOffset - 1);
+                    formula = textBefore + textAfter;
                 }
             }
             // Always re-parse and redraw, so the token list matches the new formula before the
@@ -1005,16 +1005,16 @@ namespace RaldaRa
                 return false;
             // Commas are stripped so that a bare argument slot such as ",Channel" still matches
             // its name.
-            string str1 = formula.Substring(sliced1, sliced2 - sliced1);
-            string str2 = str1.Replace(",", "");
+            string argumentText = formula.Substring(sliced1, sliced2 - sliced1);
+            string argumentName = argumentText.Replace(",", "");
             int sliced4 = richTextBoxEx1.SelectionStart;
             // Only these four required arguments are refilled: myParameterName is inserted at the
             // caret, offset by the third position from FindParameter_FirstLast.
-            if (str2 == "CollectionCode" || str2 == "InputID" || str2 == "Channel" || str2 == "ChannelType")
+            if (argumentName == "CollectionCode" || argumentName == "InputID" || argumentName == "Channel" || argumentName == "ChannelType")
             {
-                string str3 = StringFunctions.Left(formula, sliced4 - sliced3);
-                string str4 = StringFunctions.Right(formula, formula.Length - sliced4 + sliced3);
-                formula = str3 + myParameterName + str4;
+                string textBefore = StringFunctions.Left(formula, sliced4 - sliced3);
+                string textAfter = StringFunctions.Right(formula, formula.Length - sliced4 + sliced3);
+                formula = textBefore + myParameterName + textAfter;
                 formulaParse.ParseFormula(formula);
                 ShowFormula(true);
                 richTextBoxEx1.SelectionStart = sliced4 + myParameterName.Length;
