@@ -575,19 +575,19 @@ namespace RaldaRa
                 // 7. Any other character is dropped.
                 if (IsOperator(e.KeyChar))
                 {
-                    bool local3 = InsertText(selectionStart, Convert.ToString(e.KeyChar), 3);
+                    InsertText(selectionStart, Convert.ToString(e.KeyChar), 3);
                 }
                 else if (e.KeyChar >= '0' && e.KeyChar <= '9' || e.KeyChar == '.')
                 {
-                    bool local2 = InsertText(selectionStart, Convert.ToString(e.KeyChar), 6);
+                    InsertText(selectionStart, Convert.ToString(e.KeyChar), 6);
                 }
                 else if (e.KeyChar == '(')
                 {
-                    bool local1 = InsertText(selectionStart, Convert.ToString(e.KeyChar), 8);
+                    InsertText(selectionStart, Convert.ToString(e.KeyChar), 8);
                 }
                 else if (e.KeyChar == ')')
                 {
-                    bool local4 = InsertText(selectionStart, Convert.ToString(e.KeyChar), 9);
+                    InsertText(selectionStart, Convert.ToString(e.KeyChar), 9);
                 }
                 else
                 {
@@ -720,7 +720,7 @@ namespace RaldaRa
             formula = formulaParse.BuildFormula();
             ShowFormula(true);
             richTextBoxEx1.SelectionStart = parameterStart + displayText.Length;
-            int num = richTextBoxEx1.Focus() ? 1 : 0;
+            richTextBoxEx1.Focus();
         }
 
         /// <summary>
@@ -742,7 +742,7 @@ namespace RaldaRa
 
         private void DropText(int setCursorLocation, string setDropText, int setDropCategory)
         {
-            bool local = InsertText(setCursorLocation, setDropText, setDropCategory, true);
+            InsertText(setCursorLocation, setDropText, setDropCategory, true);
         }
 
         /// <summary>
@@ -757,7 +757,7 @@ namespace RaldaRa
             {
                 ((Control)richTextBoxEx1).Text = setText;
                 richTextBoxEx1.SelectionStart = setText.Length;
-                int num1 = richTextBoxEx1.Focus() ? 1 : 0;
+                richTextBoxEx1.Focus();
                 formula = ((Control)richTextBoxEx1).Text;
                 formulaParse.ParseFormula(formula);
                 ShowFormula(true);
@@ -804,7 +804,7 @@ namespace RaldaRa
                     formula = formulaParse.BuildFormula();
                     ShowFormula(true);
                     richTextBoxEx1.SelectionStart = thisParameterStart + setText.Length;
-                    int num = richTextBoxEx1.Focus() ? 1 : 0;
+                    richTextBoxEx1.Focus();
                 }
                 return true;
             }
@@ -821,7 +821,7 @@ namespace RaldaRa
                 formulaParse.ParseFormula(formula);
                 ShowFormula(true);
                 richTextBoxEx1.SelectionStart = thisParameterStart + setText.Length;
-                int num = richTextBoxEx1.Focus() ? 1 : 0;
+                richTextBoxEx1.Focus();
                 return true;
             }
             // Digits and operators typed inside a number or a type 0 token are spliced in at the
@@ -838,7 +838,7 @@ namespace RaldaRa
                     formula = formulaParse.BuildFormula();
                     ShowFormula(true);
                     richTextBoxEx1.SelectionStart = setPosition + setText.Length;
-                    int num = richTextBoxEx1.Focus() ? 1 : 0;
+                    richTextBoxEx1.Focus();
                     return true;
                 }
                 // Otherwise a digit just before a number joins that number, and anything else
@@ -852,7 +852,7 @@ namespace RaldaRa
             if (thisParameterType == 0 && prevParameterType == 8 && (nextParameterType == 9 && nextNumberParameters == 0))
             {
                 richTextBoxEx1.SelectionStart = setPosition;
-                int num = richTextBoxEx1.Focus() ? 1 : 0;
+                richTextBoxEx1.Focus();
                 return true;
             }
             // With nothing at or before the caret (start of text), prepend to the next token. With
@@ -876,7 +876,7 @@ namespace RaldaRa
                 formula = formulaParse.BuildFormula();
                 ShowFormula(true);
                 richTextBoxEx1.SelectionStart = setPosition + setText.Length;
-                int num = richTextBoxEx1.Focus() ? 1 : 0;
+                richTextBoxEx1.Focus();
                 return true;
             }
             if (prependToNext)
@@ -887,7 +887,7 @@ namespace RaldaRa
                 formula = formulaParse.BuildFormula();
                 ShowFormula(true);
                 richTextBoxEx1.SelectionStart = setPosition + setText.Length;
-                int num = richTextBoxEx1.Focus() ? 1 : 0;
+                richTextBoxEx1.Focus();
                 return true;
             }
             // If no branch applied, the text is not inserted; only the caret moves.
@@ -984,9 +984,9 @@ namespace RaldaRa
             formulaParse.ParseFormula(formula);
             ShowFormula(true);
             richTextBoxEx1.SelectionStart = setStart;
-            int num1 = richTextBoxEx1.Focus() ? 1 : 0;
+            richTextBoxEx1.Focus();
             // Runs after the redraw because it reads the caret position just set.
-            int num2 = DeleteText_FixParameter() ? 1 : 0;
+            DeleteText_FixParameter();
             return true;
         }
 
@@ -1018,7 +1018,7 @@ namespace RaldaRa
                 formulaParse.ParseFormula(formula);
                 ShowFormula(true);
                 richTextBoxEx1.SelectionStart = sliced4 + myParameterName.Length;
-                int num = richTextBoxEx1.Focus() ? 1 : 0;
+                richTextBoxEx1.Focus();
                 return true;
             }
             return false;

@@ -193,7 +193,7 @@ namespace RaldaRa
 
             // After the repaint, OK follows the control's EnableOkButton, and HasTextChanged is
             // cleared so loading itself does not count as an edit.
-            bool dummy = modelControl1.Repaint();
+            modelControl1.Repaint();
             this.buttonOK.Enabled = modelControl1.EnableOkButton;
             modelControl1.HasTextChanged = false;
 

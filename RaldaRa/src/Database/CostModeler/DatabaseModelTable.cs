@@ -258,7 +258,7 @@ namespace RaldaRa.Database.CostModeler {
       // current column.
       if (this.CurrentColumn < this.ColumnCount) {
         cell = this.superGridControl1.GetCell(this.CurrentRow, this.CurrentColumn);
-        bool fff = this.superGridControl1.PrimaryGrid.SetActiveCell(cell);
+        this.superGridControl1.PrimaryGrid.SetActiveCell(cell);
       } else {
         this.superGridControl1.PrimaryGrid.SetSelectedCells(this.CurrentRow, this.CurrentColumn - 1, 1, 1, true);
         this.CurrentColumn--;
@@ -270,7 +270,7 @@ namespace RaldaRa.Database.CostModeler {
     private void buttonAddRow_Click(object sender, EventArgs e) {
       // Activates the first cell of the last row, the entry row, so that typing into it starts a
       // new row.
-      bool fff = ((GridRow)this.superGridControl1.PrimaryGrid.Rows[this.RowCount - 1]).Cells[0].SetActive(true);
+      ((GridRow)this.superGridControl1.PrimaryGrid.Rows[this.RowCount - 1]).Cells[0].SetActive(true);
       bool fff2 = this.superGridControl1.Focus();
     }
 
@@ -282,7 +282,7 @@ namespace RaldaRa.Database.CostModeler {
       // is left.
       if (this.CurrentRow < this.RowCount) {
         GridRow feq = (GridRow)this.superGridControl1.PrimaryGrid.Rows[this.CurrentRow];
-        bool fff = feq.Cells[this.CurrentColumn].SetActive(true);
+        feq.Cells[this.CurrentColumn].SetActive(true);
       }
 
       this.SetButtonState();
@@ -559,7 +559,7 @@ namespace RaldaRa.Database.CostModeler {
       this.superGridControl1.PrimaryGrid.PurgeDeletedRows();
 
       if (this.superGridControl1.PrimaryGrid.Rows.Count > 2) {
-        bool fff = ((GridRow)this.superGridControl1.PrimaryGrid.Rows[2]).Cells[0].SetActive(true);
+        ((GridRow)this.superGridControl1.PrimaryGrid.Rows[2]).Cells[0].SetActive(true);
       }
     }
 
