@@ -262,16 +262,16 @@ namespace RaldaRa
 				while (enumerator.MoveNext())
 				{
 					TreeListNode treeListNode = (TreeListNode)enumerator.Current;
-					string text = treeListNode.GetValue(this.treeList1.Columns[0]).ToString();
-					string text2 = treeListNode.GetValue(this.treeList1.Columns[1]).ToString();
+					string rowLabel = treeListNode.GetValue(this.treeList1.Columns[0]).ToString();
+					string rowValue = treeListNode.GetValue(this.treeList1.Columns[1]).ToString();
 					// Rows with an empty first column are the blank spacer rows, so they become
 					// empty lines in the copied text.
-					string text3 = text + ProtectedStrings.Get(2622) + text2;
-					if (string.IsNullOrEmpty(text))
+					string line = rowLabel + ProtectedStrings.Get(2622) + rowValue;
+					if (string.IsNullOrEmpty(rowLabel))
 					{
-						text3 = string.Empty;
+						line = string.Empty;
 					}
-					list.Add(text3);
+					list.Add(line);
 				}
 			}
 			finally
