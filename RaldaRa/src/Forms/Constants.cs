@@ -1,6 +1,6 @@
 using System;
 
-// Names and values that 020's files use and no file of the first commit defines.
+// Names and values that RaldaRa's files use and no other file defines.
 
 namespace RaldaRa
 {

@@ -15,8 +15,7 @@ namespace RaldaRa
     }
 
     /// <summary>
-    /// StringTable's payload reader: the first commit's own reader (PayloadStreamReader, compiled
-    /// into JalviNor).
+    /// StringTable's payload reader: PayloadStreamReader, compiled into JalviNor.
     /// </summary>
     internal static class ResourceDecoder
     {
