@@ -21,7 +21,7 @@ namespace EldaFen.Interop
     /// </summary>
     public class FeatureApi
     {
-        private const int WorkingState = 1;
+        private const int WorkingState = MyConstants.StateWorking;
         private XmlData lastXmlData;
 
         public string XmlResponseFile { get; set; }
@@ -36,7 +36,7 @@ namespace EldaFen.Interop
 
         public void PartNew(string setXmlFileImport)
         {
-            XmlData xmlData = Import(setXmlFileImport, 1, null, null, null, 0);
+            XmlData xmlData = Import(setXmlFileImport, MyFeatureConstant.XmlImportType_CreatePart, null, null, null, 0);
             var partCalculate = new JalviNor.PartCalculate.PartCalculate();
             if (!partCalculate.Calculate(xmlData.PartNumber, xmlData.AlternateKey, 0, WorkingState, xmlData.Plant, xmlData.Quantity))
                 throw new ApplicationException("Calculation failed for part " + xmlData.PartNumber + ".");
@@ -44,18 +44,18 @@ namespace EldaFen.Interop
                 throw new ApplicationException("Cannot write the response file " + XmlResponseFile + ".");
         }
 
-        public void CreatePart(string setXmlFileImport) => Import(setXmlFileImport, 1, null, null, null, 0);
+        public void CreatePart(string setXmlFileImport) => Import(setXmlFileImport, MyFeatureConstant.XmlImportType_CreatePart, null, null, null, 0);
 
         public bool CreatePart3Dfx(string setXmlFileImport, string setUserName, string setPartNumber, string setAlternateKey)
         {
-            Import(setXmlFileImport, 3, setUserName, setPartNumber, setAlternateKey, 0);
+            Import(setXmlFileImport, MyFeatureConstant.XmlImportType_CreateRouting, setUserName, setPartNumber, setAlternateKey, 0);
             return true;
         }
 
         public void FeatureExtraction(string setXmlFileImport, string setUserName, string setPartNumber, string setAlternateKey,
             int setOperationNumber)
         {
-            Import(setXmlFileImport, 2, setUserName, setPartNumber, setAlternateKey, setOperationNumber);
+            Import(setXmlFileImport, MyFeatureConstant.XmlImportType_FeatureExtract, setUserName, setPartNumber, setAlternateKey, setOperationNumber);
         }
 
         /// <summary>
@@ -65,7 +65,7 @@ namespace EldaFen.Interop
             string setAlternateKey, int setOperationNumber)
         {
             var xmlData = new XmlData();
-            if (setImportType != 1)
+            if (setImportType != MyFeatureConstant.XmlImportType_CreatePart)
             {
                 xmlData.UserName = setUserName;
                 xmlData.PartNumber = setPartNumber;
@@ -177,7 +177,7 @@ namespace EldaFen.Interop
         public bool PartDelete(string setPartNumber, string setAlternateKey)
         {
             var tablePart = new TablePart();
-            if (tablePart.Delete(setPartNumber, setAlternateKey, 0, 0))
+            if (tablePart.Delete(setPartNumber, setAlternateKey, 0, MyConstants.StateNormal))
                 return true;
             if (!string.IsNullOrEmpty(tablePart.ErrorMessage))
                 throw new ApplicationException(tablePart.ErrorMessage);
@@ -215,7 +215,7 @@ namespace EldaFen.Interop
             var databaseSelect = new DatabaseSelect
             {
                 IsPartOperation = true,
-                DatabaseCode = 5,
+                DatabaseCode = MyDatabaseConstants.DatabaseCode_WorkCenter,
                 FormTitle = $"Operation {setOperationNumber} Work Center"
             };
             databaseSelect.InitializeControl();
