@@ -110,7 +110,7 @@ namespace CadHost
             MyRegistry.SetDatabaseCurrentDatabaseName(setDatabaseName, false);
             MyRegistry.SetDatabaseUserName(setUserName, false);
             MyRegistry.SetDatabaseUserPassword(setUserPassword, false);
-            MyRegistry.SetDatabaseAuthenticationMode(2, false);
+            MyRegistry.SetDatabaseAuthenticationMode(MyRegistry.AuthenticationMode_SqlServer, false);
             // The installer's registry migrations are done, as on an installed machine.
             MyRegistry.MigrateRegUpdate8to11 = MyRegistry.MigrateRegUpdate11to12 = MyRegistry.MigrateRegUpdate12to14 = true;
         }
