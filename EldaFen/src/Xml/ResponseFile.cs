@@ -506,7 +506,7 @@ namespace EldaFen.Xml
                 return false;
             }
 
-            // fl1396    TablePartTotalOperation 
+            // TablePartTotalOperation
             TablePartTotalOperation tablePartTotalOperation = new TablePartTotalOperation();
             setCreate = tablePartTotalOperation.FillArray(this.PartNumber, this.AlternateKey, this.Version, this.State, this.Plant, this.Quantity, 0);
             if (!setCreate)
@@ -529,7 +529,6 @@ namespace EldaFen.Xml
                 return false;
             }
 
-            // fl1447
             this.tablePartDetailCostModelDetail.PartNumber = this.PartNumber;
             this.tablePartDetailCostModelDetail.AlternateKey = this.AlternateKey;
             this.tablePartDetailCostModelDetail.Version = this.Version;
@@ -544,7 +543,6 @@ namespace EldaFen.Xml
                 return false;
             }
 
-            // fl1444
             setCreate = this.tablePartDetailFeature.FillArray(this.PartNumber, this.AlternateKey, this.Version, this.State, 0, 0);
             if (!setCreate)
             {
@@ -581,7 +579,6 @@ namespace EldaFen.Xml
                 XmlNode xmldescription = xmlWorkcenter.AppendChild(this.doc.CreateTextNode(tablePartOperation.MyPartOperationArray[i].Description));
                 XmlNode xmlnode5 = this.nodeOperation.AppendChild(xmlWorkcenter);
 
-                // fl1402
                 int GroupId = this.GetGroupId(this.Operation);
                 if (GroupId > 0)
                 {
@@ -591,7 +588,7 @@ namespace EldaFen.Xml
                     XmlNode xxlnode5 = this.nodeOperation.AppendChild(xmlWorkcenter);
                 }
 
-                // fl1396 userdefined ********
+                // userdefined ********
                 if (tablePartTotalOperation.MyPartTotalOperationArray.Count > 0)
                 {
                     for (int j = 1; j <= 100; j++)
@@ -610,7 +607,7 @@ namespace EldaFen.Xml
                         }
                     }
                 }
-                // fl1396 end ***************
+                // end ***************
 
                 // detail
                 setCreate = this.XmlOperationDetail();
@@ -767,7 +764,6 @@ namespace EldaFen.Xml
                         }
                     }
 
-                    // fl1444
                     bool setCreate = this.XmlOperationDetailFeature();
                     if (!setCreate)
                     {
