@@ -77,7 +77,7 @@ namespace MTImportExportNet
                     tablePart.PartNumber = component.ComponentNumber;
                     tablePart.AlternateKey = component.Procedure;
                     tablePart.Version = 0;
-                    tablePart.State = 0;
+                    tablePart.State = MyConstants.StateNormal;
                     tablePart.PartName = component.ComponentName;
                     tablePart.Estimator = component.Estimator;
                     tablePart.DefaultPlant = component.Plant;
