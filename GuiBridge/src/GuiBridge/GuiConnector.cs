@@ -895,10 +895,10 @@ namespace GuiBridge
             return multiBodyString;
         }
         // pertains to idisposable object
-        protected virtual void Dispose(bool A_0)
+        protected virtual void Dispose(bool disposing)
         {
             // Resources are released only on an explicit Dispose; a call with false does nothing.
-            if (A_0)
+            if (disposing)
             {
               ReleaseResources();
             }
@@ -940,9 +940,9 @@ namespace GuiBridge
 
         public DFXImporter() { }
         void ReleaseResources() { }
-        protected virtual void Dispose(bool A_0)
+        protected virtual void Dispose(bool disposing)
         {
-          if (A_0)
+          if (disposing)
             {
                 ReleaseResources();
             }
@@ -982,9 +982,9 @@ namespace GuiBridge
         }
         public DFXExporter() { }
         void ReleaseResources() { }
-        protected virtual void Dispose(bool A_0)
+        protected virtual void Dispose(bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 ReleaseResources();
             }
