@@ -73,10 +73,10 @@ namespace GuiBridge
             // Takes a snapshot of the keys first so CloseDocument can change m_mapDocIDTempFolder
             // without breaking the enumeration. An empty map closes nothing.
             List<ulong> list = default; list = new List<ulong>(m_mapDocIDTempFolder.Keys);
-            List<ulong>.Enumerator _rangeEnumA; _rangeEnumA = list.GetEnumerator();
-            while (_rangeEnumA.MoveNext())
+            List<ulong>.Enumerator docIDEnumerator; docIDEnumerator = list.GetEnumerator();
+            while (docIDEnumerator.MoveNext())
             {
-                inDocID = _rangeEnumA.Current;
+                inDocID = docIDEnumerator.Current;
                 CloseDocument(inDocID);
             }
         }
