@@ -610,7 +610,7 @@ namespace GuiBridge
                     dfxColorOption = (int)DFXColor_e.DFX_COLOR_WHITE;
                     break;
             }
-            return (int)dfxColorOption;
+            return dfxColorOption;
         } 
         
         private void ClearProcessProgressFlags()
