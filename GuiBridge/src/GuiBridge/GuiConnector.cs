@@ -508,13 +508,11 @@ namespace GuiBridge
         }
         bool OnDeleteImage(nuint inDocID, string instanceId)
         {
-            bool bReturn = false;
-            return bReturn;
+            return false;
         }
         bool OnDeleteComments(nuint inDocID, string instnaceId)
         {
-            bool bReturn = false;
-            return bReturn;
+            return false;
         }
         void OnInastanceCaptureCancel(nuint inDocID, Instance instance)
         {
