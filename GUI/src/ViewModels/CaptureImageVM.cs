@@ -99,7 +99,7 @@ namespace GUI.ViewModels
             // model.
             get
             {
-                bool flag = true;
+                bool canCapture = true;
                 DocumentDataManager currentDocument = GUIApp.GetGuiAppInstance().GetActiveDocument();
 
                 if (null != currentDocument)
@@ -107,10 +107,10 @@ namespace GUI.ViewModels
                     var data = GUIApp.GetGuiAppInstance().GetDataModel(currentDocument.DocID) as GuiDataModel;                    
                     if (null != data)
                         if (data.GetCaptureOnIgnoreInstance() && IsInstanceIgnored && !IsImageCommentsPresent())
-                            flag = false;
+                            canCapture = false;
                 }
 
-                return flag;
+                return canCapture;
             }
         }
 

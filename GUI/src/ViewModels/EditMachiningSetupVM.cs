@@ -132,7 +132,7 @@ namespace GUI.ViewModels
                 // This is computed on every read and has no setter. OnUpdate raises its change
                 // notification on every hint so the button state follows the document.
                 DocumentDataManager document = GUIApp.GetGuiAppInstance().GetDocument(DocID); 
-                bool b = (document != null) ? document.CanSchemaModify() : false;
+                bool canModifySchema = (document != null) ? document.CanSchemaModify() : false;
                 GUI.HelperClasses.GuiDataModel dataModel = GUIApp.GetGuiAppInstance().GetDataModel(DocID) as GUI.HelperClasses.GuiDataModel;
                 bool bIsAttribDataLoadingInProgress = (dataModel != null) ? dataModel.IsImportInProgress : false;
                 if (GuiFramework.RefDefinitions.CADTypes.NX == GUIApp.GetGuiAppInstance().CurrentCadType || GuiFramework.RefDefinitions.CADTypes.CATIAV5 == GUIApp.GetGuiAppInstance().CurrentCadType)
@@ -142,10 +142,10 @@ namespace GUI.ViewModels
                     if (GUIApp.GetGuiAppInstance().IsCADModelModifiedAndRerun)
                         return true;
                     else
-                        return b && IsEditMachiningEnabled;
+                        return canModifySchema && IsEditMachiningEnabled;
                 }
                 else
-                    return b;
+                    return canModifySchema;
             } 
         }
 
