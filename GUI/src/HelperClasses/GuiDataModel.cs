@@ -650,7 +650,7 @@ namespace GUI.HelperClasses
             if (!File.Exists(strSynchResourceFilePath))
             {
                 //Set Status Bar Message as 'Reading hte Resource File Failed'
-                GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Resources.ReadResourceFailed, 3);
+                GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Resources.ReadResourceFailed, StatusBarMessageID.Info);
                 return;
             }
 

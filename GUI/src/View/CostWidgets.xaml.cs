@@ -365,7 +365,7 @@ namespace GUI.View
             }
 
             UpdateCostView(costView);
-            GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.MsgShowing + Properties.Resources.TitleCostFeature, 3);
+            GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.MsgShowing + Properties.Resources.TitleCostFeature, StatusBarMessageID.Info);
 
         }
 
@@ -381,7 +381,7 @@ namespace GUI.View
             }
 
             UpdateCostView(costView);
-            GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.MsgShowing + Properties.Resources.TitleCostOperations, 3);
+            GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.MsgShowing + Properties.Resources.TitleCostOperations, StatusBarMessageID.Info);
 
         }
 
@@ -397,7 +397,7 @@ namespace GUI.View
             }
 
             UpdateCostView(costView);
-            GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.MsgShowing + Properties.Resources.TitleCostContribution, 3);
+            GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.MsgShowing + Properties.Resources.TitleCostContribution, StatusBarMessageID.Info);
 
         }
 
@@ -413,7 +413,7 @@ namespace GUI.View
             }
 
             UpdateCostView(costView);
-            GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.MsgShowing + Properties.Resources.TitleCostPareto, 3);
+            GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.MsgShowing + Properties.Resources.TitleCostPareto, StatusBarMessageID.Info);
 
         }
 
@@ -429,7 +429,7 @@ namespace GUI.View
             }
 
             UpdateCostView(costView);
-            GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.MsgShowing + Properties.Resources.TitleComponentCost, 3);
+            GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.MsgShowing + Properties.Resources.TitleComponentCost, StatusBarMessageID.Info);
 
         }
 

@@ -251,7 +251,7 @@ namespace GUI.View
             widgetManager.OnUpdate(new Hint(HintType.HINT_GUI_ADD_EDITSETUP_MACH_DIRECTIONS),
                                    new object[] { vm.SetupCollectionDataList });
 
-            GUIApp.GetGuiAppInstance().SetStatusBarMessage(this.DocID, Properties.Resources.ToolTipShowAllMachiningDir, 3);
+            GUIApp.GetGuiAppInstance().SetStatusBarMessage(this.DocID, Properties.Resources.ToolTipShowAllMachiningDir, StatusBarMessageID.Info);
         }
 
         private void ClearHighlightedEntities()

@@ -308,7 +308,7 @@ namespace GUI.View
                 {
                     vm.BindGroupButtonList(vm.SelectedMoldTypeIndexForDrop);
                     vm.IsGroupStackPanelVisible = true;
-                    GUIApp.GetGuiAppInstance().SetStatusBarMessage(this.DocID, Properties.Resources.MsgEntitiesDrop, 3);
+                    GUIApp.GetGuiAppInstance().SetStatusBarMessage(this.DocID, Properties.Resources.MsgEntitiesDrop, StatusBarMessageID.Info);
                 }
                 else if (vm.SelectedIndex != vm.SelectedMoldTypeIndexForDrop)
                 {
@@ -400,7 +400,7 @@ namespace GUI.View
             {
                 // A face joins the multi-selection, while a group only highlights its faces.
                 vm.SelectMultipleEntities(selectedEntity);
-                GUIApp.GetGuiAppInstance().SetStatusBarMessage(this.DocID, Properties.Resources.MsgEntitySelected, 3);
+                GUIApp.GetGuiAppInstance().SetStatusBarMessage(this.DocID, Properties.Resources.MsgEntitySelected, StatusBarMessageID.Info);
             }
             else if (selectedGroup != null)
             {
@@ -676,12 +676,12 @@ namespace GUI.View
             ClearHighlightedEntities();
             vm.SelectedMoldTypeIndexForDrop = parentClassificationIndex;
 
-            GUIApp.GetGuiAppInstance().SetStatusBarMessage(this.DocID, Properties.Resources.MoldClassificationGraphicalSelection, 3);
+            GUIApp.GetGuiAppInstance().SetStatusBarMessage(this.DocID, Properties.Resources.MoldClassificationGraphicalSelection, StatusBarMessageID.Info);
 
             if (GUIApp.GetGuiAppInstance().CurrentCadType == CADTypes.SolidWorks || GUIApp.GetGuiAppInstance().CurrentCadType == CADTypes.SolidWorksHSF || GUIApp.GetGuiAppInstance().CurrentCadType == CADTypes.SolidWorks3DExperience)
-                GUIApp.GetGuiAppInstance().SetStatusBarMessage(this.DocID, Properties.Resources.SWMoldClassificationGraphicalSelectionDone, 3);
+                GUIApp.GetGuiAppInstance().SetStatusBarMessage(this.DocID, Properties.Resources.SWMoldClassificationGraphicalSelectionDone, StatusBarMessageID.Info);
             else
-                GUIApp.GetGuiAppInstance().SetStatusBarMessage(this.DocID, Properties.Resources.MoldClassificationGraphicalSelectionDone, 3);
+                GUIApp.GetGuiAppInstance().SetStatusBarMessage(this.DocID, Properties.Resources.MoldClassificationGraphicalSelectionDone, StatusBarMessageID.Info);
 
             // NX and the SolidWorks family shrink the main window during picking. Only the
             // SolidWorks family also gets the separate OK/Cancel dialog, opened at the main
@@ -726,12 +726,12 @@ namespace GUI.View
             int iParentClassificationIndex = Convert.ToInt16(grSelectGroupMenu.Tag);
 
             HighlightGroup(group, iParentClassificationIndex);
-            GUIApp.GetGuiAppInstance().SetStatusBarMessage(this.DocID, Properties.Resources.MoldClassificationGraphicalSelection, 3);
+            GUIApp.GetGuiAppInstance().SetStatusBarMessage(this.DocID, Properties.Resources.MoldClassificationGraphicalSelection, StatusBarMessageID.Info);
 
             if (GUIApp.GetGuiAppInstance().CurrentCadType == CADTypes.SolidWorks)
-                GUIApp.GetGuiAppInstance().SetStatusBarMessage(this.DocID, Properties.Resources.SWMoldClassificationGraphicalSelectionDone, 3);
+                GUIApp.GetGuiAppInstance().SetStatusBarMessage(this.DocID, Properties.Resources.SWMoldClassificationGraphicalSelectionDone, StatusBarMessageID.Info);
             else
-                GUIApp.GetGuiAppInstance().SetStatusBarMessage(this.DocID, Properties.Resources.MoldClassificationGraphicalSelectionDone, 3);
+                GUIApp.GetGuiAppInstance().SetStatusBarMessage(this.DocID, Properties.Resources.MoldClassificationGraphicalSelectionDone, StatusBarMessageID.Info);
 
             if (GUIApp.GetGuiAppInstance().CurrentCadType == CADTypes.NX || GUIApp.GetGuiAppInstance().CurrentCadType == CADTypes.SolidWorks || GUIApp.GetGuiAppInstance().CurrentCadType == CADTypes.SolidWorksHSF || GUIApp.GetGuiAppInstance().CurrentCadType == CADTypes.SolidWorks3DExperience)
             {
@@ -954,7 +954,7 @@ namespace GUI.View
                 {
                     String coreTypeDisplayName = vm.MoldClassificationDataList[0].ClassificationDisplayName;
                     String cavityTypeDisplayName = vm.MoldClassificationDataList[1].ClassificationDisplayName;
-                    GUIApp.GetGuiAppInstance().SetStatusBarMessage(this.DocID, String.Format(Properties.Resources.MsgSwapCoreCavity, coreTypeDisplayName, cavityTypeDisplayName), 3);
+                    GUIApp.GetGuiAppInstance().SetStatusBarMessage(this.DocID, String.Format(Properties.Resources.MsgSwapCoreCavity, coreTypeDisplayName, cavityTypeDisplayName), StatusBarMessageID.Info);
                     System.Windows.Controls.MenuItem btnContextMenuItem = new MenuItem();
                     btnContextMenuItem.SetValue(AutomationProperties.AutomationIdProperty, "AUTOID_EDITMOLD_CONTEXTMENU_SWAP");
                     btnContextMenuItem.Header = string.Format(Properties.Resources.MenuSwapContents, coreTypeDisplayName, cavityTypeDisplayName);

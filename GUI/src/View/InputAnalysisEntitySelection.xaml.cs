@@ -369,12 +369,12 @@ namespace GUI.View
                 // The status text depends on the chosen process, and any other process gets the
                 // primary pulling direction prompt.
                 if(dataModel.SelectedProcess==Properties.Resources.PrismaticMill)
-                     GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.MsgSelectStockDirection, 3);
+                     GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.MsgSelectStockDirection, StatusBarMessageID.Info);
                 else if (dataModel.SelectedProcess == Properties.Resources.SandCasting)
-                    GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.MsgSelectPartPullDir, 3);
+                    GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.MsgSelectPartPullDir, StatusBarMessageID.Info);
 
                 else
-                    GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.MsgSelectPrimaryPullingDir, 3);
+                    GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.MsgSelectPrimaryPullingDir, StatusBarMessageID.Info);
             }
               
             // The mode is switched to PULL_DIRECTION before AddEntity so the next pick is stored

@@ -137,7 +137,7 @@ namespace GUI.View
                 // The thickness hint is skipped during import so it does not overwrite import
                 // messages.
                 if (null != model && !model.IsImportInProgress)
-                    GUIApp.GetGuiAppInstance().SetStatusBarMessage(this.DocID, GUI.Properties.Resources.MsgNominalPartThickness, 3);
+                    GUIApp.GetGuiAppInstance().SetStatusBarMessage(this.DocID, GUI.Properties.Resources.MsgNominalPartThickness, StatusBarMessageID.Info);
                 if (sender is RadioButton && (sender as RadioButton).IsChecked == true)
                 {
                     viewModelData.IstxtValueEnable = true;
@@ -321,7 +321,7 @@ namespace GUI.View
                     // single entity. Delete and highlight still apply to all of them.
                     GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID,
                                                                    "Select single entity for flip",
-                                                                   1);
+                                                                   StatusBarMessageID.Warning);
                     viewModelData.IsEntityFlipEnabled = false;
                 }
                 else
@@ -401,11 +401,11 @@ namespace GUI.View
 
                 // update status message for casting process
                 if (GUIApp.GetGuiAppInstance().CurrentCadType == CADTypes.PROE && viewModelData.IsCastingProcess())
-                    GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, GUI.Properties.Resources.MsgSecPullingDirSelection, 3);
+                    GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, GUI.Properties.Resources.MsgSecPullingDirSelection, StatusBarMessageID.Info);
                 else if (GUIApp.GetGuiAppInstance().CurrentCadType == CADTypes.INVENTOR && viewModelData.IsCastingProcess())
-                    GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, GUI.Properties.Resources.MsgSecPullingDirSelection, 3);
+                    GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, GUI.Properties.Resources.MsgSecPullingDirSelection, StatusBarMessageID.Info);
                 else if (GUIApp.GetGuiAppInstance().CurrentCadType == CADTypes.SOLIDWORKS && viewModelData.IsCastingProcess())
-                    GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, GUI.Properties.Resources.MsgSecPullingDirSelWOPL, 3);
+                    GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, GUI.Properties.Resources.MsgSecPullingDirSelWOPL, StatusBarMessageID.Info);
 
                 // On Advance, ProE and Inventor, picking is re-armed after each list change, but
                 // only while pointer picking is enabled.
@@ -583,15 +583,15 @@ namespace GUI.View
                             if (null != model && !model.IsImportInProgress)
                             {
                                 if (viewModelData.SelectedProcess == GUI.Properties.Resources.VacuumInfusion)
-                                    GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, GUI.Properties.Resources.MsgVacInfuLoad, 3);
+                                    GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, GUI.Properties.Resources.MsgVacInfuLoad, StatusBarMessageID.Info);
                                 else if (viewModelData.IsCastingProcess())
-                                    GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, GUI.Properties.Resources.MsgEntitySelectionLoads, 3);
+                                    GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, GUI.Properties.Resources.MsgEntitySelectionLoads, StatusBarMessageID.Info);
                                 else if (viewModelData.SelectedProcess == GUI.Properties.Resources.SheetMetal)
-                                    GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, GUI.Properties.Resources.MsgSheetMetalLoad, 3);
+                                    GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, GUI.Properties.Resources.MsgSheetMetalLoad, StatusBarMessageID.Info);
                                 else if (viewModelData.SelectedProcess == GUI.Properties.Resources.Turn)
-                                    GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, GUI.Properties.Resources.MsgTurnLoad, 3);
+                                    GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, GUI.Properties.Resources.MsgTurnLoad, StatusBarMessageID.Info);
                                 else if (viewModelData.SelectedProcess == GUI.Properties.Resources.AdditiveManufacturing)
-                                    GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, GUI.Properties.Resources.MsgAMLoad, 3);
+                                    GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, GUI.Properties.Resources.MsgAMLoad, StatusBarMessageID.Info);
                             }
                         }
                         else
@@ -600,14 +600,14 @@ namespace GUI.View
                             if (null != model && !model.IsImportInProgress)
                             {
                                 if (viewModelData.IsCastingProcess())
-                                    GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, GUI.Properties.Resources.MsgPriPullingDirSelection, 3);
+                                    GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, GUI.Properties.Resources.MsgPriPullingDirSelection, StatusBarMessageID.Info);
                                 else if (viewModelData.IsPlanarReferenceManufacturingProcess())
-                                    GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, GUI.Properties.Resources.MsgSheetMetalEntitySelect, 3);
+                                    GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, GUI.Properties.Resources.MsgSheetMetalEntitySelect, StatusBarMessageID.Info);
 
                                 // Set after the casting/planar message, so for additive
                                 // manufacturing this build-direction hint is the one left showing.
                                 if (viewModelData.SelectedProcess == GUI.Properties.Resources.AdditiveManufacturing)
-                                    GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, GUI.Properties.Resources.MsgPriBuildDirSelection, 3);
+                                    GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, GUI.Properties.Resources.MsgPriBuildDirSelection, StatusBarMessageID.Info);
                             }
                         }
 
@@ -912,12 +912,12 @@ namespace GUI.View
                         if (null != model && (model.SelectedProcess == GUI.Properties.Resources.InjectionMolding || model.SelectedProcess == GUI.Properties.Resources.Casting || model.SelectedProcess == GUI.Properties.Resources.DieCasting))
                         {
                             if (GUIApp.GetGuiAppInstance().CurrentCadType == CADTypes.ADVANCE)
-                                GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, GUI.Properties.Resources.MsgIMPartingLineSelectSW, 3);
+                                GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, GUI.Properties.Resources.MsgIMPartingLineSelectSW, StatusBarMessageID.Info);
                             else
-                                GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, GUI.Properties.Resources.MsgIMPartingLineSelect, 3);
+                                GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, GUI.Properties.Resources.MsgIMPartingLineSelect, StatusBarMessageID.Info);
                         }
                         else
-                            GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, GUI.Properties.Resources.MsgPartingLineSelect, 3);
+                            GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, GUI.Properties.Resources.MsgPartingLineSelect, StatusBarMessageID.Info);
                     }
                 }
             }

@@ -125,7 +125,7 @@ namespace GUI.View
                         // No message is shown while an import runs, or when the data model is
                         // missing or of another type.
                         if (currDataModel != null && !currDataModel.IsImportInProgress)
-                            GUIApp.GetGuiAppInstance().SetStatusBarMessage(this.DocID, Properties.Resources.MsgInstanceSelected, 3);
+                            GUIApp.GetGuiAppInstance().SetStatusBarMessage(this.DocID, Properties.Resources.MsgInstanceSelected, StatusBarMessageID.Info);
                     }
                     break;
 
@@ -134,7 +134,7 @@ namespace GUI.View
                         // Alter reference, to the corresponding instance view
                         ShowInstancesInScatterGraph();
                         // Unlike the tree view, this message is shown even during an import.
-                        GUIApp.GetGuiAppInstance().SetStatusBarMessage(this.DocID, Properties.Resources.MsgScatterPlotLoad, 3);
+                        GUIApp.GetGuiAppInstance().SetStatusBarMessage(this.DocID, Properties.Resources.MsgScatterPlotLoad, StatusBarMessageID.Info);
                     }
                     break;
                 default:

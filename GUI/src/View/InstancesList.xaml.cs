@@ -694,7 +694,7 @@ namespace GUI.View
                 {
                     // The status message appears only when no import is running and the last
                     // import had no errors.
-                    GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, GUI.Properties.Resources.MsgInstanceSelected, 3);
+                    GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, GUI.Properties.Resources.MsgInstanceSelected, StatusBarMessageID.Info);
                 }
             }
             catch

@@ -76,7 +76,7 @@ namespace GUI.View
                     // auto-capture option is on.
                     if (widgetMgr != null && bAnswer)
                     {
-                        guiApp.SetStatusBarMessage(DocID, Properties.Resources.MsgAutoCapturingImages, 3);
+                        guiApp.SetStatusBarMessage(DocID, Properties.Resources.MsgAutoCapturingImages, StatusBarMessageID.Info);
                         widgetMgr.OnUpdate(new Hint(HintType.HT_AUTO_CAPTURE_IMAGE));
                     }
                 }
@@ -389,7 +389,7 @@ namespace GUI.View
 
                 // If anything above throws, the flag stays false and the failure is only logged.
                 rulesViewModel.IsOpenRBFWindow = true;
-                GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.MsgRegionBasedFiletrSelect, 3);
+                GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.MsgRegionBasedFiletrSelect, StatusBarMessageID.Info);
                 RBFWindow.Show();
             }
             catch

@@ -704,7 +704,7 @@ namespace GUI.ViewModels
                 IsWidgetEnabled = false;
 
                 GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.CancelWidgetOnModelModifiedForCATIA,
-                            1);
+                            StatusBarMessageID.Warning);
                 NotifyPropertyChanged("CanStartAnalysis");
             }
 

@@ -647,7 +647,7 @@ namespace GUI.ViewModels
              DocumentDataManager document = GUIApp.GetGuiAppInstance().GetDocument(DocID);
             if (document != null)
             {
-                GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.MsgReportGenerationCancelled, 3);
+                GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.MsgReportGenerationCancelled, StatusBarMessageID.Info);
                 document.IsDfmReportGenerationInProgress = false;
                 document.IsCostReportGenerationInProgress = false;
             }
@@ -661,7 +661,7 @@ namespace GUI.ViewModels
             DocumentDataManager document = GUIApp.GetGuiAppInstance().GetDocument(DocID);
             if (document != null)
             {
-                GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.MsgReportGenerationFailed, 3);
+                GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.MsgReportGenerationFailed, StatusBarMessageID.Info);
                 document.IsDfmReportGenerationInProgress = false;
                 document.IsCostReportGenerationInProgress = false;
             }
@@ -850,7 +850,7 @@ namespace GUI.ViewModels
         /// </summary>
         public void GenerateReports()
         {
-            GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.MsgGeneratingReport, 3);
+            GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.MsgGeneratingReport, StatusBarMessageID.Info);
             System.Windows.Input.Mouse.SetCursor(System.Windows.Input.Cursors.Wait);
 
             bool generateDFMExcelReport     = CanGenerateDFMExcelReport();

@@ -614,7 +614,7 @@ namespace GUI.ViewModels
                     mainWindowVM.DFXServerExecutionStatusMessage = Properties.Resources.MsgProgressBarTextServer;
                     IsCalenderPanelVisible = false;
                     widgetManager.OnUpdate(new Hint(HintType.DFX_REFRESH_STATUS_WIDGET));
-                    GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.MsgOnDFXDashboardRefresh, 3);
+                    GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.MsgOnDFXDashboardRefresh, StatusBarMessageID.Info);
                 }
                 else
                     return;
@@ -679,7 +679,7 @@ namespace GUI.ViewModels
                     List<DFXServerResponseData> responseList = hintData[0] as List<DFXServerResponseData>;
                     this.BindStatusData(responseList, false);
 
-                    GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.MsgOnDFXTabStatusWidget, 3);
+                    GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.MsgOnDFXTabStatusWidget, StatusBarMessageID.Info);
                 }
             }
             else if ((int)hint.GetHint() == (int)HintType.DFX_REQUEST_CANCEL_COMPLETE)
@@ -708,12 +708,12 @@ namespace GUI.ViewModels
                             }
                             RefreshPagingData();
 
-                            GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.MsgRequestCancelSuccess, 3);
+                            GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.MsgRequestCancelSuccess, StatusBarMessageID.Info);
                         }
                         else
                         {
-                            GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.MsgRequestCancelFailed, 3);
-                            GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.MsgRequestCancelNotAllowed, 3);
+                            GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.MsgRequestCancelFailed, StatusBarMessageID.Info);
+                            GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.MsgRequestCancelNotAllowed, StatusBarMessageID.Info);
                         }
                     }
                     

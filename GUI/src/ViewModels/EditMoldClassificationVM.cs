@@ -118,7 +118,7 @@ namespace GUI.ViewModels
             entityListVM.EnitityList = new List<Entity>();
             // BindData later replaces this message with the selected-type message, except during
             // an import.
-            GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.MsgMoldTypeSelectionLoads, 3);
+            GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.MsgMoldTypeSelectionLoads, StatusBarMessageID.Info);
             bGraphicalSelectionOn = false;
         }
 
@@ -558,21 +558,21 @@ namespace GUI.ViewModels
                 IsEditMoldEnabled = true;
                 CanStartAnalysis = false;
                 NotifyPropertyChanged("CanStartAnalysis");
-                GUI.GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.ModelModified, 1);
+                GUI.GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.ModelModified, StatusBarMessageID.Warning);
             }
             else if (hint.GetHint() == HintType.CADMODEL_MODIFIED_AND_RERUN)
             {
                 IsEditMoldEnabled = true;
                 CanStartAnalysis = false;
                 NotifyPropertyChanged("CanStartAnalysis");
-                GUI.GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.CancelWidgetOnModelModifiedForSWandNX, 1);
+                GUI.GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.CancelWidgetOnModelModifiedForSWandNX, StatusBarMessageID.Warning);
             }
             else if (hint.GetHint() == HintType.MODEL_REACTIVATED)
             {
                 IsEditMoldEnabled = true;
                 CanStartAnalysis = false;
                 NotifyPropertyChanged("CanStartAnalysis");
-                GUI.GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.CancelWidgetOnModelModifiedForCATIA, 1);
+                GUI.GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.CancelWidgetOnModelModifiedForCATIA, StatusBarMessageID.Warning);
             }
             else if (hint.GetHint() == HintType.HINT_CHECK_TWO_MOLD_DIRS)
             {
@@ -620,7 +620,7 @@ namespace GUI.ViewModels
                     if (selectedMoldEntities.m_SelectedEntities.Count > 0)
                     {
                         string strStatusMessage = string.Format(Properties.Resources.MoldClassificationGraphicalSelectionEntitySelected, selectedMoldEntities.m_SelectedEntities.Count);
-                        GUI.GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, strStatusMessage, 3);
+                        GUI.GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, strStatusMessage, StatusBarMessageID.Info);
                         // MoveEntitiesList holds one picked face at a time.
                         // TransferEntitiesForGraphicalSelection clears it after each move, so a
                         // further EntityID match for the same face in a later category moves no
@@ -696,7 +696,7 @@ namespace GUI.ViewModels
                 else
                 {
                     //nothing is colelcted 
-                    GUI.GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.MoldClassificationGraphicalSelectionNoSelected, 3);
+                    GUI.GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.MoldClassificationGraphicalSelectionNoSelected, StatusBarMessageID.Info);
                 }
 
                 //always return with currently selected classification , make UI nice.
@@ -978,7 +978,7 @@ namespace GUI.ViewModels
             // A fresh binding has no edits to reset.
             IsResetEnable = false;
             if (guiApp != null && !guiApp.IsImportInProgress)
-                GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.MsgMoldTypeSelected + " " + strStatusMessageClassificationChange, 3);
+                GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.MsgMoldTypeSelected + " " + strStatusMessageClassificationChange, StatusBarMessageID.Info);
         }
 
         /// <summary>
@@ -1275,9 +1275,9 @@ namespace GUI.ViewModels
             // side-action index.
             widgetManager.OnUpdate(new Hint(HintType.UPDATE_MOLD_WALL_FACES), entitiesofMoldType);
             if (moldEntityList.Count > 0)
-                GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.MsgMoldTypeSelected + " " + strStatusMessageClassificationChange, 3);
+                GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.MsgMoldTypeSelected + " " + strStatusMessageClassificationChange, StatusBarMessageID.Info);
             else
-                GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, String.Format(Properties.Resources.MsgEmptyMoldTypeselected, MoldClassificationDataList[SelectedIndex].ClassificationDisplayName) + " " + Properties.Resources.MsgMoldTypeSelected + " " + strStatusMessageClassificationChange, 3);
+                GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, String.Format(Properties.Resources.MsgEmptyMoldTypeselected, MoldClassificationDataList[SelectedIndex].ClassificationDisplayName) + " " + Properties.Resources.MsgMoldTypeSelected + " " + strStatusMessageClassificationChange, StatusBarMessageID.Info);
         }
 
         /// <summary>
@@ -1654,7 +1654,7 @@ namespace GUI.ViewModels
             // shown.
             SelectedEntitiesList.Clear();
             SetMoldClassificationIndex(FromIndex);  //Setting the prev catgory  , this will clear highlight as well as unselect group
-            GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.MsgEditMoldEntityTransfer, 3);
+            GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.MsgEditMoldEntityTransfer, StatusBarMessageID.Info);
         }
 
         /// <summary>
@@ -1724,7 +1724,7 @@ namespace GUI.ViewModels
             TransferEntities(FromIndex, ToIndex, DestinationGroupIndex, MoveEntitiesList);
             RemoveEmptyGroup(FromIndex);
             MoveEntitiesList.Clear();
-            GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.MsgEditMoldEntityTransfer, 3);
+            GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.MsgEditMoldEntityTransfer, StatusBarMessageID.Info);
         }
 
         /// <summary>
@@ -2057,7 +2057,7 @@ namespace GUI.ViewModels
             PrevSelectedGroupIndex = CurrentGroupIndex;
             NotifyPropertyChanged("CurrentGroupList");
             HighLightGroupEntities(SelectedEntitiesList, SelectedIndex, MoldClassificationDataList[SelectedIndex].MoldClassificationGroupList[CurrentGroupIndex].SideActionIndex, false);
-            GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.MsgMoldGroupSelected, 3);
+            GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.MsgMoldGroupSelected, StatusBarMessageID.Info);
         }
 
         /// <summary>
@@ -2328,9 +2328,9 @@ namespace GUI.ViewModels
             NotifyPropertyChanged("CanCancel");
             // NX gets its own instructions; every other platform gets the Creo message.
             if (CADTypes.UGSPLMNXPlatformID == GUI.GUIApp.GetGuiAppInstance().CurrentCadType)
-                GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.MsgForGrpahicalSelectionInNX, 3);
+                GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.MsgForGrpahicalSelectionInNX, StatusBarMessageID.Info);
             else
-                GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.MsgForGrpahicalSelectionInCreo, 3);
+                GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.MsgForGrpahicalSelectionInCreo, StatusBarMessageID.Info);
 
             var widgetManager = GUI.GUIApp.GetGuiAppInstance().GetWidgetManager(DocID);
             if (widgetManager != null)

@@ -1399,7 +1399,7 @@ namespace GUI.ViewModels
                 // After a failed import both selection and start stay off until a later hint
                 // re-enables them.
                 IsEntitySelectionEnabled = false;
-                GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.CancelWidgetOnModelModifiedForCATIA, 1);
+                GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.CancelWidgetOnModelModifiedForCATIA, StatusBarMessageID.Warning);
                 NotifyPropertyChanged("CanStartAnalysis");
             }
             else if (hint.GetHint() == HintType.UpdateGUIElements)
@@ -1739,17 +1739,17 @@ namespace GUI.ViewModels
             {
                 // status title change
                 GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.MsgSelectPreMachiningFeature,
-                   3);
+                   StatusBarMessageID.Info);
             }
             else if (selectionWidget.SelectedMachineRegion == Properties.Resources.CmbBxFacedColor)
             {
                 GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.MsgSelectMachiningFace,
-                    3);
+                    StatusBarMessageID.Info);
             }
             else if (selectionWidget.SelectedMachineRegion == Properties.Resources.CmbBxMachineFeature)
             {
                 GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.MsgSelectMachiningFeature,
-                    3);
+                    StatusBarMessageID.Info);
             }
             AddEntity();
         }

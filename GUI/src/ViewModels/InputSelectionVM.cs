@@ -1799,7 +1799,7 @@ namespace GUI.ViewModels
                }
               }
             }
-            GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Resources.MsgSheetMetalEntitySelect, 3);
+            GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Resources.MsgSheetMetalEntitySelect, StatusBarMessageID.Info);
           }
 
           if (VarEntitySelectionFrom == EntitySelectionFrom.PARTING_LINE)
@@ -2321,7 +2321,7 @@ namespace GUI.ViewModels
         bCanStartAnalysis                         =   false;
         IsEntitySelectionEnabled                  =   false;
         NotifyPropertyChanged("CanStartAnalysis");
-        GUIApp.GetGuiAppInstance().SetStatusBarMessage(this.DocID, Resources.CancelWidgetOnModelModifiedForCATIA, 1);
+        GUIApp.GetGuiAppInstance().SetStatusBarMessage(this.DocID, Resources.CancelWidgetOnModelModifiedForCATIA, StatusBarMessageID.Warning);
       }
       else if (hint.GetHint() == HintType.SET_COMPUTE_AUTOMATICALLY)
       {
@@ -2970,7 +2970,7 @@ namespace GUI.ViewModels
         {
           if (GUIApp.GetGuiAppInstance().CurrentCadType == RefDefinitions.CADTypes.SOLIDWORKS || GUIApp.GetGuiAppInstance().CurrentCadType == RefDefinitions.CADTypes.NX)
           {
-            GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Resources.ModelModifiedForSWAndNX, 1);
+            GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Resources.ModelModifiedForSWAndNX, StatusBarMessageID.Warning);
             ToolTipOkBtn                = Resources.MsgInvalidInput;
             NotifyPropertyChanged("ToolTipOkBtn");
             bCanStartAnalysis           = false;
@@ -3257,9 +3257,9 @@ namespace GUI.ViewModels
       ClearGateAreaSelection();
       VarEntitySelectionFrom = EntitySelectionFrom.SECONDARY_PULL_DIRECTION;
       if(SelectedProcess == Resources.SandCasting)
-        GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Resources.MsgSelectCorePullDir, 3);
+        GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Resources.MsgSelectCorePullDir, StatusBarMessageID.Info);
       else
-        GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Resources.MsgSelectSecondaryPullingDir, 3);
+        GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Resources.MsgSelectSecondaryPullingDir, StatusBarMessageID.Info);
       AddEntity();
     }
 
@@ -3292,7 +3292,7 @@ namespace GUI.ViewModels
       ClearPrimarySelection();
       ClearSecondarySelection();
       VarEntitySelectionFrom                    =   EntitySelectionFrom.GATE_AREA;
-      GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Resources.MsgSelectGateArea, 3);
+      GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Resources.MsgSelectGateArea, StatusBarMessageID.Info);
       AddEntity();
     }
 
@@ -3351,15 +3351,15 @@ namespace GUI.ViewModels
       ClearSecondarySelection();
       ClearGateAreaSelection();
       if(SelectedProcess == Resources.SandCasting)
-        GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Resources.MsgSelectPartPullDir, 3);
+        GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Resources.MsgSelectPartPullDir, StatusBarMessageID.Info);
       else if(IsCastingProcess())
-        GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Resources.MsgSelectPrimaryPullingDir, 3);
+        GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Resources.MsgSelectPrimaryPullingDir, StatusBarMessageID.Info);
       else if (SelectedProcess == Resources.AdditiveManufacturing)
-        GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Resources.MsgSelectBuildDir, 3);
+        GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Resources.MsgSelectBuildDir, StatusBarMessageID.Info);
       else if (SelectedProcess == Resources.Turn)
-        GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Resources.MsgSelectTurnReference, 3);
+        GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Resources.MsgSelectTurnReference, StatusBarMessageID.Info);
       else if (IsPlanarReferenceManufacturingProcess())
-        GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Resources.MsgSelectPlanarReference, 3);
+        GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Resources.MsgSelectPlanarReference, StatusBarMessageID.Info);
       GuiDataModel dataModel        =   GUIApp.GetGuiAppInstance().GetDataModel(DocID) as GuiDataModel;
       if (null != dataModel)
       {

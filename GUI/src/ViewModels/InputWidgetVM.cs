@@ -563,7 +563,7 @@ namespace GUI.ViewModels
                             {
                                 ListAnalysisType.Remove(Resources.WINPUT_AnalysisTypeLocal);
                                 selectedAnalysisType = ListAnalysisType[0];
-                                GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Resources.LocalAnalyzeRegionDisableMsg, 1);
+                                GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Resources.LocalAnalyzeRegionDisableMsg, StatusBarMessageID.Warning);
                             }
                         }
                     }
@@ -1730,7 +1730,7 @@ namespace GUI.ViewModels
 
                 if (dataModel != null && dataModel.IsProfileWorkflowEnabled())
                 {
-                    GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Resources.MsgProfileTabLoads, 3);
+                    GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Resources.MsgProfileTabLoads, StatusBarMessageID.Info);
                 }
                 else
                 {
@@ -1742,17 +1742,17 @@ namespace GUI.ViewModels
                         if (!isDFXLocalAnalysisSelected && dataModel != null)
                         {
                             message = string.Format("Recommendation: Use DFX Server Analysis\nAssembly Details:\nTotal Number of Components: {0}\nApplicable Rule Count: {1}\nMachine Details:\nNumber of CPUs: {2}\nRAM: {3} GB",dataModel.NumComponents,dataModel.NumApplicableRules,dataModel.NumCPU,dataModel.NRAM);
-                            GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, message, 3);
+                            GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, message, StatusBarMessageID.Info);
                         }
                         else
                         {
                             message = string.Format(Properties.Resources.MsgForLocalRecommendation);
-                            GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, message, 3);
+                            GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, message, StatusBarMessageID.Info);
                         }
 
                         HelperClasses.ViewHelper.ShowNotificationWindow(DocID, message, 5);
                     }
-                    GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Resources.MsgInputWidgetLoads, 3);
+                    GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Resources.MsgInputWidgetLoads, StatusBarMessageID.Info);
                 }
 
                 widgetMgr = GUIApp.GetGuiAppInstance().GetWidgetManager(DocID);
@@ -1768,7 +1768,7 @@ namespace GUI.ViewModels
                     NotifyPropertyChanged("IsInputWidgetExpanded");
                     if (!IsInputWidgetExpanded)
                     {
-                        GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Resources.MsgValidInputSelected, 3);
+                        GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Resources.MsgValidInputSelected, StatusBarMessageID.Info);
                     }
 
                     WidgetManager widgetMgr = GUIApp.GetGuiAppInstance().GetWidgetManager(DocID);
@@ -1906,7 +1906,7 @@ namespace GUI.ViewModels
                             || isProcessActiveForMultiCase)
                         {
                             var profileRunMsg = string.Format(Properties.Resources.MsgProfileRunInProgress, inputProfile.ProfileName);
-                            GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, profileRunMsg, 3);
+                            GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, profileRunMsg, StatusBarMessageID.Info);
 
                             SelectedProcessIndex = procIndex;
 
@@ -2087,7 +2087,7 @@ namespace GUI.ViewModels
                     if (DFXServerHelper.CheckServerAvailabel(DocID))
                     {
                         iInputParameters.RunAnalysisType = RunAnalysisType.DFXSERVER;
-                        GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.MsgRequestToServer, 3);
+                        GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Properties.Resources.MsgRequestToServer, StatusBarMessageID.Info);
                     }
                     else
                     {
@@ -2710,14 +2710,14 @@ namespace GUI.ViewModels
                 {
                     String errMsg = string.Format(Resources.MsgMaterialConfigurationError, dataModel.PartMaterial, SelectedProcess.ProcessName);
                     if (!string.IsNullOrEmpty(errMsg))
-                        GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, errMsg, 1);
+                        GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, errMsg, StatusBarMessageID.Warning);
 
                     SelectedMaterialGrade = SelectedMaterial = null;
                 }
             }
 
             if (!string.IsNullOrEmpty(infoMsg))
-                GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, infoMsg, 3);
+                GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, infoMsg, StatusBarMessageID.Info);
         }
 
         /// <summary>
@@ -3030,19 +3030,19 @@ namespace GUI.ViewModels
                             if (!isDFXLocalAnalysisSelected)
                             {
                                 message = string.Format("Recommendation: Use DFX Server Analysis\nAssembly Details:\nTotal Number of Components: {0}\nApplicable Rule Count: {1}\nMachine Details:\nNumber of CPUs: {2}\nRAM: {3} GB", dataModel.NumComponents, dataModel.NumApplicableRules, dataModel.NumCPU, dataModel.NRAM);
-                                GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, message, 3);
+                                GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, message, StatusBarMessageID.Info);
                             }
                             else
                             {
                                 message = string.Format(Properties.Resources.MsgForLocalRecommendation);
-                                GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, message, 3);
+                                GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, message, StatusBarMessageID.Info);
                             }
 
 
                             HelperClasses.ViewHelper.ShowNotificationWindow(DocID, message, 5);
                         }
 
-                        GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Resources.MsgInputWidgetLoads, 3);
+                        GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, Resources.MsgInputWidgetLoads, StatusBarMessageID.Info);
                     }
                 }// end of IsCost...
             }// if import is not in progress

@@ -901,7 +901,7 @@ namespace GUI.ViewModels
                                 msgtoDisplay = string.Format(Properties.Resources.CATIAEntitySelectedForFilter, regionBasedFilterVM.FilteredEntities.Count);
                             else
                                 msgtoDisplay = string.Format(Properties.Resources.EntitySelectedForFilter, regionBasedFilterVM.FilteredEntities.Count);
-                            GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, msgtoDisplay, 3);
+                            GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, msgtoDisplay, StatusBarMessageID.Info);
                         }
                         // The dialog buttons are enabled even when no entity could be read from
                         // the hint.
@@ -1455,7 +1455,7 @@ namespace GUI.ViewModels
             originalListRuleGroups.ForEach(ruleGrp => ruleGrp.IsFilteredByRF = false);
             RuleGroupsCollection = new List<RulesGroup>(originalListRuleGroups);
             
-            GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, string.Empty, 3);
+            GUIApp.GetGuiAppInstance().SetStatusBarMessage(DocID, string.Empty, StatusBarMessageID.Info);
         }
 
         /// <summary>

@@ -262,7 +262,7 @@ namespace GuiBridge
                 return;
             }
 
-            m_pIGUIApp.SetStatusBarAndMessageBoxMessages(inDocID, errMsg, 3);
+            m_pIGUIApp.SetStatusBarAndMessageBoxMessages(inDocID, errMsg, StatusBarMessageID.Info);
             GC.KeepAlive(this);
         }
         public void ShowStatusBarAndMessageBoxMessages(ulong inDocID, DFXError_e ErrorCode)
