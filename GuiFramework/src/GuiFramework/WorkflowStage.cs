@@ -34,7 +34,7 @@ namespace GuiFramework
         WF_7_CHANGE_DATA_MODEL_COMPLETE,
         WF_8_INPUT_SELECTION_COMPLETE,
 
-        // Names under which 013 sets and checks one stage: a document that is idle, has
+        // Names under which the GUI sets and checks one stage: a document that is idle, has
         // its results, has imported results, or runs its analysis.
         Analysis = ANALYSYS,
         COMPLETED = ResultObtained,

@@ -77,7 +77,7 @@ namespace GuiFramework.RefDefinitions
         WidgetType_Outputs,
         unknown,
 
-        // Names under which 013 sets and reads one value (for hints: raiser, handler and
+        // Names under which the GUI sets and reads one value (for hints: raiser, handler and
         // host callback meet).
         AnalysisEntitySelection = InputAnalysisEntity,
         AssemblyComponentSelection = AssemblyComponent,
@@ -137,7 +137,7 @@ namespace GuiFramework.RefDefinitions
         SERVERDASHBOARD,
         WORKFLOW_OVERVIEW,
 
-        // Names under which 013 sets and reads one value (for hints: raiser, handler and
+        // Names under which the GUI sets and reads one value (for hints: raiser, handler and
         // host callback meet).
         ANALYSIS = DfxAnalysis,
         ANLS_SELECTION = DfxAnalysis,
@@ -720,7 +720,7 @@ namespace GuiFramework.RefDefinitions
         eHintOpenEditOperationView,
         eHintPartialAnalysisStopped,
 
-        // Names under which 013 sets and reads one value (for hints: raiser, handler and
+        // Names under which the GUI sets and reads one value (for hints: raiser, handler and
         // host callback meet).
         AUTO_IMPORT_EXECUTE = DataFiles,
         ActivateResultTab = ACTIVATE_RESULT_TAB,
@@ -994,7 +994,7 @@ namespace GuiFramework.RefDefinitions
         PROGRESS,
         SBM_ENTITIES_SELECTED,
 
-        // Names under which 013 sets and reads one value (for hints: raiser, handler and
+        // Names under which the GUI sets and reads one value (for hints: raiser, handler and
         // host callback meet).
         Warning = WARNING,
     }
@@ -1089,7 +1089,7 @@ namespace GuiFramework.RefDefinitions
         Rules,
         TargetToEstimated,
 
-        // Names under which 013 sets and reads one value (for hints: raiser, handler and
+        // Names under which the GUI sets and reads one value (for hints: raiser, handler and
         // host callback meet).
         COST_ANALYSIS = Cost,
         COST_WARNING = CostWarnings,

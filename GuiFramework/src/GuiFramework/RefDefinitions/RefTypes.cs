@@ -80,7 +80,7 @@ namespace GuiFramework.RefDefinitions
         Wiring,
         eInventor,
 
-        // Spellings under which 013 tests the same CAD.
+        // Spellings under which the GUI tests the same CAD.
         CADTYPES_NX = NX,
         CADTYPES_SOLIDWORKS = SOLIDWORKS,
         CADTYPE_NX = NX,
