@@ -100,8 +100,7 @@ namespace GuiBridge
         {
             nuint inDocID_nui = default; inDocID_nui = (nuint)inDocID;
             m_pIGUIApp.ShowDFXExecutionStatus(inDocID_nui, GUI.Properties.Resources.MsgPopulateCheckmateResults, -1);
-            nuint inDocID_nui_1 = default; inDocID_nui_1 = (nuint)inDocID;
-            m_pIGUIApp.ShowCheckmateResults(inDocID_nui_1);
+            m_pIGUIApp.ShowCheckmateResults(inDocID_nui);
             GC.KeepAlive(this);
         }
         public bool IsAnalysisRunningInBackground()
