@@ -73,10 +73,10 @@ namespace GuiBridge
             // Takes a snapshot of the keys first so CloseDocument can change m_mapDocIDTempFolder
             // without breaking the enumeration. An empty map closes nothing.
             List<ulong> list = default; list = new List<ulong>(m_mapDocIDTempFolder.Keys);
-            List<ulong>.Enumerator _rangeEnumA; _rangeEnumA = list.GetEnumerator();
-            while (_rangeEnumA.MoveNext())
+            List<ulong>.Enumerator docIDEnumerator; docIDEnumerator = list.GetEnumerator();
+            while (docIDEnumerator.MoveNext())
             {
-                inDocID = _rangeEnumA.Current;
+                inDocID = docIDEnumerator.Current;
                 CloseDocument(inDocID);
             }
         }
@@ -100,8 +100,7 @@ namespace GuiBridge
         {
             nuint inDocID_nui = default; inDocID_nui = (nuint)inDocID;
             m_pIGUIApp.ShowDFXExecutionStatus(inDocID_nui, GUI.Properties.Resources.MsgPopulateCheckmateResults, -1);
-            nuint inDocID_nui_1 = default; inDocID_nui_1 = (nuint)inDocID;
-            m_pIGUIApp.ShowCheckmateResults(inDocID_nui_1);
+            m_pIGUIApp.ShowCheckmateResults(inDocID_nui);
             GC.KeepAlive(this);
         }
         public bool IsAnalysisRunningInBackground()
@@ -262,7 +261,7 @@ namespace GuiBridge
                 return;
             }
 
-            m_pIGUIApp.SetStatusBarAndMessageBoxMessages(inDocID, errMsg, 3);
+            m_pIGUIApp.SetStatusBarAndMessageBoxMessages(inDocID, errMsg, StatusBarMessageID.Info);
             GC.KeepAlive(this);
         }
         public void ShowStatusBarAndMessageBoxMessages(ulong inDocID, DFXError_e ErrorCode)
@@ -508,13 +507,11 @@ namespace GuiBridge
         }
         bool OnDeleteImage(nuint inDocID, string instanceId)
         {
-            bool bReturn = false;
-            return bReturn;
+            return false;
         }
         bool OnDeleteComments(nuint inDocID, string instnaceId)
         {
-            bool bReturn = false;
-            return bReturn;
+            return false;
         }
         void OnInastanceCaptureCancel(nuint inDocID, Instance instance)
         {
@@ -610,7 +607,7 @@ namespace GuiBridge
                     dfxColorOption = (int)DFXColor_e.DFX_COLOR_WHITE;
                     break;
             }
-            return (int)dfxColorOption;
+            return dfxColorOption;
         } 
         
         private void ClearProcessProgressFlags()
@@ -895,10 +892,10 @@ namespace GuiBridge
             return multiBodyString;
         }
         // pertains to idisposable object
-        protected virtual void Dispose(bool A_0)
+        protected virtual void Dispose(bool disposing)
         {
             // Resources are released only on an explicit Dispose; a call with false does nothing.
-            if (A_0)
+            if (disposing)
             {
               ReleaseResources();
             }
@@ -940,9 +937,9 @@ namespace GuiBridge
 
         public DFXImporter() { }
         void ReleaseResources() { }
-        protected virtual void Dispose(bool A_0)
+        protected virtual void Dispose(bool disposing)
         {
-          if (A_0)
+          if (disposing)
             {
                 ReleaseResources();
             }
@@ -982,9 +979,9 @@ namespace GuiBridge
         }
         public DFXExporter() { }
         void ReleaseResources() { }
-        protected virtual void Dispose(bool A_0)
+        protected virtual void Dispose(bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 ReleaseResources();
             }
