@@ -98,10 +98,9 @@ namespace ElteNex
             }
             ruleData.RuleParameters.Add(ruleParameter);
             rcfVM.CollectRuleData(ref ruleData);
-            // Despite its name, the value returned is whatever IsValidParametersUsed returns, and
-            // oErrMsg receives its message.
-            bool bInvalidParams = GUIApp.IsValidParametersUsed(ruleData, ref oErrMsg);
-            return bInvalidParams;
+            // The value returned is whatever IsValidParametersUsed returns, and oErrMsg receives
+            // its message.
+            return GUIApp.IsValidParametersUsed(ruleData, ref oErrMsg);
         }
 
         private void cbHelpOptions_SelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
