@@ -91,16 +91,16 @@ namespace ElteNex
                 bool isConverted = false;
                 long exportDataType = 0;
                 long exportStringDataType = 0;
-                // Despite its name, this is true when the parameter has no allowed config values;
+                // This is true when the parameter has no allowed config values;
                 // only then is free text type-checked, otherwise nothing is checked.
-                bool resultedValueIsList = DataUtilities.currentParameter.AllowedConfigParams == null || DataUtilities.currentParameter.AllowedConfigParams.Count == 0;
+                bool noAllowedConfigParams = DataUtilities.currentParameter.AllowedConfigParams == null || DataUtilities.currentParameter.AllowedConfigParams.Count == 0;
                 // The trimmed parameter expression gives the export data type: 1 or 2 is checked
                 // as integer, 4 as decimal; any other type is not checked here.
                 if (GUIApp.GetExpressionValueAndParamType(DataUtilities.currentParameter.ParamExpression.Trim(), ref exportDataType, ref exportStringDataType, ref isConverted))
                 {
                     if (exportDataType == 1 || exportDataType == 2)
                     {
-                        if (tb.Text != null && tb.Text != string.Empty && resultedValueIsList)
+                        if (tb.Text != null && tb.Text != string.Empty && noAllowedConfigParams)
                         {
                             if (!DataUtilities.currentParameter.ParamOperator.ToLower().Equals("range") && !rcfVM.IsValidIntegerInput(tb.Text))
                                 validValue = false;
@@ -111,7 +111,7 @@ namespace ElteNex
                     if (exportDataType == 4)
                     {
 
-                        if (tb.Text != null && tb.Text != string.Empty && resultedValueIsList)
+                        if (tb.Text != null && tb.Text != string.Empty && noAllowedConfigParams)
                         {
 
                             if (!DataUtilities.currentParameter.ParamOperator.ToLower().Equals("range") && !rcfVM.IsValidDoubleInput(tb.Text))
@@ -220,7 +220,7 @@ namespace ElteNex
                 bool isConverted = false;
                 long exportDataType = 0;
                 long exportStringDataType = 0;
-                bool resultedValueIsList = DataUtilities.currentParameter.AllowedConfigParams == null || DataUtilities.currentParameter.AllowedConfigParams.Count == 0;
+                bool noAllowedConfigParams = DataUtilities.currentParameter.AllowedConfigParams == null || DataUtilities.currentParameter.AllowedConfigParams.Count == 0;
                 // Same type mapping as the import check: 1 or 2 integer, 4 decimal, 3 bool.
                 if (GUIApp.GetExpressionValueAndParamType(DataUtilities.currentParameter.ParamExpression.Trim(), ref exportDataType, ref exportStringDataType, ref isConverted))
                 {
@@ -228,7 +228,7 @@ namespace ElteNex
                     {
                         // Integer parameters show the decimal wording in their tip text, while the
                         // check itself is IsValidInteger.
-                        if (resultedValueIsList && e != null && !rcfVM.IsValidInteger(validationStr, DataUtilities.currentParameter.ParamOperator.ToLower().Equals("range")))
+                        if (noAllowedConfigParams && e != null && !rcfVM.IsValidInteger(validationStr, DataUtilities.currentParameter.ParamOperator.ToLower().Equals("range")))
                         {
                             if (!manualValidation && e != null)
                             {
@@ -252,7 +252,7 @@ namespace ElteNex
                     }
                     if (exportDataType == 4)
                     {
-                        if (resultedValueIsList && e != null && !rcfVM.IsValidDouble(validationStr, DataUtilities.currentParameter.ParamOperator.ToLower().Equals("range")))
+                        if (noAllowedConfigParams && e != null && !rcfVM.IsValidDouble(validationStr, DataUtilities.currentParameter.ParamOperator.ToLower().Equals("range")))
                         {
                             if (!manualValidation && e != null)
                             {
