@@ -390,7 +390,7 @@ namespace ElteNex
                     // tempVariableType is passed by ref and overwritten for each expression. A
                     // result of 0 means no parameter type could be determined for the expression.
                     GUIApp.GetExpressionValueAndParamType(param.ParamExpression, ref tempVariableType, ref tempModScope, ref tempRefVariableISREOL);
-                    if (tempVariableType == 0) //No param-type/Expression
+                    if (tempVariableType == (long)eParamExpress.ParamTypeNone) //No param-type/Expression
                     {
                         emptyFields.Add("\n" + (count.ToString() + ".  ").PadLeft(8) + "Valid Parameter Expression for Parameter in row " + dupParam.ToString());
                         count++;

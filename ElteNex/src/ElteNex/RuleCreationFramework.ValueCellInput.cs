@@ -98,7 +98,7 @@ namespace ElteNex
                 // as integer, 4 as decimal; any other type is not checked here.
                 if (GUIApp.GetExpressionValueAndParamType(DataUtilities.currentParameter.ParamExpression.Trim(), ref exportDataType, ref exportStringDataType, ref isConverted))
                 {
-                    if (exportDataType == 1 || exportDataType == 2)
+                    if (exportDataType == (long)eParamExpress.ParamTypeInteger || exportDataType == (long)eParamExpress.ParamTypeLong)
                     {
                         if (tb.Text != null && tb.Text != string.Empty && noAllowedConfigParams)
                         {
@@ -108,7 +108,7 @@ namespace ElteNex
                                 validValue = false;
                         }
                     }
-                    if (exportDataType == 4)
+                    if (exportDataType == (long)eParamExpress.ParamTypeDouble)
                     {
 
                         if (tb.Text != null && tb.Text != string.Empty && noAllowedConfigParams)
@@ -224,7 +224,7 @@ namespace ElteNex
                 // Same type mapping as the import check: 1 or 2 integer, 4 decimal, 3 bool.
                 if (GUIApp.GetExpressionValueAndParamType(DataUtilities.currentParameter.ParamExpression.Trim(), ref exportDataType, ref exportStringDataType, ref isConverted))
                 {
-                    if (exportDataType == 1 || exportDataType == 2)
+                    if (exportDataType == (long)eParamExpress.ParamTypeInteger || exportDataType == (long)eParamExpress.ParamTypeLong)
                     {
                         // Integer parameters show the decimal wording in their tip text, while the
                         // check itself is IsValidInteger.
@@ -250,7 +250,7 @@ namespace ElteNex
                             validValue = false;
                         }
                     }
-                    if (exportDataType == 4)
+                    if (exportDataType == (long)eParamExpress.ParamTypeDouble)
                     {
                         if (noAllowedConfigParams && e != null && !rcfVM.IsValidDouble(validationStr, DataUtilities.currentParameter.ParamOperator.ToLower().Equals("range")))
                         {
@@ -272,7 +272,7 @@ namespace ElteNex
                             validValue = false;
                         }
                     }
-                    if (exportDataType == 3)
+                    if (exportDataType == (long)eParamExpress.ParamTypeBool)
                     {
                         if (!rcfVM.IsValidBool(validationStr))
                         {
