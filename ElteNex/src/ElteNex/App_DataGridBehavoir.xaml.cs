@@ -290,7 +290,6 @@ namespace ElteNex
                                     row[constVM.ConstraintName] = sCellPrefix + sTemVals;
                                     tempSelVal = sTemVals;
                                 }
-                                // #IR-422807
                                 constVM.Values = constraintDetails.Values;
                             }
                         }
@@ -360,7 +359,6 @@ namespace ElteNex
             return rData;
         }
         
-       // IR-422807 Added new method
        /// <summary>
         /// Function which is called to validate imported data from the excel sheet.
         /// </summary>
@@ -374,7 +372,7 @@ namespace ElteNex
             // step.
             grdParametersAndConstraintsValues.UpdateLayout();
 
-            // IR-644727: In Excel Import - Rules with duplicate parameter names can be imported successfully.
+            // In Excel Import - Rules with duplicate parameter names can be imported successfully.
             OverwriteDuplicateValues(ref rData);
 
             // rData is rebuilt from the grid after OverwriteDuplicateValues, so validation runs on
@@ -386,7 +384,7 @@ namespace ElteNex
             if (ValuesRowDataValidation( 0, new List<string>(), ref rData, true) > 0)
                 btnOK.IsEnabled = false;
 
-            //refresh drop down elements width in grid column which will be algined according to the imported values length IR-648500
+            //refresh drop down elements width in grid column which will be algined according to the imported values length
             grdParametersAndConstraintsValues.UpdateLayout();
         }
 
