@@ -1282,8 +1282,8 @@ namespace VelnoRia
                 List<string> headerList = GetDataTableFromDataGrid().Columns.Cast<DataColumn>().Select(x => x.ColumnName).ToList();
                 // The hardware name column is passed in a separate list next to all headers. What
                 // the helper does with it depends on its ExcelHelper constructor.
-                List<string> exclution = new List<string>() { Properties.Resources.HardwareDBName };
-                excelInstance = Activator.CreateInstance(excelClass, exclution, headerList);
+                List<string> mandatoryColumns = new List<string>() { Properties.Resources.HardwareDBName };
+                excelInstance = Activator.CreateInstance(excelClass, mandatoryColumns, headerList);
             }
             catch
             {
