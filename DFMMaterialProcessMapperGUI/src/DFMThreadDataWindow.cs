@@ -177,7 +177,6 @@ namespace DFMMaterialProcessMapperGUI
 
 
             // iterate through values in the data grid 
-            int index = 0;
             IEnumerable<DataGridRow> rows = GetDataGridRows(dataGrid);
             foreach (DataGridRow row in rows)
             {
@@ -207,7 +206,6 @@ namespace DFMMaterialProcessMapperGUI
                             cell.IsEnabled = true;
                     }
                 }
-                ++index;
             }
 
             if (rowsToDelete.Count == 0)
@@ -492,7 +490,6 @@ namespace DFMMaterialProcessMapperGUI
                     //deleting operations
                     string query = "SELECT * FROM ThreadData where 1=2";
                     DataTable dt = SQLiteHelper.ExecuteQuery(query);
-                    IEnumerable<DataGridRow> rows = GetDataGridRows(dataGrid);
                     while (index < globalinfo.Count)
                     {
                         DataGridRow row = dataGrid.ItemContainerGenerator.ContainerFromIndex(index) as DataGridRow;

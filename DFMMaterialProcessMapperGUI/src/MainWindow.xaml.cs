@@ -1064,10 +1064,8 @@ namespace DFMMaterialProcessMapperGUI
                         {
                             var wsRow = matPropWS.Cells[rowNum, 1, rowNum, matPropWS.Dimension.End.Column];
                             DataRow row = propTable.Rows.Add();
-                            int iterator = 0;
                             foreach (var cell in wsRow)
                             {
-                                iterator++;
                                 string value = cell.Text;
                                 // density column
                                 if (cell.Start.Column - 1 == propTable.Columns["Density"].Ordinal)
