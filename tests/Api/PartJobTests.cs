@@ -173,7 +173,7 @@ namespace Tests.Api
             var host = Open("API-P7", withOperation: true);
             // A cost model detail whose model gave 36 s a piece.
             ApiHost.Insert("PartDetail", "PartNumber", "API-P7", "AlternateKey", "Default", "Version", 0, "State", 1, "Route", "Standard",
-                "Operation", 10, "OperationNumber", 10, "DetailNumber", 1, "RecordCode", 590, "ProcessCode", 209, "DetailText", "CM-1");
+                "Operation", 10, "OperationNumber", 10, "DetailNumber", 1, "RecordCode", JalviNor.MyConstants.RecordCode_CostModel, "ProcessCode", JalviNor.MyConstants.ProcessCode_Model, "DetailText", "CM-1");
             ApiHost.Insert("part_detail_cost_model", "part_number", "API-P7", "alternate_key", "Default", "version", 0, "state", 1,
                 "route", "Standard", "operation", 10, "detail_number", 1, "item_name", "CM-1", "time_piece", 36);
             string file = Path.Combine(Path.GetTempPath(), "api-response.xml");

@@ -116,7 +116,7 @@ namespace Tests
             {
                 Ui.Run(() =>
                 {
-                    using (var select = new RaldaRa.DatabaseSelect { DatabaseCode = 8 })
+                    using (var select = new RaldaRa.DatabaseSelect { DatabaseCode = JalviNor.MyDatabaseConstants.DatabaseCode_Material })
                     {
                         select.InitializeControl();
                         Ui.Show(select);
@@ -148,7 +148,7 @@ namespace Tests
             Ui.Exec("DELETE FROM FEStandard WHERE FEID LIKE 'RaldaRa-%'");
             Ui.Run(() =>
             {
-                using (var select = new RaldaRa.DatabaseSelect { DatabaseCode = 6 })
+                using (var select = new RaldaRa.DatabaseSelect { DatabaseCode = JalviNor.MyDatabaseConstants.DatabaseCode_Standard })
                 {
                     select.InitializeControl();
                     Ui.Show(select);
@@ -180,7 +180,7 @@ namespace Tests
             Ui.Exec("INSERT INTO FEStandard (FEID, Description, Family) VALUES ('RaldaRa-Drill', 'Drill a hole', 'RaldaRa')");
             Ui.Run(() =>
             {
-                using (var select = new RaldaRa.DatabaseSelect { DatabaseCode = 6 })
+                using (var select = new RaldaRa.DatabaseSelect { DatabaseCode = JalviNor.MyDatabaseConstants.DatabaseCode_Standard })
                 {
                     select.InitializeControl();
                     Ui.Show(select);
@@ -201,7 +201,7 @@ namespace Tests
             Ui.Exec("INSERT INTO FEStandard (FEID, Description, Family) VALUES ('RaldaRa-Tap', 'Tap a thread', 'RaldaRa')");
             Ui.Run(() =>
             {
-                using (var select = new RaldaRa.DatabaseSelect { DatabaseCode = 6 })
+                using (var select = new RaldaRa.DatabaseSelect { DatabaseCode = JalviNor.MyDatabaseConstants.DatabaseCode_Standard })
                 {
                     select.InitializeControl();
                     Ui.Show(select);
@@ -231,7 +231,7 @@ namespace Tests
             }
             Ui.Run(() =>
             {
-                using (var select = new RaldaRa.DatabaseSelect { DatabaseCode = 6 })
+                using (var select = new RaldaRa.DatabaseSelect { DatabaseCode = JalviNor.MyDatabaseConstants.DatabaseCode_Standard })
                 {
                     select.InitializeControl();
                     Ui.Show(select);
@@ -250,7 +250,7 @@ namespace Tests
             Ui.Exec("DELETE FROM TableFixtures WHERE ItemNumber LIKE 'RaldaRa-%'");
             Ui.Run(() =>
             {
-                using (var select = new RaldaRa.DatabaseSelect { DatabaseCode = 15 })
+                using (var select = new RaldaRa.DatabaseSelect { DatabaseCode = JalviNor.MyDatabaseConstants.DatabaseCode_Fixture })
                 {
                     select.InitializeControl();
                     Ui.Show(select);
@@ -479,7 +479,7 @@ namespace Tests
                     Ui.Click(control, "doubleUses_Leave");
                     Ui.Click(control, "buttonOK_Click");
                 });
-                var detail = new RaldaRa.PartDetail { PartNumber = "RaldaRa-D1", AlternateKey = "#", Version = 0, State = 1, Route = "Standard", Operation = 10, DetailNumber = 1, ProcessCode = 204 };
+                var detail = new RaldaRa.PartDetail { PartNumber = "RaldaRa-D1", AlternateKey = "#", Version = 0, State = 1, Route = "Standard", Operation = 10, DetailNumber = 1, ProcessCode = JalviNor.MyConstants.ProcessCode_Standard };
                 changed = detail.LaunchPartDetailEditor(false);
             });
             Assert.Equal(4.0, Convert.ToDouble(Ui.Scalar("SELECT Uses FROM PartDetail WHERE PartNumber = 'RaldaRa-D1' AND DetailNumber = 1")));
@@ -506,7 +506,7 @@ namespace Tests
             {
                 Ui.OnDialog<RaldaRa.PartDetailModel>(dialog =>
                     Ui.Field<Button>(Ui.Field<RaldaRa.PartDetailModelControl>(dialog, "partDetailModelControl1"), "buttonOK").PerformClick());
-                var detail = new RaldaRa.PartDetail { PartNumber = "RaldaRa-M1", AlternateKey = "#", Version = 0, State = 1, Route = "Standard", Operation = 10, DetailNumber = 1, ProcessCode = 209 };
+                var detail = new RaldaRa.PartDetail { PartNumber = "RaldaRa-M1", AlternateKey = "#", Version = 0, State = 1, Route = "Standard", Operation = 10, DetailNumber = 1, ProcessCode = JalviNor.MyConstants.ProcessCode_Model };
                 changed = detail.LaunchPartDetailEditor(false);
             });
             Assert.True(changed);
