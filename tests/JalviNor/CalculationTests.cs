@@ -20,9 +20,9 @@ namespace Tests
         public void UnitConversion_LengthAndTime()
         {
             var conversion = new UnitConversion();
-            Assert.Equal(25.4, conversion.GetUnitConvert(0, 1, UnitConversion.Measure_in_mm));
-            Assert.Equal(0.0393700787, conversion.GetUnitConvert(1, 0, UnitConversion.Measure_in_mm));
-            Assert.Equal(1.0, conversion.GetUnitConvert(1, 1, UnitConversion.Measure_in_mm));
+            Assert.Equal(25.4, conversion.GetUnitConvert(MyConstants.English, MyConstants.Metric, UnitConversion.Measure_in_mm));
+            Assert.Equal(0.0393700787, conversion.GetUnitConvert(MyConstants.Metric, MyConstants.English, UnitConversion.Measure_in_mm));
+            Assert.Equal(1.0, conversion.GetUnitConvert(MyConstants.Metric, MyConstants.Metric, UnitConversion.Measure_in_mm));
             Assert.Equal(3600, conversion.GetTimeConvert(UnitConversion.Measure_hour, UnitConversion.Measure_second));
         }
 

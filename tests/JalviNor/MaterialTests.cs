@@ -11,7 +11,7 @@ namespace Tests
         {
             var material = new MaterialCalculate();
             Assert.True(material.SetMaterial("STEEL", true, (int)Shapes.Round_Bar, "", 0.283));
-            material.StockUnit = 0;          // inch: dimensions in in, bar length in ft, density in lb/cu in
+            material.StockUnit = MyConstants.English; // inch: dimensions in in, bar length in ft, density in lb/cu in
             material.StockDim1 = 2;
             material.StockLength = 12;
             material.CalculateStock();
