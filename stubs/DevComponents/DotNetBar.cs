@@ -415,13 +415,12 @@ namespace DevComponents.DotNetBar
             strip.Controls.Clear();
             for (int i = 0; i < Tabs.Count; i++)
             {
-                int index = i;
                 var tab = Tabs[i] as SuperTabItem;
                 var button = (RadioButton)Tabs[i].View;
                 button.Checked = i == selected;
                 button.Click -= TabClick;
                 button.Click += TabClick;
-                button.Tag = index;
+                button.Tag = i;
                 strip.Controls.Add(button);
                 if (tab?.AttachedControl != null) { tab.AttachedControl.Dock = DockStyle.Fill; tab.AttachedControl.Visible = i == selected; }
             }

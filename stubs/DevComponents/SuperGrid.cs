@@ -559,8 +559,7 @@ namespace DevComponents.DotNetBar.SuperGrid
                     }
                 }
                 if (active?.Row == null || !panel.Rows.Contains(active.Row)) active = null;
-                var place = active == null ? null : Place(active);
-                view.CurrentCell = place;
+                view.CurrentCell = active == null ? null : Place(active);
             }
             finally { building = false; }
         }
