@@ -30,11 +30,11 @@ namespace DevComponents.Editors
         bool showCheckBox;
         readonly CheckBox lockCheck = new CheckBox { Dock = DockStyle.Left, Width = 16, Visible = false };
         public DoubleInput() { Minimum = -7.9e27m; Maximum = 7.9e27m; DecimalPlaces = 2; Controls.Add(lockCheck); }
-        static decimal D(double v) => double.IsNaN(v) ? 0m : (decimal)Math.Max(-7.9e27, Math.Min(7.9e27, v));
-        public new double Value { get => (double)base.Value; set => base.Value = Math.Max(Minimum, Math.Min(Maximum, D(value))); }
-        public new double Increment { get => (double)base.Increment; set => base.Increment = D(value); }
-        public double MinValue { get => (double)Minimum; set => Minimum = D(value); }
-        public double MaxValue { get => (double)Maximum; set => Maximum = D(value); }
+        static decimal ToDecimal(double v) => double.IsNaN(v) ? 0m : (decimal)Math.Max(-7.9e27, Math.Min(7.9e27, v));
+        public new double Value { get => (double)base.Value; set => base.Value = Math.Max(Minimum, Math.Min(Maximum, ToDecimal(value))); }
+        public new double Increment { get => (double)base.Increment; set => base.Increment = ToDecimal(value); }
+        public double MinValue { get => (double)Minimum; set => Minimum = ToDecimal(value); }
+        public double MaxValue { get => (double)Maximum; set => Maximum = ToDecimal(value); }
         /// <summary>Number format; the digits after its decimal point (or of N2/F3 forms) set the shown decimals.</summary>
         public string DisplayFormat
         {
