@@ -191,26 +191,26 @@ namespace CalcEngine
                 throw new FormatException("Unexpected '" + c + "' at " + pos + " in: " + text);
             }
 
-            private static Func<object> Function(string name, List<Func<object>> a)
+            private static Func<object> Function(string name, List<Func<object>> args)
             {
                 void Count(int min, int max)
                 {
-                    if (a.Count < min || a.Count > max) throw new FormatException(name + " takes " + min + (max > min ? " to " + max : "") + " arguments.");
+                    if (args.Count < min || args.Count > max) throw new FormatException(name + " takes " + min + (max > min ? " to " + max : "") + " arguments.");
                 }
 
                 switch (name.ToUpperInvariant())
                 {
                     case "IF":
-                    case "IFSTRING": Count(2, 3); return () => Bool(a[0]()) ? a[1]() : (a.Count > 2 ? a[2]() : (object)false);
-                    case "AND": Count(1, int.MaxValue); return () => a.All(x => Bool(x()));
-                    case "OR": Count(1, int.MaxValue); return () => a.Any(x => Bool(x()));
-                    case "NOT": Count(1, 1); return () => !Bool(a[0]());
-                    case "ABS": Count(1, 1); return () => Math.Abs(Num(a[0]()));
-                    case "INT": Count(1, 1); return () => Math.Floor(Num(a[0]()));
-                    case "SQRT": Count(1, 1); return () => Math.Sqrt(Num(a[0]()));
-                    case "ROUND": Count(1, 2); return () => Math.Round(Num(a[0]()), a.Count > 1 ? (int)Num(a[1]()) : 0, MidpointRounding.AwayFromZero);
-                    case "MIN": Count(1, int.MaxValue); return () => a.Min(x => Num(x()));
-                    case "MAX": Count(1, int.MaxValue); return () => a.Max(x => Num(x()));
+                    case "IFSTRING": Count(2, 3); return () => Bool(args[0]()) ? args[1]() : (args.Count > 2 ? args[2]() : (object)false);
+                    case "AND": Count(1, int.MaxValue); return () => args.All(x => Bool(x()));
+                    case "OR": Count(1, int.MaxValue); return () => args.Any(x => Bool(x()));
+                    case "NOT": Count(1, 1); return () => !Bool(args[0]());
+                    case "ABS": Count(1, 1); return () => Math.Abs(Num(args[0]()));
+                    case "INT": Count(1, 1); return () => Math.Floor(Num(args[0]()));
+                    case "SQRT": Count(1, 1); return () => Math.Sqrt(Num(args[0]()));
+                    case "ROUND": Count(1, 2); return () => Math.Round(Num(args[0]()), args.Count > 1 ? (int)Num(args[1]()) : 0, MidpointRounding.AwayFromZero);
+                    case "MIN": Count(1, int.MaxValue); return () => args.Min(x => Num(x()));
+                    case "MAX": Count(1, int.MaxValue); return () => args.Max(x => Num(x()));
                     case "PI": Count(0, 0); return () => Math.PI;
                     default: throw new FormatException("Unknown function: " + name);
                 }
