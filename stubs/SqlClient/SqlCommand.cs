@@ -187,8 +187,8 @@ namespace Microsoft.Data.SqlClient
                 {
                     // With its GROUP BY the engine's statement gives one row per group, so UNION drops
                     // only the matched rows that both halves hold.
-                    string one = m.TrimEnd().TrimEnd(';');
-                    m = FullJoin.Replace(one, "LEFT JOIN") + " UNION " + FullJoin.Replace(one, "RIGHT JOIN");
+                    string statement = m.TrimEnd().TrimEnd(';');
+                    m = FullJoin.Replace(statement, "LEFT JOIN") + " UNION " + FullJoin.Replace(statement, "RIGHT JOIN");
                 }
                 m = IfBatch(m);
             }
