@@ -1,6 +1,6 @@
 // Stand-in for Microsoft.Data.SqlClient.SqlDataAdapter, SqlCommandBuilder and SqlClientFactory:
 // the adapter fills through SqlCommand's reader; the builder quotes names as SQL Server does
-// (MariaDB accepts [brackets] in sql_mode=MSSQL); the factory lists no servers.
+// (SqlCommand writes [brackets] as MariaDB names); the factory lists no servers.
 using System.Data.Common;
 
 namespace Microsoft.Data.SqlClient
