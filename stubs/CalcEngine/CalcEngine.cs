@@ -201,7 +201,7 @@ namespace CalcEngine
                 switch (name.ToUpperInvariant())
                 {
                     case "IF":
-                    case "IFSTRING": Count(2, 3); return () => Bool(args[0]()) ? args[1]() : (args.Count > 2 ? args[2]() : (object)false);
+                    case "IFSTRING": Count(2, 3); return () => Bool(args[0]()) ? args[1]() : (args.Count > 2 ? args[2]() : false);
                     case "AND": Count(1, int.MaxValue); return () => args.All(x => Bool(x()));
                     case "OR": Count(1, int.MaxValue); return () => args.Any(x => Bool(x()));
                     case "NOT": Count(1, 1); return () => !Bool(args[0]());
