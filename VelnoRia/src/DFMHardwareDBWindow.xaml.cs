@@ -859,12 +859,7 @@ namespace VelnoRia
         {
             VelnoRiaVM dataContext = this.DataContext as VelnoRiaVM;
             List<int> dupRowsList = GetDuplicateRowsList(duplicateRows);
-            List<int> filledRowIndexes = new List<int>();
-            if (dataContext != null)
-            {
-                for (int index = 0; index < dataContext.HardwareDBDataList.Count; index++)
-                    if (IsRowFilled(dataContext.HardwareDBDataList[index])) filledRowIndexes.Add(index);
-            }
+            List<int> filledRowIndexes = dataContext != null ? GetFilledRowIndexes(dataContext) : null;
             // Indexes are sorted ascending, so removing from the highest one down keeps the lower
             // indexes valid. The indexes come from a table of filled rows only, so each one is
             // mapped to the list position of that filled row.
@@ -872,6 +867,18 @@ namespace VelnoRia
             {
                 if (dataContext != null) dataContext.HardwareDBDataList.RemoveAt(filledRowIndexes[dupRowsList[i]]);
             }
+        }
+
+        /// <summary>
+        /// The list position of each filled row, in order: the row indexes of the table that
+        /// GetDataTableFromDataGrid builds map to these positions.
+        /// </summary>
+        private List<int> GetFilledRowIndexes(VelnoRiaVM dataContext)
+        {
+            List<int> filledRowIndexes = new List<int>();
+            for (int index = 0; index < dataContext.HardwareDBDataList.Count; index++)
+                if (IsRowFilled(dataContext.HardwareDBDataList[index])) filledRowIndexes.Add(index);
+            return filledRowIndexes;
         }
 
         private bool IsRowFilled(HardwareDBData hardwareData)
@@ -929,9 +936,7 @@ namespace VelnoRia
             List<int> dupRowsList = GetDuplicateRowsList(duplicateRows, true);
             // The indexes come from a table of filled rows only, so each one is mapped to the
             // list position of that filled row.
-            List<int> filledRowIndexes = new List<int>();
-            for (int index = 0; index < dataContext.HardwareDBDataList.Count; index++)
-                if (IsRowFilled(dataContext.HardwareDBDataList[index])) filledRowIndexes.Add(index);
+            List<int> filledRowIndexes = GetFilledRowIndexes(dataContext);
             foreach (var filledIndex in dupRowsList)
             {
                 int rowIndex = filledRowIndexes[filledIndex];
@@ -1413,10 +1418,7 @@ namespace VelnoRia
 
             foreach (var hardwareData in dataContext.HardwareDBDataList)
             {
-                if (!string.IsNullOrEmpty(hardwareData.HardwareName) || !string.IsNullOrEmpty(hardwareData.HardwareType) || !string.IsNullOrEmpty(hardwareData.HeadType) ||
-                    !string.IsNullOrEmpty(hardwareData.ThreadType) || !string.IsNullOrEmpty(hardwareData.HThread) || !string.IsNullOrEmpty(hardwareData.Diameter) ||
-                    !string.IsNullOrEmpty(hardwareData.HWLength) || !string.IsNullOrEmpty(hardwareData.HWMaterial) || !string.IsNullOrEmpty(hardwareData.PreferredStatus) ||
-                    !string.IsNullOrEmpty(hardwareData.PreferredHardware) || !string.IsNullOrEmpty(hardwareData.Remark))
+                if (IsRowFilled(hardwareData))
                 {
                     DataRow dataRow = dataTable.NewRow();
                     dataRow["Hardware Name"] = hardwareData.HardwareName;
