@@ -757,8 +757,8 @@ namespace DFMMaterialProcessMapperGUI
             if (string.IsNullOrEmpty(folderPath)) return false; // an unset database folder variable
             try
             {
-                // Reading the folder's ACL is used as the access probe. Only
-                // UnauthorizedAccessException gives false; other errors propagate to the caller.
+                // Reading the folder's ACL is used as the access probe. Besides an empty path,
+                // only UnauthorizedAccessException gives false; other errors propagate to the caller.
                 System.Security.AccessControl.DirectorySecurity ds = System.IO.Directory.GetAccessControl(folderPath);
             return true;
             }

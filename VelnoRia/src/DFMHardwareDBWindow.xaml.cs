@@ -418,8 +418,8 @@ namespace VelnoRia
             {
                 // get HardwareDB.db path from the Environment var
                 string envVar = Properties.Resources.EnvVarDFMProDatabaseDir;
-                string dbDir = System.Environment.GetEnvironmentVariable(envVar);
-                bool write = !String.IsNullOrEmpty(dbDir) && HasWriteAccessToFolder(dbDir);
+                bool write = HasWriteAccessToFolder(
+                    System.Environment.GetEnvironmentVariable(envVar));
                 if (!write)
                 {
                     DisplayStatusBarMessage(Properties.Resources.MsgFailUpdateDB);
@@ -1249,12 +1249,13 @@ namespace VelnoRia
         }
 
         /// <summary>
-        /// Reading the folder's ACL is used as the write check. Only UnauthorizedAccessException
-        /// means false. A null, empty or missing path throws other exceptions, which reach the
-        /// caller.
+        /// Reading the folder's ACL is used as the write check. A null or empty path (an unset
+        /// database folder variable) and UnauthorizedAccessException mean false. A missing path
+        /// throws other exceptions, which reach the caller.
         /// </summary>
         private bool HasWriteAccessToFolder(string folderPath)
         {
+            if (string.IsNullOrEmpty(folderPath)) return false;
             try
             {
                 // Attempt to get a list of security permissions from the folder. 
