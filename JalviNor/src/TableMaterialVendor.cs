@@ -171,45 +171,52 @@ namespace JalviNor
                 return false;
             }
 
-            if (!Delete(setItemNumber))
+            try
             {
-                return false;
-            }
-
-            // save now
-            foreach (var myRec in myListMaterialVendor)
-            {
-                int tempPreferred = myRec.Preferred ? 1 : 0;
-
-                var myTable = new Table();
-
-                // Date Valid bis  kommt per speicherparameter, da ich die aussortieren muss
-                var sQLStatement =
-                    "INSERT INTO materialvendordatabase (itemnumber, vendornumber, vendorpartnumber, preferred, leadtimedays, minimumorderquantity, minimumlotcharge, measurebuy, pricevaliduntildate, note) " +
-                    FormattableString.Invariant($"Values (@itemnumber, @vendornumber, @vendorpartnumber, {tempPreferred}, {myRec.LeadTimeDays}, {myRec.MinimumOrderQuantity}, {myRec.MinimumLotCharge}, {myRec.MeasureBuy}, @pricevaliduntildate, @note)");
-
-                try
+                using (SqlConnection sqlConnection = new SqlConnection(sqlConnectString))
                 {
-                    using (SqlConnection sqlConnection = new SqlConnection(sqlConnectString))
+                    sqlConnection.Open();
+                    // The old rows are deleted and the list is written in one transaction, so an insert that fails keeps the old rows.
+                    using (var transaction = sqlConnection.BeginTransaction())
                     {
-                        using (SqlCommand sqlCommand = new SqlCommand(sQLStatement, sqlConnection))
+                        using (SqlCommand deleteCommand = new SqlCommand("delete from materialvendordatabase Where itemnumber = @itemnumber", sqlConnection, transaction))
                         {
-                            sqlCommand.Parameters.AddWithValue("@itemnumber", setItemNumber);
-                            sqlCommand.Parameters.AddWithValue("@vendornumber", myRec.VendorNumber ?? string.Empty);
-                            sqlCommand.Parameters.AddWithValue("@vendorpartnumber", myRec.VendorPartNumber ?? string.Empty);
-                            SqlParameter tempPriceValidUntilDate = new SqlParameter("@pricevaliduntildate", myRec.PriceValidUntilDate);
-                            sqlCommand.Parameters.Add(tempPriceValidUntilDate);
-                            sqlCommand.Parameters.AddWithValue("@note", myRec.Note ?? string.Empty);
-                            sqlConnection.Open();
-                            var rowsAffected = sqlCommand.ExecuteNonQuery();
+                            deleteCommand.Parameters.AddWithValue("@itemnumber", setItemNumber);
+                            deleteCommand.ExecuteNonQuery();
                         }
+
+                        // save now
+                        foreach (var myRec in myListMaterialVendor)
+                        {
+                            int tempPreferred = myRec.Preferred ? 1 : 0;
+
+                            var myTable = new Table();
+
+                            // Date Valid bis  kommt per speicherparameter, da ich die aussortieren muss
+                            var sQLStatement =
+                                "INSERT INTO materialvendordatabase (itemnumber, vendornumber, vendorpartnumber, preferred, leadtimedays, minimumorderquantity, minimumlotcharge, measurebuy, pricevaliduntildate, note) " +
+                                FormattableString.Invariant($"Values (@itemnumber, @vendornumber, @vendorpartnumber, {tempPreferred}, {myRec.LeadTimeDays}, {myRec.MinimumOrderQuantity}, {myRec.MinimumLotCharge}, {myRec.MeasureBuy}, @pricevaliduntildate, @note)");
+
+                            using (SqlCommand sqlCommand = new SqlCommand(sQLStatement, sqlConnection, transaction))
+                            {
+                                sqlCommand.Parameters.AddWithValue("@itemnumber", setItemNumber);
+                                sqlCommand.Parameters.AddWithValue("@vendornumber", myRec.VendorNumber ?? string.Empty);
+                                sqlCommand.Parameters.AddWithValue("@vendorpartnumber", myRec.VendorPartNumber ?? string.Empty);
+                                SqlParameter tempPriceValidUntilDate = new SqlParameter("@pricevaliduntildate", myRec.PriceValidUntilDate);
+                                sqlCommand.Parameters.Add(tempPriceValidUntilDate);
+                                sqlCommand.Parameters.AddWithValue("@note", myRec.Note ?? string.Empty);
+                                var rowsAffected = sqlCommand.ExecuteNonQuery();
+                            }
+                        }
+
+                        transaction.Commit();
                     }
                 }
-                catch (Exception exception)
-                {
-                    ErrorCatch.ShowErrorMessage("SaveDataList", "MySQL-Save", exception.Message);
-                    return false;
-                }
+            }
+            catch (Exception exception)
+            {
+                ErrorCatch.ShowErrorMessage("SaveDataList", "MySQL-Save", exception.Message);
+                return false;
             }
 
             return true;
