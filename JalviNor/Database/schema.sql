@@ -2299,6 +2299,12 @@ BEGIN
   CALL copy_rows('CostModelDetail', 'CostModelDetail', CONCAT('`ItemName` = ', QUOTE(CopyFrom)),
     CONCAT('`ItemName` = ', QUOTE(CopyTo), ', `ModelName` = ', QUOTE(CopyTo)), CONCAT('`ItemName` = ', QUOTE(CopyTo)));
 END //
+-- Renames a cost model table with its grid cells.
+CREATE PROCEDURE RenameMyTable(IN ItemName VARCHAR(255), IN NewItemName VARCHAR(255))
+BEGIN
+  UPDATE CostModelTable t SET t.Number = NewItemName WHERE t.Number = ItemName;
+  UPDATE CostModelTableGrid g SET g.TableName = NewItemName WHERE g.TableName = ItemName;
+END //
 CREATE PROCEDURE MaterialHandlingCopy(IN CopyFrom VARCHAR(255), IN CopyTo VARCHAR(255), IN DateModified DATETIME, IN CopyType SMALLINT)
 BEGIN CALL copy_item('MaterialHandling', 'LibraryMaterialHandling', 'ItemName', CopyFrom, CopyTo, DateModified, CopyType); END //
 

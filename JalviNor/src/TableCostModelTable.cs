@@ -278,11 +278,11 @@ namespace JalviNor
             {
                 using (SqlConnection sqlConnection1 = new SqlConnection(sqlConnectString))
                 {
-                    using (SqlCommand cmd = new SqlCommand("CopyMyTable", sqlConnection1))
+                    using (SqlCommand cmd = new SqlCommand("RenameMyTable", sqlConnection1))
                     {
                         cmd.CommandType = System.Data.CommandType.StoredProcedure;
                         cmd.Parameters.Add("@ItemName", SqlDbType.NVarChar).Value = setItemFrom;
-                        cmd.Parameters.Add("@ItemName", SqlDbType.NVarChar).Value = setItemTo;
+                        cmd.Parameters.Add("@NewItemName", SqlDbType.NVarChar).Value = setItemTo;
                         sqlConnection1.Open();
                         cmd.ExecuteNonQuery();
                     }

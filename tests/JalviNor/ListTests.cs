@@ -53,6 +53,23 @@ namespace Tests
         }
 
         [Fact]
+        public void CostModelTable_RenameMovesTheTableAndItsCells()
+        {
+            var table = new Table();
+            table.MyExecuteNonQuery("DELETE FROM CostModelTable WHERE Number LIKE 'ListTests-Rate%'");
+            table.MyExecuteNonQuery("DELETE FROM CostModelTableGrid WHERE TableName LIKE 'ListTests-Rate%'");
+            Assert.True(new TableCostModelTable { TableName = "ListTests-Rate1", RowLabel = "Size" }.StoreData());
+            table.MyExecuteNonQuery("INSERT INTO CostModelTableGrid (TableName, ColumnTitle, RowTitle, ElementValue) VALUES ('ListTests-Rate1', 'Cost', '10', '2.5')");
+
+            Assert.True(new TableCostModelTable().RenameItem("ListTests-Rate1", "ListTests-Rate2"));
+            var renamed = new TableCostModelTable();
+            Assert.True(renamed.GetData("ListTests-Rate2"));
+            Assert.Equal("Size", renamed.RowLabel);
+            Assert.Equal(0, table.GetSqlCount("CostModelTable", "Number = 'ListTests-Rate1'"));
+            Assert.Equal(1, table.GetSqlCount("CostModelTableGrid", "TableName = 'ListTests-Rate2'"));
+        }
+
+        [Fact]
         public void Lists_PartTypesOfATemplateComeBack()
         {
             string name = "ListTests-" + Guid.NewGuid().ToString("N").Substring(0, 8);
