@@ -865,8 +865,9 @@ namespace JalviNor
 
                         SqlParameter setTableField1 = sqlCommand.Parameters.Add(@"@TableField", SqlDbType.NVarChar, 30);
                         setTableField1.Direction = ParameterDirection.Output;
-                        SqlParameter setTableType = sqlCommand.Parameters.Add(@"@TableType", SqlDbType.SmallInt);
-                        setTableType.Direction = ParameterDirection.Output;
+                        // @TableType carries the table type in and the found table type out (0 when not found).
+                        SqlParameter setTableType = sqlCommand.Parameters[@"@TableType"];
+                        setTableType.Direction = ParameterDirection.InputOutput;
                         sqlconnection.Open();
                         int count = sqlCommand.ExecuteNonQuery();
 
