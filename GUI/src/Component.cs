@@ -324,8 +324,10 @@ namespace GUI
         /// </summary>
         public void SetPartCost(double currentPartCost)
         {
-            // Unlike UpdatePartCost, this leaves TotalCost and IsPartCostUpdated unchanged.
+            // TotalCost follows from the unrounded cost, as in the constructor. Unlike
+            // UpdatePartCost, this leaves IsPartCostUpdated unchanged.
             this.PartCost =  System.Convert.ToDecimal(currentPartCost);
+            this.TotalCost = this.Quantity * System.Convert.ToDecimal(currentPartCost);
         }
 
         /// <summary>

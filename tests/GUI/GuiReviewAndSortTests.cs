@@ -5,8 +5,8 @@ using Xunit;
 namespace Tests.GUI
 {
     /// <summary>
-    /// Review comments stored with an image, and the operation parameters' name sort. Neither
-    /// needs WPF.
+    /// Review comments stored with an image, the operation parameters' name sort and a
+    /// component's costs. None needs WPF.
     /// </summary>
     public class GuiReviewAndSortTests
     {
@@ -30,6 +30,14 @@ namespace Tests.GUI
             var sorted = new System.Collections.Generic.List<object> { "Part 12345678901", "Part 9" };
             sorted.Sort(new AlphanumComparatorFast());
             Assert.Equal(new object[] { "Part 9", "Part 12345678901" }, sorted);
+        }
+
+        [Fact]
+        public void ANewPartCostGivesTheTotalForTheQuantity()
+        {
+            var component = new Component(1, "bracket", 4, 0, 2.5, 0, 0, 0, 0, 0, false);
+            component.SetPartCost(3);
+            Assert.Equal(12m, component.TotalCost);
         }
     }
 }
