@@ -1,12 +1,14 @@
 using GUI;
+using GUI.Interface;
 using GUI.ViewModels;
+using GuiFramework.RefDefinitions;
 using Xunit;
 
 namespace Tests.GUI
 {
     /// <summary>
-    /// Review comments stored with an image, the operation parameters' name sort and a
-    /// component's costs. None needs WPF.
+    /// Review comments stored with an image, the operation parameters' name sort, a component's
+    /// costs and the zone tooltip's view model. None needs WPF.
     /// </summary>
     public class GuiReviewAndSortTests
     {
@@ -38,6 +40,16 @@ namespace Tests.GUI
             var component = new Component(1, "bracket", 4, 0, 2.5, 0, 0, 0, 0, 0, false);
             component.SetPartCost(3);
             Assert.Equal(12m, component.TotalCost);
+        }
+
+        [Fact]
+        public void AZoneTooltipWhoseDataIsNotAnArrayLeavesTheTitle()
+        {
+            var vm = (BaseWidgetControlVM)System.Activator.CreateInstance(
+                typeof(Component).Assembly.GetType("GUI.ViewModels.ToolTipViewerVM"), true);
+            vm.Title = "Zone";
+            vm.OnUpdate(new Hint(HintType.DISPLAY_ZONE_TOOLTIP), null, "hole depth");
+            Assert.Equal("Zone", vm.Title);
         }
     }
 }

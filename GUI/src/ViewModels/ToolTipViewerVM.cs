@@ -92,11 +92,11 @@ namespace GUI.ViewModels
                 {
                     object[] displayVal = null;
                         displayVal = hintData[1] as object[];
-                        Title = displayVal[1] as string;
 
                     if (displayVal == null)
                         return;
 
+                    Title = displayVal[1] as string;
                     string strToolTipToShow = displayVal[0] as string;
                     if (!String.IsNullOrEmpty(strToolTipToShow))
                         ToolTipToShow = strToolTipToShow.Replace("\u0001n\u0002", "⌀");
