@@ -1009,7 +1009,7 @@ namespace GUI
         /// </summary>
         /// <param name="nWidth"></param>
         /// <param name="nHeight"></param>
-        public void GetMainWindowSize(double nWidth, double nHeight)
+        public void GetMainWindowSize(ref double nWidth, ref double nHeight)
         {
             GuiFramework.WidgetManager widgetMgr = (null == ActiveDocument) ? null : ActiveDocument.GetWidgetManager();
             if (null != widgetMgr)
