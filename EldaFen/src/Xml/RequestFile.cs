@@ -25,6 +25,7 @@ namespace EldaFen.Xml
 
             // Element and attribute names are looked up in A.EmbeddedStrings by numeric key.
             nodeCostimator = doc.CreateElement(A.EmbeddedStrings.GetString(8689));
+            doc.AppendChild(nodeCostimator);
 
             attr = doc.CreateAttribute(A.EmbeddedStrings.GetString(16113));
             attr.Value = A.EmbeddedStrings.GetString(16132);
@@ -33,6 +34,7 @@ namespace EldaFen.Xml
             {
                 return false;
             }
+            nodeCostimator.Attributes.Append(attr);
             return true;
         }
     }
