@@ -1114,19 +1114,15 @@ namespace EldaFen
                     xmlData.GetNextFeatureIndex(out iFeatureIndex);
                     xmlData.AddFeature(iFeatureIndex, A.EmbeddedStrings.GetString(13857), iPartMaterialFeatureType);
 
-                    // XmlFeatureVariable_PartMaterial receives the whole node list, not childNode.
-                    // So every material node's variables are added once for each child element,
-                    // all under this one feature index.
-                    foreach (var childNode in aNode.ChildNodes.Cast<XmlNode>())
+                    // XmlFeatureVariable_PartMaterial reads the child elements of each node in the
+                    // list it is given, so it gets a list of this material node alone.
+                    try
                     {
-                        try
-                        {
-                            XmlFeatureVariable_PartMaterial(rootNodeList, iFeatureIndex);
-                        }
-                        catch (Exception ex)
-                        {
-                            throw new ApplicationException(A.EmbeddedStrings.GetString(13882) + ex.Message);
-                        }
+                        XmlFeatureVariable_PartMaterial(aNode.SelectNodes("."), iFeatureIndex);
+                    }
+                    catch (Exception ex)
+                    {
+                        throw new ApplicationException(A.EmbeddedStrings.GetString(13882) + ex.Message);
                     }
                 }
             }
