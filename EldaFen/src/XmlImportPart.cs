@@ -778,31 +778,31 @@ namespace EldaFen
                             xmlData.AddUserPartGlobal(strVariableName, iTmpValue, iFromMeasure);
                             if (string.CompareOrdinal(strVariableName, A.EmbeddedStrings.GetString(13127)) == 0)
                             {
-                                d = Convert.ToDouble(iTmpValue);
+                                d = Convert.ToDouble(iTmpValue, new CultureInfo(A.EmbeddedStrings.GetString(2600)));
                             }
                             else
                             {
                                 if (string.CompareOrdinal(strVariableName, A.EmbeddedStrings.GetString(13148)) == 0)
                                 {
-                                    w = Convert.ToDouble(iTmpValue);
+                                    w = Convert.ToDouble(iTmpValue, new CultureInfo(A.EmbeddedStrings.GetString(2600)));
                                 }
                                 else
                                 {
                                     if (string.CompareOrdinal(strVariableName, A.EmbeddedStrings.GetString(13167)) == 0)
                                     {
-                                        h = Convert.ToDouble(iTmpValue);
+                                        h = Convert.ToDouble(iTmpValue, new CultureInfo(A.EmbeddedStrings.GetString(2600)));
                                     }
                                     else
                                     {
                                         if (string.CompareOrdinal(strVariableName, A.EmbeddedStrings.GetString(13100)) == 0)
                                         {
-                                            volume = Convert.ToDouble(iTmpValue);
+                                            volume = Convert.ToDouble(iTmpValue, new CultureInfo(A.EmbeddedStrings.GetString(2600)));
                                         }
                                         else
                                         {
                                             if (string.CompareOrdinal(strVariableName, A.EmbeddedStrings.GetString(13042)) == 0)
                                             {
-                                                vol = Convert.ToDouble(iTmpValue);
+                                                vol = Convert.ToDouble(iTmpValue, new CultureInfo(A.EmbeddedStrings.GetString(2600)));
                                             }
                                         }
                                     }
@@ -831,7 +831,7 @@ namespace EldaFen
                 if (vol > 0)
                 {
                     vol = Math.Round(vol, 6);
-                    var tmpValue = string.Format(A.EmbeddedStrings.GetString(2611), vol);
+                    var tmpValue = string.Format(new CultureInfo(A.EmbeddedStrings.GetString(2600)), A.EmbeddedStrings.GetString(2611), vol);
                     xmlData.AddUserPartGlobal(A.EmbeddedStrings.GetString(13194), tmpValue, 19);
                 }
             }
