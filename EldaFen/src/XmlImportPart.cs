@@ -778,31 +778,31 @@ namespace EldaFen
                             xmlData.AddUserPartGlobal(strVariableName, iTmpValue, iFromMeasure);
                             if (string.CompareOrdinal(strVariableName, A.EmbeddedStrings.GetString(13127)) == 0)
                             {
-                                d = Convert.ToDouble(iTmpValue);
+                                d = Convert.ToDouble(iTmpValue, new CultureInfo(A.EmbeddedStrings.GetString(2600)));
                             }
                             else
                             {
                                 if (string.CompareOrdinal(strVariableName, A.EmbeddedStrings.GetString(13148)) == 0)
                                 {
-                                    w = Convert.ToDouble(iTmpValue);
+                                    w = Convert.ToDouble(iTmpValue, new CultureInfo(A.EmbeddedStrings.GetString(2600)));
                                 }
                                 else
                                 {
                                     if (string.CompareOrdinal(strVariableName, A.EmbeddedStrings.GetString(13167)) == 0)
                                     {
-                                        h = Convert.ToDouble(iTmpValue);
+                                        h = Convert.ToDouble(iTmpValue, new CultureInfo(A.EmbeddedStrings.GetString(2600)));
                                     }
                                     else
                                     {
                                         if (string.CompareOrdinal(strVariableName, A.EmbeddedStrings.GetString(13100)) == 0)
                                         {
-                                            volume = Convert.ToDouble(iTmpValue);
+                                            volume = Convert.ToDouble(iTmpValue, new CultureInfo(A.EmbeddedStrings.GetString(2600)));
                                         }
                                         else
                                         {
                                             if (string.CompareOrdinal(strVariableName, A.EmbeddedStrings.GetString(13042)) == 0)
                                             {
-                                                vol = Convert.ToDouble(iTmpValue);
+                                                vol = Convert.ToDouble(iTmpValue, new CultureInfo(A.EmbeddedStrings.GetString(2600)));
                                             }
                                         }
                                     }
@@ -831,7 +831,7 @@ namespace EldaFen
                 if (vol > 0)
                 {
                     vol = Math.Round(vol, 6);
-                    var tmpValue = string.Format(A.EmbeddedStrings.GetString(2611), vol);
+                    var tmpValue = string.Format(new CultureInfo(A.EmbeddedStrings.GetString(2600)), A.EmbeddedStrings.GetString(2611), vol);
                     xmlData.AddUserPartGlobal(A.EmbeddedStrings.GetString(13194), tmpValue, 19);
                 }
             }
@@ -1114,19 +1114,15 @@ namespace EldaFen
                     xmlData.GetNextFeatureIndex(out iFeatureIndex);
                     xmlData.AddFeature(iFeatureIndex, A.EmbeddedStrings.GetString(13857), iPartMaterialFeatureType);
 
-                    // XmlFeatureVariable_PartMaterial receives the whole node list, not childNode.
-                    // So every material node's variables are added once for each child element,
-                    // all under this one feature index.
-                    foreach (var childNode in aNode.ChildNodes.Cast<XmlNode>())
+                    // XmlFeatureVariable_PartMaterial reads the child elements of each node in the
+                    // list it is given, so it gets a list of this material node alone.
+                    try
                     {
-                        try
-                        {
-                            XmlFeatureVariable_PartMaterial(rootNodeList, iFeatureIndex);
-                        }
-                        catch (Exception ex)
-                        {
-                            throw new ApplicationException(A.EmbeddedStrings.GetString(13882) + ex.Message);
-                        }
+                        XmlFeatureVariable_PartMaterial(aNode.SelectNodes("."), iFeatureIndex);
+                    }
+                    catch (Exception ex)
+                    {
+                        throw new ApplicationException(A.EmbeddedStrings.GetString(13882) + ex.Message);
                     }
                 }
             }
