@@ -70,6 +70,32 @@ namespace Tests
         }
 
         [Fact]
+        public void PartOpen_LoadingTheRememberedSearchDropsOnlyThePlaceholder()
+        {
+            Ui.Exec("DELETE FROM UserSearch WHERE UserName = 'raldara-searcher'");
+            Ui.Exec("INSERT INTO UserSearch (SearchName, UserName, DatabaseType, VariableIndex, CustomName, Criteria, Query, SortOrder) " +
+                    "VALUES ('<new>', 'raldara-searcher', 1, 1, '', 'RaldaRa-1', '', 0), ('RaldaRa-Bolts', 'raldara-searcher', 1, 1, '', 'RaldaRa-2', '', 0)");
+            bool remember = JalviNor.MyRegistry.FileOpenRememberSearch;
+            string remembered = JalviNor.MyRegistry.FileOpenPartSearchAdvItem;
+            JalviNor.MyRegistry.FileOpenRememberSearch = true;
+            JalviNor.MyRegistry.FileOpenPartSearchAdvItem = "RaldaRa-Bolts";
+            try
+            {
+                Ui.Run(() =>
+                {
+                    using (var partOpen = new RaldaRa.Part.PartOpen { UserName = "raldara-searcher", DataType = RaldaRa.Part.PartOpen.DataType_Part })
+                        Ui.Show(partOpen);
+                });
+            }
+            finally
+            {
+                JalviNor.MyRegistry.FileOpenRememberSearch = remember;
+                JalviNor.MyRegistry.FileOpenPartSearchAdvItem = remembered;
+            }
+            Assert.Equal("RaldaRa-Bolts", Api.ApiHost.Rows("SELECT SearchName FROM UserSearch WHERE UserName = 'raldara-searcher'"));
+        }
+
+        [Fact]
         public void PartOpen_AppliesTheUserRole()
         {
             Ui.Exec("DELETE FROM Security WHERE UserName = 'raldara-reader'");

@@ -1459,7 +1459,7 @@ namespace RaldaRa.Part
 			{			
 				if (firstNode != tmp)
 				{						
-					tableUserSearch.DeleteSearch(UserName, DataType, CurrentAdvSearch);
+					tableUserSearch.DeleteSearch(UserName, DataType, firstNode);
 					treeSavedSearch.Nodes[0].Remove();
 				}
 			}
