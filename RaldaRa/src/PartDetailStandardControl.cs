@@ -88,6 +88,7 @@ namespace RaldaRa
 			// On a failed load the unit labels keep their designer text, and PaintValues still
 			// runs on whatever the table holds.
 			if (tablePartDetailStandard.GetData() == false) return;
+			note = tablePartDetailStandard.Note;
 
 			// Any UsesType other than 0 is labelled as hours, but only type 1 hides the piece
 			// fields below.
@@ -183,6 +184,7 @@ namespace RaldaRa
 			// Copy the lock state before StoreData so the saved override matches the checkbox. If
 			// the store fails, the host is not notified.
 			tablePartDetailStandard.OverrideDatabase = doubleTimeValue.LockUpdateChecked;
+			tablePartDetailStandard.Note = note;
 
 			if (tablePartDetailStandard.StoreData() == false) return;
 

@@ -493,22 +493,32 @@ namespace Tests
             Ui.Exec("DELETE FROM tblPart WHERE PartNumber = 'RaldaRa-D1'");
             Ui.Exec("DELETE FROM PartDetail WHERE PartNumber = 'RaldaRa-D1'");
             Ui.Exec("INSERT INTO tblPart (PartNumber, AlternateKey, PartName, State, Version) VALUES ('RaldaRa-D1', '#', 'Plate', 1, 0)");
-            Ui.Exec("INSERT INTO PartDetail (PartNumber, AlternateKey, Version, State, Route, Operation, OperationNumber, DetailNumber, DetailText, ItemName, Uses, UsesType, TimeValue, TimeUnit, DateChanged) " +
-                    "VALUES ('RaldaRa-D1', '#', 0, 1, 'Standard', 10, 10, 1, 'RaldaRa-Deburr', 'RaldaRa-Deburr', 1, 0, 1.5, 2, NOW())");
+            Ui.Exec("INSERT INTO PartDetail (PartNumber, AlternateKey, Version, State, Route, Operation, OperationNumber, DetailNumber, DetailText, ItemName, Uses, UsesType, TimeValue, TimeUnit, Note, DateChanged) " +
+                    "VALUES ('RaldaRa-D1', '#', 0, 1, 'Standard', 10, 10, 1, 'RaldaRa-Deburr', 'RaldaRa-Deburr', 1, 0, 1.5, 2, 'Check burrs', NOW())");
             bool changed = false;
+            string shownNote = null;
             Ui.Run(() =>
             {
+                Ui.OnDialog<RaldaRa.NoteEditor>(editor =>
+                {
+                    shownNote = editor.Note;
+                    editor.Note = "Check burrs twice";
+                    Ui.Click(editor, "buttonOK_Click");
+                });
                 Ui.OnDialog<RaldaRa.PartDetailStandard>(dialog =>
                 {
                     var control = Ui.Field<RaldaRa.PartDetailStandardControl>(dialog, "partDetailStandardControl1");
                     Ui.Field<DevComponents.Editors.DoubleInput>(control, "doubleUses").Value = 4;
                     Ui.Click(control, "doubleUses_Leave");
+                    Ui.Click(control, "buttonNote_Click");
                     Ui.Click(control, "buttonOK_Click");
                 });
                 var detail = new RaldaRa.PartDetail { PartNumber = "RaldaRa-D1", AlternateKey = "#", Version = 0, State = 1, Route = "Standard", Operation = 10, DetailNumber = 1, ProcessCode = JalviNor.MyConstants.ProcessCode_Standard };
                 changed = detail.LaunchPartDetailEditor(false);
             });
             Assert.Equal(4.0, Convert.ToDouble(Ui.Scalar("SELECT Uses FROM PartDetail WHERE PartNumber = 'RaldaRa-D1' AND DetailNumber = 1")));
+            Assert.Equal("Check burrs", shownNote);
+            Assert.Equal("Check burrs twice", Ui.Scalar("SELECT Note FROM PartDetail WHERE PartNumber = 'RaldaRa-D1' AND DetailNumber = 1"));
             Assert.True(changed);
         }
 
