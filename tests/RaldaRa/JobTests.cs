@@ -523,6 +523,18 @@ namespace Tests
         }
 
         [Fact]
+        public void PartOperation_SpeedFeedFallsBackToThePartsOnlyMaterial()
+        {
+            Ui.Exec("DELETE FROM PartOperation WHERE PartNumber = 'RaldaRa-S1'");
+            Ui.Exec("DELETE FROM Part_Material WHERE Part_Number = 'RaldaRa-S1'");
+            Ui.Exec("INSERT INTO PartOperation (PartNumber, AlternateKey, Version, State, Route, Operation, SpeedFeed) VALUES ('RaldaRa-S1', '#', 0, 1, 'Standard', 10, '')");
+            Ui.Exec("INSERT INTO Part_Material (Part_Number, Alternate_Key, Version, State, Detail_Number, Item_Number, Speed_Feed) VALUES ('RaldaRa-S1', '#', 0, 1, 1, 'RaldaRa-Steel', 'RaldaRa-Slow')");
+            string speedFeed = null;
+            Ui.Run(() => new RaldaRa.Part.PartOperation().GetSpeedFeed("RaldaRa-S1", "#", 0, 1, "Standard", 10, out speedFeed));
+            Assert.Equal("RaldaRa-Slow", speedFeed);
+        }
+
+        [Fact]
         public void PartDetailCostModel_EditsDetail()
         {
             Ui.Exec("DELETE FROM tblPart WHERE PartNumber = 'RaldaRa-M1'");

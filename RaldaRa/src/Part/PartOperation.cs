@@ -275,7 +275,7 @@ namespace RaldaRa.Part
             var tablePartMaterial = new TablePartMaterial();
             var sfList = new List<string>();
             tablePartMaterial.GetSqlStringDistinctList(setPartNumber, setAlternateKey, setVersion, setState,
-                "SPEEDFEED", out sfList);
+                "Speed_Feed", out sfList);
 
             var sfCount = sfList.Count;
             // A single distinct value is returned without writing it to the operation.
