@@ -523,15 +523,21 @@ namespace Tests
         }
 
         [Fact]
-        public void PartOperation_SpeedFeedFallsBackToThePartsOnlyMaterial()
+        public void PartOperation_SpeedFeedIsTheOperationsOwnElseThePartsOnlyMaterials()
         {
             Ui.Exec("DELETE FROM PartOperation WHERE PartNumber = 'RaldaRa-S1'");
             Ui.Exec("DELETE FROM Part_Material WHERE Part_Number = 'RaldaRa-S1'");
-            Ui.Exec("INSERT INTO PartOperation (PartNumber, AlternateKey, Version, State, Route, Operation, SpeedFeed) VALUES ('RaldaRa-S1', '#', 0, 1, 'Standard', 10, '')");
+            Ui.Exec("INSERT INTO PartOperation (PartNumber, AlternateKey, Version, State, Route, Operation, SpeedFeed) VALUES ('RaldaRa-S1', '#', 0, 1, 'Standard', 10, ''), ('RaldaRa-S1', '#', 0, 1, 'Standard', 20, 'RaldaRa-Fast')");
             Ui.Exec("INSERT INTO Part_Material (Part_Number, Alternate_Key, Version, State, Detail_Number, Item_Number, Speed_Feed) VALUES ('RaldaRa-S1', '#', 0, 1, 1, 'RaldaRa-Steel', 'RaldaRa-Slow')");
-            string speedFeed = null;
-            Ui.Run(() => new RaldaRa.Part.PartOperation().GetSpeedFeed("RaldaRa-S1", "#", 0, 1, "Standard", 10, out speedFeed));
+            string speedFeed = null, stored = null;
+            Ui.Run(() =>
+            {
+                new RaldaRa.Part.PartOperation().GetSpeedFeed("RaldaRa-S1", "#", 0, 1, "Standard", 10, out speedFeed);
+                new RaldaRa.Part.PartOperation().GetSpeedFeed("RaldaRa-S1", "#", 0, 1, "Standard", 20, out stored);
+            });
+            // Operation 10 holds none: operation 20's is not its own.
             Assert.Equal("RaldaRa-Slow", speedFeed);
+            Assert.Equal("RaldaRa-Fast", stored);
         }
 
         [Fact]

@@ -233,7 +233,7 @@ namespace RaldaRa.Part
         }
 
         /// <summary>
-        /// Looks in this order: a speed/feed already stored on the part's operations, then a single
+        /// Looks in this order: a speed/feed already stored on the operation, then a single
         /// distinct value from the part's materials, then a choice among several, then the
         /// Speed/Feed database list.
         /// </summary>
@@ -255,7 +255,7 @@ namespace RaldaRa.Part
                     {
                         // Found it.
                         var updateSpeedFeed = op.SpeedFeed;
-                        if (!string.IsNullOrEmpty(updateSpeedFeed))
+                        if (op.OperationNumber == setOperationNumber && !string.IsNullOrEmpty(updateSpeedFeed))
                         {
                             outSpeedFeed = updateSpeedFeed;
                         }
@@ -266,7 +266,7 @@ namespace RaldaRa.Part
                     throw new ApplicationException(ex.Message);
                 }
 
-                // Falls through to the material lookup only when no operation held a speed/feed.
+                // Falls through to the material lookup only when this operation held no speed/feed.
                 if (!string.IsNullOrEmpty(outSpeedFeed))
                     return;
             }
