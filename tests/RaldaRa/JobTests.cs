@@ -70,6 +70,32 @@ namespace Tests
         }
 
         [Fact]
+        public void PartOpen_LoadingTheRememberedSearchDropsOnlyThePlaceholder()
+        {
+            Ui.Exec("DELETE FROM UserSearch WHERE UserName = 'raldara-searcher'");
+            Ui.Exec("INSERT INTO UserSearch (SearchName, UserName, DatabaseType, VariableIndex, CustomName, Criteria, Query, SortOrder) " +
+                    "VALUES ('<new>', 'raldara-searcher', 1, 1, '', 'RaldaRa-1', '', 0), ('RaldaRa-Bolts', 'raldara-searcher', 1, 1, '', 'RaldaRa-2', '', 0)");
+            bool remember = JalviNor.MyRegistry.FileOpenRememberSearch;
+            string remembered = JalviNor.MyRegistry.FileOpenPartSearchAdvItem;
+            JalviNor.MyRegistry.FileOpenRememberSearch = true;
+            JalviNor.MyRegistry.FileOpenPartSearchAdvItem = "RaldaRa-Bolts";
+            try
+            {
+                Ui.Run(() =>
+                {
+                    using (var partOpen = new RaldaRa.Part.PartOpen { UserName = "raldara-searcher", DataType = RaldaRa.Part.PartOpen.DataType_Part })
+                        Ui.Show(partOpen);
+                });
+            }
+            finally
+            {
+                JalviNor.MyRegistry.FileOpenRememberSearch = remember;
+                JalviNor.MyRegistry.FileOpenPartSearchAdvItem = remembered;
+            }
+            Assert.Equal("RaldaRa-Bolts", Api.ApiHost.Rows("SELECT SearchName FROM UserSearch WHERE UserName = 'raldara-searcher'"));
+        }
+
+        [Fact]
         public void PartOpen_AppliesTheUserRole()
         {
             Ui.Exec("DELETE FROM Security WHERE UserName = 'raldara-reader'");
@@ -467,23 +493,51 @@ namespace Tests
             Ui.Exec("DELETE FROM tblPart WHERE PartNumber = 'RaldaRa-D1'");
             Ui.Exec("DELETE FROM PartDetail WHERE PartNumber = 'RaldaRa-D1'");
             Ui.Exec("INSERT INTO tblPart (PartNumber, AlternateKey, PartName, State, Version) VALUES ('RaldaRa-D1', '#', 'Plate', 1, 0)");
-            Ui.Exec("INSERT INTO PartDetail (PartNumber, AlternateKey, Version, State, Route, Operation, OperationNumber, DetailNumber, DetailText, ItemName, Uses, UsesType, TimeValue, TimeUnit, DateChanged) " +
-                    "VALUES ('RaldaRa-D1', '#', 0, 1, 'Standard', 10, 10, 1, 'RaldaRa-Deburr', 'RaldaRa-Deburr', 1, 0, 1.5, 2, NOW())");
+            Ui.Exec("INSERT INTO PartDetail (PartNumber, AlternateKey, Version, State, Route, Operation, OperationNumber, DetailNumber, DetailText, ItemName, Uses, UsesType, TimeValue, TimeUnit, Note, DateChanged) " +
+                    "VALUES ('RaldaRa-D1', '#', 0, 1, 'Standard', 10, 10, 1, 'RaldaRa-Deburr', 'RaldaRa-Deburr', 1, 0, 1.5, 2, 'Check burrs', NOW())");
             bool changed = false;
+            string shownNote = null;
             Ui.Run(() =>
             {
+                Ui.OnDialog<RaldaRa.NoteEditor>(editor =>
+                {
+                    shownNote = editor.Note;
+                    editor.Note = "Check burrs twice";
+                    Ui.Click(editor, "buttonOK_Click");
+                });
                 Ui.OnDialog<RaldaRa.PartDetailStandard>(dialog =>
                 {
                     var control = Ui.Field<RaldaRa.PartDetailStandardControl>(dialog, "partDetailStandardControl1");
                     Ui.Field<DevComponents.Editors.DoubleInput>(control, "doubleUses").Value = 4;
                     Ui.Click(control, "doubleUses_Leave");
+                    Ui.Click(control, "buttonNote_Click");
                     Ui.Click(control, "buttonOK_Click");
                 });
                 var detail = new RaldaRa.PartDetail { PartNumber = "RaldaRa-D1", AlternateKey = "#", Version = 0, State = 1, Route = "Standard", Operation = 10, DetailNumber = 1, ProcessCode = JalviNor.MyConstants.ProcessCode_Standard };
                 changed = detail.LaunchPartDetailEditor(false);
             });
             Assert.Equal(4.0, Convert.ToDouble(Ui.Scalar("SELECT Uses FROM PartDetail WHERE PartNumber = 'RaldaRa-D1' AND DetailNumber = 1")));
+            Assert.Equal("Check burrs", shownNote);
+            Assert.Equal("Check burrs twice", Ui.Scalar("SELECT Note FROM PartDetail WHERE PartNumber = 'RaldaRa-D1' AND DetailNumber = 1"));
             Assert.True(changed);
+        }
+
+        [Fact]
+        public void PartOperation_SpeedFeedIsTheOperationsOwnElseThePartsOnlyMaterials()
+        {
+            Ui.Exec("DELETE FROM PartOperation WHERE PartNumber = 'RaldaRa-S1'");
+            Ui.Exec("DELETE FROM Part_Material WHERE Part_Number = 'RaldaRa-S1'");
+            Ui.Exec("INSERT INTO PartOperation (PartNumber, AlternateKey, Version, State, Route, Operation, SpeedFeed) VALUES ('RaldaRa-S1', '#', 0, 1, 'Standard', 10, ''), ('RaldaRa-S1', '#', 0, 1, 'Standard', 20, 'RaldaRa-Fast')");
+            Ui.Exec("INSERT INTO Part_Material (Part_Number, Alternate_Key, Version, State, Detail_Number, Item_Number, Speed_Feed) VALUES ('RaldaRa-S1', '#', 0, 1, 1, 'RaldaRa-Steel', 'RaldaRa-Slow')");
+            string speedFeed = null, stored = null;
+            Ui.Run(() =>
+            {
+                new RaldaRa.Part.PartOperation().GetSpeedFeed("RaldaRa-S1", "#", 0, 1, "Standard", 10, out speedFeed);
+                new RaldaRa.Part.PartOperation().GetSpeedFeed("RaldaRa-S1", "#", 0, 1, "Standard", 20, out stored);
+            });
+            // Operation 10 holds none: operation 20's is not its own.
+            Assert.Equal("RaldaRa-Slow", speedFeed);
+            Assert.Equal("RaldaRa-Fast", stored);
         }
 
         [Fact]
