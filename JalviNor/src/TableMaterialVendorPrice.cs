@@ -103,35 +103,45 @@ namespace JalviNor
         {
             if (string.IsNullOrEmpty(setItemNumber)) return false;
 
-            if (!Delete(setItemNumber)) return false;
-
-            foreach (var item in myListMaterialVendorPrice)
+            try
             {
-                string insertQuery = "INSERT INTO MaterialVendorPriceList ([ItemCode],[VendorNumber],[PlantCode],[Minimum],[Maximum],[Price]) " +
-                                     "VALUES (@ItemCode,@VendorNumber,@PlantCode,@Minimum,@Maximum,@Price)";
-                try
+                using (SqlConnection sqlConn = new SqlConnection(sqlConnectString))
                 {
-                    using (SqlConnection sqlConn = new SqlConnection(sqlConnectString))
+                    sqlConn.Open();
+                    // The old rows are deleted and the list is written in one transaction, so an insert that fails keeps the old rows.
+                    using (var transaction = sqlConn.BeginTransaction())
                     {
-                        sqlConn.Open();
-
-                        using (SqlCommand sqlComm = new SqlCommand(insertQuery, sqlConn))
+                        using (SqlCommand deleteComm = new SqlCommand("DELETE FROM MaterialVendorPriceList WHERE ItemCode = @ItemCode", sqlConn, transaction))
                         {
-                            sqlComm.Parameters.AddWithValue("@ItemCode", (object)setItemNumber ?? DBNull.Value);
-                            sqlComm.Parameters.AddWithValue("@VendorNumber", (object)item.VendorNumber ?? DBNull.Value);
-                            sqlComm.Parameters.AddWithValue("@PlantCode", (object)item.PlantCode ?? DBNull.Value);
-                            sqlComm.Parameters.AddWithValue("@Minimum", item.Minimum);
-                            sqlComm.Parameters.AddWithValue("@Maximum", item.Maximum);
-                            sqlComm.Parameters.AddWithValue("@Price", item.Price);
-                            sqlComm.ExecuteNonQuery();
+                            deleteComm.Parameters.AddWithValue("@ItemCode", setItemNumber);
+                            deleteComm.ExecuteNonQuery();
                         }
+
+                        foreach (var item in myListMaterialVendorPrice)
+                        {
+                            string insertQuery = "INSERT INTO MaterialVendorPriceList ([ItemCode],[VendorNumber],[PlantCode],[Minimum],[Maximum],[Price]) " +
+                                                 "VALUES (@ItemCode,@VendorNumber,@PlantCode,@Minimum,@Maximum,@Price)";
+
+                            using (SqlCommand sqlComm = new SqlCommand(insertQuery, sqlConn, transaction))
+                            {
+                                sqlComm.Parameters.AddWithValue("@ItemCode", (object)setItemNumber ?? DBNull.Value);
+                                sqlComm.Parameters.AddWithValue("@VendorNumber", (object)item.VendorNumber ?? DBNull.Value);
+                                sqlComm.Parameters.AddWithValue("@PlantCode", (object)item.PlantCode ?? DBNull.Value);
+                                sqlComm.Parameters.AddWithValue("@Minimum", item.Minimum);
+                                sqlComm.Parameters.AddWithValue("@Maximum", item.Maximum);
+                                sqlComm.Parameters.AddWithValue("@Price", item.Price);
+                                sqlComm.ExecuteNonQuery();
+                            }
+                        }
+
+                        transaction.Commit();
                     }
                 }
-                catch (Exception ex)
-                {
-                    ErrorCatch.ShowErrorMessage("MVP 218", "Table:MVPL;save()", ex.Message);
-                    return false;
-                }
+            }
+            catch (Exception ex)
+            {
+                ErrorCatch.ShowErrorMessage("MVP 218", "Table:MVPL;save()", ex.Message);
+                return false;
             }
 
             return true;
