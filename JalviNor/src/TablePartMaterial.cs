@@ -408,8 +408,8 @@ namespace JalviNor
             string partNumber = StringFunctions.ConvertToDoubleQuotes(setPartNumber);
             string altKey = StringFunctions.ConvertToDoubleQuotes(setAlternateKey);
 
-            string sqlString = $"SELECT * FROM Part_Material " +
-                $"WHERE Part_Number = {partNumber} " +
+            // GetSqlCountDistinct takes the condition alone and adds its own WHERE.
+            string sqlString = $"Part_Number = {partNumber} " +
                 $"AND Alternate_Key = {altKey} " +
                 $"AND Version = {setVersion} AND State = {setState}";
 
@@ -424,13 +424,13 @@ namespace JalviNor
             string sqlString = $"SELECT {setField} FROM Part_Material " +
                 $"WHERE Part_Number = {partNumber} " +
                 $"AND Alternate_Key = {altKey} " +
-                $"AND Version = {Version} AND State = {State} AND Detail_Number = {setDetailNumber}";
+                $"AND Version = {setVersion} AND State = {setState} AND Detail_Number = {setDetailNumber}";
             if (setDetailNumber == 0)
             {
                 sqlString = $"SELECT {setField} FROM Part_Material " +
                     $"WHERE Part_Number = {partNumber} " +
                     $"AND Alternate_Key = {altKey} " +
-                    $"AND Version = {Version} AND State = {State}";
+                    $"AND Version = {setVersion} AND State = {setState}";
             }
             Table eTable = new();
             if (!eTable.GetSqlString(sqlString, out string strValue, false))
@@ -445,7 +445,7 @@ namespace JalviNor
             string sqlString = $"SELECT {setField} FROM Part_Material " +
                 $"WHERE Part_Number = {partNumber} " +
                 $"AND Alternate_Key = {altKey} " +
-                $"AND Version = {Version} AND State = {State} AND Detail_Number = {setDetailNumber}";
+                $"AND Version = {setVersion} AND State = {setState} AND Detail_Number = {setDetailNumber}";
 
             Table eTable = new();
             if (!eTable.GetSqlDouble(sqlString, out double dValue))
@@ -460,7 +460,7 @@ namespace JalviNor
             string sqlString = $"SELECT {setField} FROM Part_Material " +
                 $"WHERE Part_Number = {partNumber} " +
                 $"AND Alternate_Key = {altKey} " +
-                $"AND Version = {Version} AND State = {State} AND Detail_Number = {setDetailNumber}";
+                $"AND Version = {setVersion} AND State = {setState} AND Detail_Number = {setDetailNumber}";
 
             Table eTable = new();
             if (!eTable.GetSqlInteger(sqlString, out int iValue))

@@ -1037,9 +1037,9 @@ where PartNumber = {0} and AlternateKey = {1} and Version = {2} and State = {3} 
 
             // Get From PartMaterial if only single row defined.
             TablePartMaterial partMaterial = new TablePartMaterial();
-            if (partMaterial.GetCountDistinct(setPartNumber, setAlternateKey, setVersion, setState, "SpeedFeed") == 1)
+            if (partMaterial.GetCountDistinct(setPartNumber, setAlternateKey, setVersion, setState, "Speed_Feed") == 1)
             {
-                outSpeedFeed = partMaterial.GetString(setPartNumber, setAlternateKey, setVersion, setState, 0, "SpeedFeed");
+                outSpeedFeed = partMaterial.GetString(setPartNumber, setAlternateKey, setVersion, setState, 0, "Speed_Feed");
             }
         }
 

@@ -36,5 +36,18 @@ namespace Tests
             Assert.True(new TablePart().GetDate("PartTests-Due", "Default", 0, 1, "DateDue", out DateTime? stored));
             Assert.Equal(due, stored);
         }
+
+        [Fact]
+        public void Operation_WithoutSpeedFeedTakesThePartMaterialsOne()
+        {
+            var table = new Table();
+            table.MyExecuteNonQuery("DELETE FROM PartOperation WHERE PartNumber = 'PartTests-SF'");
+            table.MyExecuteNonQuery("DELETE FROM Part_Material WHERE Part_Number = 'PartTests-SF'");
+            table.MyExecuteNonQuery("INSERT INTO PartOperation (PartNumber, AlternateKey, Version, State, Route, Operation) VALUES ('PartTests-SF', 'Default', 1, 1, 'Main', 10)");
+            table.MyExecuteNonQuery("INSERT INTO Part_Material (Part_Number, Alternate_Key, Version, State, Detail_Number, Speed_Feed) VALUES ('PartTests-SF', 'Default', 1, 1, 1, 'SF-STEEL')");
+            var operation = new TablePartOperation();
+            Assert.True(operation.GetPartDetailValues("PartTests-SF", "Default", 1, 1, "Main", 10));
+            Assert.Equal("SF-STEEL", operation.SpeedFeed);
+        }
     }
 }
