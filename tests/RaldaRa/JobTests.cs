@@ -529,15 +529,19 @@ namespace Tests
             Ui.Exec("DELETE FROM Part_Material WHERE Part_Number = 'RaldaRa-S1'");
             Ui.Exec("INSERT INTO PartOperation (PartNumber, AlternateKey, Version, State, Route, Operation, SpeedFeed) VALUES ('RaldaRa-S1', '#', 0, 1, 'Standard', 10, ''), ('RaldaRa-S1', '#', 0, 1, 'Standard', 20, 'RaldaRa-Fast')");
             Ui.Exec("INSERT INTO Part_Material (Part_Number, Alternate_Key, Version, State, Detail_Number, Item_Number, Speed_Feed) VALUES ('RaldaRa-S1', '#', 0, 1, 1, 'RaldaRa-Steel', 'RaldaRa-Slow')");
-            string speedFeed = null, stored = null;
+            Ui.Exec("DELETE FROM Part_Material_Array WHERE Part_Number = 'RaldaRa-S1'");
+            Ui.Exec("INSERT INTO Part_Material_Array (Part_Number, Alternate_Key, Version, State, Detail_Number_Array, Item_Number, Speed_Feed) VALUES ('RaldaRa-S1', '#', 0, 1, 1, 'RaldaRa-Steel', 'RaldaRa-Slow')");
+            string speedFeed = null, stored = null, indexSpeedFeed = null;
             Ui.Run(() =>
             {
                 new RaldaRa.Part.PartOperation().GetSpeedFeed("RaldaRa-S1", "#", 0, 1, "Standard", 10, out speedFeed);
                 new RaldaRa.Part.PartOperation().GetSpeedFeed("RaldaRa-S1", "#", 0, 1, "Standard", 20, out stored);
+                new RaldaRa.Part.PartOperation().GetMaterialIndex("RaldaRa-S1", "#", 0, 1, "Standard", 10, out _, out indexSpeedFeed);
             });
             // Operation 10 holds none: operation 20's is not its own.
             Assert.Equal("RaldaRa-Slow", speedFeed);
             Assert.Equal("RaldaRa-Fast", stored);
+            Assert.Equal("RaldaRa-Slow", indexSpeedFeed);
         }
 
         [Fact]

@@ -118,7 +118,7 @@ namespace RaldaRa.Part
 
         /// <summary>
         /// Resolves a material index and speed/feed in this order: the part's only material, then
-        /// the values stored on the part's operations, then a prompt. No materials throws.
+        /// the values stored on the operation, then a prompt. No materials throws.
         /// </summary>
         public void GetMaterialIndex(string setPartNumber, string setAlternateKey, int setVersion, int setState,
             string setRoute, int setOperationNumber, out int outMaterialIndex, out string outSpeedFeed)
@@ -150,12 +150,10 @@ namespace RaldaRa.Part
                     var isFilled = tablePartOperation.FillPartOperationArray(setPartNumber, setAlternateKey, setVersion,
                         setState);
 
-                    // Scans every operation of the part, not only setOperationNumber.
-                    // materialIndexFound stays false here, so the last operation with a positive
-                    // index wins. Operations with indexes 0, 2 and 3 give 3. The last non-empty
-                    // speed/feed likewise overrides.
+                    // Only setOperationNumber's own index and speed/feed are taken.
                     foreach (var op in tablePartOperation.MyPartOperationArray)
                     {
+                        if (op.OperationNumber != setOperationNumber) continue;
                         var newMaterialIndex = op.MaterialIndex;
                         var newSpeedFeed = op.SpeedFeed;
                         if (newMaterialIndex > 0 && !materialIndexFound)
