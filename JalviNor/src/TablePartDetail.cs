@@ -435,7 +435,7 @@ public class TablePartDetail
         string akString = StringFunctions.ConvertToDoubleQuotes(setAlternateKey);
         string routeString = StringFunctions.ConvertToDoubleQuotes(setRoute);
         Table t = new Table();
-        string whereCunt = $"PartNumber={pnString} And AlternateKey={akString} And Version={Version} And State={State} And Route={routeString} And OperationNumber={setOperation} And DetailNumber={setStartDetailNumber}";
+        string whereCunt = $"PartNumber={pnString} And AlternateKey={akString} And Version={setVersion} And State={setState} And Route={routeString} And OperationNumber={setOperation} And DetailNumber={(setRenumberType == 0 ? setStartDetailNumber : setStartDetailNumber + 1)}";
         if (t.GetSqlCount("PartDetail", whereCunt) == 0)
         {
             return true;

@@ -122,9 +122,10 @@ namespace Tests.Api
             Assert.Equal("CUTS,10;COSTPIECE,14", ApiHost.Rows("SELECT VariableName, OutputValue FROM PartDetailCostModelDetail WHERE PartNumber = @p0 AND DetailNumber = 2 ORDER BY LineNumber", "API-P3"));
 
             Assert.Contains("PartDetailCopy = True", host.Call("Costimator.PartDetailCopy", "10", "1", "10", "3"));
+            // Moved behind itself, the detail closes up with the rest: the numbers stay 1 to 3.
             Assert.Contains("PartDetailMove = True", host.Call("Costimator.PartDetailMove", "10", "10", "3", "4"));
-            Assert.Equal("1,CM-1;2,CM-1;4,CM-1", ApiHost.Rows("SELECT DetailNumber, DetailText FROM PartDetail WHERE PartNumber = @p0 ORDER BY DetailNumber", "API-P3"));
-            Assert.Contains("PartDetailDelete = True", host.Call("Costimator.PartDetailDelete", "10", "4"));
+            Assert.Equal("1,CM-1;2,CM-1;3,CM-1", ApiHost.Rows("SELECT DetailNumber, DetailText FROM PartDetail WHERE PartNumber = @p0 ORDER BY DetailNumber", "API-P3"));
+            Assert.Contains("PartDetailDelete = True", host.Call("Costimator.PartDetailDelete", "10", "3"));
             Assert.Equal("1;2", ApiHost.Rows("SELECT DetailNumber FROM PartDetail WHERE PartNumber = @p0 ORDER BY DetailNumber", "API-P3"));
             // Saving stores the details and their model lines as the part's saved record (state 0).
             Assert.Contains("PartSave = True", host.Call("Costimator.PartSave"));

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using JalviNor;
 using JalviNor.Tables.Part;
 using Xunit;
@@ -35,6 +36,19 @@ namespace Tests
             Assert.True(new TablePart { PartNumber = "PartTests-Due", PartName = "Bracket", DateDue = due }.StoreData());
             Assert.True(new TablePart().GetDate("PartTests-Due", "Default", 0, 1, "DateDue", out DateTime? stored));
             Assert.Equal(due, stored);
+        }
+
+        [Fact]
+        public void PartDetail_DeleteRenumbersTheDetailsAfterIt()
+        {
+            var table = new Table();
+            table.MyExecuteNonQuery("DELETE FROM PartDetail WHERE PartNumber = 'PartTests-D1'");
+            table.MyExecuteNonQuery("INSERT INTO PartDetail (PartNumber, AlternateKey, Version, State, Route, Operation, OperationNumber, DetailNumber, DetailText) VALUES " +
+                "('PartTests-D1', 'Default', 1, 1, 'Standard', 10, 10, 1, 'A'), ('PartTests-D1', 'Default', 1, 1, 'Standard', 10, 10, 2, 'B'), ('PartTests-D1', 'Default', 1, 1, 'Standard', 10, 10, 3, 'C')");
+            Assert.True(new TablePartDetail().Delete("PartTests-D1", "Default", 1, 1, "Standard", 10, 1));
+            var details = new TablePartDetail();
+            Assert.True(details.FillDetailArray("PartTests-D1", "Default", 1, 1, 10));
+            Assert.Equal("1B,2C", string.Join(",", details.MyOperationDetailArray.Select(d => d.DetailNumber + d.DetailText)));
         }
     }
 }
