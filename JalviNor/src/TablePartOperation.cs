@@ -667,7 +667,7 @@ WHERE PartNumber = {1} and AlternateKey = {2} and Version = {3} and State = {4} 
 
             if (!table.DeleteFromDatabase(DataSetNames.MillTime, sqlDel)) { return false; }
 
-            if (setSkipCalc)
+            if (!setSkipCalc)
             {
                 PartCalculate.PartCalculate partCalculate = new PartCalculate.PartCalculate();
                 bool flgUpdate = partCalculate.Calculate(this.PartNumber, this.AlternateKey, this.Version, PartVersionState.Quote, string.Empty, 0);
@@ -1109,7 +1109,7 @@ where PartNumber = {0} and AlternateKey = {1} and Version = {2} and State = {3} 
                 return false;
             }
 
-            if (setSkipCalc)
+            if (!setSkipCalc)
             {
                 PartCalculate.PartCalculate partCalculate = new PartCalculate.PartCalculate();
                 bool flg = partCalculate.Calculate(this.PartNumber, this.AlternateKey, this.Version, PartVersionState.Quote, string.Empty, 0);
