@@ -150,11 +150,9 @@ namespace JalviNor
                                 var loadType = Convert.ToInt16(reader["Type"]);
                                 var loadValue = Convert.ToDouble(reader["Value"]);
 
-                                // Rows are stamped with this object's key properties, not the
-                                // method arguments, so the two must agree before the list is
-                                // written back.
-                                myPartTotalDetailArray.Add(new PartTotalDetailArray(PartNumber, AlternateKey, Version,
-                                    State,
+                                // Rows are stamped with the part key they were read under.
+                                myPartTotalDetailArray.Add(new PartTotalDetailArray(setPartNumber, setAlternateKey, setVersion,
+                                    setState,
                                     loadPlant, loadRunQuantity, loadOperation, loadDetail, loadType, loadValue));
                             }
                         }

@@ -66,5 +66,21 @@ namespace Tests
             Assert.True(operation.Delete("PartTests-O1", "Default", 0, 1, "Standard", 20));
             Assert.Equal(0, table.GetSqlCount("To_Part_Total_Operation", "PartNumber = 'PartTests-O1' AND Operation = 20"));
         }
+
+        [Fact]
+        public void OperationDetailTotals_AreReadUnderTheGivenPartKey()
+        {
+            var table = new Table();
+            foreach (string sql in new[] { "DELETE FROM tblPart WHERE PartNumber = 'PartTests-T1'", "DELETE FROM tblPartQuantity WHERE partnumber = 'PartTests-T1'",
+                "DELETE FROM To_Part_Total_Operation_Detail WHERE PartNumber = 'PartTests-T1'",
+                "INSERT INTO tblPart (PartNumber, AlternateKey, Version, State) VALUES ('PartTests-T1', 'Default', 2, 1)",
+                "INSERT INTO tblPartQuantity (partnumber, alternatekey, partversion, partstate, plant, runquantity) VALUES ('PartTests-T1', 'Default', 2, 1, 'Main', 100)",
+                "INSERT INTO To_Part_Total_Operation_Detail (PartNumber, AlternateKey, Version, State, Plant, RunQuantity, Operation, Detail, Type, Value) VALUES ('PartTests-T1', 'Default', 2, 1, 'Main', 100, 10, 1, 3, 7.5)" })
+                Assert.True(table.MyExecuteNonQuery(sql));
+            var totals = new TablePartTotalOperationDetail();
+            Assert.True(totals.FillArray("PartTests-T1", "Default", 2, 1, "Main", 100, 10, 1));
+            var row = Assert.Single(totals.MyPartTotalDetailArray);
+            Assert.Equal("PartTests-T1/Default/2/1", $"{row.PartNumber}/{row.AlternateKey}/{row.Version}/{row.State}");
+        }
     }
 }
