@@ -306,11 +306,9 @@ namespace JalviNor
             // so a quote inside a part number does not end the N'' string.
             var setPartNumberL = StringFunctions.ConvertToDoubleQuotes(setPartNumber);
             var setAlternateKeyU = StringFunctions.ConvertToDoubleQuotes(setAlternateKey);
-            // Version and State come from this object's properties, while the part number, key,
-            // operation and detail come from the arguments. The setVersion, setState, setPlant and
-            // setRunQuantity arguments do not filter this query.
+            // The setPlant and setRunQuantity arguments do not filter this query.
             var query = $"SELECT To_Part_Total_Operation_Detail.[Value] FROM To_Part_Total_Operation_Detail WHERE (PartNumber = {setPartNumberL}) AND " +
-                        $"(AlternateKey = {setAlternateKeyU}) AND (Version = {Version}) AND (State = {State}) AND (Operation = {setOperationNumber}) AND (Detail = {setDetailNumber})  AND (Type = {setFieldType})";
+                        $"(AlternateKey = {setAlternateKeyU}) AND (Version = {setVersion}) AND (State = {setState}) AND (Operation = {setOperationNumber}) AND (Detail = {setDetailNumber})  AND (Type = {setFieldType})";
 
             var tableTotal = new Table();
             // A failed lookup or a missing row returns 0, the same as a stored zero.

@@ -81,6 +81,7 @@ namespace Tests
             Assert.True(totals.FillArray("PartTests-T1", "Default", 2, 1, "Main", 100, 10, 1));
             var row = Assert.Single(totals.MyPartTotalDetailArray);
             Assert.Equal("PartTests-T1/Default/2/1", $"{row.PartNumber}/{row.AlternateKey}/{row.Version}/{row.State}");
+            Assert.Equal(7.5, new TablePartTotalOperationDetail().GetDouble("PartTests-T1", "Default", 2, 1, 10, 1, "Main", 100, 3));
         }
     }
 }
