@@ -248,7 +248,7 @@ namespace JalviNor
 										}
 									}
 
-									if (setTemplateMethod == 1)
+									if (setTemplateMethod != 1)
 									{
 										processName = string.Empty;
 										detailName = string.Empty;

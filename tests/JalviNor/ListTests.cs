@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using DevComponents.AdvTree;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.Editors;
 using JalviNor;
@@ -37,6 +38,19 @@ namespace Tests
             Assert.True(plants.FillArray());
             Assert.Equal("ListTests-Changed", plants.GetArrayAlternate("ListTests-PlantA"));
             Assert.Equal("ListTests-PlantB-Alt", plants.GetArrayAlternate("ListTests-PlantB"));
+        }
+
+        [Fact]
+        public void Lists_WorkCenterProcessesComeBack()
+        {
+            var table = new Table();
+            Assert.True(table.MyExecuteNonQuery("DELETE FROM tblWorkCenter WHERE WorkCenterNumber = 'ListTests-WC'"));
+            Assert.True(table.MyExecuteNonQuery("INSERT INTO tblWorkCenter (WorkCenterNumber, ProcessCode, DetailCode, ProcessName, DetailName) VALUES " +
+                "('ListTests-WC', 209, 1, 'Cost Model', 'ListTests-Model'), ('ListTests-WC', 103, 1, '', '')"));
+            using var tree = new AdvTree();
+            new TableWorkCenterProcess { TableName = "dbo.[tblWorkCenter]" }.FillTreeFamily(tree, 0, "ListTests-WC", string.Empty);
+            // The deburr record's names come from its codes.
+            Assert.Equal(new[] { "Cost Model", "Deburr" }, tree.Nodes.Cast<Node>().Select(n => n.Text).ToArray());
         }
 
         [Fact]
