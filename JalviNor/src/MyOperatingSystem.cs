@@ -107,9 +107,8 @@ namespace JalviNor
             // Takes the major number from a version such as "15.0.2000.5", which gives 15.
             var sqlServerVersionNumberSplit = sqlServerVersionNumber.Split(char.Parse("."));
 
-            // If the version lookup failed, the string is empty and Convert.ToInt16 throws a
-            // FormatException.
-            return Convert.ToInt16(sqlServerVersionNumberSplit[0]);
+            // If the version lookup failed (its error is shown), the string is empty and 0 is returned.
+            return string.IsNullOrEmpty(sqlServerVersionNumber) ? 0 : Convert.ToInt16(sqlServerVersionNumberSplit[0]);
         }
 
         public bool Is64BitOS()

@@ -19,6 +19,15 @@ namespace Tests
         }
 
         [Fact]
+        public void SqlServerVersionNumber_IsZeroWhenTheVersionCannotBeRead()
+        {
+            // The server here answers no SQL Server version query: the lookup shows its error.
+            int version = -1;
+            Ui.Run(() => version = new MyOperatingSystem().GetSqlServerVersionNumber(), "SQL版本");
+            Assert.Equal(0, version);
+        }
+
+        [Fact]
         public void MaterialPrice_SavedAgainKeepsTheNewValues()
         {
             var price = new TablePartMaterialPrice { PartNumber = "PartTests-P1", AlternateKey = "Primary", Version = 1, State = 1, Plant = "Main", Quantity = 10, TotalWeight = 1.5, PriceDate = DateTime.Today };
