@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using JalviNor;
 using JalviNor.Tables.Part;
 using Xunit;
@@ -15,6 +16,15 @@ namespace Tests
             Assert.False(new LicenseKey14(string.Empty, true).IsKeyValid());
             // A key of the right length whose version field is not 14 is refused too.
             Assert.False(new LicenseKey14(new string('A', 44), false).IsKeyValid());
+        }
+
+        [Fact]
+        public void SqlServerVersionNumber_IsZeroWhenTheVersionCannotBeRead()
+        {
+            // The server here answers no SQL Server version query: the lookup shows its error.
+            int version = -1;
+            Ui.Run(() => version = new MyOperatingSystem().GetSqlServerVersionNumber(), "SQL版本");
+            Assert.Equal(0, version);
         }
 
         [Fact]
@@ -48,6 +58,52 @@ namespace Tests
             var operation = new TablePartOperation();
             Assert.True(operation.GetPartDetailValues("PartTests-SF", "Default", 1, 1, "Main", 10));
             Assert.Equal("SF-STEEL", operation.SpeedFeed);
+        }
+
+        [Fact]
+        public void PartDetail_DeleteRenumbersTheDetailsAfterIt()
+        {
+            var table = new Table();
+            table.MyExecuteNonQuery("DELETE FROM PartDetail WHERE PartNumber = 'PartTests-D1'");
+            table.MyExecuteNonQuery("INSERT INTO PartDetail (PartNumber, AlternateKey, Version, State, Route, Operation, OperationNumber, DetailNumber, DetailText) VALUES " +
+                "('PartTests-D1', 'Default', 1, 1, 'Standard', 10, 10, 1, 'A'), ('PartTests-D1', 'Default', 1, 1, 'Standard', 10, 10, 2, 'B'), ('PartTests-D1', 'Default', 1, 1, 'Standard', 10, 10, 3, 'C')");
+            Assert.True(new TablePartDetail().Delete("PartTests-D1", "Default", 1, 1, "Standard", 10, 1));
+            var details = new TablePartDetail();
+            Assert.True(details.FillDetailArray("PartTests-D1", "Default", 1, 1, 10));
+            Assert.Equal("1B,2C", string.Join(",", details.MyOperationDetailArray.Select(d => d.DetailNumber + d.DetailText)));
+        }
+
+        [Fact]
+        public void PartOperation_DeleteRecalculatesThePartByDefault()
+        {
+            var table = new Table();
+            table.MyExecuteNonQuery("DELETE FROM PartOperation WHERE PartNumber = 'PartTests-O1'");
+            table.MyExecuteNonQuery("DELETE FROM To_Part_Total_Operation WHERE PartNumber = 'PartTests-O1'");
+            table.MyExecuteNonQuery("INSERT INTO PartOperation (PartNumber, AlternateKey, Version, State, Route, Operation) VALUES " +
+                "('PartTests-O1', 'Default', 0, 1, 'Standard', 10), ('PartTests-O1', 'Default', 0, 1, 'Standard', 20)");
+            // Operation 20's totals from an earlier calculation.
+            table.MyExecuteNonQuery("INSERT INTO To_Part_Total_Operation (PartNumber, AlternateKey, Version, State, Plant, RunQuantity, Operation, Type, Value) VALUES " +
+                "('PartTests-O1', 'Default', 0, 1, 'Main', 100, 20, 1, 5)");
+            var operation = new TablePartOperation { PartNumber = "PartTests-O1", AlternateKey = "Default", Version = 0, State = 1 };
+            Assert.True(operation.Delete("PartTests-O1", "Default", 0, 1, "Standard", 20));
+            Assert.Equal(0, table.GetSqlCount("To_Part_Total_Operation", "PartNumber = 'PartTests-O1' AND Operation = 20"));
+        }
+
+        [Fact]
+        public void OperationDetailTotals_AreReadUnderTheGivenPartKey()
+        {
+            var table = new Table();
+            foreach (string sql in new[] { "DELETE FROM tblPart WHERE PartNumber = 'PartTests-T1'", "DELETE FROM tblPartQuantity WHERE partnumber = 'PartTests-T1'",
+                "DELETE FROM To_Part_Total_Operation_Detail WHERE PartNumber = 'PartTests-T1'",
+                "INSERT INTO tblPart (PartNumber, AlternateKey, Version, State) VALUES ('PartTests-T1', 'Default', 2, 1)",
+                "INSERT INTO tblPartQuantity (partnumber, alternatekey, partversion, partstate, plant, runquantity) VALUES ('PartTests-T1', 'Default', 2, 1, 'Main', 100)",
+                "INSERT INTO To_Part_Total_Operation_Detail (PartNumber, AlternateKey, Version, State, Plant, RunQuantity, Operation, Detail, Type, Value) VALUES ('PartTests-T1', 'Default', 2, 1, 'Main', 100, 10, 1, 3, 7.5)" })
+                Assert.True(table.MyExecuteNonQuery(sql));
+            var totals = new TablePartTotalOperationDetail();
+            Assert.True(totals.FillArray("PartTests-T1", "Default", 2, 1, "Main", 100, 10, 1));
+            var row = Assert.Single(totals.MyPartTotalDetailArray);
+            Assert.Equal("PartTests-T1/Default/2/1", $"{row.PartNumber}/{row.AlternateKey}/{row.Version}/{row.State}");
+            Assert.Equal(7.5, new TablePartTotalOperationDetail().GetDouble("PartTests-T1", "Default", 2, 1, 10, 1, "Main", 100, 3));
         }
     }
 }
