@@ -653,7 +653,7 @@ WHERE PartNumber = {1} and AlternateKey = {2} and Version = {3} and State = {4} 
                 string.Format(@"
                 DELETE FROM dbo.PartOperation 
                         WHERE PartNumber = {0} and AlternateKey = {1} and Version = {2} and State = {3} and Route = {4} and Operation = {5}
-                ", partNumberS, alternateKeyS, this.Version, this.State, routeS, setOperation);
+                ", partNumberS, alternateKeyS, setVersion, setState, routeS, setOperation);
             if (table.GetSqlCount(DataSetNames.MillTime, sqlDel) == 0) { return false; }
 
             if (!table.DeleteFromDatabase(DataSetNames.MillTime, sqlDel)) { return false; }
@@ -662,7 +662,7 @@ WHERE PartNumber = {1} and AlternateKey = {2} and Version = {3} and State = {4} 
                 string.Format(@"
                 DELETE FROM dbo.PartDetail 
                         WHERE PartNumber = {0} and AlternateKey = {1} and Version = {2} and State = {3} and Operation = {4}
-                ", partNumberS, alternateKeyS, this.Version, this.State, setOperation);
+                ", partNumberS, alternateKeyS, setVersion, setState, setOperation);
             if (!table.DeleteFromDatabase(DataSetNames.OperationNotes, sqlDel)) { return false; }
 
             if (!table.DeleteFromDatabase(DataSetNames.MillTime, sqlDel)) { return false; }
@@ -670,7 +670,7 @@ WHERE PartNumber = {1} and AlternateKey = {2} and Version = {3} and State = {4} 
             if (!setSkipCalc)
             {
                 PartCalculate.PartCalculate partCalculate = new PartCalculate.PartCalculate();
-                bool flgUpdate = partCalculate.Calculate(this.PartNumber, this.AlternateKey, this.Version, PartVersionState.Quote, string.Empty, 0);
+                bool flgUpdate = partCalculate.Calculate(setPartNumber, setAlternateKey, setVersion, PartVersionState.Quote, string.Empty, 0);
                 if (!flgUpdate) { return false; }
             }
 
@@ -820,14 +820,14 @@ WHERE PartNumber = {1} and AlternateKey = {2} and Version = {3} and State = {4} 
                 string.Format(@"
                 SELECT PartNumber FROM dbo.PartOperation 
                         WHERE PartNumber = {0} and AlternateKey = {1} and Version = {2} and State = {3} and Route = {4} and Operation = {5}
-                ", partNumberS, alternateKeyS, this.Version, this.State, routeS, setOperation);
+                ", partNumberS, alternateKeyS, setVersion, setState, routeS, setOperation);
             if (table.GetSqlCount(DataSetNames.MillTime, sqlDel) == 0) { return false; }
 
             string sqlUpd =
                 string.Format(@"
                 UPDATE dbo.PartOperation SET UpdatePriceFlag = 1
                 WHERE PartNumber = {0} and AlternateKey = {1} and Version = {2} and State = {3} and Route = {4} and Operation = {5}
-                ", partNumberS, alternateKeyS, this.Version, this.State, routeS, setOperation);
+                ", partNumberS, alternateKeyS, setVersion, setState, routeS, setOperation);
             if (!table.StoreData(DataSetNames.MillTime, "", sqlUpd)) { return false; }
 
             return true;
@@ -1057,7 +1057,7 @@ where PartNumber = {0} and AlternateKey = {1} and Version = {2} and State = {3} 
                 string.Format(@"
                 SELECT PartNumber FROM dbo.PartOperation 
                         WHERE PartNumber = {0} and AlternateKey = {1} and Version = {2} and State = {3} and Route = {4} and Operation = {5}
-                ", partNumberS, alternateKeyS, this.Version, this.State, routeS, setOperationFrom);
+                ", partNumberS, alternateKeyS, setVersion, setState, routeS, setOperationFrom);
             if (tableExist.GetSqlCount(DataSetNames.MillTime, sqlExist) == 0)
             {
                 ErrorCatch.SetMessage(1, "TablePartOperation.Copy", "Operation copied doesn't exist. You must copy an Operation that exists.", "Copy Operation You Must Define."
@@ -1070,7 +1070,7 @@ where PartNumber = {0} and AlternateKey = {1} and Version = {2} and State = {3} 
                 string.Format(@"
                 SELECT PartNumber FROM dbo.PartOperation 
                         WHERE PartNumber = {0} and AlternateKey = {1} and Version = {2} and State = {3} and Route = {4} and Operation = {5}
-                ", partNumberS, alternateKeyS, this.Version, this.State, routeS, setOperationTo);
+                ", partNumberS, alternateKeyS, setVersion, setState, routeS, setOperationTo);
             if (tableExist.GetSqlCount(DataSetNames.MillTime, sqlExist) > 0)
             {
                 // Operation Moved to already exist.
@@ -1112,7 +1112,7 @@ where PartNumber = {0} and AlternateKey = {1} and Version = {2} and State = {3} 
             if (!setSkipCalc)
             {
                 PartCalculate.PartCalculate partCalculate = new PartCalculate.PartCalculate();
-                bool flg = partCalculate.Calculate(this.PartNumber, this.AlternateKey, this.Version, PartVersionState.Quote, string.Empty, 0);
+                bool flg = partCalculate.Calculate(setPartNumber, setAlternateKey, setVersion, PartVersionState.Quote, string.Empty, 0);
                 if (!flg) { return false; }
             }
 
@@ -1138,7 +1138,7 @@ where PartNumber = {0} and AlternateKey = {1} and Version = {2} and State = {3} 
             }
 
             PartCalculate.PartCalculate partCalculate = new PartCalculate.PartCalculate();
-            bool flg = partCalculate.Calculate(this.PartNumber, this.AlternateKey, this.Version, PartVersionState.Quote, string.Empty, 0);
+            bool flg = partCalculate.Calculate(setPartNumber, setAlternateKey, setVersion, PartVersionState.Quote, string.Empty, 0);
             if (!flg) { return false; }
 
 
@@ -1157,7 +1157,7 @@ where PartNumber = {0} and AlternateKey = {1} and Version = {2} and State = {3} 
                 string.Format(@"
                 SELECT PartNumber FROM dbo.PartOperation 
                         WHERE PartNumber = {0} and AlternateKey = {1} and Version = {2} and State = {3} and Route = {4} and Operation = {5}
-                ", partNumberS, alternateKeyS, this.Version, this.State, routeS, setOperation);
+                ", partNumberS, alternateKeyS, setVersion, setState, routeS, setOperation);
             if (table.GetSqlCount(DataSetNames.MillTime, sqlDel) == 0) { return false; }
 
             return true;

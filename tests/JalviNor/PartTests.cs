@@ -80,12 +80,12 @@ namespace Tests
             table.MyExecuteNonQuery("DELETE FROM PartOperation WHERE PartNumber = 'PartTests-O1'");
             table.MyExecuteNonQuery("DELETE FROM To_Part_Total_Operation WHERE PartNumber = 'PartTests-O1'");
             table.MyExecuteNonQuery("INSERT INTO PartOperation (PartNumber, AlternateKey, Version, State, Route, Operation) VALUES " +
-                "('PartTests-O1', 'Default', 0, 1, 'Standard', 10), ('PartTests-O1', 'Default', 0, 1, 'Standard', 20)");
+                "('PartTests-O1', 'Default', 1, 1, 'Standard', 10), ('PartTests-O1', 'Default', 1, 1, 'Standard', 20)");
             // Operation 20's totals from an earlier calculation.
             table.MyExecuteNonQuery("INSERT INTO To_Part_Total_Operation (PartNumber, AlternateKey, Version, State, Plant, RunQuantity, Operation, Type, Value) VALUES " +
-                "('PartTests-O1', 'Default', 0, 1, 'Main', 100, 20, 1, 5)");
-            var operation = new TablePartOperation { PartNumber = "PartTests-O1", AlternateKey = "Default", Version = 0, State = 1 };
-            Assert.True(operation.Delete("PartTests-O1", "Default", 0, 1, "Standard", 20));
+                "('PartTests-O1', 'Default', 1, 1, 'Main', 100, 20, 1, 5)");
+            // A fresh table, as the dialogs use: the part's key comes from the arguments alone.
+            Assert.True(new TablePartOperation().Delete("PartTests-O1", "Default", 1, 1, "Standard", 20));
             Assert.Equal(0, table.GetSqlCount("To_Part_Total_Operation", "PartNumber = 'PartTests-O1' AND Operation = 20"));
         }
 
