@@ -245,7 +245,7 @@ public class TablePartDetail
             return false;
         }
         bool result = RenumberDetail(1, setPartNumber, setAlternateKey, setVersion, setState, setRoute, setOperation, setDetailNumber);
-        if (setSkipCalc)
+        if (!setSkipCalc)
         {
             GetMissingPartData(setPartNumber, setAlternateKey, setVersion, setState, setRoute, setOperation);
             PartCalculate.PartCalculate pc = new PartCalculate.PartCalculate();
@@ -518,7 +518,7 @@ public class TablePartDetail
             ErrorCatch.ShowErrorMessage("TablePartDetail", "Copy", e.Message);
             return false;
         }
-        if (setSkipCalc)
+        if (!setSkipCalc)
         {
             GetMissingPartData(setPartNumber, setAlternateKey, setVersion, setState, setRoute, setOperationTo);
             PartCalculate.PartCalculate pc = new PartCalculate.PartCalculate();
@@ -538,11 +538,11 @@ public class TablePartDetail
 
     public bool Move(string setPartNumber, string setAlternateKey, int setVersion, int setState, string setRoute, int setOperationFrom, int setDetailFrom, int setOperationTo, int setDetailTo)
     {
-        if (!Copy(setPartNumber, setAlternateKey, setVersion, setState, setRoute, setOperationFrom, setDetailFrom, setOperationTo, setDetailTo))
+        if (!Copy(setPartNumber, setAlternateKey, setVersion, setState, setRoute, setOperationFrom, setDetailFrom, setOperationTo, setDetailTo, true))
         {
             return false;
         }
-        if (!Delete(setPartNumber, setAlternateKey, setVersion, setState, setRoute, setOperationFrom, setDetailFrom))
+        if (!Delete(setPartNumber, setAlternateKey, setVersion, setState, setRoute, setOperationFrom, setDetailFrom, true))
         {
             return false;
         }

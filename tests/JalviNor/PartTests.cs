@@ -67,7 +67,13 @@ namespace Tests
             table.MyExecuteNonQuery("DELETE FROM PartDetail WHERE PartNumber = 'PartTests-D1'");
             table.MyExecuteNonQuery("INSERT INTO PartDetail (PartNumber, AlternateKey, Version, State, Route, Operation, OperationNumber, DetailNumber, DetailText) VALUES " +
                 "('PartTests-D1', 'Default', 1, 1, 'Standard', 10, 10, 1, 'A'), ('PartTests-D1', 'Default', 1, 1, 'Standard', 10, 10, 2, 'B'), ('PartTests-D1', 'Default', 1, 1, 'Standard', 10, 10, 3, 'C')");
+            table.MyExecuteNonQuery("DELETE FROM To_Part_Total_Operation WHERE PartNumber = 'PartTests-D1'");
+            // The operation's totals from an earlier calculation, with the detail still there.
+            table.MyExecuteNonQuery("INSERT INTO To_Part_Total_Operation (PartNumber, AlternateKey, Version, State, Plant, RunQuantity, Operation, Type, Value) VALUES " +
+                "('PartTests-D1', 'Default', 1, 1, 'Main', 100, 10, 1, 5)");
             Assert.True(new TablePartDetail().Delete("PartTests-D1", "Default", 1, 1, "Standard", 10, 1));
+            // By default the part is recalculated.
+            Assert.Equal(0, table.GetSqlCount("To_Part_Total_Operation", "PartNumber = 'PartTests-D1' AND Value = 5"));
             var details = new TablePartDetail();
             Assert.True(details.FillDetailArray("PartTests-D1", "Default", 1, 1, 10));
             Assert.Equal("1B,2C", string.Join(",", details.MyOperationDetailArray.Select(d => d.DetailNumber + d.DetailText)));
