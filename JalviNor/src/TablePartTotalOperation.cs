@@ -187,11 +187,8 @@ namespace JalviNor
                                 var loadType = Convert.ToInt16(reader["Type"]);
                                 var loadValue = Convert.ToDouble(reader["Value"]);
 
-                                // Each row takes its part-number key from this object's
-                                // properties, not from the method arguments, so PartNumber,
-                                // AlternateKey, Version and State should be set to match before
-                                // filling if rows will be stored again.
-                                myPartTotalOperationArray.Add(new PartTotalOperationArray(PartNumber, AlternateKey, Version, State, loadPlant, loadRunQuantity, loadOperation, loadType, loadValue));
+                                // Rows are stamped with the part key they were read under.
+                                myPartTotalOperationArray.Add(new PartTotalOperationArray(setPartNumber, setAlternateKey, setVersion, setState, loadPlant, loadRunQuantity, loadOperation, loadType, loadValue));
                             }
                         }
                     }
