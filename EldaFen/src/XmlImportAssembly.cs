@@ -121,9 +121,8 @@ namespace EldaFen
         //==================================================================
         public void VerifyRequiredData()
         {
-            // Only a missing file throws here. An empty UserName or PartNumber, a part that is not
-            // open, or part data that cannot be loaded all return quietly and skip the remaining
-            // checks.
+            // Each failed check throws, so the import never runs on a missing file, an empty
+            // UserName or PartNumber, or a part that is not open or cannot be loaded.
             if (!File.Exists(XmlFileImport))
             {
                 throw new ApplicationException("Cannot find XML File to Import");
@@ -131,19 +130,19 @@ namespace EldaFen
 
             if (string.IsNullOrEmpty(UserName))
             {
-                return;
+                throw new ApplicationException("The User name is empty, import cannot be executed");
             }
             if (string.IsNullOrEmpty(PartNumber))
             {
-                return;
+                throw new ApplicationException("The Part number is empty, import cannot be executed");
             }
             if (!tablePart.IsPartOpen(PartNumber, AlternateKey))
             {
-                return;
+                throw new ApplicationException("The Part '" + PartNumber + "' - '" + AlternateKey + "' is not open, import cannot be executed");
             }
             if (!tablePart.GetData(PartNumber, AlternateKey, PartVersion, PartState))
             {
-                return;
+                throw new ApplicationException("The Part '" + PartNumber + "' - '" + AlternateKey + "' cannot be loaded, import cannot be executed");
             }
 
             Model_PartType = tablePart.Model_PartType;

@@ -90,7 +90,9 @@ namespace Tests.Api
         public void ImportAnAssemblyBom()
         {
             ApiHost.Sql("DELETE FROM tblPartItem WHERE PartNumber IN ('API-ASM', 'API-SUB')");
-            ApiHost.Sql("DELETE FROM tblPart WHERE PartNumber IN ('API-SUB', 'API-P1', 'API-P2')");
+            ApiHost.Sql("DELETE FROM tblPart WHERE PartNumber IN ('API-ASM', 'API-SUB', 'API-P1', 'API-P2')");
+            ApiHost.Insert("tblPart", "PartNumber", "API-ASM", "AlternateKey", "Default", "Version", 0, "State", 0,
+                "View_Plant", "Main", "View_Quantity", 100, "Model_FileName1", "api-asm.asm");
             string bom = Path.Combine(Path.GetTempPath(), "api-bom.xml");
             File.WriteAllText(bom, "<BOM><COMPONENT Name=\"TOP\" Type=\"FOLDER\"/>" +
                 "<COMPONENT Name=\"API-SUB\" Type=\"ASSEMBLY\"><N>TOP</N></COMPONENT>" +
@@ -98,7 +100,13 @@ namespace Tests.Api
                 "<COMPONENT Name=\"API-P2\" Type=\"PART\"><N>TOP</N></COMPONENT></BOM>");
             var host = new ApiHost();
             Assert.Contains("setComponents = [API-SUB, API-P2]", host.Call("Costimator.GetAssemblyComponents", bom));
-            Assert.Contains("Create3DfxAssembly = True", host.Call("Costimator.Create3DfxAssembly", bom, "api", "API-ASM", ""));
+            // The list is built under the open part only.
+            string notOpen = host.Call("Costimator.Create3DfxAssembly", bom, "api", "API-ASM", "Default");
+            Assert.Contains("Create3DfxAssembly = False", notOpen);
+            Assert.Equal("The Part 'API-ASM' - 'Default' is not open, import cannot be executed", ApiHost.Value(notOpen, "GetErrorMessage()"));
+            Assert.Equal(0, Count("tblPartItem", "PartNumber = 'API-ASM'"));
+            Assert.Contains("PartOpen = True", host.Call("Costimator.PartOpen", "API-ASM", "Default", "0"));
+            Assert.Contains("Create3DfxAssembly = True", host.Call("Costimator.Create3DfxAssembly", bom, "api", "API-ASM", "Default"));
             Assert.Equal(1, Count("tblPartItem", "PartNumber = 'API-ASM' AND ItemNumber = 'API-SUB'"));
             Assert.Equal(1, Count("tblPartItem", "PartNumber = 'API-SUB' AND ItemNumber = 'API-P1'"));
             Assert.Equal(1, Count("tblPartItem", "PartNumber = 'API-ASM' AND ItemNumber = 'API-P2'"));
