@@ -96,6 +96,40 @@ namespace Tests
         }
 
         [Fact]
+        public void PartOpen_SavedSearchComesBackRowByRow()
+        {
+            Ui.Exec("DELETE FROM CustomFields WHERE FieldName = 'RaldaRa-Flag'");
+            Ui.Exec("INSERT INTO CustomFields (DataType, FieldName, SortIndex, FieldType) VALUES (0, 'RaldaRa-Flag', 1, 3)"); // a checkbox field
+            Ui.Exec("DELETE FROM UserSearch WHERE UserName = 'raldara-rows'");
+            // The third entry names a custom field since removed.
+            Ui.Exec("INSERT INTO UserSearch (SearchName, UserName, DatabaseType, VariableIndex, CustomName, Criteria, Query, SortOrder) VALUES " +
+                    "('RaldaRa-Rows', 'raldara-rows', 1, 1, '', 'RaldaRa-Bracket', '', 1), ('RaldaRa-Rows', 'raldara-rows', 1, 99, 'RaldaRa-Flag', 'Y', '', 2), ('RaldaRa-Rows', 'raldara-rows', 1, 99, 'RaldaRa-Gone', '', '', 3)");
+            bool remember = JalviNor.MyRegistry.FileOpenRememberSearch;
+            JalviNor.MyRegistry.FileOpenRememberSearch = false;
+            try
+            {
+                Ui.Run(() =>
+                {
+                    using (var partOpen = new RaldaRa.Part.PartOpen { UserName = "raldara-rows", DataType = RaldaRa.Part.PartOpen.DataType_Part })
+                    {
+                        Ui.Show(partOpen);
+                        var search = Ui.Field<RaldaRa.Part.PartOpenSearchAdvanced>(partOpen, "partOpenSearchAdvanced1");
+                        // Shown as the Advanced choice shows it.
+                        Ui.Field<Control>(partOpen, "panelSearchAdvanced").Visible = true;
+                        search.PrepareAdvancedSearch();
+                        Assert.Equal("RaldaRa-Bracket", Ui.Field<Control>(search, "textVariable1").Text);
+                        Assert.True(Ui.Field<CheckBox>(search, "checkVariable2").Checked);
+                    }
+                });
+            }
+            finally
+            {
+                JalviNor.MyRegistry.FileOpenRememberSearch = remember;
+                Ui.Exec("DELETE FROM CustomFields WHERE FieldName = 'RaldaRa-Flag'");
+            }
+        }
+
+        [Fact]
         public void PartOpen_AppliesTheUserRole()
         {
             Ui.Exec("DELETE FROM Security WHERE UserName = 'raldara-reader'");

@@ -316,11 +316,11 @@ namespace RaldaRa.Part
 					textVariable3.Text = setCriteria;
 					break;
 				case PartOpenSearchAdvanced.FieldTypeNone:
-					textVariable1.Text = "";
-					tokenVariable1.EditValue = "";
-					checkVariable1.Checked = false;
-					dateVariable1From.Reset();
-					dateVariable1To.Reset();
+					textVariable3.Text = "";
+					tokenVariable3.EditValue = "";
+					checkVariable3.Checked = false;
+					dateVariable3From.Reset();
+					dateVariable3To.Reset();
 					break;
 			}
 		}
