@@ -119,6 +119,12 @@ namespace Tests
                         search.PrepareAdvancedSearch();
                         Assert.Equal("RaldaRa-Bracket", Ui.Field<Control>(search, "textVariable1").Text);
                         Assert.True(Ui.Field<CheckBox>(search, "checkVariable2").Checked);
+                        // Saved again and reloaded, the box stays checked.
+                        search.SaveSearch("RaldaRa-Again");
+                        var tree = Ui.Field<DevExpress.XtraTreeList.TreeList>(search, "treeSavedSearch");
+                        tree.FocusedNode = tree.Nodes[tree.Nodes.Count - 1]; // selecting it loads it
+                        Assert.Equal("RaldaRa-Again", Ui.Field<Control>(search, "textSearchName").Text);
+                        Assert.True(Ui.Field<CheckBox>(search, "checkVariable2").Checked);
                     }
                 });
             }
@@ -127,6 +133,7 @@ namespace Tests
                 JalviNor.MyRegistry.FileOpenRememberSearch = remember;
                 Ui.Exec("DELETE FROM CustomFields WHERE FieldName = 'RaldaRa-Flag'");
             }
+            Assert.Equal("RaldaRa-Flag = 1", Ui.Scalar("SELECT Query FROM UserSearch WHERE SearchName = 'RaldaRa-Again' AND CustomName = 'RaldaRa-Flag'"));
         }
 
         [Fact]

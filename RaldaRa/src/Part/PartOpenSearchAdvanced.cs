@@ -1018,14 +1018,15 @@ namespace RaldaRa.Part
 			}
 			else if (controlType == FieldTypeCheckbox)
 			{
-				searchFilter = string.Format(@"{0}.{1} = {2})", sqlTableName, sqlColumnName, checkValue);
-				criteria1 = string.Format(@"{0})", checkValue);
+				searchFilter = string.Format(@"{0}.{1} = {2}", sqlTableName, sqlColumnName, checkValue);
+				// Saved as "Y" or "N": SetVariableN checks the box again only for "Y".
+				criteria1 = checkValue == 1 ? @"Y" : @"N";
 				if (searchIndex == 99)
 				{
-					searchFilter = string.Format(@"{0} = {1})", variable1, checkValue);
+					searchFilter = string.Format(@"{0} = {1}", variable1, checkValue);
 					if (DataType == 2)
 					{
-						searchFilter = string.Format(@"fk_PartProjection__{0} = {1})", variable1, checkValue);
+						searchFilter = string.Format(@"fk_PartProjection__{0} = {1}", variable1, checkValue);
 					}
 				}
 			}
