@@ -137,6 +137,28 @@ namespace Tests
         }
 
         [Fact]
+        public void PartOpen_SavedSearchKeepsEmptyDatesAndCustomPicks()
+        {
+            Ui.Exec("DELETE FROM UserSearch WHERE UserName = 'raldara-picks'");
+            Ui.Run(() =>
+            {
+                using (var partOpen = new RaldaRa.Part.PartOpen { UserName = "raldara-picks", DataType = RaldaRa.Part.PartOpen.DataType_Part })
+                {
+                    Ui.Show(partOpen);
+                    var search = Ui.Field<RaldaRa.Part.PartOpenSearchAdvanced>(partOpen, "partOpenSearchAdvanced1");
+                    Ui.Field<Control>(partOpen, "panelSearchAdvanced").Visible = true;
+                    search.PrepareAdvancedSearch();
+                    // Ready By with no dates given.
+                    Ui.Field<ComboBox>(search, "comboVariable1").SelectedIndex = search.MySearchCombobox.FindIndex(c => c.VariableName == "Ready By");
+                    search.SaveSearch("RaldaRa-Picks");
+                    var tree = Ui.Field<DevExpress.XtraTreeList.TreeList>(search, "treeSavedSearch");
+                    tree.FocusedNode = tree.Nodes[0]; // selecting it loads it
+                    Assert.Equal("RaldaRa-Picks", Ui.Field<Control>(search, "textSearchName").Text);
+                }
+            });
+        }
+
+        [Fact]
         public void PartOpen_AppliesTheUserRole()
         {
             Ui.Exec("DELETE FROM Security WHERE UserName = 'raldara-reader'");

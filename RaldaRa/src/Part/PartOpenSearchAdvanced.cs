@@ -222,7 +222,12 @@ namespace RaldaRa.Part
 					textVariable1.Text = setCriteria;
 					break;
 				case PartOpenSearchAdvanced.FieldTypeDate:
-					// Expects "from|to". A value without '|' makes d[1] fail.
+					// Expects "from|to", or "" when the row was saved without dates; then the row
+					// stays empty.
+					if (string.IsNullOrEmpty(setCriteria))
+					{
+						break;
+					}
 					string[] d = setCriteria.Split(new[] { @"|" }, StringSplitOptions.None);
 					DateTime d1 = DateTime.Parse(d[0]);
 					DateTime d2 = DateTime.Parse(d[1]);
@@ -261,6 +266,10 @@ namespace RaldaRa.Part
 					textVariable2.Text = setCriteria;
 					break;
 				case PartOpenSearchAdvanced.FieldTypeDate:
+					if (string.IsNullOrEmpty(setCriteria))
+					{
+						break;
+					}
 					string[] d = setCriteria.Split(new[] { @"|" }, StringSplitOptions.None);
 					DateTime d1 = DateTime.Parse(d[0]);
 					DateTime d2 = DateTime.Parse(d[1]);
@@ -294,6 +303,10 @@ namespace RaldaRa.Part
 					textVariable3.Text = setCriteria;
 					break;
 				case PartOpenSearchAdvanced.FieldTypeDate:
+					if (string.IsNullOrEmpty(setCriteria))
+					{
+						break;
+					}
 					string[] d = setCriteria.Split(new[] { @"|" }, StringSplitOptions.None);
 					DateTime d1 = DateTime.Parse(d[0]);
 					DateTime d2 = DateTime.Parse(d[1]);
@@ -334,6 +347,10 @@ namespace RaldaRa.Part
 					textVariable4.Text = setCriteria;
 					break;
 				case PartOpenSearchAdvanced.FieldTypeDate:
+					if (string.IsNullOrEmpty(setCriteria))
+					{
+						break;
+					}
 					string[] d = setCriteria.Split(new[] { @"|" }, StringSplitOptions.None);
 					DateTime d1 = DateTime.Parse(d[0]);
 					DateTime d2 = DateTime.Parse(d[1]);
@@ -367,6 +384,10 @@ namespace RaldaRa.Part
 					textVariable5.Text = setCriteria;
 					break;
 				case PartOpenSearchAdvanced.FieldTypeDate:
+					if (string.IsNullOrEmpty(setCriteria))
+					{
+						break;
+					}
 					string[] d = setCriteria.Split(new[] { @"|" }, StringSplitOptions.None);
 					DateTime d1 = DateTime.Parse(d[0]);
 					DateTime d2 = DateTime.Parse(d[1]);
