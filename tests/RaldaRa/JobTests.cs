@@ -139,23 +139,38 @@ namespace Tests
         [Fact]
         public void PartOpen_SavedSearchKeepsEmptyDatesAndCustomPicks()
         {
+            Ui.Exec("DELETE FROM CustomFields WHERE FieldName = 'RaldaRa-Pick'");
+            Ui.Exec("INSERT INTO CustomFields (DataType, FieldName, SortIndex, FieldType) VALUES (0, 'RaldaRa-Pick', 1, 4)"); // a drop-down field
+            Ui.Exec("CREATE TABLE IF NOT EXISTS `RaldaRa-Pick$` (Maternal VARCHAR(255), Valid VARCHAR(5))");
+            Ui.Exec("DELETE FROM `RaldaRa-Pick$`");
+            Ui.Exec("INSERT INTO `RaldaRa-Pick$` (Maternal, Valid) VALUES ('Red', '1'), ('Blue', '1')");
             Ui.Exec("DELETE FROM UserSearch WHERE UserName = 'raldara-picks'");
-            Ui.Run(() =>
+            try
             {
-                using (var partOpen = new RaldaRa.Part.PartOpen { UserName = "raldara-picks", DataType = RaldaRa.Part.PartOpen.DataType_Part })
+                Ui.Run(() =>
                 {
-                    Ui.Show(partOpen);
-                    var search = Ui.Field<RaldaRa.Part.PartOpenSearchAdvanced>(partOpen, "partOpenSearchAdvanced1");
-                    Ui.Field<Control>(partOpen, "panelSearchAdvanced").Visible = true;
-                    search.PrepareAdvancedSearch();
-                    // Ready By with no dates given.
-                    Ui.Field<ComboBox>(search, "comboVariable1").SelectedIndex = search.MySearchCombobox.FindIndex(c => c.VariableName == "Ready By");
-                    search.SaveSearch("RaldaRa-Picks");
-                    var tree = Ui.Field<DevExpress.XtraTreeList.TreeList>(search, "treeSavedSearch");
-                    tree.FocusedNode = tree.Nodes[0]; // selecting it loads it
-                    Assert.Equal("RaldaRa-Picks", Ui.Field<Control>(search, "textSearchName").Text);
-                }
-            });
+                    using (var partOpen = new RaldaRa.Part.PartOpen { UserName = "raldara-picks", DataType = RaldaRa.Part.PartOpen.DataType_Part })
+                    {
+                        Ui.Show(partOpen);
+                        var search = Ui.Field<RaldaRa.Part.PartOpenSearchAdvanced>(partOpen, "partOpenSearchAdvanced1");
+                        Ui.Field<Control>(partOpen, "panelSearchAdvanced").Visible = true;
+                        search.PrepareAdvancedSearch();
+                        // Ready By with no dates given, then the custom field with Blue picked.
+                        Ui.Field<ComboBox>(search, "comboVariable1").SelectedIndex = search.MySearchCombobox.FindIndex(c => c.VariableName == "Ready By");
+                        Ui.Field<ComboBox>(search, "comboVariable2").SelectedIndex = search.MySearchCombobox.FindIndex(c => c.VariableName == "RaldaRa-Pick");
+                        Ui.Field<DevExpress.XtraEditors.TokenEdit>(search, "tokenVariable2").SelectItem("Blue");
+                        search.SaveSearch("RaldaRa-Picks");
+                        var tree = Ui.Field<DevExpress.XtraTreeList.TreeList>(search, "treeSavedSearch");
+                        tree.FocusedNode = tree.Nodes[0]; // selecting it loads it
+                        Assert.Equal(new object[] { "Blue" }, Ui.Field<DevExpress.XtraEditors.TokenEdit>(search, "tokenVariable2").SelectedItems);
+                    }
+                });
+            }
+            finally
+            {
+                Ui.Exec("DELETE FROM CustomFields WHERE FieldName = 'RaldaRa-Pick'");
+                Ui.Exec("DROP TABLE `RaldaRa-Pick$`");
+            }
         }
 
         [Fact]

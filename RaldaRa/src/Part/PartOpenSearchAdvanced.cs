@@ -987,12 +987,12 @@ namespace RaldaRa.Part
 					var tmp = StringFunctions.ConvertToDoubleQuotes(tokenList[j]);
 					if (j == 0)
 					{
+						criteria1 = tokenList[j];
 						if (searchIndex != 99)
 						{
 							// Only the non-custom form opens a parenthesis here. The closing one
 							// is added after the loop, and only when at least one token exists.
 							searchFilter = string.Format(@"({0}.{1} = {2}", sqlTableName, sqlColumnName, tmp);
-							criteria1 = tokenList[j];
 						}
 						if (searchIndex == 99)
 						{
@@ -1008,12 +1008,12 @@ namespace RaldaRa.Part
 					}
 					else
 					{
+						// Selected tokens are joined with '|' in the saved criteria.
+						// SetVariableN splits on the same character to reselect them, so a
+						// token containing '|' would come back as two.
+						criteria1 = criteria1 + @"|" + tokenList[j];
 						if (searchIndex != 99)
 						{
-							// Selected tokens are joined with '|' in the saved criteria.
-							// SetVariableN splits on the same character to reselect them, so a
-							// token containing '|' would come back as two.
-							criteria1 = criteria1 + @"|" + tokenList[j];
 							searchFilter = searchFilter + string.Format(@" or {0}.{1} = {2}", sqlTableName, sqlColumnName, tmp);
 						}
 						if (searchIndex == 99)
