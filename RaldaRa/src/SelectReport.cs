@@ -153,7 +153,7 @@ public partial class SelectReport : Form
     private void buttonOK_Click(object sender, EventArgs e)
     {
         var selectedItem = selectListControl1.SelectedItem;
-        var filePath = string.Empty;
+        var filePath = fileList.Find(item => item.Name == selectedItem).FileName;
         LaunchReportViewer(filePath);
     }
 

@@ -70,6 +70,33 @@ namespace Tests
         }
 
         [Fact]
+        public void SelectReport_OkHandsTheSelectedReportToTheViewer()
+        {
+            string reports = System.IO.Path.Combine(JalviNor.MyRegistry.GetPathProgram(false), "Database");
+            string ini = System.IO.Path.Combine(reports, "ReportRaldaRa.ini");
+            System.IO.Directory.CreateDirectory(reports);
+            System.IO.File.WriteAllText(ini, "Report=RaldaRa parts\nDatabase=7\nQuery=SELECT * FROM tblPart WHERE PartNumber = 'SELECTED-ITEM'\n");
+            try
+            {
+                Ui.Run(() =>
+                {
+                    using (var select = new RaldaRa.SelectReport(7, "RaldaRa-1"))
+                    {
+                        Ui.Show(select);
+                        Ui.Field<RaldaRa.SelectListControl2>(select, "selectListControl1").SelectedItem = "RaldaRa parts";
+                        Ui.Click(select, "buttonOK_Click");
+                    }
+                }, "Error show Report Viewer"); // no viewer installed here
+            }
+            finally
+            {
+                System.IO.File.Delete(ini);
+            }
+            Assert.Equal(System.IO.Path.Combine(reports, "ReportRaldaRa.rdlx"), JalviNor.MyRegistry.ReportFileName);
+            Assert.Equal("SELECT * FROM tblPart WHERE PartNumber = 'RaldaRa-1'", JalviNor.MyRegistry.ReportQuery);
+        }
+
+        [Fact]
         public void PartOpen_LoadingTheRememberedSearchDropsOnlyThePlaceholder()
         {
             Ui.Exec("DELETE FROM UserSearch WHERE UserName = 'raldara-searcher'");
