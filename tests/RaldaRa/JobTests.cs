@@ -70,6 +70,33 @@ namespace Tests
         }
 
         [Fact]
+        public void SelectReport_OkHandsTheSelectedReportToTheViewer()
+        {
+            string reports = System.IO.Path.Combine(JalviNor.MyRegistry.GetPathProgram(false), "Database");
+            string ini = System.IO.Path.Combine(reports, "ReportRaldaRa.ini");
+            System.IO.Directory.CreateDirectory(reports);
+            System.IO.File.WriteAllText(ini, "Report=RaldaRa parts\nDatabase=7\nQuery=SELECT * FROM tblPart WHERE PartNumber = 'SELECTED-ITEM'\n");
+            try
+            {
+                Ui.Run(() =>
+                {
+                    using (var select = new RaldaRa.SelectReport(7, "RaldaRa-1"))
+                    {
+                        Ui.Show(select);
+                        Ui.Field<RaldaRa.SelectListControl2>(select, "selectListControl1").SelectedItem = "RaldaRa parts";
+                        Ui.Click(select, "buttonOK_Click");
+                    }
+                }, "Error show Report Viewer"); // no viewer installed here
+            }
+            finally
+            {
+                System.IO.File.Delete(ini);
+            }
+            Assert.Equal(System.IO.Path.Combine(reports, "ReportRaldaRa.rdlx"), JalviNor.MyRegistry.ReportFileName);
+            Assert.Equal("SELECT * FROM tblPart WHERE PartNumber = 'RaldaRa-1'", JalviNor.MyRegistry.ReportQuery);
+        }
+
+        [Fact]
         public void PartOpen_LoadingTheRememberedSearchDropsOnlyThePlaceholder()
         {
             Ui.Exec("DELETE FROM UserSearch WHERE UserName = 'raldara-searcher'");
@@ -93,6 +120,84 @@ namespace Tests
                 JalviNor.MyRegistry.FileOpenPartSearchAdvItem = remembered;
             }
             Assert.Equal("RaldaRa-Bolts", Api.ApiHost.Rows("SELECT SearchName FROM UserSearch WHERE UserName = 'raldara-searcher'"));
+        }
+
+        [Fact]
+        public void PartOpen_SavedSearchComesBackRowByRow()
+        {
+            Ui.Exec("DELETE FROM CustomFields WHERE FieldName = 'RaldaRa-Flag'");
+            Ui.Exec("INSERT INTO CustomFields (DataType, FieldName, SortIndex, FieldType) VALUES (0, 'RaldaRa-Flag', 1, 3)"); // a checkbox field
+            Ui.Exec("DELETE FROM UserSearch WHERE UserName = 'raldara-rows'");
+            // The third entry names a custom field since removed.
+            Ui.Exec("INSERT INTO UserSearch (SearchName, UserName, DatabaseType, VariableIndex, CustomName, Criteria, Query, SortOrder) VALUES " +
+                    "('RaldaRa-Rows', 'raldara-rows', 1, 1, '', 'RaldaRa-Bracket', '', 1), ('RaldaRa-Rows', 'raldara-rows', 1, 99, 'RaldaRa-Flag', 'Y', '', 2), ('RaldaRa-Rows', 'raldara-rows', 1, 99, 'RaldaRa-Gone', '', '', 3)");
+            bool remember = JalviNor.MyRegistry.FileOpenRememberSearch;
+            JalviNor.MyRegistry.FileOpenRememberSearch = false;
+            try
+            {
+                Ui.Run(() =>
+                {
+                    using (var partOpen = new RaldaRa.Part.PartOpen { UserName = "raldara-rows", DataType = RaldaRa.Part.PartOpen.DataType_Part })
+                    {
+                        Ui.Show(partOpen);
+                        var search = Ui.Field<RaldaRa.Part.PartOpenSearchAdvanced>(partOpen, "partOpenSearchAdvanced1");
+                        // Shown as the Advanced choice shows it.
+                        Ui.Field<Control>(partOpen, "panelSearchAdvanced").Visible = true;
+                        search.PrepareAdvancedSearch();
+                        Assert.Equal("RaldaRa-Bracket", Ui.Field<Control>(search, "textVariable1").Text);
+                        Assert.True(Ui.Field<CheckBox>(search, "checkVariable2").Checked);
+                        // Saved again and reloaded, the box stays checked.
+                        search.SaveSearch("RaldaRa-Again");
+                        var tree = Ui.Field<DevExpress.XtraTreeList.TreeList>(search, "treeSavedSearch");
+                        tree.FocusedNode = tree.Nodes[tree.Nodes.Count - 1]; // selecting it loads it
+                        Assert.Equal("RaldaRa-Again", Ui.Field<Control>(search, "textSearchName").Text);
+                        Assert.True(Ui.Field<CheckBox>(search, "checkVariable2").Checked);
+                    }
+                });
+            }
+            finally
+            {
+                JalviNor.MyRegistry.FileOpenRememberSearch = remember;
+                Ui.Exec("DELETE FROM CustomFields WHERE FieldName = 'RaldaRa-Flag'");
+            }
+            Assert.Equal("RaldaRa-Flag = 1", Ui.Scalar("SELECT Query FROM UserSearch WHERE SearchName = 'RaldaRa-Again' AND CustomName = 'RaldaRa-Flag'"));
+        }
+
+        [Fact]
+        public void PartOpen_SavedSearchKeepsEmptyDatesAndCustomPicks()
+        {
+            Ui.Exec("DELETE FROM CustomFields WHERE FieldName = 'RaldaRa-Pick'");
+            Ui.Exec("INSERT INTO CustomFields (DataType, FieldName, SortIndex, FieldType) VALUES (0, 'RaldaRa-Pick', 1, 4)"); // a drop-down field
+            Ui.Exec("CREATE TABLE IF NOT EXISTS `RaldaRa-Pick$` (Maternal VARCHAR(255), Valid VARCHAR(5))");
+            Ui.Exec("DELETE FROM `RaldaRa-Pick$`");
+            Ui.Exec("INSERT INTO `RaldaRa-Pick$` (Maternal, Valid) VALUES ('Red', '1'), ('Blue', '1')");
+            Ui.Exec("DELETE FROM UserSearch WHERE UserName = 'raldara-picks'");
+            try
+            {
+                Ui.Run(() =>
+                {
+                    using (var partOpen = new RaldaRa.Part.PartOpen { UserName = "raldara-picks", DataType = RaldaRa.Part.PartOpen.DataType_Part })
+                    {
+                        Ui.Show(partOpen);
+                        var search = Ui.Field<RaldaRa.Part.PartOpenSearchAdvanced>(partOpen, "partOpenSearchAdvanced1");
+                        Ui.Field<Control>(partOpen, "panelSearchAdvanced").Visible = true;
+                        search.PrepareAdvancedSearch();
+                        // Ready By with no dates given, then the custom field with Blue picked.
+                        Ui.Field<ComboBox>(search, "comboVariable1").SelectedIndex = search.MySearchCombobox.FindIndex(c => c.VariableName == "Ready By");
+                        Ui.Field<ComboBox>(search, "comboVariable2").SelectedIndex = search.MySearchCombobox.FindIndex(c => c.VariableName == "RaldaRa-Pick");
+                        Ui.Field<DevExpress.XtraEditors.TokenEdit>(search, "tokenVariable2").SelectItem("Blue");
+                        search.SaveSearch("RaldaRa-Picks");
+                        var tree = Ui.Field<DevExpress.XtraTreeList.TreeList>(search, "treeSavedSearch");
+                        tree.FocusedNode = tree.Nodes[0]; // selecting it loads it
+                        Assert.Equal(new object[] { "Blue" }, Ui.Field<DevExpress.XtraEditors.TokenEdit>(search, "tokenVariable2").SelectedItems);
+                    }
+                });
+            }
+            finally
+            {
+                Ui.Exec("DELETE FROM CustomFields WHERE FieldName = 'RaldaRa-Pick'");
+                Ui.Exec("DROP TABLE `RaldaRa-Pick$`");
+            }
         }
 
         [Fact]

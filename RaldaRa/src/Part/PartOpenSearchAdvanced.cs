@@ -222,7 +222,12 @@ namespace RaldaRa.Part
 					textVariable1.Text = setCriteria;
 					break;
 				case PartOpenSearchAdvanced.FieldTypeDate:
-					// Expects "from|to". A value without '|' makes d[1] fail.
+					// Expects "from|to", or "" when the row was saved without dates; then the row
+					// stays empty.
+					if (string.IsNullOrEmpty(setCriteria))
+					{
+						break;
+					}
 					string[] d = setCriteria.Split(new[] { @"|" }, StringSplitOptions.None);
 					DateTime d1 = DateTime.Parse(d[0]);
 					DateTime d2 = DateTime.Parse(d[1]);
@@ -261,6 +266,10 @@ namespace RaldaRa.Part
 					textVariable2.Text = setCriteria;
 					break;
 				case PartOpenSearchAdvanced.FieldTypeDate:
+					if (string.IsNullOrEmpty(setCriteria))
+					{
+						break;
+					}
 					string[] d = setCriteria.Split(new[] { @"|" }, StringSplitOptions.None);
 					DateTime d1 = DateTime.Parse(d[0]);
 					DateTime d2 = DateTime.Parse(d[1]);
@@ -294,6 +303,10 @@ namespace RaldaRa.Part
 					textVariable3.Text = setCriteria;
 					break;
 				case PartOpenSearchAdvanced.FieldTypeDate:
+					if (string.IsNullOrEmpty(setCriteria))
+					{
+						break;
+					}
 					string[] d = setCriteria.Split(new[] { @"|" }, StringSplitOptions.None);
 					DateTime d1 = DateTime.Parse(d[0]);
 					DateTime d2 = DateTime.Parse(d[1]);
@@ -316,11 +329,11 @@ namespace RaldaRa.Part
 					textVariable3.Text = setCriteria;
 					break;
 				case PartOpenSearchAdvanced.FieldTypeNone:
-					textVariable1.Text = "";
-					tokenVariable1.EditValue = "";
-					checkVariable1.Checked = false;
-					dateVariable1From.Reset();
-					dateVariable1To.Reset();
+					textVariable3.Text = "";
+					tokenVariable3.EditValue = "";
+					checkVariable3.Checked = false;
+					dateVariable3From.Reset();
+					dateVariable3To.Reset();
 					break;
 			}
 		}
@@ -334,6 +347,10 @@ namespace RaldaRa.Part
 					textVariable4.Text = setCriteria;
 					break;
 				case PartOpenSearchAdvanced.FieldTypeDate:
+					if (string.IsNullOrEmpty(setCriteria))
+					{
+						break;
+					}
 					string[] d = setCriteria.Split(new[] { @"|" }, StringSplitOptions.None);
 					DateTime d1 = DateTime.Parse(d[0]);
 					DateTime d2 = DateTime.Parse(d[1]);
@@ -367,6 +384,10 @@ namespace RaldaRa.Part
 					textVariable5.Text = setCriteria;
 					break;
 				case PartOpenSearchAdvanced.FieldTypeDate:
+					if (string.IsNullOrEmpty(setCriteria))
+					{
+						break;
+					}
 					string[] d = setCriteria.Split(new[] { @"|" }, StringSplitOptions.None);
 					DateTime d1 = DateTime.Parse(d[0]);
 					DateTime d2 = DateTime.Parse(d[1]);
@@ -966,12 +987,12 @@ namespace RaldaRa.Part
 					var tmp = StringFunctions.ConvertToDoubleQuotes(tokenList[j]);
 					if (j == 0)
 					{
+						criteria1 = tokenList[j];
 						if (searchIndex != 99)
 						{
 							// Only the non-custom form opens a parenthesis here. The closing one
 							// is added after the loop, and only when at least one token exists.
 							searchFilter = string.Format(@"({0}.{1} = {2}", sqlTableName, sqlColumnName, tmp);
-							criteria1 = tokenList[j];
 						}
 						if (searchIndex == 99)
 						{
@@ -987,12 +1008,12 @@ namespace RaldaRa.Part
 					}
 					else
 					{
+						// Selected tokens are joined with '|' in the saved criteria.
+						// SetVariableN splits on the same character to reselect them, so a
+						// token containing '|' would come back as two.
+						criteria1 = criteria1 + @"|" + tokenList[j];
 						if (searchIndex != 99)
 						{
-							// Selected tokens are joined with '|' in the saved criteria.
-							// SetVariableN splits on the same character to reselect them, so a
-							// token containing '|' would come back as two.
-							criteria1 = criteria1 + @"|" + tokenList[j];
 							searchFilter = searchFilter + string.Format(@" or {0}.{1} = {2}", sqlTableName, sqlColumnName, tmp);
 						}
 						if (searchIndex == 99)
@@ -1018,14 +1039,15 @@ namespace RaldaRa.Part
 			}
 			else if (controlType == FieldTypeCheckbox)
 			{
-				searchFilter = string.Format(@"{0}.{1} = {2})", sqlTableName, sqlColumnName, checkValue);
-				criteria1 = string.Format(@"{0})", checkValue);
+				searchFilter = string.Format(@"{0}.{1} = {2}", sqlTableName, sqlColumnName, checkValue);
+				// Saved as "Y" or "N": SetVariableN checks the box again only for "Y".
+				criteria1 = checkValue == 1 ? @"Y" : @"N";
 				if (searchIndex == 99)
 				{
-					searchFilter = string.Format(@"{0} = {1})", variable1, checkValue);
+					searchFilter = string.Format(@"{0} = {1}", variable1, checkValue);
 					if (DataType == 2)
 					{
-						searchFilter = string.Format(@"fk_PartProjection__{0} = {1})", variable1, checkValue);
+						searchFilter = string.Format(@"fk_PartProjection__{0} = {1}", variable1, checkValue);
 					}
 				}
 			}
