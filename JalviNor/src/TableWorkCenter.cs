@@ -440,7 +440,7 @@ namespace JalviNor
             }
 
             // Quick check to see if no records.
-            if (tableClass.GetSqlCount("hsmWorks - Work Center", countFilter) == 0) { return true; }
+            if (tableClass.GetSqlCount($"[{table}]", countFilter) == 0) { return true; }
 
             string queryString = $@"SELECT [Item Number], [Item Name], Description FROM [{table}]
                    {selectFilter} ORDER BY [Item Number]";

@@ -54,6 +54,24 @@ namespace Tests
         }
 
         [Fact]
+        public void WorkCenters_SearchListsTheSelectedTablesRows()
+        {
+            var table = new Table();
+            Assert.True(table.MyExecuteNonQuery("DELETE FROM [AIM Work Center] WHERE [Item Number] LIKE 'ListTests-AIM%'"));
+            Assert.True(table.MyExecuteNonQuery("INSERT INTO [AIM Work Center] ([Item Number], [Item Name], Description) VALUES ('ListTests-AIM1', 'Lathe', 'Turning')"));
+            // The other table has no such rows; the default source is the AIM table.
+            Assert.Equal(0, table.GetSqlCount("[hsmWorks - Work Center]", "[Item Number] LIKE 'ListTests-AIM%'"));
+            string[] found = null;
+            Ui.Run(() =>
+            {
+                using var tree = new AdvTree();
+                Assert.True(new TableWorkCenter().FillTreeSingle(tree, "ListTests-AIM"));
+                found = tree.Nodes.Cast<Node>().Select(n => n.Text).ToArray();
+            });
+            Assert.Equal(new[] { "ListTests-AIM1" }, found);
+        }
+
+        [Fact]
         public void Lists_TemplatesAndMaterialFamiliesComeBack()
         {
             var template = new TableTemplate { TemplateName = "ListTests-Template", Note = "test" };
