@@ -435,7 +435,7 @@ namespace JalviNor
 
             if (!string.IsNullOrEmpty(setSearch))
             {
-                countFilter = $"[Item Number] LIKE CONCAT('%', {search}, '%') Or [Description] LIKE CONCAT('%', {search}, '%')";
+                countFilter = $"[Item Number] LIKE CONCAT('%', {search}, '%') Or [Description] LIKE CONCAT('%', {search}, '%') Or [Item Name] LIKE CONCAT('%', {search}, '%')";
                 selectFilter = $"WHERE [Item Number] LIKE CONCAT('%', {search}, '%') Or [Description] LIKE CONCAT('%', {search}, '%') Or [Item Name] LIKE CONCAT('%', {search}, '%')";
             }
 

@@ -58,17 +58,21 @@ namespace Tests
         {
             var table = new Table();
             Assert.True(table.MyExecuteNonQuery("DELETE FROM [AIM Work Center] WHERE [Item Number] LIKE 'ListTests-AIM%'"));
-            Assert.True(table.MyExecuteNonQuery("INSERT INTO [AIM Work Center] ([Item Number], [Item Name], Description) VALUES ('ListTests-AIM1', 'Lathe', 'Turning')"));
+            Assert.True(table.MyExecuteNonQuery("INSERT INTO [AIM Work Center] ([Item Number], [Item Name], Description) VALUES ('ListTests-AIM1', 'ListTests-Lathe', 'Turning')"));
             // The other table has no such rows; the default source is the AIM table.
             Assert.Equal(0, table.GetSqlCount("[hsmWorks - Work Center]", "[Item Number] LIKE 'ListTests-AIM%'"));
-            string[] found = null;
-            Ui.Run(() =>
+            // Found by its number, and by its name alone.
+            foreach (string search in new[] { "ListTests-AIM", "ListTests-Lathe" })
             {
-                using var tree = new AdvTree();
-                Assert.True(new TableWorkCenter().FillTreeSingle(tree, "ListTests-AIM"));
-                found = tree.Nodes.Cast<Node>().Select(n => n.Text).ToArray();
-            });
-            Assert.Equal(new[] { "ListTests-AIM1" }, found);
+                string[] found = null;
+                Ui.Run(() =>
+                {
+                    using var tree = new AdvTree();
+                    Assert.True(new TableWorkCenter().FillTreeSingle(tree, search));
+                    found = tree.Nodes.Cast<Node>().Select(n => n.Text).ToArray();
+                });
+                Assert.Equal(new[] { "ListTests-AIM1" }, found);
+            }
         }
 
         [Fact]
