@@ -295,7 +295,7 @@ namespace JalviNor
 
             string filter = $"[Item Number] LIKE CONCAT('%', {search}, '%') Or [Description] LIKE CONCAT('%', {search}, '%') Or [Item Name] LIKE CONCAT('%', {search}, '%')";
 
-            long recordCount = tableClass.GetSqlCount(table, filter);
+            long recordCount = tableClass.GetSqlCount($"[{table}]", filter);
 
             string[,] listString = new string[recordCount, 2];
             if (recordCount == 0) { return listString; }
@@ -382,7 +382,7 @@ namespace JalviNor
 
             string filter = $"([Item Number] LIKE CONCAT('%', {search}, '%') Or [Description] LIKE CONCAT('%', {search}, '%') Or [Item Name] LIKE CONCAT('%', {search}, '%')) AND [Family] = {family}";
 
-            long recordCount = tableClass.GetSqlCount(table, filter);
+            long recordCount = tableClass.GetSqlCount($"[{table}]", filter);
 
             string[,] listString = new string[recordCount, 2];
             if (recordCount == 0) { return listString; }
@@ -499,7 +499,7 @@ namespace JalviNor
             }
 
             // Quick check to see if no records.
-            if (tableClass.GetSqlCount(table, countFilter) == 0) { return true; }
+            if (tableClass.GetSqlCount($"[{table}]", countFilter) == 0) { return true; }
 
             string queryString = $@"SELECT [Item Number], [Item Name], Description FROM [{table}]
                    {selectFilter} ORDER BY [Item Number]";
@@ -671,7 +671,7 @@ namespace JalviNor
                 string filter = $"[Item Number] = {copyFrom}";
 
                 bool inLibraryFlag;
-                if (!tableClass.GetInLibraryFlag("hsmWorks - Work Center", filter, out inLibraryFlag))
+                if (!tableClass.GetInLibraryFlag("[hsmWorks - Work Center]", filter, out inLibraryFlag))
                 { return false; }
 
                 if (inLibraryFlag)
@@ -681,7 +681,7 @@ namespace JalviNor
             if (setCopyType == 0 || setCopyType == 2)  // Check if copy to already exists.
             {
                 string filter = $"[Item Number] = {copyTo}";
-                if (tableClass.GetSqlCount("hsmWorks - Work Center", filter) > 0)
+                if (tableClass.GetSqlCount("[hsmWorks - Work Center]", filter) > 0)
                 {
                     if (!ErrorCatch.ShowMessageBoxYesNo($"{setCopyTo} already exists. Do you want to overwrite?", "", MessageBoxDefaultButton.Button1))
                     { return false; }

@@ -73,6 +73,23 @@ namespace Tests
                 });
                 Assert.Equal(new[] { "ListTests-AIM1" }, found);
             }
+            Ui.Run(() =>
+            {
+                using var tree = new AdvTree();
+                Assert.True(new TableWorkCenter().FillTreeAlpha(tree, "ListTests-AIM"));
+                Assert.Equal("ListTests-AIM1", Assert.Single(tree.Nodes.Cast<Node>()).Text);
+                Assert.Equal("Turning", new TableWorkCenter().FillArray("ListTests-AIM")[0, 1]);
+            });
+        }
+
+        [Fact]
+        public void WorkCenters_CopyStoresTheNewItem()
+        {
+            var table = new Table();
+            Assert.True(table.MyExecuteNonQuery("DELETE FROM [hsmWorks - Work Center] WHERE [Item Number] LIKE 'ListTests-HW%'"));
+            Assert.True(table.MyExecuteNonQuery("INSERT INTO [hsmWorks - Work Center] ([Item Number], [Item Name]) VALUES ('ListTests-HW1', 'Mill')"));
+            Ui.Run(() => Assert.True(new TableWorkCenter().Copy("ListTests-HW1", "ListTests-HW2", 0)));
+            Assert.Equal(1, table.GetSqlCount("[hsmWorks - Work Center]", "[Item Number] = 'ListTests-HW2' AND [Item Name] = 'Mill'"));
         }
 
         [Fact]
