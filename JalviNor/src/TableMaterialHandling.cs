@@ -35,7 +35,7 @@ namespace JalviNor
             if (string.IsNullOrEmpty(mainTableName)) return false;
 
             string quotedItemName = StringFunctions.ConvertToDoubleQuotes(setItemName);
-            string sql = string.Format(Constants.SqlQueryFrom + mainTableName + Constants.SqlWhereItemName + quotedItemName + Constants.SqlWhereEqualsEnd, Array.Empty<object>());
+            string sql = Constants.SqlQueryFrom + mainTableName + Constants.SqlWhereItemName + quotedItemName + Constants.SqlWhereEqualsEnd;
 
             try
             {
@@ -107,7 +107,7 @@ namespace JalviNor
         public bool CheckIsNew(string setItemName)
         {
             string quotedItemName = StringFunctions.ConvertToDoubleQuotes(setItemName);
-            string sqlWhere = string.Format(Constants.SqlWhereEquals + quotedItemName + Constants.SqlWhereEqualsEnd, Array.Empty<object>());
+            string sqlWhere = Constants.SqlWhereEquals + quotedItemName + Constants.SqlWhereEqualsEnd;
 
             return table.GetSqlCount(Constants.MainSchema, sqlWhere) <= 0;
         }
@@ -144,9 +144,9 @@ namespace JalviNor
             if (!string.IsNullOrEmpty(setSearchText))
             {
                 string quotedSearchText = StringFunctions.ConvertToDoubleQuotes(setSearchText);
-                sqlWhere = string.Format(Constants.SqlWhereLike + quotedSearchText + Constants.SqlLikeEnd, Array.Empty<object>());
+                sqlWhere = Constants.SqlWhereLike + quotedSearchText + Constants.SqlLikeEnd;
             }
-            string sql = string.Format(Constants.SqlSelectAlpha + sqlWhere + Constants.SqlOrderBy, Array.Empty<object>());
+            string sql = Constants.SqlSelectAlpha + sqlWhere + Constants.SqlOrderBy;
 
             try
             {
@@ -175,11 +175,11 @@ namespace JalviNor
             if (!string.IsNullOrEmpty(setSearchText))
             {
                 string quotedSearchText = StringFunctions.ConvertToDoubleQuotes(setSearchText);
-                sqlWhere = string.Format(Constants.SqlWhereLike + quotedSearchText + Constants.SqlLikeEnd, Array.Empty<object>());
+                sqlWhere = Constants.SqlWhereLike + quotedSearchText + Constants.SqlLikeEnd;
             }
             string tableName = Constants.MainSchema;
             if (setDisplayType == 1) tableName = Constants.SystemSchema;
-            string sql = string.Format(Constants.SqlFamilyName + tableName + Constants.SqlFamilyWhere + sqlWhere + Constants.SqlFamilyOrderBy, Array.Empty<object>());
+            string sql = Constants.SqlFamilyName + tableName + Constants.SqlFamilyWhere + sqlWhere + Constants.SqlFamilyOrderBy;
 
             try
             {
@@ -221,20 +221,20 @@ namespace JalviNor
             else
             {
                 string quotedFamilyName = StringFunctions.ConvertToDoubleQuotes(familyName);
-                sqlWhereFamily = string.Format(Constants.SqlWhereFamilyEquals + quotedFamilyName + Constants.SqlWhereEqualsEnd, Array.Empty<object>());
+                sqlWhereFamily = Constants.SqlWhereFamilyEquals + quotedFamilyName + Constants.SqlWhereEqualsEnd;
             }
 
             string sqlWhereSearch = string.Empty;
             if (!string.IsNullOrEmpty(setSearchText))
             {
                 string quotedSearchText = StringFunctions.ConvertToDoubleQuotes(setSearchText);
-                sqlWhereSearch = string.Format(Constants.SqlWheresSearch + quotedSearchText + Constants.SqlLikeEnd, Array.Empty<object>());
+                sqlWhereSearch = Constants.SqlWheresSearch + quotedSearchText + Constants.SqlLikeEnd;
             }
 
             string tableName = Constants.MainSchema;
             if (setDisplayType == 1) tableName = Constants.SystemSchema;
 
-            string sql = string.Format(Constants.SqlSelectsFrom + tableName + Constants.SqlWheres + sqlWhereFamily + Constants.SqlAnds + sqlWhereSearch + Constants.SqlOrderBy, Array.Empty<object>());
+            string sql = Constants.SqlSelectsFrom + tableName + Constants.SqlWheres + sqlWhereFamily + Constants.SqlAnds + sqlWhereSearch + Constants.SqlOrderBy;
 
             try
             {
@@ -266,7 +266,7 @@ namespace JalviNor
             if (setCopyType == 0)
             {
                 // Get flag if from Item is library
-                string sqlWhere = string.Format(Constants.SqlWhereEquals + quotedCopyFrom + Constants.SqlWhereEqualsEnd, Array.Empty<object>());
+                string sqlWhere = Constants.SqlWhereEquals + quotedCopyFrom + Constants.SqlWhereEqualsEnd;
                 if (!table.GetInLibraryFlag(Constants.MainSchema, sqlWhere, out bool inLibraryFlag))
                 {
                     return false;
@@ -277,10 +277,10 @@ namespace JalviNor
 
             if (setCopyType is 0 or 2)
             {
-                string sqlWhere = string.Format(Constants.SqlWhereEquals + quotedCopyTo + Constants.SqlWhereEqualsEnd, Array.Empty<object>());
+                string sqlWhere = Constants.SqlWhereEquals + quotedCopyTo + Constants.SqlWhereEqualsEnd;
                 if (table.GetSqlCount(Constants.MainSchema, sqlWhere) > 0)
                 {
-                    if (!ErrorCatch.ShowMessageBoxYesNo(string.Format(Constants.MessageAskOverwriteMaterial + setCopyTo + Constants.MessageAskOverwriteMaterialEnd, Array.Empty<object>()), string.Empty, MessageBoxDefaultButton.Button1)) return false;
+                    if (!ErrorCatch.ShowMessageBoxYesNo(Constants.MessageAskOverwriteMaterial + setCopyTo + Constants.MessageAskOverwriteMaterialEnd, string.Empty, MessageBoxDefaultButton.Button1)) return false;
                 }
             }
 

@@ -93,6 +93,26 @@ namespace Tests
         }
 
         [Fact]
+        public void MaterialHandling_ItemWithBracesIsFoundAndRead()
+        {
+            var table = new Table();
+            Assert.True(table.MyExecuteNonQuery("DELETE FROM MaterialHandling WHERE ItemName LIKE 'ListTests-Crate%'"));
+            Assert.True(new TableMaterialHandling { IsNew = true, ItemName = "ListTests-Crate {large}", Description = "Crate", DateChanged = DateTime.Today }.SaveData());
+            string[] found = null;
+            Ui.Run(() =>
+            {
+                using var tree = new AdvTree();
+                new TableMaterialHandling().FillTreeAlpha(tree, 0, "ListTests-Crate {");
+                found = tree.Nodes.Cast<Node>().Select(n => n.Text).ToArray();
+            });
+            Assert.Equal(new[] { "ListTests-Crate {large}" }, found);
+            var item = new TableMaterialHandling();
+            Assert.False(item.CheckIsNew("ListTests-Crate {large}"));
+            Assert.True(item.GetData("ListTests-Crate {large}"));
+            Assert.Equal("Crate", item.Description);
+        }
+
+        [Fact]
         public void Lists_TemplatesAndMaterialFamiliesComeBack()
         {
             var template = new TableTemplate { TemplateName = "ListTests-Template", Note = "test" };
