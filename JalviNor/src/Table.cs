@@ -308,7 +308,7 @@ namespace JalviNor
                     using (var sqlCommand = new SqlCommand(sqlSelect, sqlconnection))
                     {
                         sqlconnection.Open();
-                        setFlag = Convert.ToInt16(sqlCommand.ExecuteScalar());
+                        setFlag = Convert.ToInt32(sqlCommand.ExecuteScalar());
                     }
                 }
             }

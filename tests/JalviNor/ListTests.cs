@@ -113,6 +113,16 @@ namespace Tests
         }
 
         [Fact]
+        public void Table_IntegersAboveSixteenBitsComeBack()
+        {
+            int value = 0;
+            bool read = false;
+            Ui.Run(() => read = new Table().GetSqlInteger("SELECT 40000", out value));
+            Assert.True(read);
+            Assert.Equal(40000, value);
+        }
+
+        [Fact]
         public void Lists_TemplatesAndMaterialFamiliesComeBack()
         {
             var template = new TableTemplate { TemplateName = "ListTests-Template", Note = "test" };
