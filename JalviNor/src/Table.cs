@@ -34,9 +34,9 @@ namespace JalviNor
             SqlConnectString = databaseInit.BuildDatabaseConnectionSql("Table");
         }
 
-        public int GetSqlCount(string setTableName, string setWhere = "")  //  Note, The SQL count can not exceed 32767
+        public int GetSqlCount(string setTableName, string setWhere = "")
         {
-            return Convert.ToInt16(GetSqlCountField(setTableName, string.Empty, setWhere));
+            return Convert.ToInt32(GetSqlCountField(setTableName, string.Empty, setWhere));
         }
 
         public long GetSqlCountLong(string setTableName, string setWhere = "")  
@@ -121,7 +121,7 @@ namespace JalviNor
                     using (var sqlCommand = new SqlCommand(sqlSelect, sqlconnection))
                     {
                         sqlconnection.Open();
-                        totalRecords = Convert.ToInt16(sqlCommand.ExecuteScalar());
+                        totalRecords = Convert.ToInt32(sqlCommand.ExecuteScalar());
                     }
                 }
             }

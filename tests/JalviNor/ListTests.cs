@@ -120,6 +120,10 @@ namespace Tests
             Ui.Run(() => read = new Table().GetSqlInteger("SELECT 40000", out value));
             Assert.True(read);
             Assert.Equal(40000, value);
+            // Counts over more rows than 16 bits hold (MariaDB's sequence table of 40000 rows).
+            Assert.Equal(40000, new Table().GetSqlCount("seq_1_to_40000"));
+            Ui.Run(() => value = new Table().GetSqlCountDistinct("seq_1_to_40000", "seq"));
+            Assert.Equal(40000, value);
         }
 
         [Fact]
