@@ -58,6 +58,10 @@ namespace JalviNor
 
             value = value.Replace(">", "&gt;");
 
+            // less than sign &lt;
+
+            value = value.Replace("<", "&lt;");
+
             return value;
         }
 

@@ -86,6 +86,12 @@ namespace Tests
         }
 
         [Fact]
+        public void StringFunctions_XmlAndFileNameConversions()
+        {
+            Assert.Equal("a &lt; b &amp;&amp; c &gt; d", StringFunctions.ConvertForXml("a < b && c > d"));
+        }
+
+        [Fact]
         public void Regression_LogarithmicFit()
         {
             // Points on y = 1 + 2 ln x.
