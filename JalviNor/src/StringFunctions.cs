@@ -111,7 +111,13 @@ namespace JalviNor
                 .Replace("!", "_")
                 .Replace("+", "_and_plus_")
                 .Replace("~", "_and_tilda_")
-                .Replace("?", "_");
+                .Replace("?", "_")
+                .Replace(":", "_")
+                .Replace("/", "_")
+                .Replace("\\", "_")
+                .Replace("*", "_")
+                .Replace("|", "_")
+                .Replace("\"", "_");
         }
 
         public static string Left(string setValue, int setLength)

@@ -89,6 +89,7 @@ namespace Tests
         public void StringFunctions_XmlAndFileNameConversions()
         {
             Assert.Equal("a &lt; b &amp;&amp; c &gt; d", StringFunctions.ConvertForXml("a < b && c > d"));
+            Assert.Equal("Part_1_and_plus__A_B_C_D_E_F_G", StringFunctions.ConvertToFileName(" Part 1+ A:B/C\\D*E|F\"G "));
         }
 
         [Fact]
