@@ -58,6 +58,10 @@ namespace JalviNor
 
             value = value.Replace(">", "&gt;");
 
+            // less than sign &lt;
+
+            value = value.Replace("<", "&lt;");
+
             return value;
         }
 
@@ -107,7 +111,13 @@ namespace JalviNor
                 .Replace("!", "_")
                 .Replace("+", "_and_plus_")
                 .Replace("~", "_and_tilda_")
-                .Replace("?", "_");
+                .Replace("?", "_")
+                .Replace(":", "_")
+                .Replace("/", "_")
+                .Replace("\\", "_")
+                .Replace("*", "_")
+                .Replace("|", "_")
+                .Replace("\"", "_");
         }
 
         public static string Left(string setValue, int setLength)

@@ -54,6 +54,79 @@ namespace Tests
         }
 
         [Fact]
+        public void WorkCenters_SearchListsTheSelectedTablesRows()
+        {
+            var table = new Table();
+            Assert.True(table.MyExecuteNonQuery("DELETE FROM [AIM Work Center] WHERE [Item Number] LIKE 'ListTests-AIM%'"));
+            Assert.True(table.MyExecuteNonQuery("INSERT INTO [AIM Work Center] ([Item Number], [Item Name], Description) VALUES ('ListTests-AIM1', 'ListTests-Lathe', 'Turning')"));
+            // The other table has no such rows; the default source is the AIM table.
+            Assert.Equal(0, table.GetSqlCount("[hsmWorks - Work Center]", "[Item Number] LIKE 'ListTests-AIM%'"));
+            // Found by its number, and by its name alone.
+            foreach (string search in new[] { "ListTests-AIM", "ListTests-Lathe" })
+            {
+                string[] found = null;
+                Ui.Run(() =>
+                {
+                    using var tree = new AdvTree();
+                    Assert.True(new TableWorkCenter().FillTreeSingle(tree, search));
+                    found = tree.Nodes.Cast<Node>().Select(n => n.Text).ToArray();
+                });
+                Assert.Equal(new[] { "ListTests-AIM1" }, found);
+            }
+            Ui.Run(() =>
+            {
+                using var tree = new AdvTree();
+                Assert.True(new TableWorkCenter().FillTreeAlpha(tree, "ListTests-AIM"));
+                Assert.Equal("ListTests-AIM1", Assert.Single(tree.Nodes.Cast<Node>()).Text);
+                Assert.Equal("Turning", new TableWorkCenter().FillArray("ListTests-AIM")[0, 1]);
+            });
+        }
+
+        [Fact]
+        public void WorkCenters_CopyStoresTheNewItem()
+        {
+            var table = new Table();
+            Assert.True(table.MyExecuteNonQuery("DELETE FROM [hsmWorks - Work Center] WHERE [Item Number] LIKE 'ListTests-HW%'"));
+            Assert.True(table.MyExecuteNonQuery("INSERT INTO [hsmWorks - Work Center] ([Item Number], [Item Name]) VALUES ('ListTests-HW1', 'Mill')"));
+            Ui.Run(() => Assert.True(new TableWorkCenter().Copy("ListTests-HW1", "ListTests-HW2", 0)));
+            Assert.Equal(1, table.GetSqlCount("[hsmWorks - Work Center]", "[Item Number] = 'ListTests-HW2' AND [Item Name] = 'Mill'"));
+        }
+
+        [Fact]
+        public void MaterialHandling_ItemWithBracesIsFoundAndRead()
+        {
+            var table = new Table();
+            Assert.True(table.MyExecuteNonQuery("DELETE FROM MaterialHandling WHERE ItemName LIKE 'ListTests-Crate%'"));
+            Assert.True(new TableMaterialHandling { IsNew = true, ItemName = "ListTests-Crate {large}", Description = "Crate", DateChanged = DateTime.Today }.SaveData());
+            string[] found = null;
+            Ui.Run(() =>
+            {
+                using var tree = new AdvTree();
+                new TableMaterialHandling().FillTreeAlpha(tree, 0, "ListTests-Crate {");
+                found = tree.Nodes.Cast<Node>().Select(n => n.Text).ToArray();
+            });
+            Assert.Equal(new[] { "ListTests-Crate {large}" }, found);
+            var item = new TableMaterialHandling();
+            Assert.False(item.CheckIsNew("ListTests-Crate {large}"));
+            Assert.True(item.GetData("ListTests-Crate {large}"));
+            Assert.Equal("Crate", item.Description);
+        }
+
+        [Fact]
+        public void Table_IntegersAboveSixteenBitsComeBack()
+        {
+            int value = 0;
+            bool read = false;
+            Ui.Run(() => read = new Table().GetSqlInteger("SELECT 40000", out value));
+            Assert.True(read);
+            Assert.Equal(40000, value);
+            // Counts over more rows than 16 bits hold (MariaDB's sequence table of 40000 rows).
+            Assert.Equal(40000, new Table().GetSqlCount("seq_1_to_40000"));
+            Ui.Run(() => value = new Table().GetSqlCountDistinct("seq_1_to_40000", "seq"));
+            Assert.Equal(40000, value);
+        }
+
+        [Fact]
         public void Lists_TemplatesAndMaterialFamiliesComeBack()
         {
             var template = new TableTemplate { TemplateName = "ListTests-Template", Note = "test" };
