@@ -211,7 +211,7 @@ namespace JalviNor
 
             #region SQL COMMAND <
 
-            string sqlcommand = $"SELECT TotalWeight FROM PELPartMaterialPrice WHERE PartNumber = @PartNumber AND AlternateKey = @AlternateKey AND Version = {setVersion} AND State = {setState}";
+            string sqlcommand = $"SELECT CostPiece FROM PELPartMaterialPrice WHERE PartNumber = @PartNumber AND AlternateKey = @AlternateKey AND Version = {setVersion} AND State = {setState}";
 
             try
             {
@@ -229,7 +229,7 @@ namespace JalviNor
 
                 while (dataReader.Read())
                 {
-                    tmpPrice = Convert.ToDouble(dataReader["TotalWeight"]);
+                    tmpPrice = Convert.ToDouble(dataReader["CostPiece"]);
                 }
             }
             catch (Exception ex)

@@ -30,11 +30,13 @@ namespace Tests
         [Fact]
         public void MaterialPrice_SavedAgainKeepsTheNewValues()
         {
-            var price = new TablePartMaterialPrice { PartNumber = "PartTests-P1", AlternateKey = "Primary", Version = 1, State = 1, Plant = "Main", Quantity = 10, TotalWeight = 1.5, PriceDate = DateTime.Today };
+            var price = new TablePartMaterialPrice { PartNumber = "PartTests-P1", AlternateKey = "Primary", Version = 1, State = 1, Plant = "Main", Quantity = 10, CostPiece = 3, TotalWeight = 1.5, PriceDate = DateTime.Today };
             Assert.True(price.StoreData());
+            price.CostPiece = 4.25;
             price.TotalWeight = 2.5;
             Assert.True(price.StoreData());
-            Assert.Equal(2.5, new TablePartMaterialPrice().GetMaterialPrice("PartTests-P1", "Primary", 1, 1));
+            // The part's material price is its cost per piece, not its weight.
+            Assert.Equal(4.25, new TablePartMaterialPrice().GetMaterialPrice("PartTests-P1", "Primary", 1, 1));
         }
 
         [Fact]
