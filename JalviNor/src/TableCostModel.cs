@@ -170,7 +170,6 @@ namespace JalviNor
             var showAsTool = ShowAsTool == true ? 1 : 0;
             var splitModel = SplitModel == true ? 1 : 0;
             var inLibraryFlag = InLibraryFlag == true ? 1 : 0;
-            var returnValue = DeleteFromDatabase(ItemName);
             var sqlInsert = string.Format(Settings.SqlInsertCostModel, 
                                           convertedItemName, 
                                           convertedDescription, 
@@ -189,11 +188,28 @@ namespace JalviNor
             try
             {
                 using (var conn = new SqlConnection(sqlConnectString))
-                using (var cmd = new SqlCommand(sqlInsert, conn))
                 {
-                    cmd.Parameters.Add(new SqlParameter(Request.ParameterDateChanged, date));
                     conn.Open();
-                    cmd.ExecuteNonQuery();
+                    // The old record and its split rows are deleted and the new record is written in one transaction, so an insert that fails keeps the old ones.
+                    using (var transaction = conn.BeginTransaction())
+                    {
+                        foreach (var deleteTable in new[] { Settings.TableCostModel, Settings.TableCostModelSplit })
+                        {
+                            using (var deleteCmd = new SqlCommand("DELETE FROM " + deleteTable + " WHERE " + Settings.FieldItemName + " = @ItemName", conn, transaction))
+                            {
+                                deleteCmd.Parameters.Add(new SqlParameter("@ItemName", ItemName ?? string.Empty));
+                                deleteCmd.ExecuteNonQuery();
+                            }
+                        }
+
+                        using (var cmd = new SqlCommand(sqlInsert, conn, transaction))
+                        {
+                            cmd.Parameters.Add(new SqlParameter(Request.ParameterDateChanged, date));
+                            cmd.ExecuteNonQuery();
+                        }
+
+                        transaction.Commit();
+                    }
                 }
             }
             catch (Exception e)

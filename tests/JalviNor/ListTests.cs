@@ -84,6 +84,25 @@ namespace Tests
         }
 
         [Fact]
+        public void CostModel_ASaveTheServerRefusesKeepsTheStoredModel()
+        {
+            var table = new Table();
+            table.MyExecuteNonQuery("DELETE FROM CostModel WHERE ItemName = 'ListTests-Model'");
+            Assert.True(new TableCostModel { ItemName = "ListTests-Model", Description = "Stored" }.StoreData());
+            // The server refuses the new record, as on a lost connection.
+            Assert.True(table.MyExecuteNonQuery("CREATE TRIGGER ListTests_Refuse BEFORE INSERT ON CostModel FOR EACH ROW " +
+                "IF NEW.Description = 'Refused' THEN SIGNAL SQLSTATE '45000' SET MESSAGE_TEXT = 'ListTests refuses'; END IF"));
+            try
+            {
+                Ui.Run(() => Assert.False(new TableCostModel { ItemName = "ListTests-Model", Description = "Refused" }.StoreData()), "ListTests refuses");
+            }
+            finally { table.MyExecuteNonQuery("DROP TRIGGER ListTests_Refuse"); }
+            var stored = new TableCostModel();
+            Assert.True(stored.GetData("ListTests-Model"));
+            Assert.Equal("Stored", stored.Description);
+        }
+
+        [Fact]
         public void Lists_PartTypesOfATemplateComeBack()
         {
             string name = "ListTests-" + Guid.NewGuid().ToString("N").Substring(0, 8);
