@@ -1213,7 +1213,7 @@ CREATE TABLE `PartOperation` (
   `Version` INT DEFAULT 0,
   `State` INT DEFAULT 0,
   `Route` VARCHAR(255) DEFAULT '',
-  `Operation` SMALLINT DEFAULT 0,
+  `Operation` INT DEFAULT 0,
   `WorkCenterNumber` VARCHAR(255) DEFAULT '',
   `WorkCenterName` VARCHAR(255) DEFAULT '',
   `Description` TEXT NULL,

@@ -760,7 +760,7 @@ WHERE PartNumber = {1} and AlternateKey = {2} and Version = {3} and State = {4} 
             tableRd.GetSqlStringList(sqlQnw, out var outList, true);
             foreach (string s in outList)
             {
-                returnList.Add(Convert.ToInt16(s));
+                returnList.Add(Convert.ToInt32(s));
             }
             return returnList;
         }

@@ -98,6 +98,21 @@ namespace Tests
         }
 
         [Fact]
+        public void PartOperation_RenumberGivesTheOperationsAndTheirDetailsTheNewNumbers()
+        {
+            var table = new Table();
+            table.MyExecuteNonQuery("DELETE FROM PartOperation WHERE PartNumber = 'PartTests-R1'");
+            table.MyExecuteNonQuery("DELETE FROM PartDetail WHERE PartNumber = 'PartTests-R1'");
+            table.MyExecuteNonQuery("INSERT INTO PartOperation (PartNumber, AlternateKey, Version, State, Route, Operation) VALUES " +
+                "('PartTests-R1', 'Default', 1, 1, 'Standard', 10), ('PartTests-R1', 'Default', 1, 1, 'Standard', 30)");
+            table.MyExecuteNonQuery("INSERT INTO PartDetail (PartNumber, AlternateKey, Version, State, Route, Operation, DetailNumber) VALUES ('PartTests-R1', 'Default', 1, 1, 'Standard', 30, 1)");
+            var operations = new TablePartOperation();
+            Assert.True(operations.Renumber("PartTests-R1", "Default", 1, 1, "Standard", 100, 5));
+            Assert.Equal(new[] { 100, 105 }, operations.GetOperationList("PartTests-R1", "Default", 1, 1, "Standard"));
+            Assert.Equal(1, table.GetSqlCount("PartDetail", "PartNumber = 'PartTests-R1' AND Operation = 105"));
+        }
+
+        [Fact]
         public void OperationDetailTotals_AreReadUnderTheGivenPartKey()
         {
             var table = new Table();
