@@ -113,6 +113,22 @@ namespace Tests
         }
 
         [Fact]
+        public void DetailCalculation_CheckTimeLineWithoutCheckTimeRecordStoresItsTimes()
+        {
+            var table = new Table();
+            // The record-code table of code 440 (Standard), which schema.sql does not hold.
+            Assert.True(table.MyExecuteNonQuery("CREATE TABLE IF NOT EXISTS Standard (PART_NUMBER VARCHAR(255), ALT_KEY VARCHAR(255), VERSION INT, STATE INT, ROUTE VARCHAR(255), OPERATION INT, DETAIL_NUMBER INT, RUN_TIME DOUBLE, APPLY_TOOL_CHANGES_TO_SETUPS DOUBLE)"));
+            table.MyExecuteNonQuery("DELETE FROM PART_DETAIL WHERE PART_NUMBER = 'PartTests-C1'");
+            table.MyExecuteNonQuery("DELETE FROM Standard WHERE PART_NUMBER = 'PartTests-C1'");
+            table.MyExecuteNonQuery("INSERT INTO PART_DETAIL (PART_NUMBER, ALT_KEY, VERSION, STATE, ROUTE, OPERATION, DETAIL_NUMBER, REC_CODE) VALUES ('PartTests-C1', 'Default', 1, 1, 'Standard', 10, 1, 440)");
+            table.MyExecuteNonQuery("INSERT INTO Standard (PART_NUMBER, ALT_KEY, VERSION, STATE, ROUTE, OPERATION, DETAIL_NUMBER, RUN_TIME, APPLY_TOOL_CHANGES_TO_SETUPS) VALUES ('PartTests-C1', 'Default', 1, 1, 'Standard', 10, 1, 30, 0)");
+            var detail = new JalviNor.PartCalculate.PartCalculateOperationDetail { PartNumber = "PartTests-C1", AlternateKey = "Default", Version = 1, State = 1, Route = "Standard", Operation = 10, DetailNumber = 1, Plant = "Main", RunQuantity = 100, TotalQuantity = 100, RecordCode = 440, RefreshRates = false };
+            // The line has no check-time record: its check-time columns come back null.
+            Ui.Run(() => Assert.True(detail.Calculate()));
+            Assert.Equal(30, new TablePartTotalOperationDetail().GetDouble("PartTests-C1", "Default", 1, 1, 10, 1, "Main", 100, 14));
+        }
+
+        [Fact]
         public void OperationDetailTotals_AreReadUnderTheGivenPartKey()
         {
             var table = new Table();

@@ -431,12 +431,12 @@ namespace JalviNor.PartCalculate
                         {
                             runTime = Convert.ToDouble(reader["RunTime"]);
                             bool toolChange = Convert.ToBoolean(reader["ApplyToolChanges"]);
-                            double unitsPer = Convert.ToDouble(reader["UnitsPerPiece"]);
-                            double unitsTo = Convert.ToDouble(reader["UnitsToComplete"]);
+                            double unitsPer = reader["UnitsPerPiece"] == DBNull.Value ? 0 : Convert.ToDouble(reader["UnitsPerPiece"]);
+                            double unitsTo = reader["UnitsToComplete"] == DBNull.Value ? 0 : Convert.ToDouble(reader["UnitsToComplete"]);
                             // The check-time remainder is worked out only when both unit counts
-                            // are positive. Otherwise types 42 and 43 are saved as zero. A row
-                            // with no check-time values makes Convert throw, and that ends in the
-                            // catch below.
+                            // are positive. Otherwise types 42 and 43 are saved as zero. A line
+                            // with no check-time record reads nulls from the outer join, which
+                            // count as zero.
                             if (unitsPer > 0 && unitsTo > 0)
                             {
                                 // Total the piece count
