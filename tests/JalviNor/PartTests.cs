@@ -30,11 +30,13 @@ namespace Tests
         [Fact]
         public void MaterialPrice_SavedAgainKeepsTheNewValues()
         {
-            var price = new TablePartMaterialPrice { PartNumber = "PartTests-P1", AlternateKey = "Primary", Version = 1, State = 1, Plant = "Main", Quantity = 10, TotalWeight = 1.5, PriceDate = DateTime.Today };
+            var price = new TablePartMaterialPrice { PartNumber = "PartTests-P1", AlternateKey = "Primary", Version = 1, State = 1, Plant = "Main", Quantity = 10, CostPiece = 3, TotalWeight = 1.5, PriceDate = DateTime.Today };
             Assert.True(price.StoreData());
+            price.CostPiece = 4.25;
             price.TotalWeight = 2.5;
             Assert.True(price.StoreData());
-            Assert.Equal(2.5, new TablePartMaterialPrice().GetMaterialPrice("PartTests-P1", "Primary", 1, 1));
+            // The part's material price is its cost per piece, not its weight.
+            Assert.Equal(4.25, new TablePartMaterialPrice().GetMaterialPrice("PartTests-P1", "Primary", 1, 1));
         }
 
         [Fact]
@@ -93,6 +95,37 @@ namespace Tests
             // A fresh table, as the dialogs use: the part's key comes from the arguments alone.
             Assert.True(new TablePartOperation().Delete("PartTests-O1", "Default", 1, 1, "Standard", 20));
             Assert.Equal(0, table.GetSqlCount("To_Part_Total_Operation", "PartNumber = 'PartTests-O1' AND Operation = 20"));
+        }
+
+        [Fact]
+        public void PartOperation_RenumberGivesTheOperationsAndTheirDetailsTheNewNumbers()
+        {
+            var table = new Table();
+            table.MyExecuteNonQuery("DELETE FROM PartOperation WHERE PartNumber = 'PartTests-R1'");
+            table.MyExecuteNonQuery("DELETE FROM PartDetail WHERE PartNumber = 'PartTests-R1'");
+            table.MyExecuteNonQuery("INSERT INTO PartOperation (PartNumber, AlternateKey, Version, State, Route, Operation) VALUES " +
+                "('PartTests-R1', 'Default', 1, 1, 'Standard', 10), ('PartTests-R1', 'Default', 1, 1, 'Standard', 30)");
+            table.MyExecuteNonQuery("INSERT INTO PartDetail (PartNumber, AlternateKey, Version, State, Route, Operation, DetailNumber) VALUES ('PartTests-R1', 'Default', 1, 1, 'Standard', 30, 1)");
+            var operations = new TablePartOperation();
+            Assert.True(operations.Renumber("PartTests-R1", "Default", 1, 1, "Standard", 100, 5));
+            Assert.Equal(new[] { 100, 105 }, operations.GetOperationList("PartTests-R1", "Default", 1, 1, "Standard"));
+            Assert.Equal(1, table.GetSqlCount("PartDetail", "PartNumber = 'PartTests-R1' AND Operation = 105"));
+        }
+
+        [Fact]
+        public void DetailCalculation_CheckTimeLineWithoutCheckTimeRecordStoresItsTimes()
+        {
+            var table = new Table();
+            // The record-code table of code 440 (Standard), which schema.sql does not hold.
+            Assert.True(table.MyExecuteNonQuery("CREATE TABLE IF NOT EXISTS Standard (PART_NUMBER VARCHAR(255), ALT_KEY VARCHAR(255), VERSION INT, STATE INT, ROUTE VARCHAR(255), OPERATION INT, DETAIL_NUMBER INT, RUN_TIME DOUBLE, APPLY_TOOL_CHANGES_TO_SETUPS DOUBLE)"));
+            table.MyExecuteNonQuery("DELETE FROM PART_DETAIL WHERE PART_NUMBER = 'PartTests-C1'");
+            table.MyExecuteNonQuery("DELETE FROM Standard WHERE PART_NUMBER = 'PartTests-C1'");
+            table.MyExecuteNonQuery("INSERT INTO PART_DETAIL (PART_NUMBER, ALT_KEY, VERSION, STATE, ROUTE, OPERATION, DETAIL_NUMBER, REC_CODE) VALUES ('PartTests-C1', 'Default', 1, 1, 'Standard', 10, 1, 440)");
+            table.MyExecuteNonQuery("INSERT INTO Standard (PART_NUMBER, ALT_KEY, VERSION, STATE, ROUTE, OPERATION, DETAIL_NUMBER, RUN_TIME, APPLY_TOOL_CHANGES_TO_SETUPS) VALUES ('PartTests-C1', 'Default', 1, 1, 'Standard', 10, 1, 30, 0)");
+            var detail = new JalviNor.PartCalculate.PartCalculateOperationDetail { PartNumber = "PartTests-C1", AlternateKey = "Default", Version = 1, State = 1, Route = "Standard", Operation = 10, DetailNumber = 1, Plant = "Main", RunQuantity = 100, TotalQuantity = 100, RecordCode = 440, RefreshRates = false };
+            // The line has no check-time record: its check-time columns come back null.
+            Ui.Run(() => Assert.True(detail.Calculate()));
+            Assert.Equal(30, new TablePartTotalOperationDetail().GetDouble("PartTests-C1", "Default", 1, 1, 10, 1, "Main", 100, 14));
         }
 
         [Fact]
