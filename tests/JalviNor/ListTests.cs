@@ -189,5 +189,22 @@ namespace Tests
             // A template that is not stored has no part types to list.
             Assert.False(new TableTemplateType().FillPartTypeCombo(name + "-missing", combo));
         }
+
+        [Fact]
+        public void TemplateMap_ReorderingOneModelsRulesLeavesTheOtherModels()
+        {
+            var table = new Table();
+            Assert.True(table.MyExecuteNonQuery("DELETE FROM TemplateMap WHERE DetailName LIKE 'ListTests-%'"));
+            Assert.True(table.MyExecuteNonQuery("INSERT INTO TemplateMap (PartType, FeatureType, ProcessCode, DetailCode, DetailName, RuleIndex, Rule) VALUES " +
+                "(1, 2, 209, 0, 'ListTests-ModelA', 1, 'A'), (1, 2, 209, 0, 'ListTests-ModelB', 1, 'B')"));
+            var map = new TableTemplateMap();
+            map.ChangeRuleIndex(1, 2, 209, 0, "ListTests-ModelA", 1, 1001);
+            using var tree = new AdvTree();
+            foreach (var (model, index) in new[] { ("ListTests-ModelA", "1001"), ("ListTests-ModelB", "1") })
+            {
+                Assert.True(map.FillTree_Rule(1, 2, 209, 0, model, tree));
+                Assert.Equal(index, tree.Nodes.Cast<Node>().Single().Cells[1].Text);
+            }
+        }
     }
 }

@@ -550,10 +550,12 @@ namespace JalviNor.Tables
 			}
 		}
 
-		public void ChangeRuleIndex(int setPartType, int setFeatureType, int setRuleIndex, int setNewIndex)
+		public void ChangeRuleIndex(int setPartType, int setFeatureType, int setProcessCode, int setDetailCode, string setDetailName, int setRuleIndex, int setNewIndex)
 		{
-			var myCommand = string.Format("UPDATE TemplateMap SET RuleIndex = {3} WHERE PartType = {0} AND FeatureType = {1} " +
-				"AND RuleIndex = {2}", setPartType, setFeatureType, setRuleIndex, setNewIndex);
+			var detailForSql = StringFunctions.ConvertToDoubleQuotes(setDetailName);
+			var myCommand = string.Format("UPDATE TemplateMap SET RuleIndex = {6} WHERE PartType = {0} AND FeatureType = {1} " +
+				"AND ProcessCode = {2} AND DetailCode = {3} AND DetailName = {4} AND RuleIndex = {5}", setPartType, setFeatureType,
+				setProcessCode, setDetailCode, detailForSql, setRuleIndex, setNewIndex);
 			var myTable = new Table();
 			var myResult = myTable.StoreData(MyTableInformation.TableTemplateMap, string.Empty, myCommand);
 		}

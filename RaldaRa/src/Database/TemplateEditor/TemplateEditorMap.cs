@@ -408,7 +408,7 @@ namespace RaldaRa.Database.TemplateEditor {
             foreach (Node node in treeRules.Nodes) {
                 int index = Convert.ToInt16(node.Cells[1].Text);
                 if (index == RuleIndex) RuleIndex = indx;
-                tableTemplateMap.ChangeRuleIndex(PartType, FeatureType, index, indx);
+                tableTemplateMap.ChangeRuleIndex(PartType, FeatureType, ProcessCode, DetailCode, ModelName, index, indx);
                 node.Cells[1].Text = Convert.ToString(indx);
                 indx += 1;
             }
@@ -416,7 +416,7 @@ namespace RaldaRa.Database.TemplateEditor {
             foreach (Node node in treeRules.Nodes) {
                 int index = Convert.ToInt16(node.Cells[1].Text);
                 if (index == RuleIndex) RuleIndex = indx;
-                tableTemplateMap.ChangeRuleIndex(PartType, FeatureType, index, indx);
+                tableTemplateMap.ChangeRuleIndex(PartType, FeatureType, ProcessCode, DetailCode, ModelName, index, indx);
                 node.Cells[1].Text = Convert.ToString(indx);
                 indx += 1;
             }
