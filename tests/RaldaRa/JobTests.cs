@@ -271,6 +271,15 @@ namespace Tests
                 JalviNor.MyRegistry.SystemTest = false;
             }
             Assert.Equal("Aluminium 6061", Ui.Scalar("SELECT ItemName FROM Material_Library WHERE ItemNumber = 'RaldaRa-AL6061'"));
+
+            // A density with no speed/feed name is kept when the material is opened and saved again.
+            Ui.Exec("UPDATE Material_Library SET Density = 2.5 WHERE ItemNumber = 'RaldaRa-AL6061'");
+            Ui.Run(() =>
+            {
+                using (var material = Ui.Show(new RaldaRa.Database.Material.Material { ItemNumber = "RaldaRa-AL6061" }))
+                    Ui.Click(Ui.Field<RaldaRa.Database.Material.MaterialControl>(material, "materialControl1"), "buttonOK_Click");
+            });
+            Assert.Equal(2.5, Convert.ToDouble(Ui.Scalar("SELECT Density FROM Material_Library WHERE ItemNumber = 'RaldaRa-AL6061'")));
         }
 
         [Fact]

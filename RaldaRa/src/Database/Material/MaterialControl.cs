@@ -140,10 +140,11 @@ namespace RaldaRa.Database.Material
             doubleArea.Value = tableMaterial.CrossSectionalArea;
             doubleStockWeight.Value = tableMaterial.StockWeight;
             doubleSurcharge.Value = tableMaterial.Surcharge;
-            // This runs after every stock field is loaded. With no speed/feed name it clears the
-            // density just loaded. When the speed/feed record is found, it replaces the density
-            // and recomputes the loaded area and stock weight.
-            SetDensity();
+            // This runs after every stock field is loaded, and only with a speed/feed name, so a
+            // stored density without one is kept. When the speed/feed record is found, it replaces
+            // the density and recomputes the loaded area and stock weight.
+            if (!string.IsNullOrEmpty(textSpeedFeed.Text))
+                SetDensity();
 
             // Filled again now that the loaded shape has set ShapeIndex.
             unitMeasure.FillCombo(comboPriceUnit, ShapeIndex, setShowPiece: false);
