@@ -201,6 +201,35 @@ namespace Tests
         }
 
         [Fact]
+        public void PartOpen_DeletedSavedSearchesLeaveTheTreeAsStored()
+        {
+            Ui.Exec("DELETE FROM UserSearch WHERE UserName = 'raldara-drop'");
+            Ui.Exec("INSERT INTO UserSearch (SearchName, UserName, DatabaseType, VariableIndex, CustomName, Criteria, Query, SortOrder) VALUES " +
+                    "('RaldaRa-A', 'raldara-drop', 1, 1, '', 'A', '', 1), ('RaldaRa-B', 'raldara-drop', 1, 1, '', 'B', '', 1), ('RaldaRa-C', 'raldara-drop', 1, 1, '', 'C', '', 1)");
+            string[] names = null;
+            Ui.Run(() =>
+            {
+                using (var partOpen = new RaldaRa.Part.PartOpen { UserName = "raldara-drop", DataType = RaldaRa.Part.PartOpen.DataType_Part })
+                {
+                    Ui.Show(partOpen);
+                    var search = Ui.Field<RaldaRa.Part.PartOpenSearchAdvanced>(partOpen, "partOpenSearchAdvanced1");
+                    Ui.Field<Control>(partOpen, "panelSearchAdvanced").Visible = true;
+                    search.PrepareAdvancedSearch();
+                    var tree = Ui.Field<DevExpress.XtraTreeList.TreeList>(search, "treeSavedSearch");
+                    // The middle search is deleted, then the one that took its place.
+                    foreach (string name in new[] { "RaldaRa-B", "RaldaRa-C" })
+                    {
+                        tree.FocusedNode = tree.FindNodes(n => n.GetDisplayText(0) == name)[0]; // selecting it loads it
+                        Ui.Click(search, "buttonSearchDelete_Click");
+                    }
+                    names = tree.Nodes.Select(n => n.GetDisplayText(0)).ToArray();
+                }
+            });
+            Assert.Equal(new[] { "RaldaRa-A" }, names);
+            Assert.Equal("RaldaRa-A", Ui.Scalar("SELECT GROUP_CONCAT(DISTINCT SearchName) FROM UserSearch WHERE UserName = 'raldara-drop'"));
+        }
+
+        [Fact]
         public void PartOpen_AppliesTheUserRole()
         {
             Ui.Exec("DELETE FROM Security WHERE UserName = 'raldara-reader'");

@@ -1312,10 +1312,7 @@ namespace RaldaRa.Part
 			// only when the name box equals that value.
 			tableUserSearch.DeleteSearch(UserName, DataType, CurrentAdvSearch);
 			ResetVariables();
-			// The node's Id is used as an index into Nodes. This holds only while the tree stays a
-			// flat list.
-			int ix = treeSavedSearch.FocusedNode.Id;
-			treeSavedSearch.Nodes[ix].Remove();
+			treeSavedSearch.FocusedNode.Remove();
 			CurrentAdvSearch = @"";
 			if (treeSavedSearch.Nodes.Count > 0)
 			{
