@@ -230,7 +230,7 @@ namespace PelreDor
             catch (Exception ex)
             {
                 string excMsg = ex.Message;
-                return dtFromExcel;
+                throw;
             }
         }
 
@@ -300,13 +300,13 @@ namespace PelreDor
             catch (Exception ex)
             {
                 string excMsg = ex.Message;
-                return dt;
+                throw;
             }
         }
 
         /// <summary>
         /// Needs a package already loaded by PreImportValidationSuceeded; otherwise _excelPackage
-        /// is null and an empty list is returned.
+        /// is null and it throws.
         /// </summary>
         public List<DataTable> ImportMultipleDT(int dtCount)
         {
@@ -330,10 +330,10 @@ namespace PelreDor
                             if (string.IsNullOrEmpty(colName))
                                 continue;
                             
-                            // Unlike the validation path, duplicate header names are added under
-                            // each index, so a repeated header makes Columns.Add throw inside
-                            // ReadRowsFromExcel and that sheet yields an empty table.
-                            excelColHeaders.Add(j, colName);
+                            // As in the validation path, a repeated header keeps the index of its
+                            // first occurrence, so the later columns with that name are not read.
+                            if (!excelColHeaders.ContainsValue(colName))
+                                excelColHeaders.Add(j, colName);
                         }
 
                         DataTable dt = new DataTable();
@@ -347,7 +347,7 @@ namespace PelreDor
             catch (Exception ex)
             {
                 string excMsg = ex.Message;
-                return dtList;
+                throw;
             }
         }
 

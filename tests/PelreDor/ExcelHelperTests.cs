@@ -1,6 +1,9 @@
+using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Linq;
+using OfficeOpenXml;
 using PelreDor;
 using Xunit;
 
@@ -64,6 +67,26 @@ namespace Tests.PelreDor
             Assert.Contains("Size", reader.GetMissingColumns());
             reader.Close();
             File.Delete(path);
+        }
+
+        [Fact]
+        public void ASheetWithARepeatedHeaderImportsItsRowsAndAnImportWithoutAFileFails()
+        {
+            var path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xlsx");
+            using (var p = new ExcelPackage(new FileInfo(path)))
+            {
+                var ws = p.Workbook.Worksheets.Add("Sheet1");
+                ws.Cells["A1"].Value = "Name"; ws.Cells["B1"].Value = "Size"; ws.Cells["C1"].Value = "Size";
+                ws.Cells["A2"].Value = "bolt"; ws.Cells["B2"].Value = "M6"; ws.Cells["C2"].Value = "M8";
+                p.Save();
+            }
+            var reader = new ExcelHelper(new List<string> { "Name" }, All);
+            Assert.True(reader.PreImportValidationSuceeded(path, 1));
+            var back = reader.ImportMultipleDT(1).Single();
+            Assert.Equal("M6", back.Rows.Cast<DataRow>().Single()["Size"]);
+            reader.Close();
+            File.Delete(path);
+            Assert.ThrowsAny<Exception>(() => new ExcelHelper().ImportMultipleDT(1));
         }
     }
 }
