@@ -74,9 +74,11 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe void ExcelHelperBridge_DeleteSheet(clr.ExcelHelperBridge* h, std.bm* iSheetName)
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool ExcelHelperBridge_DeleteSheet(clr.ExcelHelperBridge* h, std.bm* iSheetName)
 	{
-		GetExcelHelper((bx*)h).DeleteSheet(new string(GetWideStringData(iSheetName)));
+		bool result = GetExcelHelper((bx*)h).DeleteSheet(new string(GetWideStringData(iSheetName)));
+		return result;
 	}
 
 	internal static unsafe void ExcelHelperBridge_WriteInstancesData(clr.ExcelHelperBridge* h, std.bp* iInstancesData, std.bm* iSheetName, [MarshalAs(UnmanagedType.U1)] bool ibImagePresent, [MarshalAs(UnmanagedType.U1)] bool iIsInstanceIgnored)
@@ -91,14 +93,18 @@ internal partial class Module1
 		GetExcelHelper((bx*)h).WriteInstancesDataMCR(ToStringTable(h, iInstancesData), new string(GetWideStringData(iSheetName)), ibImagePresent, iIsInstanceIgnored);
 	}
 
-	internal static unsafe void ExcelHelperBridge_WriteSummary(clr.ExcelHelperBridge* h, std.bp* iInstancesData, std.bp* iHyperlinks)
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool ExcelHelperBridge_WriteSummary(clr.ExcelHelperBridge* h, std.bp* iInstancesData, std.bp* iHyperlinks)
 	{
-		GetExcelHelper((bx*)h).WriteSummary(ToStringTable(h, iInstancesData), ToStringTable(h, iHyperlinks));
+		bool result = GetExcelHelper((bx*)h).WriteSummary(ToStringTable(h, iInstancesData), ToStringTable(h, iHyperlinks));
+		return result;
 	}
 
-	internal static unsafe void ExcelHelperBridge_WriteSummaryMCR(clr.ExcelHelperBridge* h, std.bp* iInstancesData, std.bp* iHyperlinks)
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool ExcelHelperBridge_WriteSummaryMCR(clr.ExcelHelperBridge* h, std.bp* iInstancesData, std.bp* iHyperlinks)
 	{
-		GetExcelHelper((bx*)h).WriteSummaryMCR(ToStringTable(h, iInstancesData), ToStringTable(h, iHyperlinks));
+		bool result = GetExcelHelper((bx*)h).WriteSummaryMCR(ToStringTable(h, iInstancesData), ToStringTable(h, iHyperlinks));
+		return result;
 	}
 
 	internal static unsafe List<List<string>> ToStringTable(clr.ExcelHelperBridge* h, std.bp* vStrings)
@@ -428,9 +434,11 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe void ExcelHelperWrapper_DeleteSheet(clr.ExcelHelperWrapper* h, std.bm* iSheetName)
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool ExcelHelperWrapper_DeleteSheet(clr.ExcelHelperWrapper* h, std.bm* iSheetName)
 	{
-		ExcelHelperBridge_DeleteSheet(*(clr.ExcelHelperBridge**)h, iSheetName);
+		bool result = ExcelHelperBridge_DeleteSheet(*(clr.ExcelHelperBridge**)h, iSheetName);
+		return result;
 	}
 
 	internal static unsafe void ExcelHelperWrapper_WriteInstancesData(clr.ExcelHelperWrapper* h, std.bp* iInstancesData, std.bm* iSheetName, [MarshalAs(UnmanagedType.U1)] bool ibImagePresent, [MarshalAs(UnmanagedType.U1)] bool iIsInstanceIgnored)
@@ -443,14 +451,18 @@ internal partial class Module1
 		ExcelHelperBridge_WriteInstancesDataMCR(*(clr.ExcelHelperBridge**)h, iInstancesData, iSheetName, ibImagePresent, iIsInstanceIgnored);
 	}
 
-	internal static unsafe void ExcelHelperWrapper_WriteSummary(clr.ExcelHelperWrapper* h, std.bp* iInstancesData, std.bp* iHyperlinks)
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool ExcelHelperWrapper_WriteSummary(clr.ExcelHelperWrapper* h, std.bp* iInstancesData, std.bp* iHyperlinks)
 	{
-		ExcelHelperBridge_WriteSummary(*(clr.ExcelHelperBridge**)h, iInstancesData, iHyperlinks);
+		bool result = ExcelHelperBridge_WriteSummary(*(clr.ExcelHelperBridge**)h, iInstancesData, iHyperlinks);
+		return result;
 	}
 
-	internal static unsafe void ExcelHelperWrapper_WriteSummaryMCR(clr.ExcelHelperWrapper* h, std.bp* iInstancesData, std.bp* iHyperlinks)
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool ExcelHelperWrapper_WriteSummaryMCR(clr.ExcelHelperWrapper* h, std.bp* iInstancesData, std.bp* iHyperlinks)
 	{
-		ExcelHelperBridge_WriteSummaryMCR(*(clr.ExcelHelperBridge**)h, iInstancesData, iHyperlinks);
+		bool result = ExcelHelperBridge_WriteSummaryMCR(*(clr.ExcelHelperBridge**)h, iInstancesData, iHyperlinks);
+		return result;
 	}
 
 	internal static unsafe void ExcelHelperWrapper_InsertImage(clr.ExcelHelperWrapper* h, std.bm* iImageFileNamePath, std.bm* iSheetName, int iInstanceNumber, [MarshalAs(UnmanagedType.U1)] bool iIsRuleImage, [MarshalAs(UnmanagedType.U1)] bool iIsInstanceIgnored, [MarshalAs(UnmanagedType.U1)] bool bManualCheck, [MarshalAs(UnmanagedType.U1)] bool iIsInserInCell)

@@ -619,7 +619,7 @@ namespace ManagedHelper
         /// iHyperlinks[i][1] must be the sheet name for entry i, and the link targets A1 on that
         /// sheet.
         /// </summary>
-        public void WriteSummary(List<List<string>> iInstancesData, List<List<string>> iHyperlinks)
+        public bool WriteSummary(List<List<string>> iInstancesData, List<List<string>> iHyperlinks)
         { 
             try
             {
@@ -689,16 +689,17 @@ namespace ManagedHelper
                 // Saves the package to disk, so this call should come after the per-rule sheets
                 // are filled.
                 m_package.Save();
+                return true;
             }
             catch (System.Exception)
-            { }
+            { return false; }
         }
         /// <summary>
         /// Inserts one row at the marker itself, which pushes the marker down by one. The link cell
         /// then goes at offset +1, or at -1 for the first entry when it points to the manual-check
         /// sheet.
         /// </summary>
-        public void WriteSummaryMCR(List<List<string>> iInstancesData, List<List<string>> iHyperlinks)
+        public bool WriteSummaryMCR(List<List<string>> iInstancesData, List<List<string>> iHyperlinks)
         {
             try
             {
@@ -744,9 +745,10 @@ namespace ManagedHelper
                 ExcelNamedRange DFMProRiskTolerance = workbook.Names[Constants.Excel.DFMPRO_CRITICALITY];
                 ws.Column(DFMProRiskTolerance.End.Column + 1).Style.WrapText = true;
                 m_package.Save();
+                return true;
             }
             catch (System.Exception)
-            { }
+            { return false; }
         }
 
         /// <summary>
@@ -848,15 +850,16 @@ namespace ManagedHelper
             }
         }
 
-        public void DeleteSheet(string iSheetName)
+        public bool DeleteSheet(string iSheetName)
         {
             try
             {
                 m_package.Workbook.Worksheets.Delete(iSheetName);
                 m_package.Save();
+                return true;
             }
             catch (System.Exception)
-            { }
+            { return false; }
         }
         #endregion
 

@@ -72,5 +72,21 @@ namespace Tests.ManagedHelper
             Assert.False(helper.IsSheetExists("IDS_UNANALYZED"));
             Assert.False(helper.CreateEmptyReportFileUsingTemplate("/nonexistent/template.xlsx", "/tmp/x.xlsx"));
         }
+
+        [Fact]
+        public void ASummaryThatCannotBeSavedIsReportedAsNotSaved()
+        {
+            // the same summary is saved once into the temp folder and once into a folder that is not there
+            foreach (var folder in new[] { Path.GetTempPath(), Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()) })
+            {
+                var helper = new ExcelHelper();
+                Assert.True(helper.CreateEmptyReportFileUsingTemplate(MakeTemplate(), Path.Combine(folder, Path.GetRandomFileName() + ".xlsx")));
+                var summary = helper.m_package.Workbook.Worksheets["Summary"];
+                helper.m_package.Workbook.Names.Add("SUMMARY_TABLE_MARK", summary.Cells["A3"]);
+                helper.m_package.Workbook.Names.Add("DFMPRO_CRITICALITY", summary.Cells["B3"]);
+                var rows = new List<List<string>> { new List<string> { "Hole depth", "2" } };
+                Assert.Equal(Directory.Exists(folder), helper.WriteSummary(rows, new List<List<string>> { new List<string> { "", "IDS_RULE_SHEET_NAME" } }));
+            }
+        }
     }
 }
