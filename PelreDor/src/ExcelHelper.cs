@@ -113,6 +113,11 @@ namespace PelreDor
             return fields.ToArray();
         }
 
+        private static string CsvField(string value)
+        {
+            return value.IndexOfAny(new[] { ',', '"' }) < 0 ? value : "\"" + value.Replace("\"", "\"\"") + "\"";
+        }
+
         private bool AreMandatoryColumnsPresent()
         {
             if (_worksheet != null)
@@ -378,9 +383,9 @@ namespace PelreDor
                         //writing headers
                         for (int j = 0; j < dataTable.Columns.Count; j++)
                         {
-                            // Names and values are written without quoting, so a comma inside them
-                            // adds a column when read back.
-                            sw.Write(dataTable.Columns[j].ColumnName);
+                            // A name or value holding a comma or a double quote is written in
+                            // double quotes, so it reads back as one field.
+                            sw.Write(CsvField(dataTable.Columns[j].ColumnName));
                             if (j < dataTable.Columns.Count - 1)
                                 sw.Write(",");
                         }
@@ -391,7 +396,7 @@ namespace PelreDor
                         {
                             for (int j = 0; j < dataTable.Columns.Count; j++)
                             {
-                                sw.Write(row[j].ToString());
+                                sw.Write(CsvField(row[j].ToString()));
                                 if (j < dataTable.Columns.Count - 1)
                                     sw.Write(",");
                             }

@@ -18,7 +18,7 @@ namespace Tests.PelreDor
             var t = new DataTable();
             foreach (var c in All) t.Columns.Add(c);
             t.Rows.Add("bolt", "hex", "M6");
-            t.Rows.Add("nut", "square", "M8");
+            t.Rows.Add("nut", "square, thin", "M8");
             return t;
         }
 
@@ -37,6 +37,7 @@ namespace Tests.PelreDor
             Assert.Equal(2, back.Rows.Count);
             Assert.Equal("nut", back.Rows[1]["Name"]);
             Assert.Equal("M8", back.Rows[1]["Size"]);
+            Assert.Equal("square, thin", back.Rows[1]["Type"]);
             File.Delete(path);
         }
 
