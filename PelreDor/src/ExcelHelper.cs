@@ -113,6 +113,11 @@ namespace PelreDor
             return fields.ToArray();
         }
 
+        private static string CsvField(string value)
+        {
+            return value.IndexOfAny(new[] { ',', '"' }) < 0 ? value : "\"" + value.Replace("\"", "\"\"") + "\"";
+        }
+
         private bool AreMandatoryColumnsPresent()
         {
             if (_worksheet != null)
@@ -230,7 +235,7 @@ namespace PelreDor
             catch (Exception ex)
             {
                 string excMsg = ex.Message;
-                return dtFromExcel;
+                throw;
             }
         }
 
@@ -300,13 +305,13 @@ namespace PelreDor
             catch (Exception ex)
             {
                 string excMsg = ex.Message;
-                return dt;
+                throw;
             }
         }
 
         /// <summary>
         /// Needs a package already loaded by PreImportValidationSuceeded; otherwise _excelPackage
-        /// is null and an empty list is returned.
+        /// is null and it throws.
         /// </summary>
         public List<DataTable> ImportMultipleDT(int dtCount)
         {
@@ -330,10 +335,10 @@ namespace PelreDor
                             if (string.IsNullOrEmpty(colName))
                                 continue;
                             
-                            // Unlike the validation path, duplicate header names are added under
-                            // each index, so a repeated header makes Columns.Add throw inside
-                            // ReadRowsFromExcel and that sheet yields an empty table.
-                            excelColHeaders.Add(j, colName);
+                            // As in the validation path, a repeated header keeps the index of its
+                            // first occurrence, so the later columns with that name are not read.
+                            if (!excelColHeaders.ContainsValue(colName))
+                                excelColHeaders.Add(j, colName);
                         }
 
                         DataTable dt = new DataTable();
@@ -347,7 +352,7 @@ namespace PelreDor
             catch (Exception ex)
             {
                 string excMsg = ex.Message;
-                return dtList;
+                throw;
             }
         }
 
@@ -378,9 +383,9 @@ namespace PelreDor
                         //writing headers
                         for (int j = 0; j < dataTable.Columns.Count; j++)
                         {
-                            // Names and values are written without quoting, so a comma inside them
-                            // adds a column when read back.
-                            sw.Write(dataTable.Columns[j].ColumnName);
+                            // A name or value holding a comma or a double quote is written in
+                            // double quotes, so it reads back as one field.
+                            sw.Write(CsvField(dataTable.Columns[j].ColumnName));
                             if (j < dataTable.Columns.Count - 1)
                                 sw.Write(",");
                         }
@@ -391,7 +396,7 @@ namespace PelreDor
                         {
                             for (int j = 0; j < dataTable.Columns.Count; j++)
                             {
-                                sw.Write(row[j].ToString());
+                                sw.Write(CsvField(row[j].ToString()));
                                 if (j < dataTable.Columns.Count - 1)
                                     sw.Write(",");
                             }
