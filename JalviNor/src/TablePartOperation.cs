@@ -797,7 +797,7 @@ WHERE PartNumber = {1} and AlternateKey = {2} and Version = {3} and State = {4} 
             string sqlQnw = string.Format(@"
                 SELECT {0} FROM dbo.PartOperation 
                 WHERE PartNumber = {1} and AlternateKey = {2} and Version = {3} and State = {4} and Route = {5} and Operation = {6}
-                ", QuoteColumnName(setField), partNumberS, alternateKeyS, Version, State, routeS, setOperation);
+                ", QuoteColumnName(setField), partNumberS, alternateKeyS, setVersion, setState, routeS, setOperation);
 
             Table tableRd = new Table();
 

@@ -93,6 +93,7 @@ namespace Tests
             table.MyExecuteNonQuery("INSERT INTO To_Part_Total_Operation (PartNumber, AlternateKey, Version, State, Plant, RunQuantity, Operation, Type, Value) VALUES " +
                 "('PartTests-O1', 'Default', 1, 1, 'Main', 100, 20, 1, 5)");
             // A fresh table, as the dialogs use: the part's key comes from the arguments alone.
+            Assert.Equal(10, new TablePartOperation().GetInteger("PartTests-O1", "Default", 1, 1, "Standard", 10, "Operation"));
             Assert.True(new TablePartOperation().Delete("PartTests-O1", "Default", 1, 1, "Standard", 20));
             Assert.Equal(0, table.GetSqlCount("To_Part_Total_Operation", "PartNumber = 'PartTests-O1' AND Operation = 20"));
         }
